@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Marker component with no behaviour of its own.
+/// </summary>
+public class ComTakeOffEquipment : MonoBehaviour
+{
+    public ComTakeOffEquipment()
+    {
+    }
+}
