@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using legend.battle.logic;
 using UnityEngine;
 using g.formula;
-using g.txt.TXTFactory;
+using static g.txt.TXTFactory;
 
 /// <summary>
 /// Skill view data for one active skill at one level, read from the skill table row. Instances come

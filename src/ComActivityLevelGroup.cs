@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 using Libra.Unity.UI;
-using g.txt.TXTFactory;
+using static g.txt.TXTFactory;
 using legend.battle.logic;
 
 /// <summary>

@@ -1,6 +1,6 @@
 using UnityEngine;
 using legend.battle.logic;
-using g.txt.TXTFactory;
+using static g.txt.TXTFactory;
 using UnityEngine.UI;
 using g.formula;
 using Libra.Unity.UI;

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Libra;
 using Object = UnityEngine.Object;
-using g.txt.TXTFactory;
+using static g.txt.TXTFactory;
 using legend.battle.logic;
 using Libra.Unity.UI;
 

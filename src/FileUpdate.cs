@@ -659,7 +659,7 @@ public class FileUpdate : MonoBehaviour
 			Debug.Log("is doing " + nowUncompressSize + "/" + needUncompressSize);
 			yield return new WaitForSeconds(1f);
 		}
-		t.Abort();
+		t.Join();
 		if (uc.getIsMistake())
 		{
 			uncompressMistakeTime++;
@@ -730,7 +730,7 @@ public class FileUpdate : MonoBehaviour
 				{
 					noNet = true;
 				}
-				t1.Abort();
+				t1.Join();
 				if (dt.isCorrectlyOver || playerRestartNoWifi || dt.isNoNet)
 				{
 					break;

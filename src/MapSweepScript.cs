@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using g.txt.TXTFactory;
+using static g.txt.TXTFactory;
 using g.save;
 using legend.battle.logic;
 using com.tellaren.legend.net.protocol;

@@ -1,7 +1,7 @@
 using System;
 using legend.battle.logic;
 using UnityEngine;
-using g.txt.TXTFactory;
+using static g.txt.TXTFactory;
 using g.formula;
 
 using legend.battle;

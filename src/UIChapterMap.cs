@@ -3,7 +3,7 @@ using Libra.Unity.UI;
 using g.save;
 using g.txt;
 using com.tellaren.legend.net.protocol;
-using g.txt.TXTFactory;
+using static g.txt.TXTFactory;
 using legend.battle.logic;
 using UnityEngine;
 

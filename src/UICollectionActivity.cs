@@ -7,7 +7,7 @@ using UnityEngine.Events;
 using Libra.Unity.UI;
 using legend.battle.logic;
 using g.txt;
-using g.txt.TXTFactory;
+using static g.txt.TXTFactory;
 
 /// <summary>
 /// Main event screen, showing held and total collected items, event dates, server total and rank,

@@ -5,7 +5,7 @@ using System.Timers;
 using System.Collections.Generic;
 using Libra.Unity.UI;
 using com.tellaren.legend.net.protocol;
-using g.txt.TXTFactory;
+using static g.txt.TXTFactory;
 using g.txt;
 /// <summary>
 /// Ranking screen with an all-ranks tab, a nearby-ranks tab and a reward tab, plus the player's own

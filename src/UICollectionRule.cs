@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using Libra.Unity.UI;
 using com.tellaren.legend.net.protocol;
 using legend.battle.logic;
-using g.txt.TXTFactory;
+using static g.txt.TXTFactory;
 using g.txt;
 
 /// <summary>

@@ -3,7 +3,7 @@ using Libra.Unity;
 using Libra.Unity.UI;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using g.txt.TXTFactory;
+using static g.txt.TXTFactory;
 using legend.battle.logic;
 using g.formula;
 

@@ -5,7 +5,7 @@ using legend.battle.logic;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using g.txt.TXTFactory;
+using static g.txt.TXTFactory;
 
 public class UIKeyLevel : MonoBehaviour
 {

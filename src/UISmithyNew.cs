@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Libra;
 using g.tab.TABFactory;
 using legend.battle.logic;
-using g.txt.TXTFactory;
+using static g.txt.TXTFactory;
 
 /// <summary>
 /// Forging screen: the player picks a quality and a gear slot, the recipe is shown, and owned gear

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using com.tellaren.legend.net.protocol;
-using g.txt.TXTFactory;
+using static g.txt.TXTFactory;
 using g.gui;
 using g.logic;
 using g.utils;
