@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine (UnityEngine.Debug): writes the log to standard error.
+// Stand-in for the Unity engine: Debug, the log, written to standard error when the LEGEND_LOG
+// setting is present; lines are not drawn.
 using System;
 
 namespace UnityEngine
@@ -10,6 +11,29 @@ namespace UnityEngine
 		public static void Log(object message)
 		{
 			Write("Log", message);
+		}
+
+		public static void Log(object message, Object context)
+		{
+			Write("Log", message);
+		}
+
+		public static void LogWarning(object message, Object context)
+		{
+			Write("Warning", message);
+		}
+
+		public static void LogError(object message, Object context)
+		{
+			Write("Error", message);
+		}
+
+		public static void DrawLine(Vector3 start, Vector3 end, Color color)
+		{
+		}
+
+		public static void DrawRay(Vector3 start, Vector3 dir, Color color)
+		{
 		}
 
 		public static void LogWarning(object message)

@@ -122,7 +122,7 @@ namespace Libra.Unity
                 {
                     // If the checksum fetch fails, any cached copy is used as is.
                     this._LoadFile();
-                }, isShowDownload:false);
+                });
             }
 
         }
@@ -154,7 +154,7 @@ namespace Libra.Unity
                     // buffer, not only the flag.
                     isLoadOk = true;
                     LIBUrl.k_UrlDic.Remove(m_FileName);
-                }, isShowDownload:false);
+                });
             }
         }
 

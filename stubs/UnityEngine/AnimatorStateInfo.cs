@@ -1,0 +1,29 @@
+// Stand-in for the Unity engine: AnimatorStateInfo of an Animator.
+namespace UnityEngine
+{
+	public struct AnimatorStateInfo
+	{
+		internal string m_Name;
+
+		public float normalizedTime;
+
+		public float length;
+
+		public bool loop;
+
+		public int shortNameHash
+		{
+			get { return Animator.StringToHash(m_Name ?? ""); }
+		}
+
+		public int fullPathHash
+		{
+			get { return shortNameHash; }
+		}
+
+		public bool IsName(string name)
+		{
+			return m_Name == name || (m_Name != null && name.EndsWith("." + m_Name));
+		}
+	}
+}

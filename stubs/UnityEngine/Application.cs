@@ -1,0 +1,82 @@
+// Stand-in for the Unity engine: Application; persistentDataPath is the folder that the LEGEND_DATA_DIR setting names (else persistent/ beside the program).
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+	public static class Application
+	{
+		public static string persistentDataPath
+		{
+			get
+			{
+				string dir = Environment.GetEnvironmentVariable("LEGEND_DATA_DIR");
+				if (string.IsNullOrEmpty(dir))
+				{
+					dir = Path.Combine(AppContext.BaseDirectory, "persistent");
+				}
+				Directory.CreateDirectory(dir);
+				return dir.TrimEnd('/');
+			}
+		}
+
+		public static string dataPath
+		{
+			get { return AppContext.BaseDirectory.TrimEnd('/'); }
+		}
+
+		public static string streamingAssetsPath
+		{
+			get { return Path.Combine(dataPath, "StreamingAssets"); }
+		}
+
+		public static string temporaryCachePath
+		{
+			get { return Path.Combine(persistentDataPath, "cache"); }
+		}
+
+		public static RuntimePlatform platform
+		{
+			get { return RuntimePlatform.LinuxPlayer; }
+		}
+
+		public static bool isEditor
+		{
+			get { return false; }
+		}
+
+		public static bool isMobilePlatform
+		{
+			get { return false; }
+		}
+
+		public static bool isPlaying
+		{
+			get { return true; }
+		}
+
+		public static string version = "1.0";
+
+		public static int targetFrameRate = -1;
+
+		public static bool runInBackground;
+
+		public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+
+		public static SystemLanguage systemLanguage = SystemLanguage.ChineseSimplified;
+
+		public static string lastOpenedURL { get; private set; }
+
+		public static void OpenURL(string url)
+		{
+			lastOpenedURL = url;
+		}
+
+		public static bool quitRequested { get; private set; }
+
+		public static void Quit()
+		{
+			quitRequested = true;
+		}
+	}
+}

@@ -1,0 +1,13 @@
+// Stand-in for the Unity engine: AssetBundleRequest.
+namespace UnityEngine
+{
+	public class AssetBundleRequest : AsyncOperation
+	{
+		internal Object m_Asset;
+
+		public Object asset
+		{
+			get { return m_Asset; }
+		}
+	}
+}

@@ -1,0 +1,8 @@
+// Stand-in for the Unity engine: AudioClip asset (nothing is played).
+namespace UnityEngine
+{
+	public sealed class AudioClip : Object
+	{
+		public float length { get; internal set; }
+	}
+}

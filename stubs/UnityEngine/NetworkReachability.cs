@@ -1,0 +1,10 @@
+// Stand-in for the Unity engine: NetworkReachability.
+namespace UnityEngine
+{
+	public enum NetworkReachability
+	{
+		NotReachable,
+		ReachableViaCarrierDataNetwork,
+		ReachableViaLocalAreaNetwork
+	}
+}

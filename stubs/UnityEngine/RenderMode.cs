@@ -1,0 +1,10 @@
+// Stand-in for the Unity engine: RenderMode.
+namespace UnityEngine
+{
+	public enum RenderMode
+	{
+		ScreenSpaceOverlay,
+		ScreenSpaceCamera,
+		WorldSpace
+	}
+}

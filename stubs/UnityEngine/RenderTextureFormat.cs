@@ -1,0 +1,11 @@
+// Stand-in for the Unity engine: RenderTextureFormat.
+namespace UnityEngine
+{
+	public enum RenderTextureFormat
+	{
+		ARGB32,
+		Depth,
+		ARGBHalf,
+		Default = 7
+	}
+}

@@ -1,0 +1,23 @@
+// Stand-in for the Unity engine: a scene, by name (every loaded scene is blank: no scene ships).
+namespace UnityEngine.SceneManagement
+{
+	public struct Scene
+	{
+		internal Scene(string name)
+		{
+			this.name = name;
+		}
+
+		public string name { get; private set; }
+
+		public bool isLoaded
+		{
+			get { return name != null; }
+		}
+
+		public bool IsValid()
+		{
+			return name != null;
+		}
+	}
+}

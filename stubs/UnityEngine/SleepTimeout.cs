@@ -1,0 +1,10 @@
+// Stand-in for the Unity engine: SleepTimeout.
+namespace UnityEngine
+{
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+
+		public const int SystemSetting = -2;
+	}
+}

@@ -1,0 +1,32 @@
+// Stand-in for the Unity engine: UI Button; the host's click invokes onClick.
+using System;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+	public class Button : Selectable, IPointerClickHandler
+	{
+		[SerializeField]
+		private ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
+
+		public ButtonClickedEvent onClick
+		{
+			get { return m_OnClick; }
+			set { m_OnClick = value; }
+		}
+
+		public virtual void OnPointerClick(PointerEventData eventData)
+		{
+			if (IsActive() && IsInteractable())
+			{
+				m_OnClick.Invoke();
+			}
+		}
+
+		[Serializable]
+		public class ButtonClickedEvent : UnityEvent
+		{
+		}
+	}
+}

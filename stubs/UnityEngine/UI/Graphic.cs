@@ -1,0 +1,59 @@
+// Stand-in for the Unity engine: Graphic, the base of the UI's drawn parts; keeps its colour and
+// material, draws nothing.
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+	public abstract class Graphic : UIBehaviour
+	{
+		[SerializeField]
+		private Color m_Color = Color.white;
+
+		public virtual Color color
+		{
+			get { return m_Color; }
+			set { m_Color = value; }
+		}
+
+		public virtual Material material { get; set; }
+
+		public bool raycastTarget = true;
+
+		public RectTransform rectTransform
+		{
+			get { return transform as RectTransform; }
+		}
+
+		public Canvas canvas
+		{
+			get { return GetComponentInParent<Canvas>(); }
+		}
+
+		public CanvasRenderer canvasRenderer
+		{
+			get { return GetComponent<CanvasRenderer>() ?? gameObject.AddComponent<CanvasRenderer>(); }
+		}
+
+		public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale)
+		{
+			canvasRenderer.SetAlpha(alpha);
+		}
+
+		public void CrossFadeColor(Color targetColor, float duration, bool ignoreTimeScale, bool useAlpha)
+		{
+			color = targetColor;
+		}
+
+		public virtual void SetAllDirty()
+		{
+		}
+
+		public virtual void SetVerticesDirty()
+		{
+		}
+
+		public virtual void SetNativeSize()
+		{
+		}
+	}
+}

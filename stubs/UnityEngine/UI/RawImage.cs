@@ -1,0 +1,10 @@
+// Stand-in for the Unity engine: UI RawImage; keeps its texture, draws nothing.
+namespace UnityEngine.UI
+{
+	public class RawImage : MaskableGraphic
+	{
+		public Texture texture { get; set; }
+
+		public Rect uvRect = new Rect(0f, 0f, 1f, 1f);
+	}
+}

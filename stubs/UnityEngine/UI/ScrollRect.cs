@@ -1,0 +1,69 @@
+// Stand-in for the Unity engine: UI ScrollRect; keeps its scroll position, fires onValueChanged.
+using System;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+	public class ScrollRect : UIBehaviour
+	{
+		private Vector2 m_Normalized = new Vector2(0f, 1f);
+
+		public RectTransform content;
+
+		public RectTransform viewport;
+
+		public bool horizontal = true;
+
+		public bool vertical = true;
+
+		public bool inertia = true;
+
+		public float decelerationRate = 0.135f;
+
+		public MovementType movementType = MovementType.Elastic;
+
+		public Vector2 velocity;
+
+		public ScrollRectEvent onValueChanged = new ScrollRectEvent();
+
+		public Vector2 normalizedPosition
+		{
+			get { return m_Normalized; }
+			set
+			{
+				m_Normalized = value;
+				onValueChanged.Invoke(value);
+			}
+		}
+
+		public float horizontalNormalizedPosition
+		{
+			get { return m_Normalized.x; }
+			set { normalizedPosition = new Vector2(value, m_Normalized.y); }
+		}
+
+		public float verticalNormalizedPosition
+		{
+			get { return m_Normalized.y; }
+			set { normalizedPosition = new Vector2(m_Normalized.x, value); }
+		}
+
+		public void StopMovement()
+		{
+			velocity = Vector2.zero;
+		}
+
+		public enum MovementType
+		{
+			Unrestricted,
+			Elastic,
+			Clamped
+		}
+
+		[Serializable]
+		public class ScrollRectEvent : UnityEvent<Vector2>
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+// Stand-in for the Unity engine: VerticalWrapMode.
+namespace UnityEngine
+{
+	public enum VerticalWrapMode
+	{
+		Truncate,
+		Overflow
+	}
+}
