@@ -1,0 +1,95 @@
+using System;
+using System.IO;
+using System.Text;
+using ICSharpCode.SharpZipLib.Zip;
+using Xunit;
+
+public class UpdateTests : IDisposable
+{
+	private readonly string m_Dir = Path.Combine(Path.GetTempPath(), "legend-update-" + Guid.NewGuid().ToString("N"));
+
+	public UpdateTests()
+	{
+		Directory.CreateDirectory(m_Dir);
+	}
+
+	public void Dispose()
+	{
+		Directory.Delete(m_Dir, true);
+	}
+
+	private static byte[] Payload(int size)
+	{
+		byte[] b = new byte[size];
+		new Random(7).NextBytes(b);
+		return b;
+	}
+
+	[Fact]
+	public void HttpDownFetchesAWholeFileThenResumesAPartialOneAndTellsNoNetwork()
+	{
+		byte[] payload = Payload(70000);
+		string target = Path.Combine(m_Dir, "1.zip");
+		using (LoopbackHttp http = new LoopbackHttp())
+		{
+			http.files["1.zip"] = payload;
+			DownTool whole = new DownTool(target, http.url + "1.zip");
+			whole.HttpDown();
+			Assert.True(whole.IsDone && whole.isCorrectlyOver);
+			Assert.Equal("ok", whole.RValue);
+			Assert.Equal(payload, File.ReadAllBytes(target));
+
+			File.WriteAllBytes(target, payload.AsSpan(0, 30000).ToArray());
+			DownTool resumed = new DownTool(target, http.url + "1.zip");
+			Assert.Equal(30000, resumed.UpdatedSize);
+			resumed.HttpDown();
+			Assert.Equal("ok", resumed.RValue);
+			Assert.Contains("bytes=30000-", http.ranges);
+			Assert.Equal(payload, File.ReadAllBytes(target));
+
+			DownTool done = new DownTool(target, http.url + "1.zip");
+			done.HttpDown();
+			Assert.True(done.isCorrectlyOver);
+			Assert.Equal(2, http.ranges.Count);
+		}
+		string lost = Path.Combine(m_Dir, "2.zip");
+		DownTool offline = new DownTool(lost, "http://127.0.0.1:9/2.zip");
+		offline.HttpDown();
+		Assert.True(offline.IsDone && offline.isNoNet);
+		Assert.False(offline.isCorrectlyOver);
+		Assert.Equal(string.Empty, offline.RValue);
+	}
+
+	[Fact]
+	public void UncompressUnpacksThePackageAndMarksItsLogLineOk()
+	{
+		string zip = Path.Combine(m_Dir, "5.zip");
+		using (ZipOutputStream zs = new ZipOutputStream(File.Create(zip)))
+		{
+			zs.PutNextEntry(new ZipEntry("ui/"));
+			zs.PutNextEntry(new ZipEntry("ui/a.txt"));
+			byte[] a = Encoding.UTF8.GetBytes("alpha");
+			zs.Write(a, 0, a.Length);
+			zs.PutNextEntry(new ZipEntry("b.bytes"));
+			zs.Write(new byte[] { 1, 2, 3 }, 0, 3);
+		}
+		string logDir = m_Dir + "/log/";
+		Directory.CreateDirectory(logDir);
+		File.WriteAllText(logDir + "needUncompress.txt", "4.zip,ok" + Environment.NewLine + "5.zip,start" + Environment.NewLine);
+		string target = Path.Combine(m_Dir, "out");
+		Uncompress uc = new Uncompress(zip, target);
+		uc.LOCAL_UNCOMPRESS_PATH = logDir;
+		uc.UncompressZip();
+		Assert.False(uc.getDoing());
+		Assert.False(uc.getIsMistake());
+		Assert.Equal(3, uc.allCount);
+		Assert.Equal("alpha", File.ReadAllText(Path.Combine(target, "ui/a.txt")));
+		Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(target, "b.bytes")));
+		Assert.False(File.Exists(zip));
+		Assert.Equal("4.zip,ok" + Environment.NewLine + "5.zip,ok" + Environment.NewLine, File.ReadAllText(logDir + "needUncompress.txt"));
+
+		Uncompress missing = new Uncompress(zip, target);
+		missing.UncompressZip();
+		Assert.True(missing.getIsMistake());
+	}
+}
