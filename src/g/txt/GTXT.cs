@@ -1,0 +1,6 @@
+namespace g.txt
+{
+	public class GTXT
+	{
+	}
+}

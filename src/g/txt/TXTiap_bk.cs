@@ -1,0 +1,9 @@
+namespace g.txt
+{
+	public abstract partial class TXTFactory
+	{
+		public class TXTiap_bk : GTXT
+		{
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace g.txt
+{
+	public abstract partial class TXTFactory
+	{
+		public class TXTlanguage_tw : GTXT
+		{
+			public string locid;
+			public string value;
+		}
+	}
+}
