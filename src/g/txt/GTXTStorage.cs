@@ -46,7 +46,7 @@ namespace g.txt
 			Dictionary<int, T> dic = new Dictionary<int, T>();
 			foreach (GTXT row in m_Rows)
 			{
-				dic[key((T)row)] = (T)row;
+				dic.TryAdd(key((T)row), (T)row);
 			}
 			return dic;
 		}

@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+using g.txt;
+using static g.txt.TXTFactory;
+
+namespace legend.battle.logic
+{
+	public class ForgeListReader
+	{
+		private static ForgeListReader m_Instance;
+		private MultiKeyDictionary<int, int, TXTforge_list> m_MultiDic = new MultiKeyDictionary<int, int, TXTforge_list>();
+
+		public static ForgeListReader GetInstance()
+		{
+			if (m_Instance == null)
+			{
+				m_Instance = new ForgeListReader();
+			}
+			return m_Instance;
+		}
+
+		public void Load(string path)
+		{
+			GTXTStorage storage = new GTXTStorage();
+			TXTFactory.Load(path, storage, new TXTforge_list());
+			m_MultiDic = storage.GetMultiKeyDictionary<TXTforge_list>(t => t.id, t => t.part);
+		}
+
+		public TXTforge_list GetTable(int id, int part)
+		{
+			if (!m_MultiDic.ContainsKey(id, part))
+			{
+				return null;
+			}
+			return m_MultiDic[id][part];
+		}
+	}
+}
