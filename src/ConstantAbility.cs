@@ -1,0 +1,10 @@
+public enum ConstantAbility
+{
+	Hp,
+	Mp,
+	Str,
+	Def,
+	Int,
+	Res,
+	Spd
+}

@@ -1,0 +1,49 @@
+using System;
+using System.IO;
+using g.formula;
+using legend.battle.logic;
+
+public class GameApp
+{
+	private static GameApp m_Instance;
+
+	public static GameApp GetInstance()
+	{
+		if (m_Instance == null)
+		{
+			m_Instance = new GameApp();
+		}
+		return m_Instance;
+	}
+
+	/// <summary>
+	/// Loads the formula, language and game tables from Resources/Table/&lt;name&gt;.txt.
+	/// </summary>
+	public void InitConfig()
+	{
+		string dir = Path.Combine(AppContext.BaseDirectory, "Resources", "Table") + "/";
+		GFormula.Load(dir + "formula.txt");
+		LocalizationManager.GetInstance().LoadLanguage(dir + "language_" + LocalizationManager.GetInstance().GetLanguageSuffix() + ".txt");
+		ItemReader.GetInstance().Load(dir + "item.txt");
+		LevelReader.GetInstance().Load(dir + "level.txt");
+		LevelDailyReader.GetInstance().Load(dir + "leveldaily.txt");
+		LevelActivityReader.GetInstance().Load(dir + "levelactivity.txt");
+		LevelPropReader.GetInstance().Load(dir + "levelprop.txt");
+		LevelFiendReader.GetInstance().Load(dir + "levelfiend.txt");
+		ChapterReader.GetInstance().Load(dir + "chapter.txt");
+		RaidBossReader.GetInstance().Load(dir + "raidboss.txt");
+		DungeonEventLevelReader.GetInstance().Load(dir + "dungeonlevel_event.txt");
+		ForgeListReader.GetInstance().Load(dir + "forge_list.txt");
+		AmuletUpgradeReader.GetInstance().Load(dir + "amulet_upgrade.txt");
+		CharacterAwakenReader.GetInstance().Load(dir + "character_awaken.txt");
+		MarketManagerReader.GetInstance().Load(dir + "marketmanager.txt");
+		EventManagerReader.GetInstance().Load(dir + "eventmanager.txt");
+		StoryReader.GetInstance().Load(dir + "story.txt");
+		HelpButtonReader.GetInstance().Load(dir + "help_button.txt");
+		ActivityLevelUrlReader.GetInstance().Load(dir + "activitylevelurl.txt");
+		CollectionAllReader.GetInstance().Load(dir + "collectionall.txt");
+		CollectionPersonalReader.GetInstance().Load(dir + "collectionpersonal.txt");
+		IapReader.GetInstance().Load(dir + "iap.txt");
+		SkillVoiceReader.GetInstance().Load(dir + "voice.txt");
+	}
+}
