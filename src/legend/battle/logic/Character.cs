@@ -1751,7 +1751,7 @@ namespace legend.battle.logic
     /// A testAttribute of -1 keeps the skill's own attribute; any other value overrides it. cr must
     /// not be null, since its fields are set after the calculation.
     /// </summary>
-    public int Attack(Character c, TXTskill skillTable, Order o, ActionResult ar, CharacterResult cr, bool lastHit, int damageAdded, bool testDamage, int testAttribute)
+    public int Attack(Character c, TXTskill skillTable, Order o, ActionResult ar, CharacterResult cr, bool lastHit, int damageAdded, bool testDamage, int testAttribute = -1)
     {
 
 
@@ -1807,7 +1807,7 @@ namespace legend.battle.logic
     /// poison, curse or nightmare ticks), then a holy shield that negates the whole hit, otherwise
     /// a dark shield and then a protect shield. Whatever is left reaches HP.
     /// </summary>
-    public void DamageHP(Character c, int damage, ActionResult ar, CharacterResult cr, Turn turn, AttributeType attributeType, BuffType buffType)
+    public void DamageHP(Character c, int damage, ActionResult ar, CharacterResult cr, Turn turn, AttributeType attributeType, BuffType buffType = BuffType.None)
     {
       BattleManager batt = skillManager.GetBattleManager();
       if (batt != null && !IsSameTeam(c) && buffType != BuffType.Burn && buffType != BuffType.Posion && buffType != BuffType.Curse && buffType != BuffType.SleepNightmare && batt.HasBigShield(c.PosID / 6))

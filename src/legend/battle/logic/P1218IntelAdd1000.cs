@@ -15,7 +15,7 @@ namespace legend.battle.logic
 		public override void DoAttribute()
 		{
 			// Adds buffRangeValue to intelligence directly, not as a percentage.
-			this.buffReceiver.cAttribute.value[CharAttrType.Intel] += this.buffRangeValue;
+			this.buffReceiver.cAttribute.value[CharAttrType.Intelligent] += this.buffRangeValue;
 		}
 	}
 }

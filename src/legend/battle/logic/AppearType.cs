@@ -1,0 +1,7 @@
+namespace legend.battle.logic
+{
+	public enum AppearType
+	{
+		Common = 0
+	}
+}

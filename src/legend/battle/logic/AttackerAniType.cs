@@ -1,0 +1,7 @@
+namespace legend.battle.logic
+{
+	public enum AttackerAniType
+	{
+		StandBy = 0
+	}
+}

@@ -1,0 +1,6 @@
+namespace legend.battle.logic
+{
+	public class B66AccuracyDown : Buff
+	{
+	}
+}

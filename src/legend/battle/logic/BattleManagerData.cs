@@ -1,0 +1,7 @@
+namespace legend.battle.logic
+{
+	public class BattleManagerData
+	{
+		public int LevelID;
+	}
+}

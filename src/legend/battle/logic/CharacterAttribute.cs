@@ -1,0 +1,104 @@
+using System.Collections.Generic;
+using com.tellaren.legend.net.protocol;
+using g.formula;
+using static g.txt.TXTFactory;
+
+namespace legend.battle.logic
+{
+	/// <summary>
+	/// A fighter's numbers: baseValue from the tables (character growth by level through the
+	/// character_attr formula, or the enemy row as it stands), value = baseValue plus what buffs
+	/// change, rebuilt by ClearChange and the buffs.
+	/// </summary>
+	public class CharacterAttribute
+	{
+		public CharAttrValues value = new CharAttrValues();
+		public CharAttrValues baseValue = new CharAttrValues();
+		public int HP;
+		public int MP;
+		public CharacterElement Element;
+		public bool IsAtFirstRow;
+		public int posID;
+		public AttackAttributeStruct aaData = new AttackAttributeStruct();
+		public int BaseBaseMaxHP;
+		public Dictionary<BuffType, Dictionary<int, BuffSignData>> buffSignDataHash = new Dictionary<BuffType, Dictionary<int, BuffSignData>>();
+		public List<int> equipmentSkills = new List<int>();
+		public List<int> soulStoneSkills = new List<int>();
+		public bool NoDodge;
+		public bool CanSeeThrough;
+		public bool HasStrongShield;
+		public bool HasProtectedShield;
+		public bool NormalAttackOnly;
+		public bool CostExtraMP;
+
+		public CharacterAttribute(CharacterTableType type, int cType, int enemyId, int lv, int pos, PCharacter pCharacter, CharacterOwnership ownership)
+		{
+			posID = pos;
+			TXTcharacter ct = CharacterReader.GetInstance().GetTable(cType);
+			if (type == CharacterTableType.Enemy)
+			{
+				TXTenemy et = EnemyReader.GetInstance().GetTable(enemyId);
+				SetBase(ct, et.hp, et.str, et.def, et.inte, et.res);
+			}
+			else
+			{
+				int plus = pCharacter != null ? pCharacter.plus : 0;
+				SetBase(ct, Grow(ct.hp, ct.hp_grow, lv, plus), Grow(ct.str, ct.str_grow, lv, plus), Grow(ct.def, ct.def_grow, lv, plus), Grow(ct.inte, ct.inte_grow, lv, plus), Grow(ct.res, ct.res_grow, lv, plus));
+			}
+		}
+
+		/// <summary>
+		/// Challenge mode: the level stats scaled so that the five core stats sum to the standard
+		/// battle point, moved by randomValue per mille.
+		/// </summary>
+		public CharacterAttribute(int charId, int randomValue, int standardBattlePoint, CharacterTableType type, int pos, PCharacter pCharacter)
+			: this(CharacterTableType.Character, charId, 0, pCharacter.lv, pos, pCharacter, CharacterOwnership.Self)
+		{
+			int sum = baseValue[CharAttrType.Strength] + baseValue[CharAttrType.Defence] + baseValue[CharAttrType.Intelligent] + baseValue[CharAttrType.Resistence] + baseValue[CharAttrType.Speed];
+			fix64 scale = (fix64)standardBattlePoint * (fix64)(1000 + randomValue) / (fix64)1000 / (fix64)sum;
+			CharAttrType[] scaled = { CharAttrType.MaxHP, CharAttrType.Strength, CharAttrType.Defence, CharAttrType.Intelligent, CharAttrType.Resistence, CharAttrType.Speed };
+			foreach (CharAttrType t in scaled)
+			{
+				baseValue[t] = (int)((fix64)baseValue[t] * scale);
+			}
+			BaseBaseMaxHP = baseValue[CharAttrType.MaxHP];
+			HP = BaseBaseMaxHP;
+			ClearChange();
+		}
+
+		private static int Grow(int baseStat, int grow, int lv, int plus)
+		{
+			return GFormula.runIntFormula(ConstantData.Frm_CharacterAttr, new int[] { baseStat, grow, lv, plus });
+		}
+
+		private void SetBase(TXTcharacter ct, int hp, int str, int def, int inte, int res)
+		{
+			baseValue[CharAttrType.MaxHP] = hp;
+			baseValue[CharAttrType.Strength] = str;
+			baseValue[CharAttrType.Defence] = def;
+			baseValue[CharAttrType.Intelligent] = inte;
+			baseValue[CharAttrType.Resistence] = res;
+			baseValue[CharAttrType.Speed] = ct.speed;
+			baseValue[CharAttrType.MaxMP] = ct.mp;
+			baseValue[CharAttrType.EnergyOnStart] = ct.mp_start;
+			baseValue[CharAttrType.MPRecovery] = ct.mp_recovery;
+			baseValue[CharAttrType.CriticalRateLevel] = ct.crit;
+			baseValue[CharAttrType.AccuracyLevel] = ct.accuracy;
+			baseValue[CharAttrType.DodgeLevel] = ct.dodge;
+			baseValue[CharAttrType.RecoveryFactor] = 100;
+			Element = (CharacterElement)ct.element;
+			BaseBaseMaxHP = hp;
+			HP = hp;
+			ClearChange();
+			MP = value[CharAttrType.EnergyOnStart];
+		}
+
+		/// <summary>
+		/// Drops every buff change: the values go back to the base values.
+		/// </summary>
+		public void ClearChange()
+		{
+			value.CopyFrom(baseValue);
+		}
+	}
+}

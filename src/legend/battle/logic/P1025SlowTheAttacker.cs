@@ -1,0 +1,6 @@
+namespace legend.battle.logic
+{
+	public class P1025SlowTheAttacker : Buff
+	{
+	}
+}
