@@ -24,6 +24,17 @@ public class GameApp
 		string dir = Path.Combine(AppContext.BaseDirectory, "Resources", "Table") + "/";
 		GFormula.Load(dir + "formula.txt");
 		LocalizationManager.GetInstance().LoadLanguage(dir + "language_" + LocalizationManager.GetInstance().GetLanguageSuffix() + ".txt");
+		CharacterReader.GetInstance().Load(dir + "character.txt");
+		SkillReader.GetInstance().Load(dir + "skill.txt");
+		BuffReader.GetInstance().Load(dir + "buff.txt");
+		BuffTypeReader.GetInstance().Load(dir + "buff_type.txt");
+		EnemyReader.GetInstance().Load(dir + "enemy.txt");
+		EnemyWaveReader.GetInstance().Load(dir + "enemywave.txt");
+		AIReader.GetInstance().Load(dir + "ai.txt");
+		SkillSoundReader.GetInstance().Load(dir + "skill_list.txt");
+		PassivityReader.GetInstance().Load(dir + "passivity.txt");
+		ConditionReader.GetInstance().Load(dir + "condition.txt");
+		SkillLvUpReader.GetInstance().Load(dir + "skill_lvup.txt");
 		ItemReader.GetInstance().Load(dir + "item.txt");
 		LevelReader.GetInstance().Load(dir + "level.txt");
 		LevelDailyReader.GetInstance().Load(dir + "leveldaily.txt");

@@ -42,8 +42,7 @@ namespace legend.battle.logic
 			}
 			else
 			{
-				int plus = pCharacter != null ? pCharacter.plus : 0;
-				SetBase(ct, Grow(ct.hp, ct.hp_grow, lv, plus), Grow(ct.str, ct.str_grow, lv, plus), Grow(ct.def, ct.def_grow, lv, plus), Grow(ct.inte, ct.inte_grow, lv, plus), Grow(ct.res, ct.res_grow, lv, plus));
+				SetBase(ct, Grow(ct.hp, ct.hp_grow, lv), Grow(ct.str, ct.str_grow, lv), Grow(ct.def, ct.def_grow, lv), Grow(ct.inte, ct.inte_grow, lv), Grow(ct.res, ct.res_grow, lv));
 			}
 		}
 
@@ -66,9 +65,9 @@ namespace legend.battle.logic
 			ClearChange();
 		}
 
-		private static int Grow(int baseStat, int grow, int lv, int plus)
+		private static int Grow(int baseStat, int grow, int lv)
 		{
-			return GFormula.runIntFormula(ConstantData.Frm_CharacterAttr, new int[] { baseStat, grow, lv, plus });
+			return GFormula.runIntFormula(ConstantData.Frm_CharacterAttr, new int[] { baseStat, grow, 0, lv });
 		}
 
 		private void SetBase(TXTcharacter ct, int hp, int str, int def, int inte, int res)

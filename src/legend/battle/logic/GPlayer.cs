@@ -213,6 +213,7 @@ namespace legend.battle.logic
 			ar.order = o;
 			ar.orderType = o.orderType;
 			o.ar = ar;
+			m_CurrentTurn = turn;
 			turn.currentOrder = o;
 			List<Character> targets = new List<Character>();
 			foreach (int pos in o.targets)
@@ -237,7 +238,7 @@ namespace legend.battle.logic
 		/// Buffs that are not passives lose a turn, except on the turn their owner gave them to
 		/// itself; those at 0 are removed.
 		/// </summary>
-		private void EndTurn(Turn turn)
+		public void EndTurn(Turn turn)
 		{
 			foreach (Character c in m_BattleManager.GetCharacterList())
 			{
