@@ -127,4 +127,125 @@ public class BattleTests
 		}
 		Assert.Equal(new[] { 10 }, sm.CreateSkill((SkillID)101, 1).GetAllTargetsThatCouldBeSelected(0));
 	}
+
+	private static Buff SkillBuff(BattleManager bm, int skillId)
+	{
+		return bm.GetSkillManager().CreateSkill((SkillID)skillId, 1).buffList[0];
+	}
+
+	[Fact]
+	public void StatBuffsApplyRefreshAndWearOff()
+	{
+		BattleManager bm = NewBattle(5);
+		Character knight = bm.GetCharacter(0);
+		Character goblin = bm.GetCharacter(6);
+		int str = knight.cAttribute.value[CharAttrType.Strength];
+		ActionResult ar = new ActionResult();
+		Buff up = SkillBuff(bm, 105);
+		Assert.IsType<B01AttUpPercent>(BuffFactory.GetInstance().CreateBuff(up.buffType));
+		BuffFactory.GetInstance().AddBuffTo(knight, knight, up, null, ar, null, BuffTimeType.AfterAction);
+		Assert.Equal(str + str * 20 / 100, knight.cAttribute.value[CharAttrType.Strength]);
+		Assert.Single(ar.buffChangeList);
+		up.duration = 1;
+		BuffFactory.GetInstance().AddBuffTo(knight, knight, up, null, ar, null, BuffTimeType.AfterAction);
+		Assert.Single(knight.buffDicList[BuffType.AttUpPercent]);
+		Assert.Equal(2, knight.GetBuff(BuffType.AttUpPercent).duration);
+		Assert.Equal(str + str * 20 / 100, knight.cAttribute.value[CharAttrType.Strength]);
+
+		Buff down = SkillBuff(bm, 107);
+		BuffFactory.GetInstance().AddBuffTo(knight, goblin, down, null, ar, null, BuffTimeType.AfterAction);
+		int def = goblin.cAttribute.baseValue[CharAttrType.Defence];
+		Assert.Equal(def - def * 30 / 100, goblin.cAttribute.value[CharAttrType.Defence]);
+		Turn turn = new Turn(1);
+		bm.GPlayer.EndTurn(turn);
+		bm.GPlayer.EndTurn(turn);
+		Assert.Equal(def, goblin.cAttribute.value[CharAttrType.Defence]);
+		Assert.Equal(str, knight.cAttribute.value[CharAttrType.Strength]);
+		Assert.Equal(2, turn.buffChangeList.Count(c => c.changeType == BuffChangeType.Remove));
+	}
+
+	[Fact]
+	public void ShieldsAbsorbDamageUntilTheyBreak()
+	{
+		BattleManager bm = NewBattle(5);
+		Character priest = bm.GetCharacter(2);
+		Character knight = bm.GetCharacter(0);
+		Character goblin = bm.GetCharacter(6);
+		ActionResult ar = new ActionResult();
+		BuffFactory.GetInstance().AddBuffTo(priest, knight, SkillBuff(bm, 106), null, ar, null, BuffTimeType.AfterAction);
+		Assert.True(knight.cAttribute.HasProtectedShield);
+		int hp = knight.cAttribute.HP;
+		goblin.DamageHP(knight, 100, ar, new CharacterResult(), null, AttributeType.Physical);
+		Assert.Equal(hp, knight.cAttribute.HP);
+		Assert.Equal(200, knight.cAttribute.value[CharAttrType.Shield]);
+		goblin.DamageHP(knight, 250, ar, new CharacterResult(), null, AttributeType.Physical);
+		Assert.Equal(hp - 50, knight.cAttribute.HP);
+		Assert.False(knight.HasBuff(BuffType.ProtectShield));
+		Assert.Equal(350, goblin.damageStatistics.damgeOutput);
+
+		Buff holy = BuffFactory.GetInstance().CreateBuff(BuffType.HolyShield);
+		holy.buffReceiver = knight;
+		knight.AddBuff(holy);
+		CharacterResult cr = new CharacterResult();
+		goblin.DamageHP(knight, 300, ar, cr, null, AttributeType.Physical);
+		Assert.Equal(hp - 50, knight.cAttribute.HP);
+		Assert.True(cr.breakHolyShield);
+	}
+
+	[Fact]
+	public void DamageOverTimeHurtsAtTurnStartAndPassivesHeal()
+	{
+		BattleManager bm = NewBattle(5);
+		Character mage = bm.GetCharacter(1);
+		Character goblin = bm.GetCharacter(6);
+		BuffFactory.GetInstance().AddBuffTo(mage, goblin, SkillBuff(bm, 102), null, new ActionResult(), null, BuffTimeType.AfterAction);
+		Buff burn = goblin.GetBuff(BuffType.Burn);
+		Assert.Equal(BuffTriggerType.EveryTurn, burn.triggerType);
+		Turn turn = new Turn(2);
+		int hp = goblin.cAttribute.HP;
+		burn.DoBeforeTurn(null, null, turn);
+		Assert.Equal(hp - (goblin.cAttribute.value[CharAttrType.MaxHP] * 5 / 100 + 20), goblin.cAttribute.HP);
+		Assert.True(turn.buffResultListAtStart[0].buff.presentHitWhenTurnStart);
+
+		mage.cAttribute.HP = 100;
+		mage.GetBuff(BuffType.RecoverHpEveryTurnByLv).DoBeforeTurn(null, null, turn);
+		Assert.Equal(100 + 30 + 2 * 10, mage.cAttribute.HP);
+	}
+
+	[Fact]
+	public void ReactiveBuffBouncesDamageBackToTheAttacker()
+	{
+		BattleManager bm = NewBattle(11);
+		Character knight = bm.GetCharacter(0);
+		Character goblin = bm.GetCharacter(6);
+		goblin.cAttribute.value[CharAttrType.DodgeLevel] = -100;
+		Buff bounce = BuffFactory.GetInstance().CreateBuff(BuffType.DamageBounce);
+		bounce.SetTriggerType();
+		bounce.buffRangeValue = 50;
+		bounce.buffCreator = goblin;
+		bounce.buffReceiver = goblin;
+		goblin.AddBuff(bounce);
+		int hp = knight.cAttribute.HP;
+		ActionResult ar = Act(bm, 0, 0, 6);
+		int damage = ar.oneTimeResultList[0].chResultList[0].damage;
+		Assert.True(damage > 0);
+		Assert.Equal(hp - damage * 50 / 100, knight.cAttribute.HP);
+		Assert.Contains(ar.buffResultAfterHitList, r => r.buff.buffType == BuffType.DamageBounce && r.buff.buffReceiver == knight);
+	}
+
+	[Fact]
+	public void WholeBattleRunsToAWinnerAndTheSameSeedGivesTheSameBattle()
+	{
+		BattleManager first = NewBattle(42);
+		first.GPlayer.Run(50);
+		BattleManager second = NewBattle(42);
+		second.GPlayer.Run(50);
+		Assert.NotEqual(-1, first.GPlayer.winTeam);
+		Assert.True(first.IsSideAllDead(1 - first.GPlayer.winTeam));
+		Assert.Equal(first.GPlayer.winTeam, second.GPlayer.winTeam);
+		Assert.Equal(first.GPlayer.turnList.Count, second.GPlayer.turnList.Count);
+		Assert.Equal(first.battleLog, second.battleLog);
+		Assert.Equal(first.GetCharacterList().Select(c => c.cType == CharacterType.None ? 0 : c.cAttribute.HP), second.GetCharacterList().Select(c => c.cType == CharacterType.None ? 0 : c.cAttribute.HP));
+		Assert.Equal(first.GPlayer.turnList.SelectMany(t => t.actionResultList).Select(a => a.characterID), second.GPlayer.turnList.SelectMany(t => t.actionResultList).Select(a => a.characterID));
+	}
 }
