@@ -97,4 +97,23 @@ public class TablesTests
 			Directory.Delete(dir, true);
 		}
 	}
+
+	[Fact]
+	public void BannerIsShownOnlyInsideItsDates()
+	{
+		LitJson.JsonData json = LitJson.JsonMapper.ToObject("{\"sdate\":1000000,\"edate\":2000000,\"url\":\"http://img.example/banner/b1.png\",\"link\":\"shop\"}");
+		TimeUtil.Update(500000L * 1000, 0);
+		BannerData before = new BannerData(json);
+		Assert.False(before.isStart);
+		Assert.False(before.isExpired);
+		TimeUtil.Update(1500000L * 1000, 0);
+		BannerData inside = new BannerData(json);
+		Assert.True(inside.isStart);
+		Assert.False(inside.isExpired);
+		Assert.Equal("b1.png", inside.posterName);
+		Assert.Equal("http://img.example/banner/", inside.posterUrl);
+		Assert.Equal("shop", inside.param);
+		TimeUtil.Update(2500000L * 1000, 0);
+		Assert.True(new BannerData(json).isExpired);
+	}
 }
