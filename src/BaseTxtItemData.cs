@@ -74,6 +74,11 @@ public abstract class BaseTxtItemData : IItemData
 		return price;
 	}
 
+	protected TXTitem table
+	{
+		get { return m_Table; }
+	}
+
 	public PItem PItem
 	{
 		get { return m_PItem; }

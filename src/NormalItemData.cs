@@ -5,4 +5,9 @@ public class NormalItemData : BaseTxtItemData
 	public NormalItemData(PItem pItem) : base(pItem)
 	{
 	}
+
+	public int skillPoint
+	{
+		get { return table.skill_point; }
+	}
 }

@@ -7,6 +7,7 @@ namespace legend.battle.logic
 		Health = 3,
 		Buff = 4,
 		PhysicalAdd = 5,
-		MagicAdd = 6
+		MagicAdd = 6,
+		PhysicalAndMagic = 7
 	}
 }
