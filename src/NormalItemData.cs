@@ -1,0 +1,13 @@
+using com.tellaren.legend.net.protocol;
+
+public class NormalItemData : BaseTxtItemData
+{
+	public NormalItemData(PItem pItem) : base(pItem)
+	{
+	}
+
+	public int skillPoint
+	{
+		get { return table.skill_point; }
+	}
+}
