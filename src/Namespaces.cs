@@ -12,3 +12,5 @@ namespace legend.ins { }
 namespace legend.battle.logic.AI { }
 namespace XConfigTable { }
 namespace GLib { }
+namespace legend.sound { }
+namespace legend.utils { }

@@ -7,5 +7,6 @@ namespace SimpleFramework
 		public static string OSVer = Environment.OSVersion.VersionString;
 		public static string DeviceId = Environment.MachineName;
 		public static string OSP = "a";
+		public static bool UsePackaging = false;
 	}
 }

@@ -9,5 +9,9 @@ namespace UnityEngine
 			s.name = name;
 			return s;
 		}
+
+		public static void WarmupAllShaders()
+		{
+		}
 	}
 }

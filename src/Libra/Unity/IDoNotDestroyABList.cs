@@ -1,10 +1,14 @@
 namespace Libra.Unity
 {
 	/// <summary>
-	/// Tells AssetBundleUtil.UnloadAll which bundles stay loaded.
+	/// The bundles that AssetBundleUtil.UnloadAll keeps loaded: those of the objects kept in the pool.
 	/// </summary>
 	public interface IDoNotDestroyABList
 	{
 		bool IsDoNotDestroyAssetBundleFix(string bundlePath);
+
+		void AddDoNot(string assetPath);
+
+		void ClearPathList();
 	}
 }
