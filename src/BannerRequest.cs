@@ -1,0 +1,8 @@
+using com.tellaren.legend.net.protocol;
+
+public class BannerRequest : GRequest
+{
+	public BannerRequest() : base(1109)
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using com.tellaren.legend.net.protocol;
+
+public class GetItemMarketRequest : GRequest
+{
+	public GetItemMarketRequest() : base(1059)
+	{
+	}
+}

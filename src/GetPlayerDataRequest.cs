@@ -1,0 +1,8 @@
+using com.tellaren.legend.net.protocol;
+
+public class GetPlayerDataRequest : GRequest
+{
+	public GetPlayerDataRequest() : base(1012)
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using com.tellaren.legend.net.protocol;
+
+public class GetRaidBossListRequest : GRequest
+{
+	public GetRaidBossListRequest() : base(1141)
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using com.tellaren.legend.net.protocol;
+
+public class GetSixManRequest : GRequest
+{
+	public GetSixManRequest() : base(1015)
+	{
+	}
+}

@@ -1,0 +1,5 @@
+using com.tellaren.legend.net.protocol;
+
+public class UploadDungeonCharactersResponse : GResponse
+{
+}
