@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using com.tellaren.legend.net.protocol;
 using g.net;
 using Libra.Unity;
+using legend.net.protocol.logic.response;
 
 public class GNetworkProcess : INetworkProcess
 {
