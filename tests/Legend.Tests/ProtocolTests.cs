@@ -5,9 +5,11 @@ using System.Linq;
 using System.Reflection;
 using com.tellaren.legend.net.protocol;
 using g.net;
+using g.save;
 using g.utils;
 using Xunit;
 
+[Collection("Tables")]
 public class ProtocolTests
 {
 	private static readonly int[] IntSamples = { 100, -300, 100000, -100000 };
@@ -171,5 +173,27 @@ public class ProtocolTests
 		copy.Replace1(update);
 		Assert.Same(update.items, copy.items);
 		Assert.False(copy.HasLv());
+	}
+
+	[Fact]
+	public void LocalCacheSavesAndLoadsRecords()
+	{
+		SaveDataByKeyValue.SetSavePath(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "legend-cache-" + Guid.NewGuid().ToString("N")));
+		PLevel level = new PLevel();
+		level.groupId = 7;
+		level.endTime = 1600000000000L;
+		PItem item = new PItem();
+		item.id = 3;
+		item.num = 12;
+		ProtocolDataLocalCacheUtil.Save("levels", level, item);
+
+		GProtocolClass[] loaded = ProtocolDataLocalCacheUtil.Load("levels");
+		Assert.Equal(2, loaded.Length);
+		Assert.Equal(1600000000000L, ((PLevel)loaded[0]).endTime);
+		Assert.False(((PLevel)loaded[0]).HasPoint());
+		Assert.Equal(12, ((PItem)loaded[1]).num);
+
+		ProtocolDataLocalCacheUtil.Clear("levels");
+		Assert.Null(ProtocolDataLocalCacheUtil.Load("levels"));
 	}
 }

@@ -1,0 +1,225 @@
+// Stand-in for the game's servers: the TCP game protocol on 127.0.0.1, with the players kept in memory.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using com.tellaren.legend.net.protocol;
+using g.net;
+using g.utils;
+
+namespace GameServer
+{
+	/// <summary>
+	/// Speaks the client's framing ([int length][short code][values]): answers the login (1001) with
+	/// [0, server time ms, time-zone offset ms] and GetPlayerData (1012) with [0, player]; any other
+	/// request gets error ERROR_UNKNOWN_REQUEST. Pushes go to every logged-in client.
+	/// </summary>
+	public class GameSocketServer
+	{
+		public const short LOGIN = 1001;
+		public const short GET_PLAYER_DATA = 1012;
+		public const short ROLLING_MESSAGE = 2;
+		public const int ERROR_NOT_LOGGED_IN = 1;
+		public const int ERROR_UNKNOWN_REQUEST = 2;
+
+		private TcpListener m_Listener;
+		private readonly object m_Lock = new object();
+		private readonly Dictionary<string, PPlayer> m_Players = new Dictionary<string, PPlayer>();
+		private readonly List<Stream> m_Clients = new List<Stream>();
+
+		public GameSocketServer(int port)
+		{
+			m_Listener = new TcpListener(IPAddress.Loopback, port);
+		}
+
+		public int Port
+		{
+			get
+			{
+				return ((IPEndPoint)m_Listener.LocalEndpoint).Port;
+			}
+		}
+
+		public void Start()
+		{
+			m_Listener.Start();
+			Thread thread = new Thread(Accept);
+			thread.IsBackground = true;
+			thread.Start();
+		}
+
+		public void Stop()
+		{
+			m_Listener.Stop();
+			lock (m_Lock)
+			{
+				foreach (Stream client in m_Clients)
+				{
+					client.Close();
+				}
+				m_Clients.Clear();
+			}
+		}
+
+		public void PushRollingMessage(string text)
+		{
+			Push(ROLLING_MESSAGE, 0, text);
+		}
+
+		private void Push(short code, params object[] values)
+		{
+			byte[] frame = GSocketMessage.EncodeFrame(code, values);
+			lock (m_Lock)
+			{
+				foreach (Stream client in m_Clients)
+				{
+					Write(client, frame);
+				}
+			}
+		}
+
+		private void Accept()
+		{
+			try
+			{
+				while (true)
+				{
+					TcpClient client = m_Listener.AcceptTcpClient();
+					Thread thread = new Thread(() => Serve(client));
+					thread.IsBackground = true;
+					thread.Start();
+				}
+			}
+			catch (Exception)
+			{
+				// The listener was stopped.
+			}
+		}
+
+		private void Serve(TcpClient client)
+		{
+			Stream stream = client.GetStream();
+			PPlayer player = null;
+			try
+			{
+				while (true)
+				{
+					short code;
+					List<object> values = ReadFrame(stream, out code);
+					if (code == LOGIN)
+					{
+						player = Login(values.Count > 0 ? values[0] as PLogin : null);
+						long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+						int offset = (int)TimeZoneInfo.Local.GetUtcOffset(DateTime.UtcNow).TotalMilliseconds;
+						Reply(stream, code, player == null ? ERROR_NOT_LOGGED_IN : 0, now, offset);
+						if (player == null)
+						{
+							break;
+						}
+						lock (m_Lock)
+						{
+							m_Clients.Add(stream);
+						}
+					}
+					else if (player == null)
+					{
+						Reply(stream, code, ERROR_NOT_LOGGED_IN);
+					}
+					else if (code == GET_PLAYER_DATA)
+					{
+						Reply(stream, code, 0, player);
+					}
+					else
+					{
+						Reply(stream, code, ERROR_UNKNOWN_REQUEST);
+					}
+				}
+			}
+			catch (Exception)
+			{
+				// The client went away.
+			}
+			lock (m_Lock)
+			{
+				m_Clients.Remove(stream);
+			}
+			client.Close();
+		}
+
+		/// <summary>
+		/// The player of the login's uid, made on its first login; null without a uid.
+		/// </summary>
+		private PPlayer Login(PLogin login)
+		{
+			if (login == null || string.IsNullOrEmpty(login.uid))
+			{
+				return null;
+			}
+			lock (m_Lock)
+			{
+				PPlayer player;
+				if (!m_Players.TryGetValue(login.uid, out player))
+				{
+					player = new PPlayer();
+					player.pid = (sbyte[])(Array)Guid.NewGuid().ToByteArray();
+					player.lv = 1;
+					player.exp = 0;
+					player.goldCoin = 0;
+					player.gameCoin = 0;
+					player.registerTime = DateTime.UtcNow.AddMilliseconds(GProtocolFactory.OffsetMillisecond);
+					player.character = new List<PCharacter>();
+					player.items = new List<PItem>();
+					m_Players[login.uid] = player;
+				}
+				return player;
+			}
+		}
+
+		private void Reply(Stream stream, short code, params object[] values)
+		{
+			byte[] frame = GSocketMessage.EncodeFrame(code, values);
+			lock (m_Lock)
+			{
+				Write(stream, frame);
+			}
+		}
+
+		private static void Write(Stream stream, byte[] frame)
+		{
+			try
+			{
+				stream.Write(frame, 0, frame.Length);
+			}
+			catch (Exception)
+			{
+				// The reader of that client notices and drops it.
+			}
+		}
+
+		private static List<object> ReadFrame(Stream stream, out short code)
+		{
+			GByteBuf length = new GByteBuf(ReadFully(stream, 4));
+			GByteBuf body = new GByteBuf(ReadFully(stream, length.ReadInt()));
+			code = body.ReadShort();
+			return GSocketMessage.DecodeValues(body, GProtocolFactory.newInstance);
+		}
+
+		private static byte[] ReadFully(Stream stream, int count)
+		{
+			byte[] data = new byte[count];
+			int done = 0;
+			while (done < count)
+			{
+				int read = stream.Read(data, done, count - done);
+				if (read <= 0)
+				{
+					throw new EndOfStreamException();
+				}
+				done += read;
+			}
+			return data;
+		}
+	}
+}
