@@ -127,4 +127,22 @@ public class NetworkTests : IDisposable
 		NetworkManager.GetHandler().Update();
 		Assert.Single(m_Events);
 	}
+
+	[Fact]
+	public void LostConnectionReconnectsAndSendsTheUnansweredRequest()
+	{
+		List<LResponse> replies = new List<LResponse>();
+		Receive(1012, replies.Add);
+		Connect("player-4");
+		int port = m_Server.Port;
+		m_Server.Stop();
+
+		NetworkManager.GetHandler().SendRequest(new GetPlayerDataRequest());
+		m_Server = new GameSocketServer(port);
+		m_Server.Start();
+		Pump(() => replies.Count > 0);
+
+		Assert.Equal(new[] { GSocketEventType.CONNECTION_NEWCONNECT, GSocketEventType.CONNECTION_COMPLETED }, m_Events.ConvertAll(e => e.GetStype()));
+		Assert.Equal(0, m_Counts[m_Counts.Count - 1]);
+	}
 }

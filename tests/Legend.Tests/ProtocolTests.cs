@@ -12,7 +12,7 @@ using Xunit;
 [Collection("Tables")]
 public class ProtocolTests
 {
-	private static readonly int[] IntSamples = { 100, -300, 100000, -100000 };
+	private static readonly int[] IntSamples = { 100, -300, 100000, -100000, -5 };
 
 	private static IEnumerable<PropertyInfo> Fields(Type type)
 	{
