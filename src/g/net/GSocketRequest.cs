@@ -19,11 +19,6 @@ namespace g.net
 			return m_Code;
 		}
 
-		public object[] GetValues()
-		{
-			return m_Values;
-		}
-
 		public byte[] ToFrame()
 		{
 			return GSocketMessage.EncodeFrame(m_Code, m_Values);

@@ -22,11 +22,6 @@ namespace g.net
 			return m_Code;
 		}
 
-		public int Count()
-		{
-			return m_Values.Count;
-		}
-
 		public object Get(int index)
 		{
 			return index < m_Values.Count ? m_Values[index] : null;

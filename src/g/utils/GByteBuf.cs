@@ -29,11 +29,6 @@ namespace g.utils
 			return m_WriteOffset;
 		}
 
-		public int ReadOffset()
-		{
-			return m_ReadOffset;
-		}
-
 		public int Available()
 		{
 			return m_WriteOffset - m_ReadOffset;
