@@ -1,20 +1,11 @@
-// Stand-in for the Unity engine: SystemLanguage.
+// Stand-in for the Unity engine: UnityEngine.SystemLanguage, the device language.
 namespace UnityEngine
 {
 	public enum SystemLanguage
 	{
-		Chinese = 6,
-		English = 10,
-		French = 14,
-		German = 15,
-		Japanese = 22,
-		Korean = 23,
-		Russian = 30,
-		Spanish = 34,
-		Thai = 37,
-		Vietnamese = 39,
-		ChineseSimplified = 40,
-		ChineseTraditional = 41,
-		Unknown = 42
+		Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian,
+		Faroese, Finnish, French, German, Greek, Hebrew, Hugarian, Icelandic, Indonesian, Italian, Japanese, Korean,
+		Latvian, Lithuanian, Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian,
+		Spanish, Swedish, Thai, Turkish, Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown
 	}
 }
