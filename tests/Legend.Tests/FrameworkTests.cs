@@ -123,6 +123,55 @@ public class FrameworkTests : IDisposable
 		}
 	}
 
+	private class TextIcon : IconView
+	{
+		public TextIcon(object o)
+		{
+			obj = o;
+		}
+
+		public override void OnView()
+		{
+			comIcon.GetComponent<Text>().text = obj == null ? "-" : obj.ToString();
+		}
+	}
+
+	private class IconRules : ComIconLayoutGroup.IFilterHandler, ComIconLayoutGroup.ISortHandler, ComIconLayoutGroup.ISupplementalIcon, ComIconLayoutGroup.IUpdateHandler
+	{
+		public int updated;
+
+		public bool IsFilter(IconView iconView)
+		{
+			return (string)iconView.obj == "b";
+		}
+
+		public List<IconView> Sort(List<IconView> list)
+		{
+			list.Reverse();
+			return list;
+		}
+
+		public int GetMinIconCount()
+		{
+			return 5;
+		}
+
+		public IconView CreateSupplementalIcon()
+		{
+			return new TextIcon(null);
+		}
+
+		public void UpdateIconView(Dictionary<IconView, ComIcon> dic)
+		{
+			updated = dic.Count;
+		}
+	}
+
+	private static ComIconLayoutGroup OpenLayout()
+	{
+		return UIRootPlayerScript.PlayOpenUI("UI/Test/List").transform.Find("Layout").GetComponent<ComIconLayoutGroup>();
+	}
+
 	private static bool Shown(string path)
 	{
 		return Host.FindByPath("UIRoot/" + path) != null;
@@ -223,5 +272,105 @@ public class FrameworkTests : IDisposable
 		Host.Click("UIRoot/Dialog/Negative");
 		Assert.Equal(new[] { "1/7", "0/-1" }, clicks);
 		Assert.False(confirm.IsCreate());
+	}
+
+	[Fact]
+	public void LayoutBuildsFilteredSortedPaddedIconsAndSingleSelectKeepsOneAcceptedIcon()
+	{
+		ComIconLayoutGroup layout = OpenLayout();
+		IconRules rules = new IconRules();
+		List<string> taps = new List<string>();
+		ComSingleSelect select = ComSelect.Build<ComSingleSelect>(layout.gameObject, true);
+		select.onSelect = view =>
+		{
+			taps.Add((string)view.obj);
+			return (string)view.obj != "c";
+		};
+		layout.SetSelectHandler(select);
+		layout.SetFilterHandler(rules);
+		layout.SetSortHandler(rules);
+		layout.SetSupplementalIcon(rules);
+		layout.SetUpdateHandler(rules);
+		layout.SetIconData(new List<IconView> { new TextIcon("a"), new TextIcon("b"), new TextIcon("c"), new TextIcon("d") });
+		layout.Build();
+		string ui = Host.ListUI();
+		Assert.Contains("List/Layout/Item0 \"d\" [tap]", ui);
+		Assert.Contains("List/Layout/Item1 \"c\" [tap]", ui);
+		Assert.Contains("List/Layout/Item2 \"a\" [tap]", ui);
+		Assert.Contains("List/Layout/Item4 \"-\"\n", ui);
+		Assert.Equal(new[] { "d", "c", "a" }, layout.sortedIconViewList.ConvertAll(v => (string)v.obj));
+		Assert.Equal(3, rules.updated);
+
+		Host.Click("List/Layout/Item1");
+		Assert.False(Shown("List/Layout/Item1/Select"));
+		Host.Click("List/Layout/Item0");
+		Assert.True(Shown("List/Layout/Item0/Select"));
+		Host.Click("List/Layout/Item2");
+		Host.Click("List/Layout/Item3");
+		Assert.False(Shown("List/Layout/Item0/Select"));
+		Assert.True(Shown("List/Layout/Item2/Select"));
+		Assert.Equal(new[] { "c", "d", "a" }, taps);
+
+		GameObject first = Host.FindByPath("UIRoot/List/Layout/Item0");
+		layout.SetSupplementalIcon(null);
+		layout.SetIconData(new List<IconView> { new TextIcon("x"), new TextIcon("y") });
+		layout.Build(true, true);
+		Assert.Same(first, Host.FindByPath("UIRoot/List/Layout/Item0"));
+		Assert.False(Shown("List/Layout/Item2"));
+		layout.Build(true, false);
+		Assert.NotSame(first, Host.FindByPath("UIRoot/List/Layout/Item0"));
+	}
+}
+
+[Collection("Tables")]
+public class MultiItemSelectTests : IDisposable
+{
+	public void Dispose()
+	{
+		Host.Reset();
+	}
+
+	private class ItemIcon : IconView
+	{
+		public ItemIcon(BaseTxtItemData item)
+		{
+			obj = item;
+		}
+	}
+
+	[Fact]
+	public void TapsCountUpToTheHeldNumberWithinTheLimitAndAFullItemReturnsToZero()
+	{
+		Host.Reset();
+		LocalizationManager.GetInstance().SetLanguage(SystemLanguage.ChineseSimplified);
+		GameApp.GetInstance().InitConfig();
+		BaseTxtItemData stone = BaseTxtItemData.Create(ConstantData.KAKUSEI_STONE_ID, 2);
+		BaseTxtItemData sword = BaseTxtItemData.Create(1001, 1, true);
+		ComIconLayoutGroup layout = UIRootPlayerScript.PlayOpenUI("UI/Test/Bag").transform.Find("Layout").GetComponent<ComIconLayoutGroup>();
+		ComMultiTxtItemSelect select = ComSelect.Build<ComMultiTxtItemSelect>(layout.gameObject, true);
+		select.selectLimit = 1;
+		int finished = 0;
+		select.onIncludeFinish = () => finished++;
+		layout.SetSelectHandler(select);
+		layout.SetIconData(new List<IconView> { new ItemIcon(stone), new ItemIcon(sword) });
+		layout.Build();
+
+		Host.Click("Bag/Layout/Item0");
+		Host.Click("Bag/Layout/Item0");
+		Host.Click("Bag/Layout/Item1");
+		Assert.Contains("Bag/Layout/Item0/Select \"2\"", Host.ListUI());
+		Assert.Null(Host.FindByPath("UIRoot/Bag/Layout/Item1/Select"));
+		Assert.Equal(2, select.GetIncludedCount()[stone]);
+		Assert.False(select.GetIncludedCount().ContainsKey(sword));
+		Host.Click("Bag/Layout/Item0");
+		Assert.Equal(2, finished);
+
+		select.enableReturnToZero = true;
+		Host.Click("Bag/Layout/Item0");
+		Assert.Empty(select.GetIncludedCount());
+		Assert.Null(Host.FindByPath("UIRoot/Bag/Layout/Item0/Select"));
+		Host.Click("Bag/Layout/Item1");
+		Assert.Equal(1, select.GetIncludedCount()[sword]);
+		Assert.Equal(4, finished);
 	}
 }
