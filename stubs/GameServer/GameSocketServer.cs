@@ -13,13 +13,17 @@ namespace GameServer
 {
 	/// <summary>
 	/// Speaks the client's framing ([int length][short code][values]): answers the login (1001) with
-	/// [0, server time ms, time-zone offset ms] and GetPlayerData (1012) with [0, player]; any other
-	/// request gets error ERROR_UNKNOWN_REQUEST. Pushes go to every logged-in client.
+	/// [0, server time ms, time-zone offset ms], and each request by the handler registered for its
+	/// code (every IRequestHandlers class of this program registers its own); any other request gets
+	/// error ERROR_UNKNOWN_REQUEST. Pushes go to every logged-in client.
 	/// </summary>
 	public class GameSocketServer
 	{
+		public delegate object[] RequestHandler(PPlayer player, List<object> values);
+
+		private readonly Dictionary<short, RequestHandler> m_Handlers = new Dictionary<short, RequestHandler>();
+
 		public const short LOGIN = 1001;
-		public const short GET_PLAYER_DATA = 1012;
 		public const short ROLLING_MESSAGE = 2;
 		public const int ERROR_NOT_LOGGED_IN = 1;
 		public const int ERROR_UNKNOWN_REQUEST = 2;
@@ -32,6 +36,21 @@ namespace GameServer
 		public GameSocketServer(int port)
 		{
 			m_Listener = new TcpListener(IPAddress.Loopback, port);
+			foreach (Type type in typeof(GameSocketServer).Assembly.GetTypes())
+			{
+				if (typeof(IRequestHandlers).IsAssignableFrom(type) && !type.IsAbstract && !type.IsInterface)
+				{
+					((IRequestHandlers)Activator.CreateInstance(type)).Register(this);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The handler answers with the reply's values, an error code first; it runs under the server's lock.
+		/// </summary>
+		public void Register(short code, RequestHandler handler)
+		{
+			m_Handlers[code] = handler;
 		}
 
 		public int Port
@@ -68,7 +87,7 @@ namespace GameServer
 			Push(ROLLING_MESSAGE, 0, text);
 		}
 
-		private void Push(short code, params object[] values)
+		public void Push(short code, params object[] values)
 		{
 			byte[] frame = GSocketMessage.EncodeFrame(code, values);
 			lock (m_Lock)
@@ -127,13 +146,15 @@ namespace GameServer
 					{
 						Reply(stream, code, ERROR_NOT_LOGGED_IN);
 					}
-					else if (code == GET_PLAYER_DATA)
-					{
-						Reply(stream, code, 0, player);
-					}
 					else
 					{
-						Reply(stream, code, ERROR_UNKNOWN_REQUEST);
+						RequestHandler handler;
+						object[] reply;
+						lock (m_Lock)
+						{
+							reply = m_Handlers.TryGetValue(code, out handler) ? handler(player, values) : new object[] { ERROR_UNKNOWN_REQUEST };
+						}
+						Reply(stream, code, reply);
 					}
 				}
 			}

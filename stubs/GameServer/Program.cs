@@ -6,19 +6,23 @@ namespace GameServer
 	public static class Program
 	{
 		/// <summary>
-		/// Arguments: the port. Standard input takes "roll TEXT" (push a rolling message) and "quit".
+		/// Arguments: the game port and the HTTP port. Standard input takes "roll TEXT" (push a rolling
+		/// message) and "quit".
 		/// </summary>
 		public static int Main(string[] args)
 		{
 			int port;
-			if (args.Length < 1 || !int.TryParse(args[0], out port))
+			int httpPort;
+			if (args.Length < 2 || !int.TryParse(args[0], out port) || !int.TryParse(args[1], out httpPort))
 			{
-				Console.Error.WriteLine("usage: GameServer PORT");
+				Console.Error.WriteLine("usage: GameServer GAME_PORT HTTP_PORT");
 				return 2;
 			}
 			GameSocketServer server = new GameSocketServer(port);
 			server.Start();
-			Console.WriteLine("game server on 127.0.0.1:" + server.Port);
+			HttpServer http = new HttpServer(httpPort, server);
+			http.Start();
+			Console.WriteLine("game server on 127.0.0.1:" + server.Port + ", http on 127.0.0.1:" + http.Port);
 			string line;
 			while ((line = Console.ReadLine()) != null)
 			{
@@ -31,6 +35,7 @@ namespace GameServer
 					break;
 				}
 			}
+			http.Stop();
 			server.Stop();
 			return 0;
 		}

@@ -10,8 +10,6 @@ namespace UnityEngine
 {
 	public class WWW : CustomYieldInstruction, IDisposable
 	{
-		private static readonly HttpClient s_Client = new HttpClient();
-
 		private readonly Task m_Task;
 
 		private byte[] m_Bytes;
@@ -66,7 +64,8 @@ namespace UnityEngine
 						}
 					}
 				}
-				using (HttpResponseMessage response = await s_Client.SendAsync(request))
+				using (HttpClient client = new HttpClient())
+				using (HttpResponseMessage response = await client.SendAsync(request))
 				{
 					m_Bytes = await response.Content.ReadAsByteArrayAsync();
 					if (!response.IsSuccessStatusCode)
