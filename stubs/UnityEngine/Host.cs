@@ -221,13 +221,13 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>
+		/// Unloads the scene (the objects kept with DontDestroyOnLoad stay, as in the player) and
+		/// forgets pending destroys, errors and the time scale.
+		/// </summary>
 		public static void Reset()
 		{
-			foreach (GameObject root in s_Roots.ToArray())
-			{
-				root.DestroyNow();
-			}
-			s_Roots.Clear();
+			UnloadScene();
 			s_Destroys.Clear();
 			errors.Clear();
 			BlankSceneLoaded = false;
