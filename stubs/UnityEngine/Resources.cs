@@ -54,9 +54,9 @@ namespace UnityEngine
 			return r;
 		}
 
-		public static T[] LoadAll<T>(string path) where T : Object
+		public static Object[] LoadAll(string path, Type systemTypeInstance)
 		{
-			List<T> list = new List<T>();
+			List<Object> list = new List<Object>();
 			string dir = Path.Combine(root, path);
 			if (Directory.Exists(dir))
 			{
@@ -64,7 +64,7 @@ namespace UnityEngine
 				{
 					string name = Path.GetFileName(file);
 					name = name.EndsWith(".prefab.json") ? name.Substring(0, name.Length - 12) : Path.GetFileNameWithoutExtension(name);
-					T asset = Load<T>(path.TrimEnd('/') + "/" + name);
+					Object asset = Load(path.TrimEnd('/') + "/" + name, systemTypeInstance);
 					if (asset != null)
 					{
 						list.Add(asset);
@@ -72,6 +72,11 @@ namespace UnityEngine
 				}
 			}
 			return list.ToArray();
+		}
+
+		public static T[] LoadAll<T>(string path) where T : Object
+		{
+			return Array.ConvertAll(LoadAll(path, typeof(T)), a => (T)a);
 		}
 
 		public static void UnloadAsset(Object assetToUnload)

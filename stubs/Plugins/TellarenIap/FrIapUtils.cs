@@ -1,0 +1,43 @@
+// Stand-in for the Tellaren billing library: there is no store, so every purchase is answered as
+// cancelled (unpaid) on the next frame, as the real SDK answers after its own payment screen.
+using System;
+using UnityEngine;
+
+namespace TellarenIap
+{
+	public class FrIapUtils
+	{
+		private static FrIapUtils s_Instance;
+
+		public Action<FrPurchaseResult> PurchaseCallback;
+
+		public static FrIapUtils GetInstance()
+		{
+			if (s_Instance == null)
+			{
+				s_Instance = new FrIapUtils();
+			}
+			return s_Instance;
+		}
+
+		public void DoPurchase(string productId, FrPayType payType)
+		{
+			GameObject go = new GameObject("FrIapAnswer");
+			go.AddComponent<Answer>().result = new FrPurchaseResult { Status = FrIapStatus.PURCHASE_CANCEL, ErrorMessage = "no store" };
+		}
+
+		private class Answer : MonoBehaviour
+		{
+			public FrPurchaseResult result;
+
+			void Update()
+			{
+				Destroy(gameObject);
+				if (GetInstance().PurchaseCallback != null)
+				{
+					GetInstance().PurchaseCallback(result);
+				}
+			}
+		}
+	}
+}
