@@ -7,6 +7,11 @@ public class BattleOriginalInfo
 
 	public int BattleType;
 
+	/// <summary>
+	/// Nonzero when the battle was fought to raise equipment or characters: it returns to the city.
+	/// </summary>
+	public int equipmentAndCharacterAblityUp;
+
 	public static BattleOriginalInfo GetInstance()
 	{
 		if (m_Instance == null)

@@ -7,6 +7,8 @@ public class GameApp
 {
 	private static GameApp m_Instance;
 
+	public bool isEmu;
+
 	public static GameApp GetInstance()
 	{
 		if (m_Instance == null)

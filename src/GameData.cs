@@ -1,10 +1,16 @@
 using com.tellaren.legend.net.protocol;
+using LitJson;
 
 public class GameData
 {
 	private static GameData s_Instance;
 
 	public PPlayer Player;
+
+	/// <summary>
+	/// The remote config (image and link addresses, "showlog"), downloaded once at start; it outlives Clear.
+	/// </summary>
+	public JsonData GetImageUrlJason;
 
 	public static GameData GetInstance()
 	{
@@ -13,5 +19,13 @@ public class GameData
 			s_Instance = new GameData();
 		}
 		return s_Instance;
+	}
+
+	/// <summary>
+	/// Forgets the player of the session that ends.
+	/// </summary>
+	public void Clear()
+	{
+		Player = null;
 	}
 }

@@ -14,3 +14,7 @@ namespace XConfigTable { }
 namespace GLib { }
 namespace legend.sound { }
 namespace legend.utils { }
+namespace ISManagerComponentScript { }
+namespace GameDataComponentScript { }
+namespace FrLibs { }
+namespace Coerce { }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using UnityEngine.Events;
 
 /// <summary>
 /// The server's clock: LegendRoot hands it the server time stamp (milliseconds since 1970) and the
@@ -8,11 +10,33 @@ public class TimeUtil
 {
 	private static long m_ServerTimeStamp;
 	private static int m_OffsetMillisecond;
+	private static readonly List<KeyValuePair<DateTime, UnityAction>> m_TimeTasks = new List<KeyValuePair<DateTime, UnityAction>>();
 
+	/// <summary>
+	/// Also runs, once, each time task whose time the server clock has reached.
+	/// </summary>
 	public static void Update(long serverTimeStamp, int offsetMillisecond)
 	{
 		m_ServerTimeStamp = serverTimeStamp;
 		m_OffsetMillisecond = offsetMillisecond;
+		DateTime now = GetNetworkTime();
+		foreach (KeyValuePair<DateTime, UnityAction> task in m_TimeTasks.ToArray())
+		{
+			if (task.Key <= now && m_TimeTasks.Remove(task))
+			{
+				task.Value();
+			}
+		}
+	}
+
+	public static void RegisterTimeTask(DateTime time, UnityAction action)
+	{
+		m_TimeTasks.Add(new KeyValuePair<DateTime, UnityAction>(time, action));
+	}
+
+	public static void ClearTimeTask()
+	{
+		m_TimeTasks.Clear();
 	}
 
 	public static DateTime GetNetworkTime()

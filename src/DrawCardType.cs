@@ -1,0 +1,5 @@
+public enum DrawCardType
+{
+	Gem,
+	Friendship
+}

@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using Libra.Unity.UI;
+
+/// <summary>
+/// A dialog that shows a row of icons (rewards, items) under its message, in the confirm (one
+/// button) or the query layout.
+/// </summary>
+public class LegendIconDialogView : LegendDialogView
+{
+	/// <summary>
+	/// Kept by a screen that hands out new characters while it is open, from Start to Destroy.
+	/// </summary>
+	public class NewCharacterGetHandler
+	{
+		private bool m_Running;
+
+		public void Start()
+		{
+			m_Running = true;
+		}
+
+		public void Destroy()
+		{
+			m_Running = false;
+		}
+	}
+
+	private readonly List<IconView> m_IconList;
+	private readonly NewCharacterGetHandler m_Handler;
+	private readonly bool m_IsConfirm;
+
+	public int fontsize = 18;
+
+	public LegendIconDialogView(List<IconView> iconList, NewCharacterGetHandler handler, bool isConfirm)
+		: base(false)
+	{
+		m_IconList = iconList;
+		m_Handler = handler;
+		m_IsConfirm = isConfirm;
+	}
+
+	protected override string GetPrefabPath()
+	{
+		return m_IsConfirm ? "UI/Dialog/UIIconConfirmDialog" : "UI/Dialog/UIIconQueryDialog";
+	}
+
+	protected override void OnShow()
+	{
+		base.OnShow();
+		GetText("Message").fontSize = fontsize;
+		ComIconLayoutGroup icons = m_DialogObj.transform.Find("Icons").GetComponent<ComIconLayoutGroup>();
+		icons.SetIconData(m_IconList);
+		icons.Build();
+	}
+}

@@ -1,0 +1,18 @@
+/// <summary>
+/// A story tutorial scene, by its name (minimal: loads its level; later issues fill it out).
+/// </summary>
+public class StoryTutorialSceneController : ComLevelObj
+{
+	private string m_SceneName;
+
+	public StoryTutorialSceneController(string sceneName)
+	{
+		m_SceneName = sceneName;
+	}
+
+	protected override void OnCreate()
+	{
+		base.OnCreate();
+		LoadLevelByAssetbundle(m_SceneName);
+	}
+}
