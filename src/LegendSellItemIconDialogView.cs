@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Libra.Unity.UI;
 
 /// <summary>
 /// The icon dialog that confirms a sale: the items sold and, from the dialog's parameter, their price.
