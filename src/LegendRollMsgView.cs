@@ -24,7 +24,7 @@ public class LegendRollMsgView : LIBView
 		}
 		m_Bar.SetActive(true);
 		m_Text.text = string.Join(" ", msg);
-		float width = ((RectTransform)m_Bar.transform).sizeDelta.x;
+		float width = m_Bar.GetComponent<RectTransform>().sizeDelta.x;
 		float distance = width + m_Text.text.Length * m_Text.fontSize;
 		m_Text.rectTransform.anchoredPosition = new Vector2(width, 0);
 		m_Text.rectTransform.DOAnchorPos(new Vector2(width - distance, 0), distance / k_Speed).SetEase(Ease.Linear).OnComplete(Finished);

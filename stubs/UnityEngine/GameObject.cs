@@ -194,6 +194,10 @@ namespace UnityEngine
 				}
 				return m_Transform;
 			}
+			if (typeof(UI.Graphic).IsAssignableFrom(componentType))
+			{
+				AddComponent(typeof(RectTransform));
+			}
 			Component component = (Component)Activator.CreateInstance(componentType, true);
 			Attach(component);
 			InitSerialized(component);

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: WWW over real HTTP (HttpClient, which honours the http_proxy setting) and file:// URLs, done on a background task; a coroutine yields it until it is done.
+// Stand-in for the Unity engine: WWW over real HTTP (HttpClient, which honours the http_proxy setting) and file:// URLs, done on a background task; a coroutine yields it until it is done. There is no TLS on this machine's stand-ins, so an https address that the proxy serves is asked of it as http.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -48,6 +48,14 @@ namespace UnityEngine
 					int q = path.IndexOf('?');
 					m_Bytes = File.ReadAllBytes(q >= 0 ? path.Substring(0, q) : path);
 					return;
+				}
+				if (address.StartsWith("https://"))
+				{
+					Uri plain = new UriBuilder(new Uri(address)) { Scheme = "http", Port = -1 }.Uri;
+					if (!HttpClient.DefaultProxy.IsBypassed(plain))
+					{
+						address = plain.ToString();
+					}
 				}
 				HttpRequestMessage request = new HttpRequestMessage(postData != null ? HttpMethod.Post : HttpMethod.Get, address);
 				if (postData != null)
