@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: WWW over real HTTP (HttpClient, which honours the http_proxy setting) and file:// URLs, done on a background task; a coroutine yields it until it is done.
+// Stand-in for the Unity engine: WWW over real HTTP (HttpClient, which honours the http_proxy setting) and file:// URLs, done on a background task; a coroutine yields it until it is done. There is no TLS on this machine's stand-ins, so an https address that the proxy serves is asked of it as http.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,8 +10,6 @@ namespace UnityEngine
 {
 	public class WWW : CustomYieldInstruction, IDisposable
 	{
-		private static readonly HttpClient s_Client = new HttpClient();
-
 		private readonly Task m_Task;
 
 		private byte[] m_Bytes;
@@ -51,6 +49,14 @@ namespace UnityEngine
 					m_Bytes = File.ReadAllBytes(q >= 0 ? path.Substring(0, q) : path);
 					return;
 				}
+				if (address.StartsWith("https://"))
+				{
+					Uri plain = new UriBuilder(new Uri(address)) { Scheme = "http", Port = -1 }.Uri;
+					if (!HttpClient.DefaultProxy.IsBypassed(plain))
+					{
+						address = plain.ToString();
+					}
+				}
 				HttpRequestMessage request = new HttpRequestMessage(postData != null ? HttpMethod.Post : HttpMethod.Get, address);
 				if (postData != null)
 				{
@@ -66,7 +72,8 @@ namespace UnityEngine
 						}
 					}
 				}
-				using (HttpResponseMessage response = await s_Client.SendAsync(request))
+				using (HttpClient client = new HttpClient())
+				using (HttpResponseMessage response = await client.SendAsync(request))
 				{
 					m_Bytes = await response.Content.ReadAsByteArrayAsync();
 					if (!response.IsSuccessStatusCode)
