@@ -109,6 +109,11 @@ public abstract class BaseTxtItemData : IItemData
 		get { return m_Table.price; }
 	}
 
+	public string iconSpriteName
+	{
+		get { return "item_" + m_Table.icon; }
+	}
+
 	public ConstantItemRare rare
 	{
 		get { return (ConstantItemRare)m_Table.rare; }

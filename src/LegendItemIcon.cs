@@ -1,0 +1,47 @@
+using System.Collections.Generic;
+using Libra.Unity.UI;
+
+/// <summary>
+/// An item in an icon cell: its picture on the cell and, for a table item, its name.
+/// </summary>
+public class LegendItemIcon : LegendBaseIcon
+{
+	public bool enableLongTouchForDetail;
+
+	public LegendItemIcon(IItemData itemData, bool enableLongTouch)
+	{
+		obj = itemData;
+		enableLongTouchForDetail = enableLongTouch;
+	}
+
+	public static IconView Create(IItemData itemData, bool enableLongTouch = true)
+	{
+		return new LegendItemIcon(itemData, enableLongTouch);
+	}
+
+	public static List<IconView> Create<T>(IEnumerable<T> itemList, bool enableLongTouch = true) where T : IItemData
+	{
+		List<IconView> list = new List<IconView>();
+		foreach (T itemData in itemList)
+		{
+			list.Add(new LegendItemIcon(itemData, enableLongTouch));
+		}
+		return list;
+	}
+
+	public override void OnView()
+	{
+		string sprite = "item_gold";
+		if (obj is AwakenStoneData)
+		{
+			sprite = "item_awakenstone";
+		}
+		BaseTxtItemData itemData = obj as BaseTxtItemData;
+		if (itemData != null)
+		{
+			sprite = itemData.iconSpriteName;
+			comIcon.AddSubView("Name", new LegendSubNameIcon(itemData.name));
+		}
+		SetCellImage(sprite);
+	}
+}
