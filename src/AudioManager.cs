@@ -46,9 +46,21 @@ public class AudioManager : MonoBehaviour
 		StartMusic(Resources.Load<AudioClip>(path));
 	}
 
+	/// <summary>
+	/// A one-shot sound from the resource loader.
+	/// </summary>
+	public void PlaySound(string path)
+	{
+		PlayOneShot(ResourcesLoad.LoadAssetWithoutInstance<AudioClip>(path));
+	}
+
 	public void PlaySoundFromResourcesLoad(string path)
 	{
-		AudioClip clip = Resources.Load<AudioClip>(path);
+		PlayOneShot(Resources.Load<AudioClip>(path));
+	}
+
+	private void PlayOneShot(AudioClip clip)
+	{
 		if (clip != null)
 		{
 			m_Sound.PlayOneShot(clip);

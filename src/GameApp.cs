@@ -54,6 +54,7 @@ public class GameApp
 		StoryReader.GetInstance().Load(dir + "story.txt");
 		HelpButtonReader.GetInstance().Load(dir + "help_button.txt");
 		ActivityLevelUrlReader.GetInstance().Load(dir + "activitylevelurl.txt");
+		GiftReader.GetInstance().Load(dir + "gift.txt");
 		CollectionAllReader.GetInstance().Load(dir + "collectionall.txt");
 		CollectionPersonalReader.GetInstance().Load(dir + "collectionpersonal.txt");
 		IapReader.GetInstance().Load(dir + "iap.txt");

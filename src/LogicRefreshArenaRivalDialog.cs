@@ -1,10 +1,10 @@
 using Libra;
 using Libra.Unity.UI;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
-/// A dialog with one description and one confirm button (the rival list refresh, a server's notice).
+/// A dialog with one message, whose links open, and a confirm and a cancel button (the rival list
+/// refresh, a server's notice).
 /// </summary>
 public class LogicRefreshArenaRivalDialog : DialogView
 {
@@ -20,9 +20,10 @@ public class LogicRefreshArenaRivalDialog : DialogView
 	{
 		base.OnShow();
 		m_DialogObj = UIRootScript.InstallUIPrefab("UI/Arena/UIRefreshArenaRivalDialog");
-		m_DialogObj.transform.Find("Description").GetComponent<Text>().text = m_Description;
-		Button confirm = m_DialogObj.transform.Find("ConfirmBtn").GetComponent<Button>();
-		confirm.onClick.AddListener(HandlePositiveBtn);
+		UIRefreshArenaRivalDialog view = m_DialogObj.GetComponent<UIRefreshArenaRivalDialog>();
+		view.SetMsg(m_Description);
+		view.onTapPositive = HandlePositiveBtn;
+		view.onTapNegative = HandleNegativeBtn;
 	}
 
 	protected override void OnCancel()

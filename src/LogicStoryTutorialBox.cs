@@ -1,18 +1,16 @@
 using System.Collections.Generic;
 using Libra.Unity.UI;
 using UnityEngine.Events;
-using UnityEngine.UI;
 using static g.txt.TXTFactory;
 
 /// <summary>
-/// Tells the lines of a tutorial story one by one, a tap bringing the next; after the last one it
-/// closes and onDialogOver runs.
+/// Tells the lines of a tutorial story one by one, with their portraits, a tap bringing the next;
+/// after the last one it closes and onDialogOver runs.
 /// </summary>
-public class LogicStoryTutorialBox : LIBUnityUIObj<BaseUGUI>
+public class LogicStoryTutorialBox : LIBUnityUIObj<UIStoryTutorialBox>
 {
 	private readonly List<TXTstory> m_Stories;
 	private int m_Index;
-	private Text m_Text;
 
 	public LogicStoryTutorialBox(List<TXTstory> stories, UnityAction onDialogOver)
 	{
@@ -24,8 +22,7 @@ public class LogicStoryTutorialBox : LIBUnityUIObj<BaseUGUI>
 	{
 		base.OnCreate();
 		SetPrefab("UI/Story/UIStoryTutorialBox", string.Empty);
-		m_Text = UIScript.transform.Find("Text").GetComponent<Text>();
-		UIScript.GetComponent<Button>().onClick.AddListener(Next);
+		UIScript.onTapNext = Next;
 		m_Index = -1;
 		Next();
 	}
@@ -38,7 +35,7 @@ public class LogicStoryTutorialBox : LIBUnityUIObj<BaseUGUI>
 			Finish();
 			return;
 		}
-		m_Text.text = LocalizationManager.GetInstance().GetString(m_Stories[m_Index].text);
+		UIScript.Show(m_Stories[m_Index]);
 	}
 
 	protected override bool GetPop()

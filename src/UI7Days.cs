@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using Libra.Unity;
 
 /// <summary>
 /// Seven-day login panel; Open and Close must be called in pairs to register and release the

@@ -249,6 +249,12 @@ namespace UnityEngine
 			}
 			foreach (FieldInfo f in SerializedFields(component.GetType()))
 			{
+				Array array = f.GetValue(component) as Array;
+				if (array != null && array.Length == 0)
+				{
+					FillArrayFromChildren(component, f);
+					continue;
+				}
 				if (f.GetValue(component) != null && !(f.GetValue(component) is Object && (Object)f.GetValue(component) == null))
 				{
 					continue;
@@ -265,6 +271,27 @@ namespace UnityEngine
 					f.SetValue(component, child.GetComponent(t));
 				}
 			}
+		}
+
+		/// <summary>
+		/// An empty array of objects or components takes the children of the child named after the
+		/// field, in their order (how a prefab description gives a serialized array).
+		/// </summary>
+		private void FillArrayFromChildren(Component component, FieldInfo f)
+		{
+			Type e = f.FieldType.GetElementType();
+			Transform holder = m_Transform.m_Children.Find(c => c.gameObject.name == f.Name);
+			if (holder == null || !(e == typeof(GameObject) || typeof(Component).IsAssignableFrom(e)))
+			{
+				return;
+			}
+			Array filled = Array.CreateInstance(e, holder.m_Children.Count);
+			for (int i = 0; i < filled.Length; i++)
+			{
+				GameObject go = holder.m_Children[i].gameObject;
+				filled.SetValue(e == typeof(GameObject) ? go : (object)go.GetComponent(e), i);
+			}
+			f.SetValue(component, filled);
 		}
 
 		private GameObject BlankChild(string childName)

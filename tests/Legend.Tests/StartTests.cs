@@ -137,8 +137,8 @@ public class StartTests : IDisposable
 
 		root.PopUserDefinedDialog(new LogicRefreshArenaRivalDialog("notice"), (dialog, btn, id) => { clicks.Add(btn); dialog.Cancel(); });
 		Host.Step();
-		Assert.True(Shows("UIRefreshArenaRivalDialog/Description \"notice\""), Host.ListUI());
-		Host.Click("UIRefreshArenaRivalDialog/ConfirmBtn");
+		Assert.True(Shows("UIRefreshArenaRivalDialog/m_TxtMsg \"notice\""), Host.ListUI());
+		Host.Click("UIRefreshArenaRivalDialog/m_BtnPositive");
 		Host.Step();
 		Assert.False(Shows("notice"));
 		Assert.Equal(new byte[] { 0, 1, 1 }, clicks.ToArray());

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Base of the full-screen menus.
+/// </summary>
+public class UIMenuBase : MonoBehaviour
+{
+}

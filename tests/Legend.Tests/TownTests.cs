@@ -1,0 +1,162 @@
+using System;
+using System.Net;
+using System.Net.Http;
+using GameServer;
+using Libra.Unity;
+using UnityEngine;
+using Xunit;
+
+[Collection("Network")]
+public class TownTests : IDisposable
+{
+	private readonly GameSocketServer m_Game = new GameSocketServer(0);
+	private readonly HttpServer m_Http;
+	private readonly IWebProxy m_OldProxy = HttpClient.DefaultProxy;
+
+	public TownTests()
+	{
+		FrameworkTests.Reset();
+		m_Game.Start();
+		m_Http = new HttpServer(0, m_Game);
+		m_Http.Start();
+		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + m_Http.Port);
+		ConstantData.ServerId = 1;
+		ConstantData.UID = "town-" + Guid.NewGuid();
+		ConstantData.GameServerAddress = "127.0.0.1:" + m_Game.Port;
+		GameObject camera = new GameObject("Main Camera");
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera>();
+		camera.AddComponent<LegendRoot>();
+		Assert.True(Host.RunUntil(() => LegendRoot.GetInstance() != null && GameObject.Find("UITips") != null, 10f), Host.ListUI());
+		GameApp.GetInstance().InitConfig();
+		GameData.GetInstance().Clear();
+		NetworkManager.GetHandler().StartToConnect();
+		Host.RunUntil(() => false, 0.5f);
+		NetworkManager.GetHandler().SendRequest(new GetPlayerDataRequest());
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().Player != null, 10f));
+	}
+
+	public void Dispose()
+	{
+		NetworkManager.GetHandler().CloseConection();
+		((System.Collections.IDictionary)typeof(NetworkManager).GetField("m_Receivers", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(NetworkManager.GetHandler())).Clear();
+		FrameworkTests.Reset();
+		HttpClient.DefaultProxy = m_OldProxy;
+		m_Http.Stop();
+		m_Game.Stop();
+	}
+
+	private static bool Shows(string text)
+	{
+		return Host.ListUI().Contains(text);
+	}
+
+	private static void Open(Libra.LIBObj obj, string text)
+	{
+		LegendRoot.GetInstance().ActiveObj(obj);
+		Assert.True(Host.RunUntil(() => Shows(text), 10f), Host.ListUI());
+	}
+
+	[Fact]
+	public void AnnouncementsListOpenOneFollowItsLinkAndDontShowAgainIsKept()
+	{
+		Open(new LogicAnnouncementList(), "UIAnnouncementList/m_Layout/Item1/m_TxtName \"维护补偿\"");
+		Assert.NotEqual(0, UserData.GetInstance().lastRefreshAnnouncementTime);
+		Assert.Contains("update_event.png", UserData.GetInstance().GetAnnouncementImgList());
+
+		Host.Click("UIRoot/UIAnnouncementList/m_Layout/Item0");
+		Assert.True(Host.RunUntil(() => Shows("新版本上线"), 5f), Host.ListUI());
+		Assert.True(Shows("UIAnnouncement/m_TxtDate \"2026-12-01\""), Host.ListUI());
+		GameObject link = GameObject.Find("UIRoot/UIAnnouncement/m_LayoutContent").transform.GetChild(5).gameObject;
+		Host.Click(Host.PathOf(link));
+		Assert.Equal("http://www.game-announce.example/notes", Application.lastOpenedURL);
+		Host.Click("UIRoot/UIAnnouncement/m_BtnEsc");
+		Host.Step();
+		Assert.False(Shows("新版本上线"));
+
+		Host.Click("UIRoot/UIAnnouncementList/m_TglNeverShow");
+		Host.Click("UIRoot/UIAnnouncementList/m_BtnEsc");
+		Host.Step();
+		Assert.True(LogicAnnouncementList.IsDisplayed);
+		UserData.GetInstance().showAnnouncementWhenLogin = true;
+		UserData.GetInstance().LoadProfile();
+		Assert.False(UserData.GetInstance().showAnnouncementWhenLogin);
+		Assert.False(UserData.GetInstance().isAnotherDayAfterLastTimeToSetAnnouncement);
+	}
+
+	[Fact]
+	public void BannersOfTheServerInACarouselTapFollowsTheLinkAndDontShowAgainIsSet()
+	{
+		NetworkManager.GetHandler().SendRequest(new BannerRequest());
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().bannerDataList.Count == 3, 5f));
+		Open(new LogicBanner(), "UIBanner/m_ComBanner/m_BannerLayout/Item1 [tap]");
+		Assert.False(Shows("m_BannerLayout/Item2"));
+		Assert.True(Shows("m_PointLayout/Item0 [toggle on]"), Host.ListUI());
+		Host.Click("UIRoot/UIBanner/m_ComBanner/m_PointLayout/Item1");
+		Assert.Equal(1, GameObject.Find("UIRoot/UIBanner/m_ComBanner/m_ScrollRectHorizontalSnap").GetComponent<Libra.Unity.UI.ScrollRectHorizontalSnap>().Index);
+
+		Host.Click("UIRoot/UIBanner/m_ComBanner/m_BannerLayout/Item1");
+		Assert.Equal("http://www.game-announce.example/shop", Application.lastOpenedURL);
+		Host.Click("UIRoot/UIBanner/m_TglNeverShow");
+		Assert.False(UserData.GetInstance().showBannerWhenLogin);
+		Host.Click("UIRoot/UIBanner/m_BtnEsc");
+		Host.Step();
+		Assert.True(LogicBanner.IsDisplayed);
+		Assert.False(Shows("UIBanner"));
+	}
+
+	[Fact]
+	public void SevenDaysTakesTodaysRewardOnceWithItsStampAndDialog()
+	{
+		Assert.False(GameData.GetInstance().IsGet7DayRewardToday());
+		Open(new Logic7Days(), "UIIconConfirmDialog/Title \"签到奖励\"");
+		Assert.True(Shows("UIIconConfirmDialog/Icons/Item0/Name \"觉醒石\""), Host.ListUI());
+		Assert.True(GameData.GetInstance().IsGet7DayRewardToday());
+		Assert.Equal(1, GameData.GetInstance().Get7Day());
+		Assert.Equal(1000, GameData.GetInstance().Player.goldCoin);
+		Transform days = Host.FindByPath("UIRoot/UI7Days/m_Com7DaysRewardList").transform;
+		Assert.True(days.Find("Day1/m_ObjStamp").gameObject.activeSelf);
+		Assert.False(days.Find("Day2/m_ObjStamp").gameObject.activeSelf);
+
+		Open(new Logic7Days(), "UI7Days");
+		Host.Run(1f);
+		Assert.Equal(1000, GameData.GetInstance().Player.goldCoin);
+		NetworkManager.GetHandler().SendRequest(new SevenDayGetAwardRequest());
+		Assert.True(Host.RunUntil(() => Shows("今天已经签到过了"), 5f), Host.ListUI());
+	}
+
+	[Fact]
+	public void AServerCloseWithCode4ShowsTheNoticeWhoseLinkOpens()
+	{
+		m_Game.Push(g.net.GSocketConnection.CLOSE_CODE, 4);
+		Assert.True(Host.RunUntil(() => Shows("UIRefreshArenaRivalDialog/m_TxtMsg"), 5f), Host.ListUI());
+		Host.Click("UIRoot/UIRefreshArenaRivalDialog/m_TxtMsg");
+		Assert.Equal("http://www.game-support.example/account", Application.lastOpenedURL);
+		int shown = Host.ListUI().Split("m_BtnPositive").Length;
+		Host.Click("UIRoot/UIRefreshArenaRivalDialog/m_BtnPositive");
+		Host.Step();
+		Assert.Equal(shown - 1, Host.ListUI().Split("m_BtnPositive").Length);
+	}
+
+	[Fact]
+	public void StoryBoxShowsPortraitsAndTypesItsLines()
+	{
+		bool over = false;
+		LegendRoot.GetInstance().PopStoryTutorialDialogBox(239, 241, () => over = true);
+		Host.Step();
+		GameObject box = GameObject.Find("UIRoot/UIStoryTutorialBox");
+		Assert.Equal("1001", box.transform.Find("m_ImgAvatarLParent").GetChild(0).name.Replace("(Clone)", ""));
+		Assert.True(Host.RunUntil(() => Shows("m_TxtDialog \"初\""), 5f), Host.ListUI());
+		Host.Click("UIRoot/UIStoryTutorialBox/m_BtnNext");
+		Host.Run(0.2f);
+		Assert.True(Shows("m_TxtDialog \"初入森林\""), Host.ListUI());
+		Host.Click("UIRoot/UIStoryTutorialBox/m_BtnNext");
+		Host.Step();
+		Assert.Equal("1002", box.transform.Find("m_ImgAvatarRParent").GetChild(0).name.Replace("(Clone)", ""));
+		Assert.Equal(0, box.transform.Find("m_ImgAvatarLParent").childCount);
+		Host.Run(1f);
+		Host.Click("UIRoot/UIStoryTutorialBox/m_BtnNext");
+		Host.Step();
+		Assert.True(over);
+	}
+}
