@@ -18,3 +18,4 @@ namespace ISManagerComponentScript { }
 namespace GameDataComponentScript { }
 namespace FrLibs { }
 namespace Coerce { }
+namespace Mono.Xml { }

@@ -159,4 +159,17 @@ public class TownTests : IDisposable
 		Host.Step();
 		Assert.True(over);
 	}
+
+	[Fact]
+	public void AKnownRedeemCodeGrantsItsGiftOnceOthersAreRefused()
+	{
+		NetworkManager.GetHandler().SendRequest(new SubmitRedeemCodeRequest("NOSUCHCODE1"));
+		Assert.True(Host.RunUntil(() => Shows("兑换码无效"), 5f), Host.ListUI());
+		NetworkManager.GetHandler().SendRequest(new SubmitRedeemCodeRequest("LEGEND2026GIFT"));
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().Player.goldCoin == 10000, 5f));
+		Assert.Equal(10, GameData.GetInstance().Player.items.Find(i => i.itemId == 16001).num);
+		NetworkManager.GetHandler().SendRequest(new SubmitRedeemCodeRequest("LEGEND2026GIFT"));
+		Assert.True(Host.RunUntil(() => Shows("兑换码已使用"), 5f), Host.ListUI());
+		Assert.Equal(10000, GameData.GetInstance().Player.goldCoin);
+	}
 }
