@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using com.tellaren.legend.net.protocol;
+using g.formula;
 using LitJson;
 
 public class GameData
@@ -27,5 +30,111 @@ public class GameData
 	public void Clear()
 	{
 		Player = null;
+		m_NewCharacterIds.Clear();
+	}
+
+	private readonly HashSet<int> m_NewCharacterIds = new HashSet<int>();
+
+	public int money
+	{
+		get { return Player.goldCoin; }
+	}
+
+	public int awakenstone
+	{
+		get { return GetItemTotalByTemplateId(GFormula.runIntFormula(ConstantData.Frm_Awaken_Stone)); }
+	}
+
+	/// <summary>
+	/// The player's heroes, each over its record in Player, so replies that change the record show in them.
+	/// </summary>
+	public List<CharacterData> GetCharacterList()
+	{
+		List<CharacterData> list = new List<CharacterData>();
+		foreach (PCharacter pCharacter in Player.character)
+		{
+			list.Add(new CharacterData(pCharacter));
+		}
+		return list;
+	}
+
+	public int GetItemTotalByTemplateId(int templateId)
+	{
+		int total = 0;
+		foreach (PItem item in Player.items)
+		{
+			if (item.itemId == templateId)
+			{
+				total += item.num;
+			}
+		}
+		return total;
+	}
+
+	/// <summary>
+	/// Items of that template, taken from the player's stacks in order until count are gathered.
+	/// </summary>
+	public List<BaseTxtItemData> GetSelectedItemDataListByTemplateId(int templateId, int count)
+	{
+		List<BaseTxtItemData> list = new List<BaseTxtItemData>();
+		foreach (PItem item in Player.items)
+		{
+			if (count <= 0)
+			{
+				break;
+			}
+			if (item.itemId == templateId && item.num > 0)
+			{
+				int take = Math.Min(item.num, count);
+				list.Add(BaseTxtItemData.Create(templateId, take, false, item.id));
+				count -= take;
+			}
+		}
+		return list;
+	}
+
+	/// <summary>
+	/// Shards held of the hero's kind.
+	/// </summary>
+	public int GetSameTypeCharacterPiecesCount(CharacterData charData)
+	{
+		return GetItemTotalByTemplateId(charData.piecesItemId);
+	}
+
+	/// <summary>
+	/// Applies a reply's changed player fields; heroes it brings that were not held before count as
+	/// new, and item stacks it empties are dropped.
+	/// </summary>
+	public void PlayerReplace2(PPlayer player)
+	{
+		if (player == null)
+		{
+			return;
+		}
+		if (player.character != null && Player.character != null)
+		{
+			foreach (PCharacter c in player.character)
+			{
+				if (!Player.character.Contains(c))
+				{
+					m_NewCharacterIds.Add(c.id);
+				}
+			}
+		}
+		Player.Replace2(player);
+		if (Player.items != null)
+		{
+			Player.items.RemoveAll(i => i == null || i.num <= 0);
+		}
+	}
+
+	public bool IsNewCharacter(int id)
+	{
+		return m_NewCharacterIds.Contains(id);
+	}
+
+	public void SetAllCharactersNotNew()
+	{
+		m_NewCharacterIds.Clear();
 	}
 }

@@ -37,6 +37,7 @@ namespace g.txt
 			public int p_skill_3;
 			public int ai_id;
 			public int awaken_type;
+			public int resolve_item_id;
 		}
 
         public static void Load(string path, GTXTStorage storage, TXTcharacter gtxt)
@@ -205,6 +206,11 @@ namespace g.txt
 			        _awaken_type = "0";
 		        }
 		        temp.awaken_type = int.Parse(_awaken_type);
+		        string _resolve_item_id = data.Length > 33 ? data[33] : null;
+		        if(_resolve_item_id == null || _resolve_item_id.Trim().Equals(string.Empty)){
+			        _resolve_item_id = "0";
+		        }
+		        temp.resolve_item_id = int.Parse(_resolve_item_id);
             };
             GTXTStorage.ReadTXT(path, storage, gtxt, execute);
         }

@@ -42,8 +42,24 @@ namespace legend.battle.logic
 			}
 			else
 			{
-				SetBase(ct, Grow(ct.hp, ct.hp_grow, lv), Grow(ct.str, ct.str_grow, lv), Grow(ct.def, ct.def_grow, lv), Grow(ct.inte, ct.inte_grow, lv), Grow(ct.res, ct.res_grow, lv));
+				int plus = PlusAttr(ct, pCharacter == null ? 0 : pCharacter.plus);
+				SetBase(ct, Grow(ct.hp, ct.hp_grow, plus, lv), Grow(ct.str, ct.str_grow, plus, lv), Grow(ct.def, ct.def_grow, plus, lv), Grow(ct.inte, ct.inte_grow, plus, lv), Grow(ct.res, ct.res_grow, plus, lv));
 			}
+		}
+
+		/// <summary>
+		/// The per cent that awakening adds to the growth stats: the awakening row's column for the
+		/// hero's awaken type (types past 5 use column 5).
+		/// </summary>
+		private static int PlusAttr(TXTcharacter ct, int plus)
+		{
+			TXTcharacter_awaken row = CharacterAwakenReader.GetInstance().GetTable(plus);
+			if (row == null)
+			{
+				return 0;
+			}
+			int[] columns = { row.awaken_attr_0, row.awaken_attr_1, row.awaken_attr_2, row.awaken_attr_3, row.awaken_attr_4, row.awaken_attr_5 };
+			return columns[System.Math.Min(System.Math.Max(ct.awaken_type, 0), 5)];
 		}
 
 		/// <summary>
@@ -65,9 +81,9 @@ namespace legend.battle.logic
 			ClearChange();
 		}
 
-		private static int Grow(int baseStat, int grow, int lv)
+		private static int Grow(int baseStat, int grow, int plus, int lv)
 		{
-			return GFormula.runIntFormula(ConstantData.Frm_CharacterAttr, new int[] { baseStat, grow, 0, lv });
+			return GFormula.runIntFormula(ConstantData.Frm_CharacterAttr, new int[] { baseStat, grow, plus, lv });
 		}
 
 		private void SetBase(TXTcharacter ct, int hp, int str, int def, int inte, int res)
