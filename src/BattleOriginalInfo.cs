@@ -12,6 +12,11 @@ public class BattleOriginalInfo
 	/// </summary>
 	public int equipmentAndCharacterAblityUp;
 
+	/// <summary>
+	/// The formation slot whose hero is being changed; -1 when none.
+	/// </summary>
+	public int ChangingCharacterID = -1;
+
 	public static BattleOriginalInfo GetInstance()
 	{
 		if (m_Instance == null)

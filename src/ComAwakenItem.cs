@@ -3,6 +3,7 @@ using UnityEngine.UI;
 using com.tellaren.legend.net.protocol;
 using legend.battle.logic;
 using g.utils;
+using Libra.Unity.UI;
 
 public class ComAwakenItem : MonoBehaviour
 {

@@ -1,6 +1,7 @@
 using Libra.Unity;
 using Libra.Unity.UI;
 using UnityEngine;
+using legend.battle.logic;
 
 /// <summary>
 /// Awakening screen: lists the shard, awaken stone and coin costs for the current hero, checks them

@@ -1,0 +1,7 @@
+/// <summary>
+/// The game's tutorials.
+/// </summary>
+public enum TutorialType
+{
+	CharacterEDU1
+}

@@ -1,0 +1,229 @@
+// Stand-in for the game's servers: training heroes (level-up, awakening, skill level-up) from the player's state and the tables.
+using System;
+using System.Collections.Generic;
+using com.tellaren.legend.net.protocol;
+using g.formula;
+using g.net;
+using legend.battle.logic;
+
+namespace GameServer
+{
+	/// <summary>
+	/// Each request names a hero by its record id; the reply is [0, the player's changed fields] (the
+	/// skill level-up adds whether it succeeded), or an error code alone when the hero, the items or
+	/// the gold do not allow it.
+	/// </summary>
+	public class CharacterHandlers : IRequestHandlers
+	{
+		public const short LEVEL_UP = 1010;
+		public const short PLUS_UP = 1026;
+		public const short SKILL_LEVEL_UP = 1028;
+		public const int ERROR_REFUSED = 3;
+		public const int SKILL_RANDOM_SEED = 8;
+
+		private readonly Random m_SkillRandom = new Random(SKILL_RANDOM_SEED);
+
+		public void Register(GameSocketServer server)
+		{
+			GameApp.GetInstance().InitConfig();
+			server.Register(LEVEL_UP, LevelUp);
+			server.Register(PLUS_UP, PlusUp);
+			server.Register(SKILL_LEVEL_UP, SkillLevelUp);
+		}
+
+		/// <summary>
+		/// [hero, items]: the items' character exp is added and turned into levels up to the cap; each
+		/// item costs its effect gold.
+		/// </summary>
+		private object[] LevelUp(PPlayer player, List<object> values)
+		{
+			PCharacter character = FindCharacter(player, values);
+			List<PItem> spent = Spent(player, values[1]);
+			if (character == null || spent == null || spent.Count == 0 || CharacterData.MaxLv(character) <= character.lv)
+			{
+				return new object[] { ERROR_REFUSED };
+			}
+			int exp = 0;
+			int gold = 0;
+			foreach (PItem item in spent)
+			{
+				exp += ItemReader.GetInstance().GetTable(item.itemId).character_exp * item.num;
+				gold += ItemReader.GetInstance().GetTable(item.itemId).effect_gold * item.num;
+			}
+			if (exp == 0 || player.goldCoin < gold)
+			{
+				return new object[] { ERROR_REFUSED };
+			}
+			player.goldCoin -= gold;
+			CharacterData.LevelUp(character, exp, CharacterData.MaxLv(character));
+			return new object[] { 0, Changes(player, character, Take(player, spent)) };
+		}
+
+		/// <summary>
+		/// [hero]: one more awakening for the hero's shards, awaken stones and gold.
+		/// </summary>
+		private object[] PlusUp(PPlayer player, List<object> values)
+		{
+			PCharacter character = FindCharacter(player, values);
+			if (character == null)
+			{
+				return new object[] { ERROR_REFUSED };
+			}
+			CharacterData charData = new CharacterData(character);
+			List<PItem> spent = new List<PItem>();
+			if (charData.isMaxPlus || player.goldCoin < charData.plusMoney
+				|| !Gather(player, charData.piecesItemId, charData.GetPlusCardCount(), spent)
+				|| !Gather(player, GFormula.runIntFormula(ConstantData.Frm_Awaken_Stone), charData.GetPlusStoneCost(), spent))
+			{
+				return new object[] { ERROR_REFUSED };
+			}
+			player.goldCoin -= charData.plusMoney;
+			character.plus = (sbyte)(character.plus + 1);
+			return new object[] { 0, Changes(player, character, Take(player, spent)) };
+		}
+
+		/// <summary>
+		/// [hero, skill slot 1-3, material items]: succeeds with the chance the materials' skill points
+		/// give (the seeded random decides); the materials and their price are spent either way.
+		/// </summary>
+		private object[] SkillLevelUp(PPlayer player, List<object> values)
+		{
+			PCharacter character = FindCharacter(player, values);
+			List<PItem> spent = Spent(player, values[2]);
+			ActiveSkillData skill = character == null ? null : new CharacterData(character).GetActiveSkill((int)values[1]);
+			if (skill == null || skill.isMaxLv || spent == null || spent.Count == 0)
+			{
+				return new object[] { ERROR_REFUSED };
+			}
+			List<NormalItemData> materials = new List<NormalItemData>();
+			foreach (PItem item in spent)
+			{
+				materials.Add((NormalItemData)BaseTxtItemData.Create(item.itemId, item.num, false, item.id));
+			}
+			int chance = ActiveSkillData.CalUpgradeChance(skill, materials);
+			int price = 0;
+			foreach (PItem item in spent)
+			{
+				price += ItemReader.GetInstance().GetTable(item.itemId).price * item.num;
+			}
+			if (player.goldCoin < price)
+			{
+				return new object[] { ERROR_REFUSED };
+			}
+			player.goldCoin -= price;
+			bool success = m_SkillRandom.Next(100) < chance;
+			if (success)
+			{
+				sbyte lv = (sbyte)(skill.lv + 1);
+				switch ((int)values[1])
+				{
+					case 1:
+						character.skill1Lv = lv;
+						break;
+					case 2:
+						character.skill2Lv = lv;
+						break;
+					default:
+						character.skill3Lv = lv;
+						break;
+				}
+			}
+			return new object[] { 0, Changes(player, character, Take(player, spent)), success };
+		}
+
+		private static PCharacter FindCharacter(PPlayer player, List<object> values)
+		{
+			return values.Count > 0 && values[0] is int ? player.character.Find(c => c.id == (int)values[0]) : null;
+		}
+
+		/// <summary>
+		/// The items a request names ([record id, count] each) as the player's template and count; null
+		/// when one is not held in that number.
+		/// </summary>
+		private static List<PItem> Spent(PPlayer player, object list)
+		{
+			List<GProtocolClass> records = list as List<GProtocolClass>;
+			if (records == null)
+			{
+				return null;
+			}
+			List<PItem> spent = new List<PItem>();
+			foreach (GProtocolClass record in records)
+			{
+				PItem want = (PItem)record;
+				PItem held = player.items.Find(i => i.id == want.id);
+				int already = 0;
+				spent.FindAll(s => s.id == want.id).ForEach(s => already += s.num);
+				if (held == null || want.num <= 0 || held.num < already + want.num)
+				{
+					return null;
+				}
+				spent.Add(Spend(held, want.num));
+			}
+			return spent;
+		}
+
+		/// <summary>
+		/// count items of the template from the player's stacks in order; false when there are fewer.
+		/// </summary>
+		private static bool Gather(PPlayer player, int templateId, int count, List<PItem> spent)
+		{
+			foreach (PItem held in player.items)
+			{
+				if (count <= 0)
+				{
+					break;
+				}
+				if (held.itemId == templateId && held.num > 0)
+				{
+					int take = Math.Min(held.num, count);
+					spent.Add(Spend(held, take));
+					count -= take;
+				}
+			}
+			return count <= 0;
+		}
+
+		private static PItem Spend(PItem held, int num)
+		{
+			PItem p = new PItem();
+			p.id = held.id;
+			p.itemId = held.itemId;
+			p.num = num;
+			return p;
+		}
+
+		/// <summary>
+		/// Takes the spent counts off the player's stacks (an emptied stack leaves the player) and gives
+		/// the stacks as they are now, emptied ones with count 0.
+		/// </summary>
+		private static List<PItem> Take(PPlayer player, List<PItem> spent)
+		{
+			List<PItem> changed = new List<PItem>();
+			foreach (PItem s in spent)
+			{
+				PItem held = player.items.Find(i => i.id == s.id);
+				held.num -= s.num;
+				PItem now = new PItem();
+				now.id = held.id;
+				now.itemId = held.itemId;
+				now.num = held.num;
+				changed.RemoveAll(c => c.id == now.id);
+				changed.Add(now);
+			}
+			player.items.RemoveAll(i => i.num <= 0);
+			return changed;
+		}
+
+		private static PPlayer Changes(PPlayer player, PCharacter character, List<PItem> items)
+		{
+			PPlayer changes = new PPlayer();
+			changes.goldCoin = player.goldCoin;
+			PCharacter c = new PCharacter();
+			c.copyfrom(character);
+			changes.character = new List<PCharacter> { c };
+			changes.items = items;
+			return changes;
+		}
+	}
+}
