@@ -137,8 +137,8 @@ public class UICharacterEDUBase : BaseUGUI
 			m_BtnSkillLvUps[i].gameObject.SetActive(skill != null);
 			if (skill != null)
 			{
-				m_BtnSkills[i].GetComponentInChildren<Text>().text = skill.GetSkillName() + " Lv." + skill.lv;
-				m_BtnSkillLvUps[i].GetComponentInChildren<Text>().text = "+";
+				m_BtnSkills[i].GetComponentInChildren<Text>(true).text = skill.GetSkillName() + " Lv." + skill.lv;
+				m_BtnSkillLvUps[i].GetComponentInChildren<Text>(true).text = "+";
 			}
 		}
 	}

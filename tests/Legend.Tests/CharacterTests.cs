@@ -13,7 +13,7 @@ public class CharacterTests : IDisposable
 
 	public CharacterTests()
 	{
-		Host.Reset();
+		FrameworkTests.Reset();
 		m_Game.Register(1012, (player, values) =>
 		{
 			if (player.character.Count == 0)
@@ -38,8 +38,9 @@ public class CharacterTests : IDisposable
 
 	public void Dispose()
 	{
+		LegendRoot.GetInstance().SetMainLoop(new LogicCharacterEDUList());
 		NetworkManager.GetHandler().CloseConection();
-		Host.Reset();
+		FrameworkTests.Reset();
 		m_Game.Stop();
 	}
 
@@ -127,5 +128,88 @@ public class CharacterTests : IDisposable
 		Click("UICharacterList/m_CharacterLayout/Item1");
 		Assert.True(Shows("UICharacterEDU/m_ComName/m_TxtName \"Knight\""), Host.ListUI());
 		Assert.True(Shows("UICharacterEDU/m_TxtLv \"Lv.10/60\""), Host.ListUI());
+	}
+
+	[Fact]
+	public void LevelUpWithChosenItemsAndRefusalWithoutItems()
+	{
+		OpenPage("Mage");
+		Click("UICharacterEDU/m_BtnLevelUp");
+		Click("UICharacterLevelUp/m_BtnConfirm");
+		Assert.True(Shows("UIDialog/Message \"请选择培养道具\""), Host.ListUI());
+		Click("UIDialog/PositiveBtn");
+
+		Click("UICharacterLevelUp/m_ItemLayout/Item0");
+		Click("UICharacterLevelUp/m_ItemLayout/Item0");
+		Assert.True(Shows("UICharacterLevelUp/m_TxtNextLv \"Lv.3 200/300\""), Host.ListUI());
+		Click("UICharacterLevelUp/m_ItemLayout/Item0");
+		Click("UICharacterLevelUp/m_BtnConfirm");
+		Assert.True(Host.RunUntil(() => Shows("UICharacterLevelUp/m_TxtLevelUp \"LEVEL UP\""), 5f), Host.ListUI());
+		Assert.True(Shows("UICharacterLevelUp/m_TxtLv \"Lv.4/60\""), Host.ListUI());
+		Assert.True(Shows("UICharacterLevelUp/m_TxtExp \"0/400\""), Host.ListUI());
+		Assert.Equal(19850, GameData.GetInstance().money);
+		Assert.Equal(2, GameData.GetInstance().GetItemTotalByTemplateId(15001));
+	}
+
+	[Fact]
+	public void AwakeningShowsBeforeAfterAndTheNewPassive()
+	{
+		OpenPage("Paladin");
+		Click("UICharacterEDU/m_BtnPlusUp");
+		Click("UICharacterPlusUp/m_BtnConfirm");
+		Assert.True(Host.RunUntil(() => Shows("UIRoot/UICharacterPlusUpFinish/"), 5f), Host.ListUI());
+		Assert.True(Shows("UICharacterPlusUpFinish/m_LabelPrevPlus \"(+4)\""), Host.ListUI());
+		Assert.True(Shows("UICharacterPlusUpFinish/m_LabelPlus \"(+5)\""), Host.ListUI());
+		Assert.True(Shows("UICharacterPlusUpFinish/m_TxtSkillDesc \"Healing +15%\""), Host.ListUI());
+		Assert.Equal(0, GameData.GetInstance().GetSameTypeCharacterPiecesCount(new CharacterData(GameData.GetInstance().Player.character[2])));
+		Assert.Equal(20000 - 5000, GameData.GetInstance().money);
+		Assert.Equal(2, GameData.GetInstance().awakenstone);
+		Click("UICharacterPlusUpFinish/m_BtnEsc");
+
+		Click("UICharacterPlusUp/m_BtnConfirm");
+		Assert.True(Shows("UIDialog/Message \"碎片不足，无法觉醒\""), Host.ListUI());
+		Assert.Equal(5, GameData.GetInstance().Player.character[2].plus);
+	}
+
+	[Fact]
+	public void SkillLevelUpShowsChanceAndPriceThenSuccessOrFailure()
+	{
+		OpenPage("Paladin");
+		Click("UICharacterEDU/SkillLvUp2");
+		for (int i = 0; i < 3; i++)
+		{
+			Click("UICharacterEDU/m_ComSkillLevelUp/m_ComMaterialLayout/Item0");
+		}
+		Assert.True(Shows("m_UpgradeChanceLabel \"60%\""), Host.ListUI());
+		Assert.True(Shows("m_PriceLabel \"300\""), Host.ListUI());
+		Click("UICharacterEDU/m_ComSkillLevelUp/m_BtnUpgrade");
+		Assert.True(Host.RunUntil(() => Shows("UICharacterSkillLevelUpFinish") || Shows("UICharacterSkillLevelUpFailure"), 5f), string.Join("\n", Host.errors.ConvertAll(e => e.ToString())));
+		bool success = Shows("UICharacterSkillLevelUpFinish");
+		Assert.Equal(success ? 2 : 1, GameData.GetInstance().Player.character[2].skill2Lv);
+		Assert.Equal(3, GameData.GetInstance().GetItemTotalByTemplateId(17001));
+		Assert.Equal(19700, GameData.GetInstance().money);
+	}
+
+	[Fact]
+	public void InfoPopUpsShowTheHero()
+	{
+		OpenPage("Paladin");
+		Click("UICharacterEDU/m_BtnAwakenInfo");
+		Assert.True(Shows("awakenTxt \"觉醒+9\""), Host.ListUI());
+		Click("UIAwakenPanel/maskObj");
+		Click("UICharacterEDU/m_BtnGrade");
+		Assert.True(Shows("maxLvTxt \"Max Lv.70\""), Host.ListUI());
+		Click("UIUpdateGradePanel/maskObj");
+		Click("UICharacterEDU/m_Btn2D");
+		Assert.True(Shows("UICharacter2D/m_BtnEsc [button]"), Host.ListUI());
+		Click("UICharacter2D/m_BtnEsc");
+		Click("UICharacterEDU/Skill2");
+		Assert.True(Shows("UITipsActiveSkill/m_TxtDesc \"Deals 110 damage\""), Host.ListUI());
+		Click("UITipsActiveSkill/m_BtnEsc");
+
+		GameObject dialog = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("UI/Character/UICharPiecesDialog"));
+		dialog.GetComponent<UICharPiecesDialog>().Refresh(18005, 3);
+		Host.Step();
+		Assert.True(Shows("UICharPiecesDialog(Clone)/upText \"获得3个圣骑士碎片\""), Host.ListUI());
 	}
 }
