@@ -1,11 +1,18 @@
+using legend.battle.logic;
 using Libra.Unity;
 using UnityEngine;
+using static g.txt.TXTFactory;
 
 /// <summary>
-/// Plays the characters' voices, one at a time.
+/// Plays the heroes' voice lines: the voice table names the line of a hero for each event.
 /// </summary>
 public class CastManager
 {
+	public enum BattleCastEvent
+	{
+		EDU_show_profile = 1
+	}
+
 	private static CastManager s_Instance;
 
 	private AudioSource m_Voice;
@@ -19,8 +26,17 @@ public class CastManager
 		return s_Instance;
 	}
 
+	public void PlayCharacterEDUCast(int charId)
+	{
+		TXTvoice voice = SkillVoiceReader.GetInstance().GetTable(charId, (int)BattleCastEvent.EDU_show_profile);
+		if (voice != null)
+		{
+			AudioManager.GetInstance().PlaySound("Audio/Voice/" + voice.voice);
+		}
+	}
+
 	/// <summary>
-	/// A story line's voice, from the resource loader's Audio folder.
+	/// A story line's voice, from the resource loader's Audio folder; a new line stops the last.
 	/// </summary>
 	public void PlayStoryCast(string voice)
 	{
