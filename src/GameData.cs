@@ -12,6 +12,25 @@ public class GameData
 	/// </summary>
 	public JsonData GetImageUrlJason;
 
+	public int playerLv
+	{
+		get
+		{
+			return Player.lv;
+		}
+	}
+
+	/// <summary>
+	/// A player who has not yet picked the first character.
+	/// </summary>
+	public bool isFirstEnter
+	{
+		get
+		{
+			return Player.initCharacterId == 0;
+		}
+	}
+
 	public static GameData GetInstance()
 	{
 		if (s_Instance == null)

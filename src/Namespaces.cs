@@ -18,3 +18,6 @@ namespace ISManagerComponentScript { }
 namespace GameDataComponentScript { }
 namespace FrLibs { }
 namespace Coerce { }
+namespace g.data { }
+namespace g.definition { }
+namespace g.core { }

@@ -1,0 +1,7 @@
+/// <summary>
+/// Told of the taps on a TapObjectScript it listens to.
+/// </summary>
+public interface ITapObjectListener
+{
+	void OnTapObject(TapObjectScript script);
+}
