@@ -1,5 +1,5 @@
 /// <summary>
-/// The gacha scene after a battle (minimal: loads its level; later issues fill it out).
+/// The summon scene: loads its level, then opens the summon screen.
 /// </summary>
 public class LogicGachaScene : ComLevelObj
 {
@@ -7,5 +7,11 @@ public class LogicGachaScene : ComLevelObj
 	{
 		base.OnCreate();
 		LoadLevelByAssetbundle(ConstantData.LEVEL_GACHA);
+	}
+
+	protected override void OnLevelLoadFinish()
+	{
+		base.OnLevelLoadFinish();
+		LegendRoot.GetInstance().ActiveObj(new LogicGacha());
 	}
 }

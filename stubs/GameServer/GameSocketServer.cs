@@ -192,6 +192,7 @@ namespace GameServer
 					player.registerTime = DateTime.UtcNow.AddMilliseconds(GProtocolFactory.OffsetMillisecond);
 					player.character = new List<PCharacter>();
 					player.items = new List<PItem>();
+					player.gachaCount = new Dictionary<int, int>();
 					m_Players[login.uid] = player;
 				}
 				return player;

@@ -9,7 +9,7 @@ namespace Libra.Unity.UI
 	{
 		public RectTransform GetRectTransform()
 		{
-			return transform as RectTransform;
+			return GetComponent<RectTransform>();
 		}
 	}
 }

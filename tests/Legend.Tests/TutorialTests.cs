@@ -1,0 +1,255 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using com.tellaren.legend.net.protocol;
+using GameServer;
+using Libra.Unity;
+using Libra.Unity.UI;
+using UnityEngine;
+using Xunit;
+
+[Collection("Network")]
+public class TutorialTests : IDisposable
+{
+	private readonly GameSocketServer m_Game = new GameSocketServer(0);
+	private readonly HttpServer m_Http;
+	private readonly IWebProxy m_OldProxy = HttpClient.DefaultProxy;
+	private GameObject m_Camera;
+	private readonly Dictionary<int, List<UnityEngine.Events.UnityAction<LResponse>>> m_Receivers = Receivers();
+	private readonly Dictionary<int, List<UnityEngine.Events.UnityAction<LResponse>>> m_OldReceivers;
+
+	public TutorialTests()
+	{
+		m_OldReceivers = new Dictionary<int, List<UnityEngine.Events.UnityAction<LResponse>>>();
+		foreach (KeyValuePair<int, List<UnityEngine.Events.UnityAction<LResponse>>> pair in m_Receivers)
+		{
+			m_OldReceivers[pair.Key] = new List<UnityEngine.Events.UnityAction<LResponse>>(pair.Value);
+		}
+		FrameworkTests.Reset();
+		m_Game.Start();
+		m_Http = new HttpServer(0, m_Game);
+		m_Http.Start();
+		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + m_Http.Port);
+		ConstantData.ServerId = 1;
+		ConstantData.GameServerAddress = "127.0.0.1:" + m_Game.Port;
+		GameApp.GetInstance().InitConfig();
+		m_Camera = new GameObject("Main Camera");
+		m_Camera.tag = "MainCamera";
+		m_Camera.AddComponent<Camera>();
+		m_Camera.AddComponent<MouseCameraScript>();
+		m_Camera.AddComponent<LegendRoot>();
+		Assert.True(Host.RunUntil(() => LegendRoot.GetInstance() != null && GameObject.Find("UITips") != null, 10f), Host.ListUI());
+	}
+
+	public void Dispose()
+	{
+		TutorialManager.GetInstance().ClearTutorial();
+		Host.Step();
+		NetworkManager.GetHandler().CloseConection();
+		FrameworkTests.Reset();
+		m_Receivers.Clear();
+		foreach (KeyValuePair<int, List<UnityEngine.Events.UnityAction<LResponse>>> pair in m_OldReceivers)
+		{
+			m_Receivers[pair.Key] = pair.Value;
+		}
+		HttpClient.DefaultProxy = m_OldProxy;
+		m_Http.Stop();
+		m_Game.Stop();
+	}
+
+	/// <summary>
+	/// The receivers that the LegendRoot of a test registers outlive it; they go with the test.
+	/// </summary>
+	private static Dictionary<int, List<UnityEngine.Events.UnityAction<LResponse>>> Receivers()
+	{
+		return (Dictionary<int, List<UnityEngine.Events.UnityAction<LResponse>>>)typeof(NetworkManager).GetField("m_Receivers", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(NetworkManager.GetHandler());
+	}
+
+	private static bool Shows(string text)
+	{
+		return Host.ListUI().Contains(text);
+	}
+
+	private static void Login(string uid)
+	{
+		ConstantData.UID = uid;
+		NetworkManager.GetHandler().StartToConnect();
+		LoadPlayer();
+	}
+
+	/// <summary>
+	/// The server's player as the client receives it.
+	/// </summary>
+	private static PPlayer LoadPlayer()
+	{
+		PPlayer old = GameData.GetInstance().Player;
+		NetworkManager.GetHandler().SendRequest(new GetPlayerDataRequest());
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().Player != old, 10f));
+		return GameData.GetInstance().Player;
+	}
+
+	private static void Tap(string path)
+	{
+		Assert.True(Host.RunUntil(() => Shows(path + " [button]") || Shows(path + " [tap]"), 10f), Host.ListUI());
+		Host.Click(path);
+	}
+
+	private static void TellStory(int lines)
+	{
+		for (int i = 0; i < lines; i++)
+		{
+			Tap("UIRoot/UIStoryTutorialBox");
+			Host.Step();
+		}
+	}
+
+	/// <summary>
+	/// A new player is sent to the first-character choice; its pick brings the summon scene.
+	/// </summary>
+	private static void PickFirstCharacter()
+	{
+		Assert.True(Host.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == ConstantData.LEVEL_SELECTMAINCHARACTER, 10f));
+		Host.Run(1.5f);
+		LegendRoot.GetInstance().GotoGacha();
+	}
+
+	private static bool Running(TutorialType type)
+	{
+		return TutorialManagerHelper.IsTutorialRunning(type);
+	}
+
+	[Fact]
+	public void DungeonTutorialWaitsForItsLevelInTheTownStepsOnTapsAndIsRecordedOnce()
+	{
+		Login("tutorial-1");
+		NetworkManager.GetHandler().SendRequest(new SetTutorialRequest((byte)TutorialType.DrawCard));
+		LoadPlayer();
+		TutorialManagerHelper.BuildTutorial();
+		Assert.False(TutorialManagerHelper.IsFinish(TutorialType.Dungon));
+		LegendRoot.GetInstance().GotoCity();
+		Assert.True(Host.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == ConstantData.LEVEL_CITY, 10f));
+		Host.Run(1f);
+		Assert.False(Running(TutorialType.Dungon));
+
+		GameData.GetInstance().Player.lv = 15;
+		Assert.True(Host.RunUntil(() => Running(TutorialType.Dungon), 5f));
+		TellStory(2);
+		Assert.Equal(-100f, m_Camera.transform.position.x);
+		Tap("Dungeon");
+		Assert.True(TapObjectScript.TutorialBlock && MouseCameraScript.TutorialBlock);
+		Assert.True(Shows("UIRoot/TutorialClick/Tips \"LOC_TUTORIAL_TAP_054\""), Host.ListUI());
+		Host.Click("Dungeon");
+		Assert.True(Host.RunUntil(() => !Running(TutorialType.Dungon), 5f));
+		Assert.True(TutorialManagerHelper.IsFinish(TutorialType.Dungon));
+		Assert.False(TapObjectScript.TutorialBlock || Shows("TutorialClick"));
+
+		PPlayer player = LoadPlayer();
+		Assert.Equal(new sbyte[] { 4, 11 }, player.tutorials);
+		player.lv = 15;
+		TutorialManagerHelper.BuildTutorial();
+		Host.Run(2f);
+		Assert.False(Running(TutorialType.Dungon));
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void DrawCardTutorialLeadsANewPlayerThroughTheSummonSceneToTheTown()
+	{
+		Login("tutorial-2");
+		TutorialManagerHelper.BuildTutorial();
+		PickFirstCharacter();
+		TellStory(1);
+		string step = "UIRoot/UIGacha/Mask/BG/Panel_Gacha/Pnl_Detail/PlayLayout/Btn_GachaStep";
+		Tap(step);
+		Assert.True(UIDrawCardBase.IsInDrawCardAnimation);
+		Host.Run(1f);
+		Assert.False(Shows("UIStoryTutorialBox"));
+		TellStory(1);
+		Tap("UIRoot/UIGacha/Legacy/Btn_Gacha");
+		TellStory(1);
+		Assert.True(Host.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == ConstantData.LEVEL_CITY, 10f));
+		Assert.True(Host.RunUntil(() => TutorialManagerHelper.IsFinish(TutorialType.DrawCard), 5f));
+		Assert.Equal(new sbyte[] { 4 }, LoadPlayer().tutorials);
+		Assert.Empty(Host.errors);
+	}
+
+	private class SkipTutorial : LegendTutorial
+	{
+		public readonly List<int> steps = new List<int>();
+
+		public SkipTutorial(TutorialType type)
+			: base(type, true)
+		{
+		}
+
+		public override void OnStart()
+		{
+			base.OnStart();
+			for (int i = 0; i < 3; i++)
+			{
+				commandList.Add(new TutorialData.Command(string.Empty, TutorialData.Command.CommandType.Custom, new object[] { i }));
+			}
+		}
+
+		protected override bool IsTriggerMatch()
+		{
+			return true;
+		}
+
+		protected override void OnGotoCommand(TutorialData.Command command)
+		{
+			base.OnGotoCommand(command);
+			steps.Add((int)command.args[0]);
+			NextStep();
+		}
+	}
+
+	private class Progress : BaseTutorial.IHandler
+	{
+		public readonly List<byte> finished = new List<byte>();
+
+		public bool IsPreviousFinsh(byte tutorialId)
+		{
+			return false;
+		}
+
+		public void StartTutorial(byte tutorialId)
+		{
+		}
+
+		public void FinishTutorial(byte tutorialId)
+		{
+			finished.Add(tutorialId);
+		}
+	}
+
+	[Fact]
+	public void SkippingJumpsToTheLastStepAndAReturnToTheEntryFlowClearsTheRunningTutorial()
+	{
+		Progress progress = new Progress();
+		SkipTutorial firstBattle = new SkipTutorial(TutorialType.FirstBattle);
+		firstBattle.SetHandler(progress);
+		LegendTutorial.SkipFirstBattle = true;
+		TutorialManager.GetInstance().AddTutorial(firstBattle);
+		Host.Run(0.5f);
+		Assert.Equal(new List<int> { 2 }, firstBattle.steps);
+		Assert.Equal(new List<byte> { 6 }, progress.finished);
+		Assert.False(LegendTutorial.SkipFirstBattle);
+		Assert.True(LegendTutorial.SkipToEndStory);
+		LegendTutorial.SkipToEndStory = false;
+
+		Login("tutorial-3");
+		TutorialManagerHelper.BuildTutorial();
+		PickFirstCharacter();
+		Assert.True(Host.RunUntil(() => Shows("UIStoryTutorialBox"), 10f));
+		TellStory(1);
+		Assert.True(Host.RunUntil(() => Shows("TutorialClick"), 5f));
+		LegendRoot.GetInstance().GotoEnterGame();
+		Host.Run(1f);
+		Assert.False(Shows("TutorialClick"));
+		Login("tutorial-3");
+		Assert.Null(LoadPlayer().tutorials);
+	}
+}
