@@ -12,6 +12,11 @@ public class GameData
 	/// </summary>
 	public JsonData GetImageUrlJason;
 
+	/// <summary>
+	/// The ids of the tutorials the player has finished, sent with the player's data.
+	/// </summary>
+	public byte[] finishedTutorials = new byte[0];
+
 	public int playerLv
 	{
 		get
@@ -46,5 +51,6 @@ public class GameData
 	public void Clear()
 	{
 		Player = null;
+		finishedTutorials = new byte[0];
 	}
 }

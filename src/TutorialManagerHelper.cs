@@ -4,7 +4,7 @@ using Libra.Unity;
 
 /// <summary>
 /// Builds this game's tutorials for the player who enters, and keeps their progress: the finished
-/// ones from the server's player data, each new finish sent to the server. A tutorial waits for every
+/// ones sent with the player's data, each new finish sent to the server. A tutorial waits for every
 /// built tutorial of a lower id to finish; a tutorial type that this game builds none of counts as
 /// finished.
 /// </summary>
@@ -54,13 +54,7 @@ public static class TutorialManagerHelper
 		s_Finished.Clear();
 		s_Running.Clear();
 		s_Built.Clear();
-		if (ServerPlayer != null && ServerPlayer.tutorials != null)
-		{
-			foreach (sbyte id in ServerPlayer.tutorials)
-			{
-				s_Finished.Add((byte)id);
-			}
-		}
+		s_Finished.UnionWith(GameData.GetInstance().finishedTutorials);
 		ProgressHandler handler = new ProgressHandler();
 		foreach (LegendTutorial tutorial in new LegendTutorial[] { new DrawCardTutorial(), new DungeonTutorial(), new EnterDungonTutorial() })
 		{

@@ -7,7 +7,7 @@ namespace GameServer
 
 		public void Register(GameSocketServer server)
 		{
-			server.Register(GET_PLAYER_DATA, (player, values) => new object[] { 0, player });
+			server.Register(GET_PLAYER_DATA, (player, values) => new object[] { 0, player, TutorialHandlers.Finished(player).ToArray() });
 		}
 	}
 }

@@ -10,9 +10,25 @@ namespace GameServer
 		public const short SET_TUTORIAL = 1088;
 		public const int ERROR_NO_SUCH_TUTORIAL = 3;
 
+		private static readonly Dictionary<PPlayer, List<byte>> s_Finished = new Dictionary<PPlayer, List<byte>>();
+
 		public void Register(GameSocketServer server)
 		{
 			server.Register(SET_TUTORIAL, SetTutorial);
+		}
+
+		/// <summary>
+		/// The ids of the tutorials the player has finished.
+		/// </summary>
+		public static List<byte> Finished(PPlayer player)
+		{
+			List<byte> done;
+			if (!s_Finished.TryGetValue(player, out done))
+			{
+				done = new List<byte>();
+				s_Finished[player] = done;
+			}
+			return done;
 		}
 
 		/// <summary>
@@ -25,11 +41,10 @@ namespace GameServer
 			{
 				return new object[] { ERROR_NO_SUCH_TUTORIAL };
 			}
-			List<sbyte> finished = new List<sbyte>(player.tutorials ?? new sbyte[0]);
-			if (!finished.Contains((sbyte)id))
+			List<byte> finished = Finished(player);
+			if (!finished.Contains((byte)id))
 			{
-				finished.Add((sbyte)id);
-				player.tutorials = finished.ToArray();
+				finished.Add((byte)id);
 			}
 			return new object[] { 0 };
 		}

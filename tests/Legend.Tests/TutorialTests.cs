@@ -146,7 +146,7 @@ public class TutorialTests : IDisposable
 		Assert.False(TapObjectScript.TutorialBlock || Shows("TutorialClick"));
 
 		PPlayer player = LoadPlayer();
-		Assert.Equal(new sbyte[] { 4, 11 }, player.tutorials);
+		Assert.Equal(new byte[] { 4, 11 }, GameData.GetInstance().finishedTutorials);
 		player.lv = 15;
 		TutorialManagerHelper.BuildTutorial();
 		Host.Run(2f);
@@ -171,7 +171,8 @@ public class TutorialTests : IDisposable
 		TellStory(1);
 		Assert.True(Host.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == ConstantData.LEVEL_CITY, 10f));
 		Assert.True(Host.RunUntil(() => TutorialManagerHelper.IsFinish(TutorialType.DrawCard), 5f));
-		Assert.Equal(new sbyte[] { 4 }, LoadPlayer().tutorials);
+		LoadPlayer();
+		Assert.Equal(new byte[] { 4 }, GameData.GetInstance().finishedTutorials);
 		Assert.Empty(Host.errors);
 	}
 
@@ -250,6 +251,7 @@ public class TutorialTests : IDisposable
 		Host.Run(1f);
 		Assert.False(Shows("TutorialClick"));
 		Login("tutorial-3");
-		Assert.Null(LoadPlayer().tutorials);
+		LoadPlayer();
+		Assert.Empty(GameData.GetInstance().finishedTutorials);
 	}
 }

@@ -26,7 +26,6 @@ namespace com.tellaren.legend.net.protocol
 		private PPromotion _PPromotion;
 		private Dictionary<int, int> _gachaCount;
 		private Dictionary<int, int> _chargeEventInfo;
-		private sbyte[] _tutorials;
 
 		public Dictionary<int, object> delegateFunctions = new Dictionary<int, object>();
 
@@ -37,7 +36,7 @@ namespace com.tellaren.legend.net.protocol
 
 		public override int maxFid()
 		{
-			return 19;
+			return 18;
 		}
 
 		public bool HasPid()
@@ -328,25 +327,6 @@ namespace com.tellaren.legend.net.protocol
 				mark(18);
 			}
 		}
-		public bool HasTutorials()
-		{
-			return isMark(19);
-		}
-		/// <summary>
-		/// The ids of the tutorials the player has finished.
-		/// </summary>
-		public sbyte[] tutorials
-		{
-			get
-			{
-				return this._tutorials;
-			}
-			set
-			{
-				this._tutorials = value;
-				mark(19);
-			}
-		}
 
 		public override void read(GByteBuf buf)
 		{
@@ -503,10 +483,6 @@ namespace com.tellaren.legend.net.protocol
 					this.chargeEventInfo[tmpKey] = tmpItem;
 				}
 			}
-			if(isMark(19))
-			{
-				this.tutorials = buf.ReadSBytes(buf.ReadShort());
-			}
 		}
 
 		public override void write(GByteBuf buf)
@@ -599,10 +575,6 @@ namespace com.tellaren.legend.net.protocol
 						basicWrite(buf, it.Value);
 					}
 				}
-			}
-			if(isMark(19))
-			{
-				basicWrite(buf, this.tutorials);
 			}
 		}
 
@@ -705,10 +677,6 @@ namespace com.tellaren.legend.net.protocol
 				if(o.isMark(18))
 				{
 					this.chargeEventInfo = o.chargeEventInfo;
-				}
-				if(o.isMark(19))
-				{
-					this.tutorials = o.tutorials;
 				}
 			}
 		}
