@@ -31,6 +31,30 @@ public class GameData
 	/// </summary>
 	public PSign sevenDaySign;
 
+	/// <summary>
+	/// The ids of the tutorials the player has finished, sent with the player's data.
+	/// </summary>
+	public byte[] finishedTutorials = new byte[0];
+
+	public int playerLv
+	{
+		get
+		{
+			return Player.lv;
+		}
+	}
+
+	/// <summary>
+	/// A player who has not yet picked the first character.
+	/// </summary>
+	public bool isFirstEnter
+	{
+		get
+		{
+			return Player.initCharacterId == 0;
+		}
+	}
+
 	public static GameData GetInstance()
 	{
 		if (s_Instance == null)
@@ -87,6 +111,7 @@ public class GameData
 	public void Clear()
 	{
 		Player = null;
+		finishedTutorials = new byte[0];
 		sevenDaySign = null;
 		m_NewCharacterIds.Clear();
 	}

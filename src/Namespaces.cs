@@ -19,3 +19,6 @@ namespace GameDataComponentScript { }
 namespace FrLibs { }
 namespace Coerce { }
 namespace Mono.Xml { }
+namespace g.data { }
+namespace g.definition { }
+namespace g.core { }
