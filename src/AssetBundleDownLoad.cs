@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using SimpleFramework;
 using FrLibs;
+using Libra.Unity;
 
 public class AssetBundleDownLoad : MonoBehaviour {
 

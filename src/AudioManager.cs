@@ -46,6 +46,18 @@ public class AudioManager : MonoBehaviour
 		StartMusic(Resources.Load<AudioClip>(path));
 	}
 
+	/// <summary>
+	/// A voice line from the resource loader, over the music.
+	/// </summary>
+	public void PlayVoice(string path)
+	{
+		AudioClip clip = ResourcesLoad.LoadAssetWithoutInstance<AudioClip>(path);
+		if (clip != null)
+		{
+			m_Sound.PlayOneShot(clip);
+		}
+	}
+
 	public void PlaySoundFromResourcesLoad(string path)
 	{
 		AudioClip clip = Resources.Load<AudioClip>(path);

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using g.formula;
 using legend.battle.logic;
+using UnityEngine;
 
 public class GameApp
 {
@@ -16,6 +17,15 @@ public class GameApp
 			m_Instance = new GameApp();
 		}
 		return m_Instance;
+	}
+
+	/// <summary>
+	/// 30 frames a second when the player chose power saving (savepower.txt holds "1"), else 60.
+	/// </summary>
+	public void LoadTargetFrameRate()
+	{
+		string path = Application.persistentDataPath + "/savepower.txt";
+		Application.targetFrameRate = File.Exists(path) && File.ReadAllText(path).Trim() == "1" ? 30 : 60;
 	}
 
 	/// <summary>

@@ -1,7 +1,7 @@
 using com.tellaren.legend.net.protocol;
 
 /// <summary>
-/// The whole player, sent after login; it becomes GameData's player on arrival.
+/// The whole player and the tutorials it finished, sent after login; they become GameData's on arrival.
 /// </summary>
 public class GetPlayerDataResponse : GResponse
 {
@@ -16,5 +16,6 @@ public class GetPlayerDataResponse : GResponse
 	protected override void OnReceive()
 	{
 		GameData.GetInstance().Player = Player;
+		GameData.GetInstance().finishedTutorials = Get(2) as byte[] ?? new byte[0];
 	}
 }

@@ -16,5 +16,10 @@ namespace legend.sound { }
 namespace legend.utils { }
 namespace ISManagerComponentScript { }
 namespace GameDataComponentScript { }
-namespace FrLibs { }
+namespace Libra.Ui { }
+namespace Debuger { }
+namespace MiniJSON { }
+namespace Msg.ClientMessage { }
+namespace AssetBundles.Game { }
+namespace LuaInterface { }
 namespace Coerce { }

@@ -34,6 +34,11 @@ public class TimeUtil
 		m_TimeTasks.Add(new KeyValuePair<DateTime, UnityAction>(time, action));
 	}
 
+	public static void RegisterTimeTask(double oaDate, UnityAction action)
+	{
+		RegisterTimeTask(DateTime.FromOADate(oaDate), action);
+	}
+
 	public static void ClearTimeTask()
 	{
 		m_TimeTasks.Clear();

@@ -7,6 +7,7 @@ using g.save;
 public class UserData
 {
 	private const string k_ProfileKey = "user_profile";
+	private const string k_RuleKey = "rule_accepted";
 	private const int k_HelpCount = 64;
 
 	private static UserData s_Instance;
@@ -14,6 +15,11 @@ public class UserData
 	public bool[] doNotShowHelp = new bool[k_HelpCount];
 
 	public bool showBannerWhenOpenStore = true;
+
+	/// <summary>
+	/// Whether the player has accepted the terms shown before the first login.
+	/// </summary>
+	public bool isAlreadyPopRule;
 
 	public static UserData GetInstance()
 	{
@@ -31,6 +37,7 @@ public class UserData
 		{
 			doNotShowHelp[i] = i < profile.Length && profile[i] == '1';
 		}
+		isAlreadyPopRule = SaveDataByKeyValue.GetString(k_RuleKey) == "1";
 	}
 
 	public void SaveProfile()
@@ -41,5 +48,6 @@ public class UserData
 			profile[i] = doNotShowHelp[i] ? '1' : '0';
 		}
 		SaveDataByKeyValue.SetString(k_ProfileKey, new string(profile));
+		SaveDataByKeyValue.SetString(k_RuleKey, isAlreadyPopRule ? "1" : "0");
 	}
 }

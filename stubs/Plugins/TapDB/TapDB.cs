@@ -15,6 +15,11 @@ public static class TapDB
 		calls.Add("onResume");
 	}
 
+	public static void setUser(string userId, TGTUserType userType, TGTUserSex userSex, int userAge, string userName)
+	{
+		calls.Add("setUser " + userId + " " + userName);
+	}
+
 	public static void onStop()
 	{
 		calls.Add("onStop");

@@ -20,6 +20,21 @@ namespace TellarenIap
 			return s_Instance;
 		}
 
+		public void InitUtils(int gameId, string playerId, string version, int serverId, string iapAddress, string callbackAddress, bool isDebug)
+		{
+		}
+
+		/// <summary>
+		/// The QuickSDK payment's result: "0" paid, "1" cancelled, "2" failed.
+		/// </summary>
+		public void QuickCallBack(string result)
+		{
+			if (PurchaseCallback != null)
+			{
+				PurchaseCallback(new FrPurchaseResult { Status = result == "0" ? FrIapStatus.PURCHASE_SUCCESS : result == "1" ? FrIapStatus.PURCHASE_CANCEL : FrIapStatus.PURCHASE_FAIL });
+			}
+		}
+
 		public void DoPurchase(string productId, FrPayType payType)
 		{
 			GameObject go = new GameObject("FrIapAnswer");

@@ -1,0 +1,88 @@
+// Stand-in for the game's servers: entering the game: the player's data with its finished
+// tutorials, naming the player, the first character, and the tournament's weekly reward.
+using System.Collections.Generic;
+using com.tellaren.legend.net.protocol;
+
+namespace GameServer
+{
+	public class EntryHandlers : IRequestHandlers
+	{
+		public const short GET_PLAYER_DATA = 1012;
+		public const short SET_PLAYER_NAME = 1002;
+		public const short FIRST_CHARACTER = 1038;
+		public const short TOURNAMENT_WEEK_REWARD = 1102;
+
+		public const int ERROR_BAD_NAME = 101;
+		public const int ERROR_NAME_TAKEN = 102;
+		public const int ERROR_BAD_CHARACTER = 103;
+		public const int MAX_NAME_LENGTH = 12;
+
+		/// <summary>
+		/// The intro (demo battle, palace story, first draw, drill story) plays outside the client's
+		/// scenes here, so a new player has it done.
+		/// </summary>
+		private static readonly byte[] k_IntroTutorials = { 1, 2, 3, 4 };
+
+		private readonly Dictionary<PPlayer, List<byte>> m_Tutorials = new Dictionary<PPlayer, List<byte>>();
+		private readonly Dictionary<string, PPlayer> m_Names = new Dictionary<string, PPlayer>();
+
+		public void Register(GameSocketServer server)
+		{
+			server.Register(GET_PLAYER_DATA, (player, values) => new object[] { 0, player, Tutorials(player).ToArray() });
+			server.Register(SET_PLAYER_NAME, SetName);
+			server.Register(FIRST_CHARACTER, FirstCharacter);
+			server.Register(TOURNAMENT_WEEK_REWARD, (player, values) => new object[] { 0 });
+		}
+
+		private List<byte> Tutorials(PPlayer player)
+		{
+			List<byte> done;
+			if (!m_Tutorials.TryGetValue(player, out done))
+			{
+				done = new List<byte>(k_IntroTutorials);
+				m_Tutorials[player] = done;
+			}
+			return done;
+		}
+
+		private object[] SetName(PPlayer player, List<object> values)
+		{
+			string name = ((values.Count > 0 ? values[0] as string : null) ?? "").Trim();
+			if (name.Length == 0 || name.Length > MAX_NAME_LENGTH)
+			{
+				return new object[] { ERROR_BAD_NAME };
+			}
+			PPlayer owner;
+			if (m_Names.TryGetValue(name, out owner) && owner != player)
+			{
+				return new object[] { ERROR_NAME_TAKEN };
+			}
+			if (player.name != null)
+			{
+				m_Names.Remove(player.name);
+			}
+			m_Names[name] = player;
+			player.name = name;
+			return new object[] { 0, name };
+		}
+
+		/// <summary>
+		/// The main character of the group chosen (0-3), once.
+		/// </summary>
+		private object[] FirstCharacter(PPlayer player, List<object> values)
+		{
+			int index = values.Count > 0 && values[0] is int ? (int)values[0] : -1;
+			if (index < 0 || index > 3 || player.initCharacterId != 0)
+			{
+				return new object[] { ERROR_BAD_CHARACTER };
+			}
+			player.initCharacterId = (short)(index * 4 + 2);
+			PCharacter character = new PCharacter();
+			character.id = player.character.Count + 1;
+			character.characterId = player.initCharacterId;
+			character.lv = 1;
+			player.character.Add(character);
+			return new object[] { 0, character };
+		}
+	}
+}

@@ -1,0 +1,8 @@
+// Stand-in for the QuickSDK channel SDK: why a call failed.
+namespace quicksdk
+{
+	public class ErrorMsg
+	{
+		public string errMsg;
+	}
+}

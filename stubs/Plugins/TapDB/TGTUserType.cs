@@ -1,0 +1,6 @@
+// Stand-in for the TapDB analytics SDK: the kind of user reported.
+public enum TGTUserType
+{
+	TGTTypeAnonymous,
+	TGTTypeRegistered
+}
