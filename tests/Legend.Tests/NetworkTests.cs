@@ -91,10 +91,10 @@ public class NetworkTests : IDisposable
 	public void ErrorReplyGoesToOnProtocolErrorOnly()
 	{
 		List<LResponse> replies = new List<LResponse>();
-		Receive(1102, replies.Add);
+		Receive(1111, replies.Add);
 		Connect("player-2");
 
-		NetworkManager.GetHandler().SendRequest(new GetTournamentWeekRewardRequest());
+		NetworkManager.GetHandler().SendRequest(new CheatRequest());
 		Pump(() => m_Errors.Count > 0);
 
 		Assert.Equal(new[] { GameSocketServer.ERROR_UNKNOWN_REQUEST }, m_Errors);
@@ -144,5 +144,12 @@ public class NetworkTests : IDisposable
 
 		Assert.Equal(new[] { GSocketEventType.CONNECTION_NEWCONNECT, GSocketEventType.CONNECTION_COMPLETED }, m_Events.ConvertAll(e => e.GetStype()));
 		Assert.Equal(0, m_Counts[m_Counts.Count - 1]);
+	}
+
+	private class CheatRequest : GRequest
+	{
+		public CheatRequest() : base(1111, "")
+		{
+		}
 	}
 }

@@ -20,6 +20,7 @@ public class StartTests : IDisposable
 	private readonly HttpServer m_Http;
 	private readonly string m_ReviewFile;
 	private readonly IWebProxy m_OldProxy = HttpClient.DefaultProxy;
+	private readonly IWebProxy m_OldWebProxy = WebRequest.DefaultWebProxy;
 
 	public StartTests()
 	{
@@ -29,6 +30,7 @@ public class StartTests : IDisposable
 		m_Http.Start();
 		m_ReviewFile = Path.Combine(m_Http.root, "china_release", "review_v.txt");
 		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + m_Http.Port);
+		WebRequest.DefaultWebProxy = HttpClient.DefaultProxy;
 		ConstantData.ServerId = 1;
 		ConstantData.UID = "start-1";
 		ConstantData.GameServerAddress = "127.0.0.1:" + m_Game.Port;
@@ -40,9 +42,14 @@ public class StartTests : IDisposable
 
 	public void Dispose()
 	{
+		if ((object)LegendRoot.GetInstance() != null)
+		{
+			LegendRoot.GetInstance().SetMainLoop(new LIBObj());
+		}
 		NetworkManager.GetHandler().CloseConection();
 		Host.Reset();
 		HttpClient.DefaultProxy = m_OldProxy;
+		WebRequest.DefaultWebProxy = m_OldWebProxy;
 		m_Http.Stop();
 		m_Game.Stop();
 	}

@@ -1,0 +1,209 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using GameServer;
+using Libra.Unity;
+using Libra.Unity.UI;
+using quicksdk;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+[Collection("Network")]
+public class EntryTests : IDisposable
+{
+	private readonly GameSocketServer m_Game = new GameSocketServer(0);
+	private readonly HttpServer m_Http;
+	private readonly IWebProxy m_OldProxy = HttpClient.DefaultProxy;
+	private readonly IWebProxy m_OldWebProxy = WebRequest.DefaultWebProxy;
+	private readonly string m_OldDataDir = Environment.GetEnvironmentVariable("LEGEND_DATA_DIR");
+	private readonly string m_DataDir = Path.Combine(Path.GetTempPath(), "legend-entry-" + Guid.NewGuid().ToString("N"));
+
+	public EntryTests()
+	{
+		if ((object)LegendRoot.GetInstance() != null)
+		{
+			LegendRoot.GetInstance().SetMainLoop(new Libra.LIBObj());
+		}
+		FrameworkTests.Reset();
+		Environment.SetEnvironmentVariable("LEGEND_DATA_DIR", m_DataDir);
+		m_Game.Start();
+		m_Http = new HttpServer(0, m_Game);
+		m_Http.Start();
+		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + m_Http.Port);
+		WebRequest.DefaultWebProxy = HttpClient.DefaultProxy;
+		AcceptRules(true);
+		GameObject camera = new GameObject("Main Camera");
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera>();
+		camera.AddComponent<LegendRoot>();
+	}
+
+	public void Dispose()
+	{
+		LegendRoot.GetInstance().SetMainLoop(new Libra.LIBObj());
+		NetworkManager.GetHandler().CloseConection();
+		Host.Reset();
+		Environment.SetEnvironmentVariable("LEGEND_DATA_DIR", m_OldDataDir);
+		Environment.SetEnvironmentVariable("LEGEND_TOKEN", null);
+		HttpClient.DefaultProxy = m_OldProxy;
+		WebRequest.DefaultWebProxy = m_OldWebProxy;
+		m_Http.Stop();
+		m_Game.Stop();
+		Directory.Delete(m_DataDir, true);
+	}
+
+	private static void AcceptRules(bool accepted)
+	{
+		UserData.GetInstance().isAlreadyPopRule = accepted;
+		UserData.GetInstance().SaveProfile();
+	}
+
+	private static bool Shows(string text)
+	{
+		return Host.ListUI().Contains(text);
+	}
+
+	/// <summary>
+	/// Frames until the condition holds, within seconds of real time (downloads run on threads).
+	/// </summary>
+	private static bool RunUntil(Func<bool> done, float seconds = 15f)
+	{
+		DateTime end = DateTime.UtcNow.AddSeconds(seconds);
+		while (!done())
+		{
+			if (DateTime.UtcNow > end)
+			{
+				return false;
+			}
+			Host.Step();
+			System.Threading.Thread.Sleep(2);
+		}
+		return true;
+	}
+
+	private static void WaitFor(string text)
+	{
+		Assert.True(RunUntil(() => Shows(text)), Host.ListUI() + string.Join("\n", Host.errors));
+	}
+
+	private static void Click(string path)
+	{
+		Host.Click(path);
+		Host.Step();
+	}
+
+	private static void ToServerList()
+	{
+		WaitFor("UIServerList(Clone)/Server1 [button]");
+	}
+
+	private static void NewPlayerPicksFirstCharacter()
+	{
+		ToServerList();
+		Click("UIServerList(Clone)/Server1");
+		WaitFor("UICreatName/m_BtnEnterGame");
+		Host.Type("UICreatName/m_InputName", "Hero");
+		Click("UICreatName/m_BtnEnterGame");
+		WaitFor("UISelectMainCharacter/Character3 [tap]");
+		Click("UISelectMainCharacter/Character3");
+		Click("UISelectMainCharacter/m_BtnEnterGame");
+		Assert.True(RunUntil(() => SceneManager.GetActiveScene().name == "Level_zhaohuan2_new"));
+	}
+
+	[Fact]
+	public void UpdateAtLoginDownloadsANewerVersionWithItsProgressThenGoesStraightOn()
+	{
+		WaitFor("UIAssetsLoad/m_TxtProgress");
+		Assert.True(RunUntil(() => File.Exists(m_DataDir + "/assTest/version.txt")));
+		ToServerList();
+		Assert.Contains("1.000.zip,ok", File.ReadAllText(m_DataDir + "/assTestneedUncompress.txt"));
+
+		LegendRoot.GetInstance().GotoEnterGame();
+		Assert.True(RunUntil(() => Shows("UIServerList(Clone)/Server1") || Shows("UIAssetsLoad")));
+		Assert.False(Shows("UIAssetsLoad"));
+	}
+
+	[Fact]
+	public void SignInIsCheckedByTheAccountServerAndARefusalOffersARetry()
+	{
+		Environment.SetEnvironmentVariable("LEGEND_TOKEN", "forged");
+		WaitFor("UIDialog/Message \"帐号验证失败，请重新登录\"");
+		int logins = QuickSDK.getInstance().calls.FindAll(c => c == "login").Count;
+		Environment.SetEnvironmentVariable("LEGEND_TOKEN", null);
+		Click("UIDialog/PositiveBtn");
+		ToServerList();
+		Assert.Equal(logins + 1, QuickSDK.getInstance().calls.FindAll(c => c == "login").Count);
+		Assert.Equal("100001", ConstantData.UID);
+	}
+
+	[Fact]
+	public void ServerListChoiceMaintenanceNoticeAndBackToLogin()
+	{
+		ToServerList();
+		Assert.True(Shows("UIServerList(Clone)/Server2/State \"维护中 10:00-12:00\""), Host.ListUI());
+		Click("UIServerList(Clone)/Server2");
+		WaitFor("UIRefreshArenaRivalDialog/Description \"该服务器正在维护中，请稍后再试\"");
+		Click("UIRefreshArenaRivalDialog/ConfirmBtn");
+		ToServerList();
+
+		int logins = QuickSDK.getInstance().calls.Count;
+		Click("UIServerList(Clone)/BackBtn");
+		Assert.False(Shows("UIServerList(Clone)"));
+		ToServerList();
+		Assert.Contains("login", QuickSDK.getInstance().calls.GetRange(logins, QuickSDK.getInstance().calls.Count - logins));
+
+		Click("UIServerList(Clone)/Server1");
+		WaitFor("UICreatName/m_BtnEnterGame");
+		Assert.Equal("127.0.0.1:" + m_Game.Port, ConstantData.GameServerAddress);
+		Assert.Equal(1, ConstantData.ServerId);
+	}
+
+	[Fact]
+	public void NewPlayerNamesItselfAndPicksTheFirstCharacterThenReturnsToTheTown()
+	{
+		ToServerList();
+		Click("UIServerList(Clone)/Server1");
+		WaitFor("UICreatName/m_BtnEnterGame");
+		Click("UICreatName/m_BtnEnterGame");
+		Assert.True(Shows("UICreatName/m_TxtHint \"请输入名字\""), Host.ListUI());
+		Host.Type("UICreatName/m_InputName", "ThirteenChars");
+		Click("UICreatName/m_BtnEnterGame");
+		WaitFor("UIDialog/Message \"名字不能为空且不能超过12个字\"");
+		Click("UIDialog/PositiveBtn");
+		LegendRoot.GetInstance().GotoEnterGame();
+		NewPlayerPicksFirstCharacter();
+		Assert.Equal("Hero", GameData.GetInstance().playerName);
+		Assert.Equal(10, GameData.GetInstance().Player.initCharacterId);
+		Assert.Contains(QuickSDK.getInstance().calls, c => c.StartsWith("createRole ") && c.EndsWith(" Hero"));
+
+		LegendRoot.GetInstance().GotoEnterGame();
+		ToServerList();
+		Click("UIServerList(Clone)/Server1");
+		Assert.True(RunUntil(() => SceneManager.GetActiveScene().name == ConstantData.LEVEL_CITY), Host.ListUI());
+	}
+
+	[Fact]
+	public void UCWrapperAndLoginTestScriptsRunAgainstTheStandIns()
+	{
+		UC.GameMain.GetInstance().ClickInitSdk();
+		UC.GameMain.GetInstance().ClickLogin();
+		UC.GameMain.GetInstance().ClickExitSdk();
+		Assert.Equal(new[] { "initSDK 0", "login", "exitSDK" }, UCGameSdk.calls.GetRange(UCGameSdk.calls.Count - 3, 3).ToArray());
+
+		AcceptRules(false);
+		WaitFor("UIRuleInLogin/m_Tick");
+		new GameObject("LoginTest").AddComponent<FrLoginTest>();
+		new GameObject("CompleteLoginTest").AddComponent<FrCompleteLoginTest>();
+		ToServerList();
+		Click("UIServerList(Clone)/Server1");
+		Assert.False(Shows("UIServerList(Clone)"));
+		new GameObject("ServerListTest").AddComponent<TestServerList>();
+		ToServerList();
+		Click("UIServerList(Clone)/Server1");
+		Host.Run(1f);
+		Assert.False(Shows("UIServerList(Clone)"));
+		Assert.Empty(Host.errors);
+	}
+}
