@@ -161,7 +161,7 @@ public class EntryTests : IDisposable
 	}
 
 	[Fact]
-	public void NewPlayerNamesItselfAndPicksTheFirstCharacterThenReturnsToTheTown()
+	public void NewPlayerNamesItselfAndPicksTheFirstCharacterThenReturnsToTheTownAndLogsOut()
 	{
 		ToServerList();
 		Click("UIServerList(Clone)/Server1");
@@ -182,6 +182,10 @@ public class EntryTests : IDisposable
 		ToServerList();
 		Click("UIServerList(Clone)/Server1");
 		Assert.True(RunUntil(() => SceneManager.GetActiveScene().name == ConstantData.LEVEL_CITY), Host.ListUI());
+
+		Click("QuickSDK/Logout");
+		Assert.True(RunUntil(() => SceneManager.GetActiveScene().name == ConstantData.LoginScene));
+		ToServerList();
 	}
 
 	[Fact]
