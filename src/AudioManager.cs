@@ -54,6 +54,14 @@ public class AudioManager : MonoBehaviour
 		PlayOneShot(ResourcesLoad.LoadAssetWithoutInstance<AudioClip>(path));
 	}
 
+	/// <summary>
+	/// A voice line from the resource loader, over the music.
+	/// </summary>
+	public void PlayVoice(string path)
+	{
+		PlayOneShot(ResourcesLoad.LoadAssetWithoutInstance<AudioClip>(path));
+	}
+
 	public void PlaySoundFromResourcesLoad(string path)
 	{
 		PlayOneShot(Resources.Load<AudioClip>(path));

@@ -1,7 +1,7 @@
+using legend.battle.logic;
 using System;
 using System.Collections.Generic;
 using com.tellaren.legend.net.protocol;
-using System.Collections.Generic;
 using g.formula;
 using LitJson;
 
@@ -53,6 +53,28 @@ public class GameData
 		{
 			return Player.initCharacterId == 0;
 		}
+	}
+
+	public bool isHasSpecialShopRefresh;
+
+	public string playerName
+	{
+		get { return Player.name; }
+	}
+
+	public int gem
+	{
+		get { return Player.goldCoin; }
+	}
+
+	public string pid16
+	{
+		get { return Convert.ToHexString((byte[])(Array)Player.pid).ToLowerInvariant(); }
+	}
+
+	public long pid
+	{
+		get { return BitConverter.ToInt64((byte[])(Array)Player.pid, 0); }
 	}
 
 	public static GameData GetInstance()
@@ -112,6 +134,7 @@ public class GameData
 	{
 		Player = null;
 		finishedTutorials = new byte[0];
+		isHasSpecialShopRefresh = false;
 		sevenDaySign = null;
 		m_NewCharacterIds.Clear();
 	}
@@ -219,5 +242,43 @@ public class GameData
 	public void SetAllCharactersNotNew()
 	{
 		m_NewCharacterIds.Clear();
+	}
+
+	public string GetLanCode()
+	{
+		return LocalizationManager.GetInstance().GetLanguageSuffix();
+	}
+
+	/// <summary>
+	/// Whether the player owns a character of the main character group.
+	/// </summary>
+	public bool IsExistOneGroupCharacter(int groupId)
+	{
+		foreach (PCharacter character in Player.character)
+		{
+			if (CharacterReader.GetInstance().GetTable(character.characterId).group == groupId)
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// The special shop's goods change at the server's midnight.
+	/// </summary>
+	public DateTime GetSpecialShopRefreshTime()
+	{
+		return TimeUtil.GetNetworkTime().Date.AddDays(1);
+	}
+
+	/// <summary>
+	/// The tournament's week ends at the server's Monday midnight, as an OLE date (days) so that
+	/// callers can spread the reward requests by a fraction of a day.
+	/// </summary>
+	public double GetTournamentWeekRewardTime()
+	{
+		DateTime today = TimeUtil.GetNetworkTime().Date;
+		return today.AddDays(7 - ((int)today.DayOfWeek + 6) % 7).ToOADate();
 	}
 }

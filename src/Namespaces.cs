@@ -16,7 +16,12 @@ namespace legend.sound { }
 namespace legend.utils { }
 namespace ISManagerComponentScript { }
 namespace GameDataComponentScript { }
-namespace FrLibs { }
+namespace Libra.Ui { }
+namespace Debuger { }
+namespace MiniJSON { }
+namespace Msg.ClientMessage { }
+namespace AssetBundles.Game { }
+namespace LuaInterface { }
 namespace Coerce { }
 namespace Mono.Xml { }
 namespace g.data { }

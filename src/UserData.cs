@@ -11,6 +11,7 @@ public class UserData
 {
 	private const string k_ProfileKey = "user_profile";
 	private const string k_TownKey = "user_town_profile";
+	private const string k_RuleKey = "rule_accepted";
 	private const int k_HelpCount = 64;
 
 	private static UserData s_Instance;
@@ -29,6 +30,11 @@ public class UserData
 
 	public long lastRefreshAnnouncementTime;
 	public long lastRefreshBannerTime;
+
+	/// <summary>
+	/// Whether the player has accepted the terms shown before the first login.
+	/// </summary>
+	public bool isAlreadyPopRule;
 
 	public static UserData GetInstance()
 	{
@@ -114,6 +120,7 @@ public class UserData
 			m_AnnouncementImgList = Names(town[6]);
 			m_BannerImgList = Names(town[7]);
 		}
+		isAlreadyPopRule = SaveDataByKeyValue.GetString(k_RuleKey) == "1";
 	}
 
 	public void SaveProfile()
@@ -127,6 +134,7 @@ public class UserData
 		SaveDataByKeyValue.SetString(k_TownKey, string.Join("\t", m_ShowAnnouncement ? "1" : "0", m_ShowBanner ? "1" : "0",
 			m_AnnouncementSetDay, m_BannerSetDay, lastRefreshAnnouncementTime, lastRefreshBannerTime,
 			string.Join(",", m_AnnouncementImgList), string.Join(",", m_BannerImgList)));
+		SaveDataByKeyValue.SetString(k_RuleKey, isAlreadyPopRule ? "1" : "0");
 	}
 
 	private static List<string> Names(string joined)
