@@ -18,3 +18,9 @@ namespace ISManagerComponentScript { }
 namespace GameDataComponentScript { }
 namespace FrLibs { }
 namespace Coerce { }
+namespace Protocol { }
+namespace com.nucleus.socketknight.net.protocol { }
+namespace protocol_data { }
+namespace server.proto { }
+namespace g.tab.TABFactory { }
+namespace Libra.Unity.Asset { }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: the reading of asset files for Resources and AssetBundle: text and bytes as TextAsset, a .prefab.json description as a prefab, a missing prefab or picture as a blank placeholder.
+// Stand-in for the Unity engine: the reading of asset files for Resources and AssetBundle: text and bytes as TextAsset, a .prefab.json description as a prefab (with its serialized references), a missing prefab or picture as a blank placeholder.
 using System;
 using System.IO;
 using System.Text.Json;
@@ -129,7 +129,53 @@ namespace UnityEngine
 					}
 				}
 			}
+			if (node.TryGetProperty("fields", out v))
+			{
+				foreach (JsonProperty field in v.EnumerateObject())
+				{
+					SetReference(go, field.Name, field.Value);
+				}
+			}
 			return go;
+		}
+
+		/// <summary>
+		/// "fields": {"name": "child/path"} or {"name": ["path", ...]}: a serialized reference (or
+		/// array of them) of the object's components, given by paths below the object.
+		/// </summary>
+		private static void SetReference(GameObject go, string name, JsonElement paths)
+		{
+			foreach (Component c in go.m_Components)
+			{
+				foreach (System.Reflection.FieldInfo f in Object.SerializedFields(c.GetType()))
+				{
+					if (f.Name != name)
+					{
+						continue;
+					}
+					if (f.FieldType.IsArray)
+					{
+						Type e = f.FieldType.GetElementType();
+						Array a = Array.CreateInstance(e, paths.GetArrayLength());
+						int i = 0;
+						foreach (JsonElement p in paths.EnumerateArray())
+						{
+							a.SetValue(Target(go, p.GetString(), e), i++);
+						}
+						f.SetValue(c, a);
+					}
+					else
+					{
+						f.SetValue(c, Target(go, paths.GetString(), f.FieldType));
+					}
+				}
+			}
+		}
+
+		private static object Target(GameObject go, string path, Type type)
+		{
+			GameObject target = go.transform.FindPath(path, true).gameObject;
+			return type == typeof(GameObject) ? (object)target : target.GetComponent(type);
 		}
 
 		private static Type FindType(string name)
