@@ -11,6 +11,11 @@ public abstract class BaseTxtItemData : IItemData
 	private PItem m_PItem;
 	private TXTitem m_Table;
 
+	/// <summary>
+	/// The recipe, for an item the smithy can make.
+	/// </summary>
+	public MakeUpData makeUpData;
+
 	protected BaseTxtItemData(PItem pItem)
 	{
 		m_PItem = pItem;
@@ -18,12 +23,12 @@ public abstract class BaseTxtItemData : IItemData
 	}
 
 	/// <summary>
-	/// Equipment (item types Weapon to Accessory) becomes EquipmentData, anything else NormalItemData.
+	/// Equipment (item types Weapon to The5Equip) becomes EquipmentData, anything else NormalItemData.
 	/// </summary>
 	public static BaseTxtItemData Create(PItem pItem)
 	{
 		TXTitem table = ItemReader.GetInstance().GetTable(pItem.itemId);
-		if (table.type >= (sbyte)ConstantItemType.Weapon && table.type <= (sbyte)ConstantItemType.Accessory)
+		if (table.type >= (sbyte)ConstantItemType.Weapon && table.type <= (sbyte)ConstantItemType.The5Equip)
 		{
 			return new EquipmentData(pItem);
 		}
@@ -82,6 +87,7 @@ public abstract class BaseTxtItemData : IItemData
 	public PItem PItem
 	{
 		get { return m_PItem; }
+		protected set { m_PItem = value; }
 	}
 
 	public int id
@@ -112,6 +118,11 @@ public abstract class BaseTxtItemData : IItemData
 	public string iconSpriteName
 	{
 		get { return "item_" + m_Table.icon; }
+	}
+
+	public int sellGold
+	{
+		get { return m_Table.sell_gold; }
 	}
 
 	public ConstantItemRare rare
