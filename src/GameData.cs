@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using com.tellaren.legend.net.protocol;
+using g.save;
 using LitJson;
 
 public class GameData
@@ -11,6 +13,21 @@ public class GameData
 	/// The remote config (image and link addresses, "showlog"), downloaded once at start; it outlives Clear.
 	/// </summary>
 	public JsonData GetImageUrlJason;
+
+	/// <summary>
+	/// The companions offered for the next battle (the six-man list).
+	/// </summary>
+	public List<PCharacter> SixManList = new List<PCharacter>();
+
+	/// <summary>
+	/// The formation being edited: own characters, and the companion (Const) when placed; temp is
+	/// the squad taken into the battle.
+	/// </summary>
+	public List<PCharacter> originalInFormationChar = new List<PCharacter>();
+	public List<PCharacter> originalInFormationCharConst = new List<PCharacter>();
+	public List<PCharacter> tempInFormationChars = new List<PCharacter>();
+
+	private Dictionary<int, FormationList> m_Formations = new Dictionary<int, FormationList>();
 
 	public static GameData GetInstance()
 	{
@@ -27,5 +44,54 @@ public class GameData
 	public void Clear()
 	{
 		Player = null;
+	}
+
+	/// <summary>
+	/// Merges a partial player from the server into the player.
+	/// </summary>
+	public void PlayerReplace2(PPlayer p)
+	{
+		Player.Replace2(p);
+	}
+
+	/// <summary>
+	/// The player's character of the server id, or null.
+	/// </summary>
+	public PCharacter GetCharacterByID(int id)
+	{
+		return id == 0 ? null : Player.character.Find(c => c.id == id);
+	}
+
+	/// <summary>
+	/// The saved formation of the index (empty until saved).
+	/// </summary>
+	public FormationList GetFormation(int index)
+	{
+		FormationList formation;
+		if (!m_Formations.TryGetValue(index, out formation))
+		{
+			formation = new FormationList();
+			formation.id = index;
+			m_Formations[index] = formation;
+		}
+		return formation;
+	}
+
+	/// <summary>
+	/// The squad of the formation last shown becomes the one taken into battle.
+	/// </summary>
+	public void SetDataToTempInFormationChars()
+	{
+		int index;
+		int.TryParse(SaveDataByKeyValue.GetStringWithPid("NowIndexOFFormation"), out index);
+		tempInFormationChars.Clear();
+		foreach (int id in GetFormation(index).positions)
+		{
+			PCharacter c = GetCharacterByID(id);
+			if (c != null)
+			{
+				tempInFormationChars.Add(c);
+			}
+		}
 	}
 }

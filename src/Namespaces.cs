@@ -18,3 +18,13 @@ namespace ISManagerComponentScript { }
 namespace GameDataComponentScript { }
 namespace FrLibs { }
 namespace Coerce { }
+namespace Libra.Unity.GameLogic { }
+namespace g.save.move { }
+namespace g.net.protocol { }
+namespace legend.service { }
+namespace g.gameData { }
+namespace legend.data { }
+namespace legend.ui.command.view { }
+namespace g.formationMode { }
+namespace g.level { }
+namespace GameSharedLibrary.code { }

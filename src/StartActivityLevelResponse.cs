@@ -1,5 +1,6 @@
-using com.tellaren.legend.net.protocol;
-
-public class StartActivityLevelResponse : GResponse
+/// <summary>
+/// A battle started, as StartBattleResponse.
+/// </summary>
+public class StartActivityLevelResponse : StartBattleResponse
 {
 }

@@ -1,5 +1,6 @@
-using com.tellaren.legend.net.protocol;
-
-public class StartMainCharacterBattleResponse : GResponse
+/// <summary>
+/// A battle started, as StartBattleResponse.
+/// </summary>
+public class StartMainCharacterBattleResponse : StartBattleResponse
 {
 }

@@ -72,6 +72,18 @@ namespace Libra
 			ActiveObj(obj);
 		}
 
+		/// <summary>
+		/// Closes the object on top of the stack.
+		/// </summary>
+		public void CancelTopUI()
+		{
+			LIBObj top = Top();
+			if (top != null)
+			{
+				CancelObj(top);
+			}
+		}
+
 		public AlertDialogBuilder BuildAlertDialog()
 		{
 			return new AlertDialogBuilder(this);
