@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using com.tellaren.legend.net.protocol;
 using g.formula;
 using legend.battle.logic;
+using g.save;
 using LitJson;
 using static g.txt.TXTFactory;
 
@@ -21,6 +22,21 @@ public class GameData
 	/// Record ids of the equipment the forge made, the newest last.
 	/// </summary>
 	public List<int> NewEquipmentIdList = new List<int>();
+
+	/// <summary>
+	/// The companions offered for the next battle (the six-man list).
+	/// </summary>
+	public List<PCharacter> SixManList = new List<PCharacter>();
+
+	/// <summary>
+	/// The formation being edited: own characters, and the companion (Const) when placed; temp is
+	/// the squad taken into the battle.
+	/// </summary>
+	public List<PCharacter> originalInFormationChar = new List<PCharacter>();
+	public List<PCharacter> originalInFormationCharConst = new List<PCharacter>();
+	public List<PCharacter> tempInFormationChars = new List<PCharacter>();
+
+	private Dictionary<int, FormationList> m_Formations = new Dictionary<int, FormationList>();
 
 	public static GameData GetInstance()
 	{
@@ -255,5 +271,46 @@ public class GameData
 	private static List<int> ChapterLevels(TXTchapter c)
 	{
 		return new List<int> { c.level_1, c.level_2, c.level_3, c.level_4, c.level_5, c.level_6, c.level_7, c.level_8, c.level_9, c.level_10 };
+	}
+
+	/// <summary>
+	/// The player's character of the server id, or null.
+	/// </summary>
+	public PCharacter GetCharacterByID(int id)
+	{
+		return id == 0 ? null : Player.character.Find(c => c.id == id);
+	}
+
+	/// <summary>
+	/// The saved formation of the index (empty until saved).
+	/// </summary>
+	public FormationList GetFormation(int index)
+	{
+		FormationList formation;
+		if (!m_Formations.TryGetValue(index, out formation))
+		{
+			formation = new FormationList();
+			formation.id = index;
+			m_Formations[index] = formation;
+		}
+		return formation;
+	}
+
+	/// <summary>
+	/// The squad of the formation last shown becomes the one taken into battle.
+	/// </summary>
+	public void SetDataToTempInFormationChars()
+	{
+		int index;
+		int.TryParse(SaveDataByKeyValue.GetStringWithPid("NowIndexOFFormation"), out index);
+		tempInFormationChars.Clear();
+		foreach (int id in GetFormation(index).positions)
+		{
+			PCharacter c = GetCharacterByID(id);
+			if (c != null)
+			{
+				tempInFormationChars.Add(c);
+			}
+		}
 	}
 }

@@ -24,3 +24,13 @@ namespace protocol_data { }
 namespace server.proto { }
 namespace g.tab.TABFactory { }
 namespace Libra.Unity.Asset { }
+namespace Libra.Unity.GameLogic { }
+namespace g.save.move { }
+namespace g.net.protocol { }
+namespace legend.service { }
+namespace g.gameData { }
+namespace legend.data { }
+namespace legend.ui.command.view { }
+namespace g.formationMode { }
+namespace g.level { }
+namespace GameSharedLibrary.code { }
