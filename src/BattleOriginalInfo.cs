@@ -50,6 +50,22 @@ public class BattleOriginalInfo
 
 	public BattleManagerData battleManagerData;
 
+	/// <summary>
+	/// The raid boss fought, and the damage it had taken before the battle.
+	/// </summary>
+	public RaidBossData currentRaidBossData;
+	public int fiendHp;
+
+	/// <summary>
+	/// A fiend battle: the fiend's level and the health it has left (-1 = full).
+	/// </summary>
+	public void SetFiendData(PFiend fiendInfo)
+	{
+		BattleType = ConstantData.BT_FiendBattle;
+		LevelID = fiendInfo.levelID;
+		fiendHp = fiendInfo.fiendHP;
+	}
+
 	public static BattleOriginalInfo GetInstance()
 	{
 		if (m_Instance == null)

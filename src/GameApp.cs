@@ -45,6 +45,7 @@ public class GameApp
 		LevelFiendReader.GetInstance().Load(dir + "levelfiend.txt");
 		ChapterReader.GetInstance().Load(dir + "chapter.txt");
 		RaidBossReader.GetInstance().Load(dir + "raidboss.txt");
+		FiendMarketReader.GetInstance().Load(dir + "fiendmarket.txt");
 		DungeonEventLevelReader.GetInstance().Load(dir + "dungeonlevel_event.txt");
 		ForgeListReader.GetInstance().Load(dir + "forge_list.txt");
 		AmuletUpgradeReader.GetInstance().Load(dir + "amulet_upgrade.txt");

@@ -313,4 +313,48 @@ public class GameData
 			}
 		}
 	}
+
+	public sbyte[] pid
+	{
+		get { return Player.pid; }
+	}
+
+	public bool IsSamePid(sbyte[] a, sbyte[] b)
+	{
+		return a != null && b != null && ((ReadOnlySpan<sbyte>)a).SequenceEqual(b);
+	}
+
+	/// <summary>
+	/// How often the player has fought the raid boss of that id.
+	/// </summary>
+	public int FindSelfRaidBossBattleTimes(string raidBossId)
+	{
+		int times;
+		if (Player.playerFight == null || Player.playerFight.raidBossBattleTimes == null || !Player.playerFight.raidBossBattleTimes.TryGetValue(raidBossId, out times))
+		{
+			return 0;
+		}
+		return times;
+	}
+
+	/// <summary>
+	/// The currencies the fiend shop asks, once each, with the player's count.
+	/// </summary>
+	public List<BaseTxtItemData> GetFiendShopMaterialList()
+	{
+		List<BaseTxtItemData> list = new List<BaseTxtItemData>();
+		foreach (TXTfiendmarket row in FiendMarketReader.GetInstance().GetTableList())
+		{
+			if (!list.Exists(m => m.itemid == row.cost_item_id))
+			{
+				list.Add(BaseTxtItemData.Create(row.cost_item_id, GetItemTotalByTemplateId(row.cost_item_id)));
+			}
+		}
+		return list;
+	}
+
+	public List<FiendShopGoodsData> GetFiendShopGoodsList()
+	{
+		return FiendMarketReader.GetInstance().GetTableList().ConvertAll(row => new FiendShopGoodsData(row));
+	}
 }

@@ -7,9 +7,10 @@ using com.tellaren.legend.net.protocol;
 public static class GoBattleHelper
 {
 	/// <summary>
-	/// The replies of the battle starts (main, daily, prop, activity and main-character levels).
+	/// The replies of the battle starts (main, daily, prop, activity and main-character levels, the
+	/// fiend and raid bosses).
 	/// </summary>
-	public static readonly int[] START_REPLY_CODES = { 1014, 1031, 1032, 1033, 1093 };
+	public static readonly int[] START_REPLY_CODES = { 1014, 1031, 1032, 1033, 1093, 1097, 1143 };
 
 	public static void EnterBattle(GResponse response)
 	{

@@ -1,3 +1,4 @@
+using Libra.Unity;
 using Libra.Unity.UI;
 using legend.tool;
 using com.tellaren.legend.net.protocol;

@@ -34,3 +34,7 @@ namespace legend.ui.command.view { }
 namespace g.formationMode { }
 namespace g.level { }
 namespace GameSharedLibrary.code { }
+namespace legend.tool { }
+namespace Story { }
+namespace Libra.Unity.UI.ScrollList { }
+namespace Libra.Unity.Helper { }

@@ -1,5 +1,6 @@
-using com.tellaren.legend.net.protocol;
-
-public class StartInFiendBattleResponse : GResponse
+/// <summary>
+/// A battle started, as StartBattleResponse.
+/// </summary>
+public class StartInFiendBattleResponse : StartBattleResponse
 {
 }

@@ -16,6 +16,7 @@ namespace g.txt
 			public int enemy_wave_8;
 			public int enemy_wave_9;
 			public int enemy_wave_10;
+			public string drop;
 		}
 
         public static void Load(string path, GTXTStorage storage, TXTlevelfiend gtxt)
@@ -79,6 +80,7 @@ namespace g.txt
 			        _enemy_wave_10 = "0";
 		        }
 		        temp.enemy_wave_10 = int.Parse(_enemy_wave_10);
+		        temp.drop = data[12];
             };
             GTXTStorage.ReadTXT(path, storage, gtxt, execute);
         }

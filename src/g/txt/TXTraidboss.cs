@@ -8,6 +8,8 @@ namespace g.txt
 			public string name;
 			public int group;
 			public int enemywave_id;
+			public int lv;
+			public int cost;
 		}
 
         public static void Load(string path, GTXTStorage storage, TXTraidboss gtxt)
@@ -31,6 +33,8 @@ namespace g.txt
 			        _enemywave_id = "0";
 		        }
 		        temp.enemywave_id = int.Parse(_enemywave_id);
+		        temp.lv = int.Parse(data[4]);
+		        temp.cost = int.Parse(data[5]);
             };
             GTXTStorage.ReadTXT(path, storage, gtxt, execute);
         }

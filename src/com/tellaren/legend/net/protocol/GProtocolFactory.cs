@@ -32,6 +32,7 @@ namespace com.tellaren.legend.net.protocol
 				case 16: return new PDownloadParams();
 				case 17: return new PSign();
 				case 18: return new PLevel();
+				case 19: return new PFiend();
 				case 27: return new PShop();
 				case 39: return new PLimitPackage();
 				case 42: return new PRank();

@@ -3,7 +3,8 @@ using g.utils;
 namespace com.tellaren.legend.net.protocol
 {
 	/// <summary>
-	/// The player's fighting state: energy, best arena ranking and the two dungeons.
+	/// The player's fighting state: energy, best arena ranking, the two dungeons, the fiend and the
+	/// player's battle count against each raid boss (by the boss's id).
 	/// </summary>
 	public class PPlayerFight : g.net.GProtocolClass
 	{
@@ -11,6 +12,8 @@ namespace com.tellaren.legend.net.protocol
 		private int _bestRanking;
 		private PDungeon _dungeon;
 		private PDungeon _dungeonEvent;
+		private PFiend _fiend;
+		private Dictionary<string, int> _raidBossBattleTimes;
 
 		public Dictionary<int, object> delegateFunctions = new Dictionary<int, object>();
 
@@ -21,7 +24,7 @@ namespace com.tellaren.legend.net.protocol
 
 		public override int maxFid()
 		{
-			return 4;
+			return 6;
 		}
 
 		public bool HasEnergy()
@@ -88,6 +91,30 @@ namespace com.tellaren.legend.net.protocol
 				mark(4);
 			}
 		}
+		public PFiend fiend
+		{
+			get
+			{
+				return this._fiend;
+			}
+			set
+			{
+				this._fiend = value;
+				mark(5);
+			}
+		}
+		public Dictionary<string, int> raidBossBattleTimes
+		{
+			get
+			{
+				return this._raidBossBattleTimes;
+			}
+			set
+			{
+				this._raidBossBattleTimes = value;
+				mark(6);
+			}
+		}
 
 		public override void read(GByteBuf buf)
 		{
@@ -126,6 +153,29 @@ namespace com.tellaren.legend.net.protocol
 					this.dungeonEvent = tmpValue;
 				}
 			}
+			if(isMark(5))
+			{
+				if(isNullGProtocolClass(buf))
+				{
+					this.fiend = null;
+				}
+				else
+				{
+					PFiend tmpValue = new PFiend();
+					tmpValue.read(buf);
+					this.fiend = tmpValue;
+				}
+			}
+			if(isMark(6))
+			{
+				short tmpMapLen = buf.ReadShort();
+				this.raidBossBattleTimes = new Dictionary<string, int>();
+				for(int i = 0; i < tmpMapLen; ++i)
+				{
+					string tmpKey = buf.ReadString();
+					this.raidBossBattleTimes[tmpKey] = ReadIntValue(buf);
+				}
+			}
 		}
 
 		public override void write(GByteBuf buf)
@@ -146,6 +196,22 @@ namespace com.tellaren.legend.net.protocol
 			if(isMark(4))
 			{
 				basicWrite(buf, (g.net.GProtocolClass)this.dungeonEvent);
+			}
+			if(isMark(5))
+			{
+				basicWrite(buf, (g.net.GProtocolClass)this.fiend);
+			}
+			if(isMark(6))
+			{
+				buf.WriteShort((short)(this.raidBossBattleTimes == null ? 0 : this.raidBossBattleTimes.Count));
+				if(this.raidBossBattleTimes != null)
+				{
+					foreach(KeyValuePair<string, int> it in this.raidBossBattleTimes)
+					{
+						basicWrite(buf, it.Key);
+						basicWrite(buf, it.Value);
+					}
+				}
 			}
 		}
 
@@ -193,6 +259,14 @@ namespace com.tellaren.legend.net.protocol
 				{
 					this.dungeonEvent = o.dungeonEvent;
 				}
+				if(o.isMark(5))
+				{
+					this.fiend = o.fiend;
+				}
+				if(o.isMark(6))
+				{
+					this.raidBossBattleTimes = o.raidBossBattleTimes;
+				}
 			}
 		}
 
@@ -232,6 +306,31 @@ namespace com.tellaren.legend.net.protocol
 					else
 					{
 						this.dungeonEvent.Replace2(o.dungeonEvent);
+					}
+				}
+				if(o.isMark(5))
+				{
+					if(this.fiend == null || o.fiend == null)
+					{
+						this.fiend = o.fiend;
+					}
+					else
+					{
+						this.fiend.Replace2(o.fiend);
+					}
+				}
+				if(o.isMark(6))
+				{
+					if(this.raidBossBattleTimes == null || o.raidBossBattleTimes == null)
+					{
+						this.raidBossBattleTimes = o.raidBossBattleTimes;
+					}
+					else
+					{
+						foreach(KeyValuePair<string, int> it in o.raidBossBattleTimes)
+						{
+							this.raidBossBattleTimes[it.Key] = it.Value;
+						}
 					}
 				}
 			}
