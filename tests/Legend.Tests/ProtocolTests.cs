@@ -44,8 +44,8 @@ public class ProtocolTests
 		{
 			IDictionary map = (IDictionary)Activator.CreateInstance(type);
 			Type[] args = type.GetGenericArguments();
-			map[Sample(args[0], seed, depth)] = Sample(args[1], seed + 1, depth);
-			map[Sample(args[0], seed + 1, depth)] = Sample(args[1], seed + 2, depth);
+			map[Sample(args[0], seed, depth) ?? "key"] = Sample(args[1], seed + 1, depth);
+			map[Sample(args[0], seed + 1, depth) ?? "key"] = Sample(args[1], seed + 2, depth);
 			return map;
 		}
 		throw new NotSupportedException(type.Name);
@@ -122,7 +122,7 @@ public class ProtocolTests
 	public void EveryRecordRoundTrips()
 	{
 		List<GProtocolClass> kinds = Enumerable.Range(0, 64).Select(cid => GProtocolFactory.newInstance(cid)).Where(r => r != null).ToList();
-		Assert.Equal(25, kinds.Count);
+		Assert.Equal(26, kinds.Count);
 		foreach (GProtocolClass kind in kinds)
 		{
 			foreach (bool every in new[] { true, false })
