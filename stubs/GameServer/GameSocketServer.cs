@@ -82,6 +82,28 @@ namespace GameServer
 			}
 		}
 
+		/// <summary>
+		/// The lock the handlers run under, for state they share with other threads.
+		/// </summary>
+		public object SyncRoot
+		{
+			get
+			{
+				return m_Lock;
+			}
+		}
+
+		public void ForEachPlayer(Action<PPlayer> action)
+		{
+			lock (m_Lock)
+			{
+				foreach (PPlayer player in m_Players.Values)
+				{
+					action(player);
+				}
+			}
+		}
+
 		public void PushRollingMessage(string text)
 		{
 			Push(ROLLING_MESSAGE, 0, text);

@@ -7,7 +7,11 @@ namespace GameServer
 
 		public void Register(GameSocketServer server)
 		{
-			server.Register(GET_PLAYER_DATA, (player, values) => new object[] { 0, player });
+			server.Register(GET_PLAYER_DATA, (player, values) =>
+			{
+				RaidHandlers.Fiend(player);
+				return new object[] { 0, player };
+			});
 		}
 	}
 }

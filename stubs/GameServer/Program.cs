@@ -7,7 +7,8 @@ namespace GameServer
 	{
 		/// <summary>
 		/// Arguments: the game port and the HTTP port. Standard input takes "roll TEXT" (push a rolling
-		/// message) and "quit".
+		/// message), "raidboss ID" (a raid boss of that raidboss row appears to each player),
+		/// "raidhit DAMAGE" (another player hits the newest live raid boss) and "quit".
 		/// </summary>
 		public static int Main(string[] args)
 		{
@@ -18,6 +19,7 @@ namespace GameServer
 				Console.Error.WriteLine("usage: GameServer GAME_PORT HTTP_PORT");
 				return 2;
 			}
+			GameApp.GetInstance().InitConfig();
 			GameSocketServer server = new GameSocketServer(port);
 			server.Start();
 			HttpServer http = new HttpServer(httpPort, server);
@@ -29,6 +31,24 @@ namespace GameServer
 				if (line.StartsWith("roll "))
 				{
 					server.PushRollingMessage(line.Substring(5));
+				}
+				else if (line.StartsWith("raid"))
+				{
+					try
+					{
+						if (line.StartsWith("raidboss "))
+						{
+							RaidHandlers.Of(server).Appear(int.Parse(line.Substring(9)));
+						}
+						else if (line.StartsWith("raidhit "))
+						{
+							RaidHandlers.Of(server).HitNewest(int.Parse(line.Substring(8)));
+						}
+					}
+					catch (Exception e)
+					{
+						Console.WriteLine(e.Message);
+					}
 				}
 				else if (line.Trim() == "quit")
 				{

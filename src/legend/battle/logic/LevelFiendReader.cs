@@ -25,6 +25,11 @@ namespace legend.battle.logic
 			m_TableDic = storage.GetDictionary<TXTlevelfiend>(t => t.id);
 		}
 
+		public List<TXTlevelfiend> GetTableList()
+		{
+			return new List<TXTlevelfiend>(m_TableDic.Values);
+		}
+
 		public TXTlevelfiend GetTable(int id)
 		{
 			TXTlevelfiend table;

@@ -1,0 +1,142 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using com.tellaren.legend.net.protocol;
+using GameServer;
+using Libra.Unity;
+using UnityEngine;
+using Xunit;
+
+[Collection("Network")]
+public class FiendTests : IDisposable
+{
+	private readonly GameSocketServer m_Game = new GameSocketServer(0);
+	private readonly HttpServer m_Http;
+	private readonly IWebProxy m_OldProxy = HttpClient.DefaultProxy;
+
+	public FiendTests()
+	{
+		FrameworkTests.Reset();
+		m_Game.Start();
+		m_Http = new HttpServer(0, m_Game);
+		m_Http.Start();
+		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + m_Http.Port);
+		ConstantData.ServerId = 1;
+		ConstantData.UID = "fiend-1";
+		ConstantData.GameServerAddress = "127.0.0.1:" + m_Game.Port;
+		GameObject camera = new GameObject("Main Camera");
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera>();
+		camera.AddComponent<LegendRoot>();
+		Assert.True(Host.RunUntil(() => LegendRoot.GetInstance() != null, 10f));
+		GameApp.GetInstance().InitConfig();
+		GameData.GetInstance().Player = null;
+		NetworkManager.GetHandler().StartToConnect();
+		NetworkManager.GetHandler().SendRequest(new GetPlayerDataRequest());
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().Player != null, 10f));
+	}
+
+	public void Dispose()
+	{
+		NetworkManager.GetHandler().CloseConection();
+		FrameworkTests.Reset();
+		HttpClient.DefaultProxy = m_OldProxy;
+		m_Http.Stop();
+		m_Game.Stop();
+	}
+
+	private static bool Shows(string text)
+	{
+		return Host.ListUI().Contains(text);
+	}
+
+	private static void WaitFor(string text)
+	{
+		Assert.True(Host.RunUntil(() => Shows(text), 10f), Host.ListUI() + string.Join("\n", Host.errors));
+	}
+
+	private RaidHandlers Raids
+	{
+		get { return RaidHandlers.Of(m_Game); }
+	}
+
+	[Fact]
+	public void FiendDomainShowsTheFiendAndStartsItsBattleThroughTheFormation()
+	{
+		LegendRoot.GetInstance().ActiveObj(new LogicFiend());
+		WaitFor("fiendName \"Lv.1 深渊领主\"");
+		WaitFor("fiendBlood \"20000/20000\"");
+
+		Host.Click("UIRoot/UIFiend/startBattle");
+		Host.RunFrames(2);
+		Assert.Equal(ConstantData.BT_FiendBattle, BattleOriginalInfo.GetInstance().BattleType);
+		Assert.Equal(11001, BattleOriginalInfo.GetInstance().LevelID);
+		LogicFormationCompiled formation = (LogicFormationCompiled)Objs().Find(o => o is LogicFormationCompiled);
+		formation.sendBattleRequestHandle(0, null, -1);
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().Player.playerFight.fiend.challengeNum == 2, 5f));
+		Assert.Equal(new List<int> { 301 }, BattleOriginalInfo.GetInstance().EnemyWaves);
+	}
+
+	private static List<Libra.LIBObj> Objs()
+	{
+		return (List<Libra.LIBObj>)typeof(Libra.LIBRoot).GetField("m_Objs", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(LegendRoot.GetInstance());
+	}
+
+	[Fact]
+	public void FiendShopSellsGoodsForFiendCurrency()
+	{
+		m_Game.ForEachPlayer(p => p.items.Add(new PItem { id = 1, itemId = 23001, lv = 1, num = 7 }));
+		NetworkManager.GetHandler().SendRequest(new GetPlayerDataRequest());
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().GetItemTotalByTemplateId(23001) == 7, 5f));
+		LegendRoot.GetInstance().ActiveObj(new LogicFiendShop());
+		WaitFor("m_EquipLayout/Item0/m_TxtCost \"邪神币 5\"");
+
+		Host.Click("UIRoot/UIFiendShop/m_EquipLayout/Item0");
+		Host.Click("UIDialog/PositiveBtn");
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().GetItemTotalByTemplateId(17003) == 1, 5f));
+		Assert.Equal(2, GameData.GetInstance().GetItemTotalByTemplateId(23001));
+		WaitFor("m_ItemLayout/Item0/Num \"2\"");
+	}
+
+	[Fact]
+	public void RaidBossesListDetailsAndTheChestOfADeadBossAfterItsMinute()
+	{
+		Raids.Appear(1);
+		string id = Raids.Bosses()[0].id;
+		LegendRoot.GetInstance().ActiveObj(new LogicFiendList());
+		WaitFor("UIRoot/UIFiendList/m_Layout/Item0/currentHpTxt \"50000\"");
+		WaitFor("UIRoot/UIFiendList/m_Layout/Item0/currentStateTxt \"挑战\"");
+
+		NetworkManager.GetHandler().SendRequest(new StartRaidBossBattleRequest(id, new FormationList()));
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().FindSelfRaidBossBattleTimes(id) == 1, 10f));
+		Raids.HitNewest(50000);
+		Host.Click("UIRoot/UIFiendList/m_Layout/Item0/currentStateBtn");
+		WaitFor("UIRoot/UIFiendPlayerList/m_Layout/Item0/nameTxt \"Raider\"");
+		WaitFor("UIRoot/UIFiendPlayerList/receiveRewardBtn [button] \"结算中\"");
+		Host.Click("UIRoot/UIFiendPlayerList/receiveRewardBtn");
+		Host.RunUntil(() => false, 10f);
+		Assert.False(Shows("UIChest"));
+
+		Raids.Bosses()[0].deadTime = DateTime.UtcNow.AddMinutes(-2);
+		Host.Click("UIRoot/UIFiendPlayerList/escBtn");
+		WaitFor("UIRoot/UIFiendList/m_Layout/Item0/surplusTimeTxt \"已击败\"");
+		Host.Click("UIRoot/UIFiendList/m_Layout/Item0/currentStateBtn");
+		WaitFor("UIRoot/UIFiendPlayerList/m_Layout/Item1/damageTxt \"0\"");
+		Host.Click("UIRoot/UIFiendPlayerList/receiveRewardBtn");
+		WaitFor("UIRoot/UIChest/itemNameTxt \"银宝箱\"");
+		Assert.Equal(1, GameData.GetInstance().GetItemTotalByTemplateId(3952));
+	}
+
+	[Fact]
+	public void RaidBossAppearsAndItsBattleButtonGoesToTheTownForTheList()
+	{
+		Raids.Appear(1);
+		WaitFor("UIRoot/UIRaidBossAppear/nameTxt \"水之邪神\"");
+		WaitFor("UIRoot/UIRaidBossAppear/AllHPTxt \"50000\"");
+		Host.Click("UIRoot/UIRaidBossAppear/battleBtn");
+		Host.RunFrames(2);
+		Assert.Equal((int)LBattleType.EVIL_BOSS_RAID_BATTLE, BattleOriginalInfo.GetInstance().BattleType);
+		Assert.Contains(Objs(), o => o is LogicCity);
+	}
+}
