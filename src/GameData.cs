@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using com.tellaren.legend.net.protocol;
 using g.formula;
 using LitJson;
+using g.save;
+using static g.txt.TXTFactory;
 
 public class GameData
 {
@@ -72,11 +74,6 @@ public class GameData
 		get { return Convert.ToHexString((byte[])(Array)Player.pid).ToLowerInvariant(); }
 	}
 
-	public long pid
-	{
-		get { return BitConverter.ToInt64((byte[])(Array)Player.pid, 0); }
-	}
-
 	public static GameData GetInstance()
 	{
 		if (s_Instance == null)
@@ -137,6 +134,7 @@ public class GameData
 		isHasSpecialShopRefresh = false;
 		sevenDaySign = null;
 		m_NewCharacterIds.Clear();
+		NewEquipmentIdList.Clear();
 	}
 
 	private readonly HashSet<int> m_NewCharacterIds = new HashSet<int>();
@@ -280,5 +278,221 @@ public class GameData
 	{
 		DateTime today = TimeUtil.GetNetworkTime().Date;
 		return today.AddDays(7 - ((int)today.DayOfWeek + 6) % 7).ToOADate();
+	}
+
+	/// <summary>
+	/// Record ids of the equipment the forge made, the newest last.
+	/// </summary>
+	public List<int> NewEquipmentIdList = new List<int>();
+
+	/// <summary>
+	/// The companions offered for the next battle (the six-man list).
+	/// </summary>
+	public List<PCharacter> SixManList = new List<PCharacter>();
+
+	/// <summary>
+	/// The formation being edited: own characters, and the companion (Const) when placed; temp is
+	/// the squad taken into the battle.
+	/// </summary>
+	public List<PCharacter> originalInFormationChar = new List<PCharacter>();
+	public List<PCharacter> originalInFormationCharConst = new List<PCharacter>();
+	public List<PCharacter> tempInFormationChars = new List<PCharacter>();
+
+	private Dictionary<int, FormationList> m_Formations = new Dictionary<int, FormationList>();
+
+	public BaseTxtItemData GetItemData(int id)
+	{
+		PItem pItem = Player.items.Find(item => item.id == id);
+		return pItem == null ? null : BaseTxtItemData.Create(pItem);
+	}
+
+	public List<BaseTxtItemData> GetItemDataByTemplateId(int templateId)
+	{
+		return BaseTxtItemData.Create(Player.items.FindAll(item => item.itemId == templateId));
+	}
+
+	public List<EquipmentData> GetEquipmentDataList()
+	{
+		List<EquipmentData> list = new List<EquipmentData>();
+		foreach (BaseTxtItemData itemData in BaseTxtItemData.Create(Player.items))
+		{
+			if (itemData is EquipmentData)
+			{
+				list.Add((EquipmentData)itemData);
+			}
+		}
+		return list;
+	}
+
+	public List<NormalItemData> GetNormalItemDataList()
+	{
+		List<NormalItemData> list = new List<NormalItemData>();
+		foreach (BaseTxtItemData itemData in BaseTxtItemData.Create(Player.items))
+		{
+			if (itemData is NormalItemData)
+			{
+				list.Add((NormalItemData)itemData);
+			}
+		}
+		return list;
+	}
+
+	/// <summary>
+	/// The normal items a shop buys back (a sell price above 0).
+	/// </summary>
+	public List<NormalItemData> GetOnSaleNormalItemDataList()
+	{
+		return GetNormalItemDataList().FindAll(item => item.sellGold > 0);
+	}
+
+	/// <summary>
+	/// Takes n of the item's stack locally (the tutorials' forging without the server).
+	/// </summary>
+	public void ReduceNormalItemCount(BaseTxtItemData itemData, int n)
+	{
+		itemData.PItem.num -= n;
+		Player.items.RemoveAll(item => item.num <= 0);
+	}
+
+	/// <summary>
+	/// The highest level group the player has cleared, 0 before any.
+	/// </summary>
+	public int GetMaxClearLevelID()
+	{
+		int max = 0;
+		if (Player.levels != null)
+		{
+			foreach (PLevel level in Player.levels)
+			{
+				if (level.groupId > max)
+				{
+					max = level.groupId;
+				}
+			}
+		}
+		return max;
+	}
+
+	/// <summary>
+	/// The 0-based index, in table order, of the chapter that holds the level.
+	/// </summary>
+	public int GetChapterIndex(int levelId)
+	{
+		int index = 0;
+		foreach (TXTchapter chapter in ChapterReader.GetInstance().GetTableDic().Values)
+		{
+			if (ChapterLevels(chapter).Contains(levelId))
+			{
+				return index;
+			}
+			index++;
+		}
+		return -1;
+	}
+
+	/// <summary>
+	/// The 1-based place of the level in its chapter.
+	/// </summary>
+	public int GetLevelIndex(int levelId)
+	{
+		foreach (TXTchapter chapter in ChapterReader.GetInstance().GetTableDic().Values)
+		{
+			int index = ChapterLevels(chapter).IndexOf(levelId);
+			if (index >= 0)
+			{
+				return index + 1;
+			}
+		}
+		return 0;
+	}
+
+	private static List<int> ChapterLevels(TXTchapter c)
+	{
+		return new List<int> { c.level_1, c.level_2, c.level_3, c.level_4, c.level_5, c.level_6, c.level_7, c.level_8, c.level_9, c.level_10 };
+	}
+
+	/// <summary>
+	/// The player's character of the server id, or null.
+	/// </summary>
+	public PCharacter GetCharacterByID(int id)
+	{
+		return id == 0 ? null : Player.character.Find(c => c.id == id);
+	}
+
+	/// <summary>
+	/// The saved formation of the index (empty until saved).
+	/// </summary>
+	public FormationList GetFormation(int index)
+	{
+		FormationList formation;
+		if (!m_Formations.TryGetValue(index, out formation))
+		{
+			formation = new FormationList();
+			formation.id = index;
+			m_Formations[index] = formation;
+		}
+		return formation;
+	}
+
+	/// <summary>
+	/// The squad of the formation last shown becomes the one taken into battle.
+	/// </summary>
+	public void SetDataToTempInFormationChars()
+	{
+		int index;
+		int.TryParse(SaveDataByKeyValue.GetStringWithPid("NowIndexOFFormation"), out index);
+		tempInFormationChars.Clear();
+		foreach (int id in GetFormation(index).positions)
+		{
+			PCharacter c = GetCharacterByID(id);
+			if (c != null)
+			{
+				tempInFormationChars.Add(c);
+			}
+		}
+	}
+
+	public sbyte[] pid
+	{
+		get { return Player.pid; }
+	}
+
+	public bool IsSamePid(sbyte[] a, sbyte[] b)
+	{
+		return a != null && b != null && ((ReadOnlySpan<sbyte>)a).SequenceEqual(b);
+	}
+
+	/// <summary>
+	/// How often the player has fought the raid boss of that id.
+	/// </summary>
+	public int FindSelfRaidBossBattleTimes(string raidBossId)
+	{
+		int times;
+		if (Player.playerFight == null || Player.playerFight.raidBossBattleTimes == null || !Player.playerFight.raidBossBattleTimes.TryGetValue(raidBossId, out times))
+		{
+			return 0;
+		}
+		return times;
+	}
+
+	/// <summary>
+	/// The currencies the fiend shop asks, once each, with the player's count.
+	/// </summary>
+	public List<BaseTxtItemData> GetFiendShopMaterialList()
+	{
+		List<BaseTxtItemData> list = new List<BaseTxtItemData>();
+		foreach (TXTfiendmarket row in FiendMarketReader.GetInstance().GetTableList())
+		{
+			if (!list.Exists(m => m.itemid == row.cost_item_id))
+			{
+				list.Add(BaseTxtItemData.Create(row.cost_item_id, GetItemTotalByTemplateId(row.cost_item_id)));
+			}
+		}
+		return list;
+	}
+
+	public List<FiendShopGoodsData> GetFiendShopGoodsList()
+	{
+		return FiendMarketReader.GetInstance().GetTableList().ConvertAll(row => new FiendShopGoodsData(row));
 	}
 }

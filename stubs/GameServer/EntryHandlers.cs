@@ -21,7 +21,11 @@ namespace GameServer
 
 		public void Register(GameSocketServer server)
 		{
-			server.Register(GET_PLAYER_DATA, (player, values) => new object[] { 0, player, TutorialHandlers.Finished(player).ToArray(), TownHandlers.SignOf(player) });
+			server.Register(GET_PLAYER_DATA, (player, values) =>
+			{
+				RaidHandlers.Fiend(player);
+				return new object[] { 0, player, TutorialHandlers.Finished(player).ToArray(), TownHandlers.SignOf(player) };
+			});
 			server.Register(SET_PLAYER_NAME, SetName);
 			server.Register(FIRST_CHARACTER, FirstCharacter);
 			server.Register(TOURNAMENT_WEEK_REWARD, (player, values) => new object[] { 0 });
