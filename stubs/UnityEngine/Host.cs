@@ -235,6 +235,20 @@ namespace UnityEngine
 			Time.timeScale = 1f;
 		}
 
+		/// <summary>
+		/// As a player started anew: every object goes, those kept with DontDestroyOnLoad too, and
+		/// the first scene is the active one again.
+		/// </summary>
+		public static void ResetAll()
+		{
+			foreach (GameObject root in s_Roots.ToArray())
+			{
+				root.DestroyNow();
+			}
+			Reset();
+			SceneManagement.SceneManager.s_Active = new SceneManagement.Scene("Main");
+		}
+
 		public static string PathOf(GameObject go)
 		{
 			StringBuilder sb = new StringBuilder();

@@ -1,19 +1,15 @@
 using System;
 using System.Collections.Generic;
 using com.tellaren.legend.net.protocol;
-using GameServer;
 using Libra.Unity;
 using UnityEngine;
 using Xunit;
 
 [Collection("Network")]
-public class CharacterTests : IDisposable
+public class CharacterTests : TestGame
 {
-	private readonly GameSocketServer m_Game = new GameSocketServer(0);
-
 	public CharacterTests()
 	{
-		FrameworkTests.Reset();
 		m_Game.Register(1012, (player, values) =>
 		{
 			if (player.character.Count == 0)
@@ -22,26 +18,8 @@ public class CharacterTests : IDisposable
 			}
 			return new object[] { 0, player };
 		});
-		m_Game.Start();
-		ConstantData.ServerId = 1;
-		ConstantData.UID = "char-" + Guid.NewGuid();
-		ConstantData.GameServerAddress = "127.0.0.1:" + m_Game.Port;
-		GameObject camera = new GameObject("Main Camera");
-		camera.AddComponent<Camera>();
-		camera.AddComponent<LegendRoot>();
-		Assert.True(Host.RunUntil(() => LegendRoot.GetInstance() != null, 10f));
-		GameData.GetInstance().Player = null;
-		NetworkManager.GetHandler().StartToConnect();
-		NetworkManager.GetHandler().SendRequest(new GetPlayerDataRequest());
-		Assert.True(Host.RunUntil(() => GameData.GetInstance().Player != null, 10f));
-	}
-
-	public void Dispose()
-	{
-		LegendRoot.GetInstance().SetMainLoop(new LogicCharacterEDUList());
-		NetworkManager.GetHandler().CloseConection();
-		FrameworkTests.Reset();
-		m_Game.Stop();
+		StartGame(false);
+		SignIn("char-" + Guid.NewGuid());
 	}
 
 	/// <summary>
@@ -82,12 +60,7 @@ public class CharacterTests : IDisposable
 		return p;
 	}
 
-	private static bool Shows(string text)
-	{
-		return Host.ListUI().Contains(text);
-	}
-
-	private static void Click(string path)
+	private static new void Click(string path)
 	{
 		Host.Click(path);
 		Host.RunUntil(() => false, 0.3f);

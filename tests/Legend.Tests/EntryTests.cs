@@ -1,97 +1,24 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Http;
-using GameServer;
 using Libra.Unity;
-using Libra.Unity.UI;
 using quicksdk;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
 [Collection("Network")]
-public class EntryTests : IDisposable
+public class EntryTests : TestGame
 {
-	private readonly GameSocketServer m_Game = new GameSocketServer(0);
-	private readonly HttpServer m_Http;
-	private readonly IWebProxy m_OldProxy = HttpClient.DefaultProxy;
-	private readonly IWebProxy m_OldWebProxy = WebRequest.DefaultWebProxy;
-	private readonly string m_OldDataDir = Environment.GetEnvironmentVariable("LEGEND_DATA_DIR");
-	private readonly string m_DataDir = Path.Combine(Path.GetTempPath(), "legend-entry-" + Guid.NewGuid().ToString("N"));
-
 	public EntryTests()
 	{
-		if ((object)LegendRoot.GetInstance() != null)
-		{
-			LegendRoot.GetInstance().SetMainLoop(new Libra.LIBObj());
-		}
-		FrameworkTests.Reset();
-		Environment.SetEnvironmentVariable("LEGEND_DATA_DIR", m_DataDir);
-		m_Game.Start();
-		m_Http = new HttpServer(0, m_Game);
-		m_Http.Start();
-		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + m_Http.Port);
-		WebRequest.DefaultWebProxy = HttpClient.DefaultProxy;
 		AcceptRules(true);
-		GameObject camera = new GameObject("Main Camera");
-		camera.tag = "MainCamera";
-		camera.AddComponent<Camera>();
-		camera.AddComponent<LegendRoot>();
-	}
-
-	public void Dispose()
-	{
-		LegendRoot.GetInstance().SetMainLoop(new Libra.LIBObj());
-		NetworkManager.GetHandler().CloseConection();
-		Host.Reset();
-		Environment.SetEnvironmentVariable("LEGEND_DATA_DIR", m_OldDataDir);
-		Environment.SetEnvironmentVariable("LEGEND_TOKEN", null);
-		HttpClient.DefaultProxy = m_OldProxy;
-		WebRequest.DefaultWebProxy = m_OldWebProxy;
-		m_Http.Stop();
-		m_Game.Stop();
-		Directory.Delete(m_DataDir, true);
+		StartGame(true);
 	}
 
 	private static void AcceptRules(bool accepted)
 	{
 		UserData.GetInstance().isAlreadyPopRule = accepted;
 		UserData.GetInstance().SaveProfile();
-	}
-
-	private static bool Shows(string text)
-	{
-		return Host.ListUI().Contains(text);
-	}
-
-	/// <summary>
-	/// Frames until the condition holds, within seconds of real time (downloads run on threads).
-	/// </summary>
-	private static bool RunUntil(Func<bool> done, float seconds = 15f)
-	{
-		DateTime end = DateTime.UtcNow.AddSeconds(seconds);
-		while (!done())
-		{
-			if (DateTime.UtcNow > end)
-			{
-				return false;
-			}
-			Host.Step();
-			System.Threading.Thread.Sleep(2);
-		}
-		return true;
-	}
-
-	private static void WaitFor(string text)
-	{
-		Assert.True(RunUntil(() => Shows(text)), Host.ListUI() + string.Join("\n", Host.errors));
-	}
-
-	private static void Click(string path)
-	{
-		Host.Click(path);
-		Host.Step();
 	}
 
 	private static void ToServerList()
@@ -116,9 +43,9 @@ public class EntryTests : IDisposable
 	public void UpdateAtLoginDownloadsANewerVersionWithItsProgressThenGoesStraightOn()
 	{
 		WaitFor("UIAssetsLoad/m_TxtProgress");
-		Assert.True(RunUntil(() => File.Exists(m_DataDir + "/assTest/version.txt")));
+		Assert.True(RunUntil(() => File.Exists(Application.persistentDataPath + "/assTest/version.txt")));
 		ToServerList();
-		Assert.Contains("1.000.zip,ok", File.ReadAllText(m_DataDir + "/assTestneedUncompress.txt"));
+		Assert.Contains("1.000.zip,ok", File.ReadAllText(Application.persistentDataPath + "/assTestneedUncompress.txt"));
 
 		LegendRoot.GetInstance().GotoEnterGame();
 		Assert.True(RunUntil(() => Shows("UIServerList(Clone)/Server1") || Shows("UIAssetsLoad")));

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Net;
-using System.Net.Http;
 using com.tellaren.legend.net.protocol;
 using GameServer;
 using Libra.Unity;
@@ -9,51 +7,12 @@ using UnityEngine;
 using Xunit;
 
 [Collection("Network")]
-public class FiendTests : IDisposable
+public class FiendTests : TestGame
 {
-	private readonly GameSocketServer m_Game = new GameSocketServer(0);
-	private readonly HttpServer m_Http;
-	private readonly IWebProxy m_OldProxy = HttpClient.DefaultProxy;
-
 	public FiendTests()
 	{
-		FrameworkTests.Reset();
-		m_Game.Start();
-		m_Http = new HttpServer(0, m_Game);
-		m_Http.Start();
-		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + m_Http.Port);
-		ConstantData.ServerId = 1;
-		ConstantData.UID = "fiend-1";
-		ConstantData.GameServerAddress = "127.0.0.1:" + m_Game.Port;
-		GameObject camera = new GameObject("Main Camera");
-		camera.tag = "MainCamera";
-		camera.AddComponent<Camera>();
-		camera.AddComponent<LegendRoot>();
-		Assert.True(Host.RunUntil(() => LegendRoot.GetInstance() != null, 10f));
-		GameApp.GetInstance().InitConfig();
-		GameData.GetInstance().Player = null;
-		NetworkManager.GetHandler().StartToConnect();
-		NetworkManager.GetHandler().SendRequest(new GetPlayerDataRequest());
-		Assert.True(Host.RunUntil(() => GameData.GetInstance().Player != null, 10f));
-	}
-
-	public void Dispose()
-	{
-		NetworkManager.GetHandler().CloseConection();
-		FrameworkTests.Reset();
-		HttpClient.DefaultProxy = m_OldProxy;
-		m_Http.Stop();
-		m_Game.Stop();
-	}
-
-	private static bool Shows(string text)
-	{
-		return Host.ListUI().Contains(text);
-	}
-
-	private static void WaitFor(string text)
-	{
-		Assert.True(Host.RunUntil(() => Shows(text), 10f), Host.ListUI() + string.Join("\n", Host.errors));
+		StartGame(false);
+		SignIn("fiend-1");
 	}
 
 	private RaidHandlers Raids
@@ -76,11 +35,6 @@ public class FiendTests : IDisposable
 		formation.sendBattleRequestHandle(0, null, -1);
 		Assert.True(Host.RunUntil(() => GameData.GetInstance().Player.playerFight.fiend.challengeNum == 2, 5f));
 		Assert.Equal(new List<int> { 301 }, BattleOriginalInfo.GetInstance().EnemyWaves);
-	}
-
-	private static List<Libra.LIBObj> Objs()
-	{
-		return (List<Libra.LIBObj>)typeof(Libra.LIBRoot).GetField("m_Objs", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(LegendRoot.GetInstance());
 	}
 
 	[Fact]

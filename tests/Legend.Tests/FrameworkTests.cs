@@ -14,7 +14,7 @@ public class FrameworkTests : IDisposable
 
 	public FrameworkTests()
 	{
-		Reset();
+		TestGame.Reset();
 		s_Log.Clear();
 		m_Root = new GameObject("Main Camera").AddComponent<LIBRoot>();
 		Host.Step();
@@ -22,23 +22,7 @@ public class FrameworkTests : IDisposable
 
 	public void Dispose()
 	{
-		Reset();
-	}
-
-	/// <summary>
-	/// Host.Reset keeps what DontDestroyOnLoad kept, as a scene load does: the roots of other tests go too.
-	/// </summary>
-	internal static void Reset()
-	{
-		Host.Reset();
-		foreach (LIBRoot root in UnityEngine.Object.FindObjectsOfType<LIBRoot>())
-		{
-			UnityEngine.Object.DestroyImmediate(root.gameObject);
-		}
-		foreach (UIRootScript ui in UnityEngine.Object.FindObjectsOfType<UIRootScript>())
-		{
-			UnityEngine.Object.DestroyImmediate(ui.gameObject);
-		}
+		TestGame.Reset();
 	}
 
 	public class TestScreenView : MonoBehaviour
@@ -343,7 +327,7 @@ public class MultiItemSelectTests : IDisposable
 {
 	public void Dispose()
 	{
-		FrameworkTests.Reset();
+		TestGame.Reset();
 	}
 
 	private class ItemIcon : IconView
@@ -357,7 +341,7 @@ public class MultiItemSelectTests : IDisposable
 	[Fact]
 	public void TapsCountUpToTheHeldNumberWithinTheLimitAndAFullItemReturnsToZero()
 	{
-		FrameworkTests.Reset();
+		TestGame.Reset();
 		LocalizationManager.GetInstance().SetLanguage(SystemLanguage.ChineseSimplified);
 		GameApp.GetInstance().InitConfig();
 		BaseTxtItemData stone = BaseTxtItemData.Create(ConstantData.KAKUSEI_STONE_ID, 2);

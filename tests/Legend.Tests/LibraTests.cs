@@ -6,8 +6,18 @@ using Libra.Unity;
 using UnityEngine;
 using Xunit;
 
-public class LibraTests
+public class LibraTests : IDisposable
 {
+	public LibraTests()
+	{
+		TestGame.Reset();
+	}
+
+	public void Dispose()
+	{
+		TestGame.Reset();
+	}
+
 	[Fact]
 	public void LIBUrlFetchesCachesAndRefreshesAFileWhenItsMd5Changes()
 	{

@@ -16,10 +16,10 @@ public class NetworkTests : IDisposable
 	private List<int> m_Counts = new List<int>();
 	private List<int> m_Errors = new List<int>();
 	private List<GSocketEvent> m_Events = new List<GSocketEvent>();
-	private List<KeyValuePair<int, UnityAction<LResponse>>> m_Receivers = new List<KeyValuePair<int, UnityAction<LResponse>>>();
 
 	public NetworkTests()
 	{
+		TestGame.Reset();
 		m_Server.Start();
 		m_Process.onProtocolCountChange = count => m_Counts.Add(count);
 		m_Process.onProtocolError = code => m_Errors.Add(code);
@@ -31,18 +31,12 @@ public class NetworkTests : IDisposable
 
 	public void Dispose()
 	{
-		foreach (KeyValuePair<int, UnityAction<LResponse>> pair in m_Receivers)
-		{
-			NetworkManager.GetHandler().CancelResponseReceiver(pair.Key, pair.Value);
-		}
-		NetworkManager.GetHandler().CloseConection();
-		NetworkManager.GetHandler().SetNetworkProcess(null);
+		TestGame.Reset();
 		m_Server.Stop();
 	}
 
-	private void Receive(int code, UnityAction<LResponse> receiver)
+	private static void Receive(int code, UnityAction<LResponse> receiver)
 	{
-		m_Receivers.Add(new KeyValuePair<int, UnityAction<LResponse>>(code, receiver));
 		NetworkManager.GetHandler().RegisterResponseReceiver(code, receiver);
 	}
 

@@ -1,9 +1,5 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Http;
-using GameServer;
 using g.net;
 using Libra;
 using Libra.Unity;
@@ -14,54 +10,16 @@ using UnityEngine.UI;
 using Xunit;
 
 [Collection("Network")]
-public class StartTests : IDisposable
+public class StartTests : TestGame
 {
-	private readonly GameSocketServer m_Game = new GameSocketServer(0);
-	private readonly HttpServer m_Http;
-	private readonly string m_ReviewFile;
-	private readonly IWebProxy m_OldProxy = HttpClient.DefaultProxy;
-	private readonly IWebProxy m_OldWebProxy = WebRequest.DefaultWebProxy;
+	private string ReviewFile
+	{
+		get { return Path.Combine(m_Http.root, "china_release", "review_v.txt"); }
+	}
 
 	public StartTests()
 	{
-		Host.Reset();
-		m_Game.Start();
-		m_Http = new HttpServer(0, m_Game);
-		m_Http.Start();
-		m_ReviewFile = Path.Combine(m_Http.root, "china_release", "review_v.txt");
-		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + m_Http.Port);
-		WebRequest.DefaultWebProxy = HttpClient.DefaultProxy;
-		ConstantData.ServerId = 1;
 		ConstantData.UID = "start-1";
-		ConstantData.GameServerAddress = "127.0.0.1:" + m_Game.Port;
-		GameObject camera = new GameObject("Main Camera");
-		camera.tag = "MainCamera";
-		camera.AddComponent<Camera>();
-		camera.AddComponent<LegendRoot>();
-	}
-
-	public void Dispose()
-	{
-		if ((object)LegendRoot.GetInstance() != null)
-		{
-			LegendRoot.GetInstance().SetMainLoop(new LIBObj());
-		}
-		NetworkManager.GetHandler().CloseConection();
-		Host.Reset();
-		HttpClient.DefaultProxy = m_OldProxy;
-		WebRequest.DefaultWebProxy = m_OldWebProxy;
-		m_Http.Stop();
-		m_Game.Stop();
-	}
-
-	private static bool Shows(string text)
-	{
-		return Host.ListUI().Contains(text);
-	}
-
-	private static void Start()
-	{
-		Assert.True(Host.RunUntil(() => LegendRoot.GetInstance() != null && GameObject.Find("UITips") != null, 10f), Host.ListUI());
 	}
 
 	private static void Connect()
@@ -73,7 +31,7 @@ public class StartTests : IDisposable
 	[Fact]
 	public void StartsThroughReviewListAndConfigIntoTheTitle()
 	{
-		Start();
+		StartGame(true);
 
 		Assert.False(AppConst.IsReviewServer);
 		Assert.Equal(0, (int)GameData.GetInstance().GetImageUrlJason["showlog"]);
@@ -88,15 +46,15 @@ public class StartTests : IDisposable
 	[Fact]
 	public void ReviewListNamingThisVersionGoesToTheReviewServer()
 	{
-		string official = File.ReadAllText(m_ReviewFile);
-		File.WriteAllText(m_ReviewFile, "1.07," + ConstantData.VERSION);
+		string official = File.ReadAllText(ReviewFile);
+		File.WriteAllText(ReviewFile, "1.07," + ConstantData.VERSION);
 		try
 		{
-			Start();
+			StartGame(true);
 		}
 		finally
 		{
-			File.WriteAllText(m_ReviewFile, official);
+			File.WriteAllText(ReviewFile, official);
 		}
 		Assert.True(AppConst.IsReviewServer);
 	}
@@ -104,7 +62,7 @@ public class StartTests : IDisposable
 	[Fact]
 	public void DialogsShowTheirTextAndButtonsAndCloseOnAClick()
 	{
-		Start();
+		StartGame(true);
 		LegendRoot root = LegendRoot.GetInstance();
 		List<byte> clicks = new List<byte>();
 
@@ -154,7 +112,7 @@ public class StartTests : IDisposable
 	[Fact]
 	public void SpinnerFollowsPendingRequestsAndItsTimeoutReturnsToTheEntryFlow()
 	{
-		Start();
+		StartGame(true);
 		Connect();
 		NetworkManager.GetHandler().SendRequest(new GetPlayerDataRequest());
 		Assert.NotNull(UIRootScript.SearchUI("UILoading"));
@@ -175,7 +133,7 @@ public class StartTests : IDisposable
 	[Fact]
 	public void RollingMessageScrollsAndAServerCloseReturnsToTheEntryFlow()
 	{
-		Start();
+		StartGame(true);
 		Connect();
 		m_Game.PushRollingMessage("hello all");
 		Assert.True(Host.RunUntil(() => Shows("UIRollMsg/Text \"hello all\""), 5f));

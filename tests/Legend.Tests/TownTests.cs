@@ -1,60 +1,21 @@
 using System;
-using System.Net;
-using System.Net.Http;
-using GameServer;
 using Libra.Unity;
 using UnityEngine;
 using Xunit;
 
 [Collection("Network")]
-public class TownTests : IDisposable
+public class TownTests : TestGame
 {
-	private readonly GameSocketServer m_Game = new GameSocketServer(0);
-	private readonly HttpServer m_Http;
-	private readonly IWebProxy m_OldProxy = HttpClient.DefaultProxy;
-
 	public TownTests()
 	{
-		FrameworkTests.Reset();
-		m_Game.Start();
-		m_Http = new HttpServer(0, m_Game);
-		m_Http.Start();
-		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + m_Http.Port);
-		ConstantData.ServerId = 1;
-		ConstantData.UID = "town-" + Guid.NewGuid();
-		ConstantData.GameServerAddress = "127.0.0.1:" + m_Game.Port;
-		GameObject camera = new GameObject("Main Camera");
-		camera.tag = "MainCamera";
-		camera.AddComponent<Camera>();
-		camera.AddComponent<LegendRoot>();
-		Assert.True(Host.RunUntil(() => LegendRoot.GetInstance() != null && GameObject.Find("UITips") != null, 10f), Host.ListUI());
-		GameApp.GetInstance().InitConfig();
-		GameData.GetInstance().Clear();
-		NetworkManager.GetHandler().StartToConnect();
-		Host.RunUntil(() => false, 0.5f);
-		NetworkManager.GetHandler().SendRequest(new GetPlayerDataRequest());
-		Assert.True(Host.RunUntil(() => GameData.GetInstance().Player != null, 10f));
-	}
-
-	public void Dispose()
-	{
-		NetworkManager.GetHandler().CloseConection();
-		((System.Collections.IDictionary)typeof(NetworkManager).GetField("m_Receivers", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(NetworkManager.GetHandler())).Clear();
-		FrameworkTests.Reset();
-		HttpClient.DefaultProxy = m_OldProxy;
-		m_Http.Stop();
-		m_Game.Stop();
-	}
-
-	private static bool Shows(string text)
-	{
-		return Host.ListUI().Contains(text);
+		StartGame(false);
+		SignIn("town-" + Guid.NewGuid());
 	}
 
 	private static void Open(Libra.LIBObj obj, string text)
 	{
 		LegendRoot.GetInstance().ActiveObj(obj);
-		Assert.True(Host.RunUntil(() => Shows(text), 10f), Host.ListUI());
+		WaitFor(text);
 	}
 
 	[Fact]

@@ -1,93 +1,17 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Net;
-using System.Net.Http;
 using com.tellaren.legend.net.protocol;
-using GameServer;
 using Libra.Unity;
-using Libra.Unity.UI;
 using UnityEngine;
 using Xunit;
 
 [Collection("Network")]
-public class TutorialTests : IDisposable
+public class TutorialTests : TestGame
 {
-	private readonly GameSocketServer m_Game = new GameSocketServer(0);
-	private readonly HttpServer m_Http;
-	private readonly IWebProxy m_OldProxy = HttpClient.DefaultProxy;
-	private GameObject m_Camera;
-	private readonly Dictionary<int, List<UnityEngine.Events.UnityAction<LResponse>>> m_Receivers = Receivers();
-	private readonly Dictionary<int, List<UnityEngine.Events.UnityAction<LResponse>>> m_OldReceivers;
-
 	public TutorialTests()
 	{
-		m_OldReceivers = new Dictionary<int, List<UnityEngine.Events.UnityAction<LResponse>>>();
-		foreach (KeyValuePair<int, List<UnityEngine.Events.UnityAction<LResponse>>> pair in m_Receivers)
-		{
-			m_OldReceivers[pair.Key] = new List<UnityEngine.Events.UnityAction<LResponse>>(pair.Value);
-		}
-		FrameworkTests.Reset();
-		m_Game.Start();
-		m_Http = new HttpServer(0, m_Game);
-		m_Http.Start();
-		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + m_Http.Port);
-		ConstantData.ServerId = 1;
-		ConstantData.GameServerAddress = "127.0.0.1:" + m_Game.Port;
 		GameApp.GetInstance().InitConfig();
-		m_Camera = new GameObject("Main Camera");
-		m_Camera.tag = "MainCamera";
-		m_Camera.AddComponent<Camera>();
-		m_Camera.AddComponent<MouseCameraScript>();
-		m_Camera.AddComponent<LegendRoot>();
-		Assert.True(Host.RunUntil(() => LegendRoot.GetInstance() != null && GameObject.Find("UITips") != null, 10f), Host.ListUI());
-	}
-
-	public void Dispose()
-	{
-		TutorialManager.GetInstance().ClearTutorial();
-		Host.Step();
-		NetworkManager.GetHandler().CloseConection();
-		FrameworkTests.Reset();
-		m_Receivers.Clear();
-		foreach (KeyValuePair<int, List<UnityEngine.Events.UnityAction<LResponse>>> pair in m_OldReceivers)
-		{
-			m_Receivers[pair.Key] = pair.Value;
-		}
-		HttpClient.DefaultProxy = m_OldProxy;
-		m_Http.Stop();
-		m_Game.Stop();
-	}
-
-	/// <summary>
-	/// The receivers that the LegendRoot of a test registers outlive it; they go with the test.
-	/// </summary>
-	private static Dictionary<int, List<UnityEngine.Events.UnityAction<LResponse>>> Receivers()
-	{
-		return (Dictionary<int, List<UnityEngine.Events.UnityAction<LResponse>>>)typeof(NetworkManager).GetField("m_Receivers", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(NetworkManager.GetHandler());
-	}
-
-	private static bool Shows(string text)
-	{
-		return Host.ListUI().Contains(text);
-	}
-
-	private static void Login(string uid)
-	{
-		ConstantData.UID = uid;
-		NetworkManager.GetHandler().StartToConnect();
-		LoadPlayer();
-	}
-
-	/// <summary>
-	/// The server's player as the client receives it.
-	/// </summary>
-	private static PPlayer LoadPlayer()
-	{
-		PPlayer old = GameData.GetInstance().Player;
-		NetworkManager.GetHandler().SendRequest(new GetPlayerDataRequest());
-		Assert.True(Host.RunUntil(() => GameData.GetInstance().Player != old, 10f));
-		return GameData.GetInstance().Player;
+		StartGame(true, typeof(MouseCameraScript));
 	}
 
 	private static void Tap(string path)
@@ -125,7 +49,7 @@ public class TutorialTests : IDisposable
 	[Fact]
 	public void DungeonTutorialWaitsForItsLevelInTheTownStepsOnTapsAndIsRecordedOnce()
 	{
-		Login("tutorial-1");
+		SignIn("tutorial-1");
 		NetworkManager.GetHandler().SendRequest(new SetTutorialRequest((byte)TutorialType.DrawCard));
 		LoadPlayer();
 		TutorialManagerHelper.BuildTutorial();
@@ -159,7 +83,7 @@ public class TutorialTests : IDisposable
 	[Fact]
 	public void DrawCardTutorialLeadsANewPlayerThroughTheSummonSceneToTheTown()
 	{
-		Login("tutorial-2");
+		SignIn("tutorial-2");
 		TutorialManagerHelper.BuildTutorial();
 		PickFirstCharacter();
 		TellStory(1);
@@ -243,7 +167,7 @@ public class TutorialTests : IDisposable
 		Assert.True(LegendTutorial.SkipToEndStory);
 		LegendTutorial.SkipToEndStory = false;
 
-		Login("tutorial-3");
+		SignIn("tutorial-3");
 		TutorialManagerHelper.BuildTutorial();
 		PickFirstCharacter();
 		Assert.True(Host.RunUntil(() => Shows("UIStoryTutorialBox"), 10f));
@@ -252,7 +176,7 @@ public class TutorialTests : IDisposable
 		LegendRoot.GetInstance().GotoEnterGame();
 		Host.Run(1f);
 		Assert.False(Shows("TutorialClick"));
-		Login("tutorial-3");
+		SignIn("tutorial-3");
 		LoadPlayer();
 		Assert.Empty(GameData.GetInstance().finishedTutorials);
 	}

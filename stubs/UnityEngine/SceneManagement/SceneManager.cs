@@ -10,7 +10,7 @@ namespace UnityEngine.SceneManagement
 {
 	public static class SceneManager
 	{
-		private static Scene s_Active = new Scene("Main");
+		internal static Scene s_Active = new Scene("Main");
 
 		public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
 
