@@ -1,5 +1,3 @@
-using com.tellaren.legend.net.protocol;
-
-public class BuyArenaBattleTimesResponse : GResponse
+public class BuyArenaBattleTimesResponse : ShopPlayerResponse
 {
 }

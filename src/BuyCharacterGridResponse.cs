@@ -1,5 +1,3 @@
-using com.tellaren.legend.net.protocol;
-
-public class BuyCharacterGridResponse : GResponse
+public class BuyCharacterGridResponse : ShopPlayerResponse
 {
 }

@@ -1,5 +1,3 @@
-using com.tellaren.legend.net.protocol;
-
-public class BuyEnergyResponse : GResponse
+public class BuyEnergyResponse : ShopPlayerResponse
 {
 }

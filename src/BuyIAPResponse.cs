@@ -1,5 +1,3 @@
-using com.tellaren.legend.net.protocol;
-
-public class BuyIAPResponse : GResponse
+public class BuyIAPResponse : ShopPlayerResponse
 {
 }

@@ -1,5 +1,3 @@
-using com.tellaren.legend.net.protocol;
-
-public class BuyItemGridResponse : GResponse
+public class BuyItemGridResponse : ShopPlayerResponse
 {
 }

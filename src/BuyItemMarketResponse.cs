@@ -1,5 +1,3 @@
-using com.tellaren.legend.net.protocol;
-
-public class BuyItemMarketResponse : GResponse
+public class BuyItemMarketResponse : ItemMarketResponse
 {
 }

@@ -1,5 +1,3 @@
-using com.tellaren.legend.net.protocol;
-
-public class GetItemMarketResponse : GResponse
+public class GetItemMarketResponse : ItemMarketResponse
 {
 }

@@ -1,5 +1,3 @@
-using com.tellaren.legend.net.protocol;
-
-public class GoldExchangeResponse : GResponse
+public class GoldExchangeResponse : ShopPlayerResponse
 {
 }

@@ -1,9 +1,10 @@
 using Libra.Unity.UI;
+using UnityEngine.UI;
 
 /// <summary>
-/// The top-up pop-up for a number of points (minimal: opens its prefab; later issues fill it out).
+/// The point-card top-up: the amount starts at the points asked for; the preset buttons set it.
 /// </summary>
-public class LogicChongZhi : LIBUnityUIObj<BaseUGUI>
+public class LogicChongZhi : LIBUnityUIObj<UIChongZhi>
 {
 	private int m_Points;
 
@@ -16,6 +17,18 @@ public class LogicChongZhi : LIBUnityUIObj<BaseUGUI>
 	{
 		base.OnCreate();
 		SetPrefab("UI/Shop/UIChongZhi", string.Empty);
+		UIScript.SetPoints(m_Points);
+		UIScript.onEscBtn = Finish;
+		Preset(UIScript.btn100, 100);
+		Preset(UIScript.btn600, 600);
+		Preset(UIScript.btn3000, 3000);
+		Preset(UIScript.btn10000, 10000);
+		Preset(UIScript.btn60000, 60000);
+	}
+
+	private void Preset(Button button, int points)
+	{
+		button.onClick.AddListener(() => UIScript.SetPoints(points));
 	}
 
 	protected override bool GetPop()

@@ -18,3 +18,5 @@ namespace ISManagerComponentScript { }
 namespace GameDataComponentScript { }
 namespace FrLibs { }
 namespace Coerce { }
+namespace Qarth { }
+namespace com.library.data.module { }

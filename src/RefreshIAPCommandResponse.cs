@@ -1,5 +1,3 @@
-using com.tellaren.legend.net.protocol;
-
-public class RefreshIAPCommandResponse : GResponse
+public class RefreshIAPCommandResponse : ShopPlayerResponse
 {
 }

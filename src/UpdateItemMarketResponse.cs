@@ -1,5 +1,3 @@
-using com.tellaren.legend.net.protocol;
-
-public class UpdateItemMarketResponse : GResponse
+public class UpdateItemMarketResponse : ItemMarketResponse
 {
 }

@@ -9,6 +9,11 @@ namespace Libra.Unity.UI
 	/// </summary>
 	public class ComMultiTxtItemSelect : ComSelect
 	{
+		/// <summary>
+		/// True when buying num of the goods would hold more than the bag can take.
+		/// </summary>
+		public delegate bool CheckBuyMultipleOverflow(GoodsData goodsData, int num);
+
 		public class DefaultSelectItemView
 		{
 			public virtual void OnItemSelect(BaseTxtItemData itemData, ComIcon comIcon, int count)

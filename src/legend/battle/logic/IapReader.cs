@@ -37,6 +37,13 @@ namespace legend.battle.logic
 			return null;
 		}
 
+		public TXTiap GetTable(int id)
+		{
+			TXTiap table;
+			m_TableDic.TryGetValue(id, out table);
+			return table;
+		}
+
 		public Dictionary<int, TXTiap>.ValueCollection.Enumerator GetEnumerator()
 		{
 			return m_TableDic.Values.GetEnumerator();

@@ -1,0 +1,9 @@
+// Stand-in for the older Freyr billing library: the payment channel of a purchase.
+namespace FreyrIap
+{
+	public enum FrPayType
+	{
+		ALIPAY,
+		WXPAY
+	}
+}
