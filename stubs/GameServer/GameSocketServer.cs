@@ -99,6 +99,19 @@ namespace GameServer
 			}
 		}
 
+		/// <summary>
+		/// The player of a uid that has logged in, or null.
+		/// </summary>
+		public PPlayer GetPlayer(string uid)
+		{
+			lock (m_Lock)
+			{
+				PPlayer player;
+				m_Players.TryGetValue(uid, out player);
+				return player;
+			}
+		}
+
 		private void Accept()
 		{
 			try

@@ -1,0 +1,194 @@
+using System;
+using System.Net;
+using System.Net.Http;
+using GameServer;
+using com.tellaren.legend.net.protocol;
+using Libra.Unity;
+using Libra.Unity.UI;
+using UnityEngine;
+using Xunit;
+
+[Collection("Network")]
+public class ShopTests : IDisposable
+{
+	private const string UID = "shop-1";
+	private readonly GameSocketServer m_Game = new GameSocketServer(0);
+	private readonly HttpServer m_Http;
+	private readonly IWebProxy m_OldProxy = HttpClient.DefaultProxy;
+
+	public ShopTests()
+	{
+		FrameworkTests.Reset();
+		m_Game.Start();
+		m_Http = new HttpServer(0, m_Game);
+		m_Http.Start();
+		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + m_Http.Port);
+		ConstantData.ServerId = 1;
+		ConstantData.UID = UID;
+		ConstantData.GameServerAddress = "127.0.0.1:" + m_Game.Port;
+		GameObject camera = new GameObject("Main Camera");
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera>();
+		camera.AddComponent<LegendRoot>();
+		Assert.True(Host.RunUntil(() => LegendRoot.GetInstance() != null && GameObject.Find("UITips") != null, 10f), Host.ListUI());
+		GameApp.GetInstance().InitConfig();
+		GameData.GetInstance().Clear();
+		NetworkManager.GetHandler().StartToConnect();
+		Assert.True(Host.RunUntil(() => m_Game.GetPlayer(UID) != null, 5f));
+	}
+
+	public void Dispose()
+	{
+		NetworkManager.GetHandler().CloseConection();
+		FrameworkTests.Reset();
+		HttpClient.DefaultProxy = m_OldProxy;
+		m_Http.Stop();
+		m_Game.Stop();
+	}
+
+	/// <summary>
+	/// Gives the server's player these riches, then loads the player as the game does.
+	/// </summary>
+	private PPlayer Login(int lv, int gold, int gems)
+	{
+		PPlayer player = m_Game.GetPlayer(UID);
+		player.lv = lv;
+		player.goldCoin = gold;
+		player.gameCoin = gems;
+		NetworkManager.GetHandler().SendRequest(new GetPlayerDataRequest());
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().Player != null, 5f));
+		return player;
+	}
+
+	private static bool Shows(string text)
+	{
+		return Host.ListUI().Contains(text);
+	}
+
+	private static void Wait(string text)
+	{
+		Assert.True(Host.RunUntil(() => Shows(text), 5f), text + " not in\n" + Host.ListUI());
+	}
+
+	[Fact]
+	public void StoreListShowsTheStoresInsideTheirDatesAndOpensOnlyThoseOfThePlayersLevel()
+	{
+		Login(5, 0, 0);
+		LegendRoot.GetInstance().PopShopList();
+		Host.Step();
+		Assert.True(Shows("UIStoreList/itemParent/templateObj(Clone)/m_TxtName \"道具商店\""), Host.ListUI());
+		Assert.True(Shows("UIStoreList/itemParent/templateObj(Clone)[1]/m_TxtUnlockLevel \"Lv.10\""), Host.ListUI());
+		Assert.False(Shows("活动商店"));
+
+		Host.Click("UIStoreList/itemParent/templateObj(Clone)[1]");
+		Host.Step();
+		Assert.Null(UIRootScript.SearchUI("UIShop"));
+		Host.Click("UIStoreList/itemParent/templateObj(Clone)");
+		Wait("UIShop/m_Layout/Item2/Name");
+		Assert.True(Shows("UIShop/m_TxtTitleBg \"道具商店\""), Host.ListUI());
+	}
+
+	private ShopData OpenMarket(int gold, int gems)
+	{
+		Login(5, gold, gems);
+		LegendRoot.GetInstance().ActiveObj(new LogicNormalShop());
+		Wait("UIShop/m_Layout/Item2/Name");
+		return GameData.GetInstance().GetNormalShopData();
+	}
+
+	private static int Slot(ShopData shop, GoodsData.GoodsType currency, int itemId)
+	{
+		return shop.goodsList.FindIndex(g => g.goodsType == currency && g.goods.itemid == itemId);
+	}
+
+	[Fact]
+	public void MarketRenewsWhenItsTimeIsUpSellsForGoldAndRefreshesForGems()
+	{
+		ShopHandlers.MarketRefreshSeconds = 1;
+		ShopData shop;
+		try
+		{
+			shop = OpenMarket(5000, 30);
+			Assert.True(Host.RunUntil(() => GameData.GetInstance().GetNormalShopData().goodsList != shop.goodsList, 300f));
+			ShopHandlers.MarketRefreshSeconds = 3 * 3600;
+			shop = GameData.GetInstance().GetNormalShopData();
+			Assert.True(Host.RunUntil(() => GameData.GetInstance().GetNormalShopData().goodsList != shop.goodsList, 300f));
+		}
+		finally
+		{
+			ShopHandlers.MarketRefreshSeconds = 3 * 3600;
+		}
+		Wait("UIShop/m_TxtCountdown \"02:59:5");
+
+		shop = GameData.GetInstance().GetNormalShopData();
+		int slot = Slot(shop, GoodsData.GoodsType.Gold, 1001);
+		Assert.Equal(1000, shop.goodsList[slot].price);
+		Host.Click("UIShop/m_Layout/Item" + slot);
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().money == 4000, 5f));
+		Wait("UIShop/m_ResFuncScript/m_TxtRes \"4000\"");
+		Assert.Equal(1, GameData.GetInstance().GetItemNum(1001, GameData.GetInstance().Player.items));
+		Assert.Equal(0, GameData.GetInstance().GetNormalShopData().goodsList[slot].purchaseTimes);
+
+		Assert.True(Shows("UIShop/m_TxtRefreshPrice \"20\""), Host.ListUI());
+		Host.Click("UIShop/m_BtnRefresh");
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().gem == 10, 5f));
+		Assert.True(GameData.GetInstance().GetNormalShopData().goodsList.TrueForAll(g => g.purchaseTimes == 1));
+		Host.Click("UIShop/m_BtnRefresh");
+		Wait("UIDialog/Message \"钻石不足\"");
+		Assert.Equal(10, GameData.GetInstance().gem);
+	}
+
+	[Fact]
+	public void MarketRefusesGoodsThePlayerCannotPay()
+	{
+		ShopData shop = OpenMarket(999, 499);
+		Host.Click("UIShop/m_Layout/Item" + Slot(shop, GoodsData.GoodsType.Gold, 1001));
+		Wait("UIDialog/Message \"金币不足\"");
+		Host.Click("UIDialog/PositiveBtn");
+		Host.Click("UIShop/m_Layout/Item" + Slot(shop, GoodsData.GoodsType.Gem, 16001));
+		Wait("UIDialog/Message \"钻石不足\"");
+		Assert.Equal(999, GameData.GetInstance().money);
+		Assert.Equal(499, GameData.GetInstance().gem);
+		Assert.Equal(0, GameData.GetInstance().GetItemNum(1001, GameData.GetInstance().Player.items));
+	}
+
+	private static void BuyConfirmed(string item)
+	{
+		Host.Click(item);
+		Wait("UIDialog/Message \"确定购买吗？\"");
+		Host.Click("UIDialog/PositiveBtn");
+	}
+
+	[Fact]
+	public void PremiumShopChangesGemsIntoGoldEnergySlotsAndArenaBattles()
+	{
+		Login(5, 0, 1000);
+		LegendRoot.GetInstance().PopShopList();
+		Host.Step();
+		Host.Click("UIStoreList/iapBtn");
+		Host.Step();
+		Assert.True(Shows("UIIap/m_TglGold [toggle on]"), Host.ListUI());
+		Assert.True(Shows("UIIap/m_Layout/Item1/Name \"一箱金币\""), Host.ListUI());
+		BuyConfirmed("UIIap/m_Layout/Item1");
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().money == 12000, 5f));
+		Assert.Equal(900, GameData.GetInstance().gem);
+
+		Host.Click("UIIap/m_TglFunction");
+		Host.Step();
+		Assert.True(Shows("UIIap/m_Layout/Item3/Name \"竞技场次数\""), Host.ListUI());
+		BuyConfirmed("UIIap/m_Layout/Item0");
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().playerEnergy == 115, 5f));
+		BuyConfirmed("UIIap/m_Layout/Item1");
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().gem == 750, 5f));
+		BuyConfirmed("UIIap/m_Layout/Item2");
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().gem == 650, 5f));
+		BuyConfirmed("UIIap/m_Layout/Item3");
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().gem == 600, 5f));
+
+		LegendRoot.GetInstance().PopPurchaseEnergy();
+		Wait("UIDialog/Message \"花费50钻石购买60体力？\"");
+		Host.Click("UIDialog/PositiveBtn");
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().playerEnergy == 175, 5f));
+		Assert.Equal(550, GameData.GetInstance().gem);
+	}
+}
