@@ -18,7 +18,7 @@ public class ComIAPItem : MonoBehaviour
 	public void SetData(IapGoodsData goodsData)
 	{
 		iapGoodsData = goodsData;
-		m_TxtName.text = LocalizationManager.GetInstance().GetString(goodsData.name);
+		m_TxtName.text = goodsData.name;
 		m_TxtGem.text = (goodsData.gem + goodsData.gemPay).ToString();
 		m_TxtPrice.text = goodsData.priceTxt;
 	}

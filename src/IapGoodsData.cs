@@ -51,7 +51,6 @@ public class IapGoodsData
 	public string priceTxt;
 	public string offPriceTxt;
 	public string goodsExtraTxt;
-	public int price;
 	public int gem;
 	public int gemPay;
 	public IapEvent iapEvent;
@@ -70,11 +69,10 @@ public class IapGoodsData
 		iapType = (IapType)table.type;
 		id = table.id;
 		iapid = table.iap_id_android;
-		name = table.iapname;
+		name = LocalizationManager.GetInstance().GetString(table.iapname);
 		desc = table.iapdesc;
 		gem = table.gem;
 		gemPay = table.gem_pay;
-		price = table.money;
 		priceTxt = MoneyText(table.money);
 		offPriceTxt = priceTxt;
 		goodsExtraTxt = table.iapdesc;
@@ -98,8 +96,7 @@ public class IapGoodsData
 	{
 		purchaseType = PurchaseType.Gold;
 		id = table.id;
-		name = table.desc;
-		price = table.gem;
+		name = LocalizationManager.GetInstance().GetString(table.desc);
 		priceTxt = table.gem.ToString();
 		goodsExtraTxt = (table.gold + table.extra_gold).ToString();
 	}
@@ -112,10 +109,9 @@ public class IapGoodsData
 		purchaseType = PurchaseType.Function;
 		supplyType = type;
 		id = (int)type;
-		name = "${LOC_SHOP_SUPPLY_" + (int)type + "}";
+		name = LocalizationManager.GetInstance().GetString("${LOC_SHOP_SUPPLY_" + (int)type + "}");
 		string[] formulas = { ConstantData.Frm_PriceBuyEnergy, ConstantData.Frm_Hero_Price, ConstantData.Frm_Item_Price, ConstantData.Frm_ArenaBuyPrice };
-		price = GFormula.runIntFormula(formulas[(int)type]);
-		priceTxt = price.ToString();
+		priceTxt = GFormula.runIntFormula(formulas[(int)type]).ToString();
 	}
 
 	/// <summary>

@@ -15,7 +15,7 @@ public class LegendIapGoodsIcon : IconView
 	public override void OnView()
 	{
 		IapGoodsData goodsData = (IapGoodsData)obj;
-		comIcon.transform.Find("Name").GetComponent<Text>().text = LocalizationManager.GetInstance().GetString(goodsData.name);
+		comIcon.transform.Find("Name").GetComponent<Text>().text = goodsData.name;
 		comIcon.transform.Find("Price").GetComponent<Text>().text = goodsData.priceTxt;
 		comIcon.transform.Find("SoldOut").gameObject.SetActive(goodsData.soldout);
 	}

@@ -191,4 +191,142 @@ public class ShopTests : IDisposable
 		Assert.True(Host.RunUntil(() => GameData.GetInstance().playerEnergy == 175, 5f));
 		Assert.Equal(550, GameData.GetInstance().gem);
 	}
+
+	[Fact]
+	public void QuantityPickerSetsCountAndPriceBySliderAndButtonsAndBuysThatMany()
+	{
+		Login(5, 0, 1200);
+		PShop slot = new PShop();
+		slot.id = 1;
+		slot.shopId = 3;
+		slot.surplusNum = 10;
+		int bought = 0;
+		LegendRoot.GetInstance().ActiveObj(new LogicBuyMultipleGoods(new GoodsData(slot, 1), (num, goods) => bought = num));
+		Host.Step();
+		Assert.True(Shows("UIBuyMultipleGoods/maxBuyNumText \"10\""), Host.ListUI());
+		Assert.True(Shows("UIBuyMultipleGoods/itemIcon/Name \"觉醒石\""), Host.ListUI());
+
+		Host.Click("UIBuyMultipleGoods/addBtn");
+		Host.Click("UIBuyMultipleGoods/addBtn");
+		Host.Step();
+		Assert.True(Shows("UIBuyMultipleGoods/buyNumText \"购买3个\""), Host.ListUI());
+		Assert.True(Shows("freeCoinNumText \"1200\""), Host.ListUI());
+		Assert.True(Shows("costCoinNumText \"300\""), Host.ListUI());
+
+		Host.Slide("UIBuyMultipleGoods/numSlider", 1f);
+		Host.Step();
+		Assert.True(Shows("UIBuyMultipleGoods/buyNumText \"购买10个\""), Host.ListUI());
+		Assert.True(Shows("costCoinNumText \"3800\""), Host.ListUI());
+		Host.Click("UIBuyMultipleGoods/reduceBtn");
+		Host.Click("UIBuyMultipleGoods/buyBtn");
+		Host.Step();
+		Assert.Equal(9, bought);
+		Assert.Null(Host.FindByPath("UIBuyMultipleGoods"));
+	}
+
+	/// <summary>
+	/// The billing stand-in answers the purchase (cancelled) on a later frame and the spinner goes.
+	/// </summary>
+	private static void AnsweredUnpaid()
+	{
+		Assert.NotNull(UIRootScript.SearchUI("UILoading"));
+		Assert.True(Host.RunUntil(() => UIRootScript.SearchUI("UILoading") == null, 5f), Host.ListUI());
+	}
+
+	[Fact]
+	public void RealMoneyBuysInEveryShopAnswerUnpaidAndGrantNothing()
+	{
+		Login(5, 0, 100);
+		LegendRoot.GetInstance().ActiveObj(new LogicIapShop(IapGoodsData.PurchaseType.IAP));
+		Host.Step();
+		Assert.True(Shows("UIIap/m_Layout/Item1/Name \"月卡\""), Host.ListUI());
+		Host.Click("UIIap/m_Layout/Item0");
+		AnsweredUnpaid();
+		Host.Click("UIIap/m_BtnEsc");
+
+		LegendRoot.GetInstance().PopIAPShop();
+		Wait("UIIAPList/itemParent/templateObj(Clone)/m_TxtPrice \"￥6\"");
+		Host.Click("UIIAPList/itemParent/templateObj(Clone)");
+		Host.Step();
+		Assert.True(Shows("UIBuyGemConfirm/numText \"60\""), Host.ListUI());
+		Assert.True(Shows("UIBuyGemConfirm/haveNumText \"100\""), Host.ListUI());
+		Assert.True(Shows("UIBuyGemConfirm/gemPayText \"60\""), Host.ListUI());
+		Host.Click("UIBuyGemConfirm/buyBtn");
+		AnsweredUnpaid();
+		Host.Click("UIIAPList/escBtn");
+
+		LegendRoot.GetInstance().ActiveObj(new LogicUIIapGiftPack());
+		Wait("UIIAPGiftPack/iapBtnText \"￥18  剩余(3/3)\"");
+		Host.Click("UIIAPGiftPack/iapBtn");
+		AnsweredUnpaid();
+		Host.Click("UIIAPGiftPack/escBtn");
+
+		LogicSpecialShop.CheckRefresh();
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().GetSpecialShopItem() != null, 5f));
+		LegendRoot.GetInstance().ActiveObj(new LogicSpecialShop());
+		Host.Step();
+		Assert.True(Shows("UISpecialShop/m_ItemDesc \"超值特惠\""), Host.ListUI());
+		Assert.True(Shows("UISpecialShop/m_Layout/Item0/Count \"x5\""), Host.ListUI());
+		Host.Click("UISpecialShop/m_BtnPurhcase");
+		AnsweredUnpaid();
+
+		Host.Run(1f);
+		Assert.Equal(100, GameData.GetInstance().gem);
+		Assert.Empty(GameData.GetInstance().Player.items);
+		Assert.False(Shows("UIDialog"));
+	}
+
+	[Fact]
+	public void APaidGiftPackComesWithTheServersPush()
+	{
+		PPlayer player = Login(5, 0, 100);
+		LegendRoot.GetInstance().ActiveObj(new LogicUIIapGiftPack());
+		Wait("UIIAPGiftPack/iapBtnText \"￥18  剩余(3/3)\"");
+
+		TellarenIap.FrIapUtils.GetInstance().PurchaseCallback(new TellarenIap.FrPurchaseResult { Status = TellarenIap.FrIapStatus.PURCHASE_SUCCESS });
+		ShopHandlers.Paid(m_Game, player, "gift_1");
+		Wait("UIDialog/Message \"购买成功\"");
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().gem == 200, 5f));
+		Assert.Equal(10, GameData.GetInstance().awakenstone);
+		Wait("UIIAPGiftPack/iapBtnText \"￥18  剩余(2/3)\"");
+	}
+
+	[Fact]
+	public void GachaAlertSpendsFreeGemsFirst()
+	{
+		Login(5, 0, 30);
+		GameData.GetInstance().gempay = 70;
+		GachaPlayData data = new GachaPlayData();
+		data.playType = GachaPlayData.PlayType.Play10;
+		data.price = 50;
+		UIRootPlayerScript.PlayOpenUI("UI/Gacha/UIGachaPlayAlert").GetComponent<UIGachaPlayAlert>().Set(data);
+		Host.Step();
+		Assert.True(Shows("m_ViewTips \"花费50钻石抽10次\""), Host.ListUI());
+		Assert.True(Shows("m_TotalGem \"100\""), Host.ListUI());
+		Assert.True(Shows("m_TotalGemAfter \"50\""), Host.ListUI());
+		Assert.True(Shows("m_FreeGemAfter \"0\""), Host.ListUI());
+		Assert.True(Shows("m_PayGemAfter \"50\""), Host.ListUI());
+	}
+
+	[Fact]
+	public void TopUpAndPaymentChooserRunWhenOpened()
+	{
+		Login(5, 0, 0);
+		LegendRoot.GetInstance().PopChongZhi(600);
+		Host.Step();
+		Assert.True(Shows("UIChongZhi/inputField [input \"600\"]"), Host.ListUI());
+		Assert.True(Shows("UIChongZhi/currentPointText \"--\""), Host.ListUI());
+		Host.Click("UIChongZhi/btn3000");
+		Assert.True(Shows("UIChongZhi/inputField [input \"3000\"]"), Host.ListUI());
+		Host.Click("UIChongZhi/escBtn");
+		Host.Step();
+		Assert.False(Shows("UIChongZhi"));
+
+		LegendRoot.GetInstance().ActiveObj(new LogicPayChoiceList { id = "gem_60" });
+		Host.Step();
+		Host.Click("UIPayChoiceList/m_BtnZFB");
+		Host.Run(1f);
+		Assert.False(Shows("UIPayChoiceList"));
+		Assert.Equal(0, GameData.GetInstance().gem);
+	}
 }
