@@ -57,6 +57,7 @@ public class GameApp
 		CollectionAllReader.GetInstance().Load(dir + "collectionall.txt");
 		CollectionPersonalReader.GetInstance().Load(dir + "collectionpersonal.txt");
 		IapReader.GetInstance().Load(dir + "iap.txt");
+		IapEventReader.GetInstance().Load(dir + "iap_event.txt");
 		GoldFingerReader.GetInstance().Load(dir + "gold_finger.txt");
 		ItemMarketReader.GetInstance().Load(dir + "itemmarket.txt");
 		SkillVoiceReader.GetInstance().Load(dir + "voice.txt");

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using g.formula;
+using legend.battle.logic;
 using static g.txt.TXTFactory;
 
 /// <summary>
@@ -62,6 +63,7 @@ public class IapGoodsData
 	/// <summary>
 	/// chargeEventInfo holds, by iap id, how many times the pack was bought, or for a month card
 	/// when it runs out (seconds since 1970); a pack with an amount is sold out once bought that often.
+	/// By event id it holds how many times an iap_event's extra gems were given.
 	/// </summary>
 	public IapGoodsData(TXTiap table, Dictionary<int, int> chargeEventInfo)
 	{
@@ -90,6 +92,33 @@ public class IapGoodsData
 		m_ChargeEventInfo.TryGetValue(id, out bought);
 		soldout = iapType != IapType.MonthCard && table.amount > 0 && bought >= table.amount;
 		UpdateMoonCardExpired();
+		TXTiap_event running = FindEvent(table, m_ChargeEventInfo);
+		if (running != null)
+		{
+			iapEvent = new IapEvent();
+			iapEvent.extraGem = running.extra_gem;
+			iapEvent.extraGemPay = running.extra_gem_pay;
+		}
+	}
+
+	/// <summary>
+	/// The event of the pack running now (between event_start and event_end) that the player has not
+	/// used event_times times yet; null if none.
+	/// </summary>
+	public static TXTiap_event FindEvent(TXTiap table, Dictionary<int, int> chargeEventInfo)
+	{
+		DateTime now = TimeUtil.GetNetworkTime();
+		foreach (TXTiap_event row in IapEventReader.GetInstance().GetTables())
+		{
+			int used;
+			chargeEventInfo.TryGetValue(row.event_id, out used);
+			if (row.iap_id == table.id && used < row.event_times
+				&& now >= StoreData.ParseTime(row.event_start, DateTime.MinValue) && now < StoreData.ParseTime(row.event_end, DateTime.MaxValue))
+			{
+				return row;
+			}
+		}
+		return null;
 	}
 
 	public IapGoodsData(TXTgold_finger table)

@@ -62,17 +62,28 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// What the billing backend does once a store has been paid: grants the pack of that iap id and
-		/// tells the player (push 2001). Nothing in the game calls it; a test stands for the backend.
+		/// What the billing backend does once a store has been paid: grants the pack of that iap id, with
+		/// the extra gems of its running event, and tells the player (push 2001). Nothing in the game calls it; a test stands for the backend.
 		/// </summary>
 		public static void Paid(GameSocketServer server, PPlayer player, string iapid)
 		{
 			TXTiap table = IapReader.GetInstance().GetTable(iapid);
 			ShopState state = State(player);
 			PPlayer changes = ChargeInfo(player);
-			player.gameCoin += table.gem;
+			TXTiap_event running = IapGoodsData.FindEvent(table, player.chargeEventInfo);
+			int extraGem = 0;
+			int extraGemPay = 0;
+			if (running != null)
+			{
+				extraGem = running.extra_gem;
+				extraGemPay = running.extra_gem_pay;
+				int used;
+				player.chargeEventInfo.TryGetValue(running.event_id, out used);
+				player.chargeEventInfo[running.event_id] = used + 1;
+			}
+			player.gameCoin += table.gem + extraGem;
 			changes.gameCoin = player.gameCoin;
-			state.gemPay += table.gem_pay;
+			state.gemPay += table.gem_pay + extraGemPay;
 			foreach (PIdNum goods in Goods(table))
 			{
 				AddItem(player, changes, goods.id, goods.num);

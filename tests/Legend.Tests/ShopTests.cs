@@ -248,9 +248,10 @@ public class ShopTests : IDisposable
 		Wait("UIIAPList/itemParent/templateObj(Clone)/m_TxtPrice \"￥6\"");
 		Host.Click("UIIAPList/itemParent/templateObj(Clone)");
 		Host.Step();
-		Assert.True(Shows("UIBuyGemConfirm/numText \"60\""), Host.ListUI());
+		Assert.True(Shows("UIBuyGemConfirm/numText \"90\""), Host.ListUI());
 		Assert.True(Shows("UIBuyGemConfirm/haveNumText \"100\""), Host.ListUI());
 		Assert.True(Shows("UIBuyGemConfirm/gemPayText \"60\""), Host.ListUI());
+		Assert.True(Shows("UIBuyGemConfirm/gemFreeText \"30\""), Host.ListUI());
 		Host.Click("UIBuyGemConfirm/buyBtn");
 		AnsweredUnpaid();
 		Host.Click("UIIAPList/escBtn");
@@ -277,7 +278,7 @@ public class ShopTests : IDisposable
 	}
 
 	[Fact]
-	public void APaidGiftPackComesWithTheServersPush()
+	public void PaidPacksComeWithTheServersPushAndAnEventGivesItsExtraGemsOnce()
 	{
 		PPlayer player = Login(5, 0, 100);
 		LegendRoot.GetInstance().ActiveObj(new LogicUIIapGiftPack());
@@ -289,6 +290,11 @@ public class ShopTests : IDisposable
 		Assert.True(Host.RunUntil(() => GameData.GetInstance().gem == 200, 5f));
 		Assert.Equal(10, GameData.GetInstance().awakenstone);
 		Wait("UIIAPGiftPack/iapBtnText \"￥18  剩余(2/3)\"");
+
+		ShopHandlers.Paid(m_Game, player, "gem_60");
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().gem == 290, 5f));
+		Assert.Equal(60, GameData.GetInstance().gempay);
+		Assert.Null(new IapGoodsData(legend.battle.logic.IapReader.GetInstance().GetTable("gem_60"), GameData.GetInstance().Player.chargeEventInfo).iapEvent);
 	}
 
 	[Fact]
