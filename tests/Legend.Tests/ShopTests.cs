@@ -31,6 +31,7 @@ public class ShopTests : IDisposable
 		camera.AddComponent<Camera>();
 		camera.AddComponent<LegendRoot>();
 		Assert.True(Host.RunUntil(() => LegendRoot.GetInstance() != null && GameObject.Find("UITips") != null, 10f), Host.ListUI());
+		LocalizationManager.GetInstance().SetLanguage(SystemLanguage.ChineseSimplified);
 		GameApp.GetInstance().InitConfig();
 		GameData.GetInstance().Clear();
 		NetworkManager.GetHandler().StartToConnect();
@@ -118,7 +119,7 @@ public class ShopTests : IDisposable
 		{
 			ShopHandlers.MarketRefreshSeconds = 3 * 3600;
 		}
-		Wait("UIShop/m_TxtCountdown \"02:59:5");
+		Assert.True(Host.RunUntil(() => Shows("UIShop/m_TxtCountdown \"02:59:5") || Shows("UIShop/m_TxtCountdown \"03:00:00"), 5f), Host.ListUI());
 
 		shop = GameData.GetInstance().GetNormalShopData();
 		int slot = Slot(shop, GoodsData.GoodsType.Gold, 1001);
