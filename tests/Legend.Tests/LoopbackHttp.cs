@@ -6,7 +6,7 @@ using System.Threading;
 
 /// <summary>
 /// A small HTTP file server on a free loopback port for the download tests: serves byte arrays by
-/// path (the query and any "&amp;..." tail ignored), honours "Range: bytes=N-", records the ranges asked.
+/// path (the query and any "&amp;..." tail ignored), honours "Range: bytes=N-", records the requests and the ranges asked.
 /// </summary>
 public sealed class LoopbackHttp : IDisposable
 {
@@ -15,6 +15,8 @@ public sealed class LoopbackHttp : IDisposable
 	public readonly Dictionary<string, byte[]> files = new Dictionary<string, byte[]>();
 
 	public readonly List<string> ranges = new List<string>();
+
+	public readonly List<string> requests = new List<string>();
 
 	public readonly string url;
 
@@ -44,6 +46,10 @@ public sealed class LoopbackHttp : IDisposable
 				return;
 			}
 			string path = ctx.Request.RawUrl.TrimStart('/');
+			lock (requests)
+			{
+				requests.Add(path);
+			}
 			int cut = path.IndexOfAny(new[] { '?', '&' });
 			if (cut >= 0)
 			{

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using ICSharpCode.SharpZipLib.Zip;
+using Host = UnityEngine.Host;
 using Xunit;
 
 public class UpdateTests : IDisposable
@@ -91,5 +92,52 @@ public class UpdateTests : IDisposable
 		Uncompress missing = new Uncompress(zip, target);
 		missing.UncompressZip();
 		Assert.True(missing.getIsMistake());
+	}
+
+	[Fact]
+	public void FileUpdateDownloadsAndUnpacksTheServedVersionsNewerThanTheLocalOne()
+	{
+		string old = Environment.GetEnvironmentVariable("LEGEND_DATA_DIR");
+		Environment.SetEnvironmentVariable("LEGEND_DATA_DIR", m_Dir);
+		try
+		{
+			byte[] zip;
+			using (MemoryStream ms = new MemoryStream())
+			{
+				using (ZipOutputStream zs = new ZipOutputStream(ms))
+				{
+					zs.PutNextEntry(new ZipEntry("ui.txt"));
+					byte[] a = Encoding.UTF8.GetBytes("new ui");
+					zs.Write(a, 0, a.Length);
+				}
+				zip = ms.ToArray();
+			}
+			using (LoopbackHttp http = new LoopbackHttp())
+			{
+				http.files["1.001.zip"] = zip;
+				http.files["versions_new.txt"] = Encoding.UTF8.GetBytes("1.001=" + zip.Length + "\nfull1.001=" + zip.Length + "\n0.000=0\n");
+				FileUpdateManager manager = FileUpdateManager.GetInstance();
+				manager.Init(http.url, "dl", "res/");
+				Host.Step();
+				manager.StartUpdate();
+				Assert.True(Host.RunUntil(() => manager.GetunCompressIsDone(), 30f));
+				Assert.True(manager.IsNeedUpload());
+				Assert.True(manager.GetDownIsDone());
+				Assert.Equal(1, manager.GetNeedUploadNum());
+				Assert.Equal("new ui", File.ReadAllText(Path.Combine(m_Dir, "res", "ui.txt")));
+				Assert.Contains("1.001,ok", File.ReadAllText(Path.Combine(m_Dir, "dl", "versions.txt")));
+
+				int zipRequests = http.requests.FindAll(r => r == "1.001.zip").Count;
+				manager.GoOnUpdate();
+				Assert.True(Host.RunUntil(() => manager.GetDownIsDone(), 30f));
+				Assert.False(manager.IsNeedUpload());
+				Assert.Equal(2, http.requests.FindAll(r => r.StartsWith("versions_new.txt")).Count);
+				Assert.Equal(zipRequests, http.requests.FindAll(r => r == "1.001.zip").Count);
+			}
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("LEGEND_DATA_DIR", old);
+		}
 	}
 }
