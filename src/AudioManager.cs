@@ -11,6 +11,9 @@ public class AudioManager : MonoBehaviour
 	private AudioSource m_Music;
 	private AudioSource m_Sound;
 
+	private const string k_MusicVolumeKey = "music_volume";
+	private const string k_SoundVolumeKey = "sound_volume";
+
 	public static AudioManager GetInstance()
 	{
 		if (s_Instance == null)
@@ -21,8 +24,33 @@ public class AudioManager : MonoBehaviour
 			s_Instance.m_Music = go.AddComponent<AudioSource>();
 			s_Instance.m_Music.loop = true;
 			s_Instance.m_Sound = go.AddComponent<AudioSource>();
+			s_Instance.m_Music.volume = PlayerPrefs.GetFloat(k_MusicVolumeKey, 1f);
+			s_Instance.m_Sound.volume = PlayerPrefs.GetFloat(k_SoundVolumeKey, 1f);
 		}
 		return s_Instance;
+	}
+
+	/// <summary>
+	/// The volumes (0 to 1) of the music and of the sounds, kept on the device.
+	/// </summary>
+	public float musicVolume
+	{
+		get { return m_Music.volume; }
+		set
+		{
+			m_Music.volume = value;
+			PlayerPrefs.SetFloat(k_MusicVolumeKey, value);
+		}
+	}
+
+	public float soundVolume
+	{
+		get { return m_Sound.volume; }
+		set
+		{
+			m_Sound.volume = value;
+			PlayerPrefs.SetFloat(k_SoundVolumeKey, value);
+		}
 	}
 
 	public AudioClip currentMusic

@@ -53,6 +53,7 @@ public class GameApp
 		EventManagerReader.GetInstance().Load(dir + "eventmanager.txt");
 		StoryReader.GetInstance().Load(dir + "story.txt");
 		HelpButtonReader.GetInstance().Load(dir + "help_button.txt");
+		HelpContentReader.GetInstance().Load(dir + "help_content.txt");
 		ActivityLevelUrlReader.GetInstance().Load(dir + "activitylevelurl.txt");
 		GiftReader.GetInstance().Load(dir + "gift.txt");
 		CollectionAllReader.GetInstance().Load(dir + "collectionall.txt");

@@ -4,6 +4,7 @@ using com.tellaren.legend.net.protocol;
 using System.Collections.Generic;
 using g.formula;
 using LitJson;
+using legend.battle.logic;
 
 public class GameData
 {
@@ -30,6 +31,63 @@ public class GameData
 	/// The seven-day sign-in: days signed and the last sign-in (UTC), sent with the player.
 	/// </summary>
 	public PSign sevenDaySign;
+
+	/// <summary>
+	/// Gems bought with money; the player's gameCoin are the free ones.
+	/// </summary>
+	public int gempay;
+
+	/// <summary>
+	/// The collection event's items: held now, and collected in all; from the event's reply.
+	/// </summary>
+	public int collectionCoinNow;
+	public int collectionCoinTotal;
+
+	/// <summary>
+	/// The collection tiers whose rewards the player took: personal ones and those of the server total.
+	/// </summary>
+	public List<int> collectionPersonalRewarded = new List<int>();
+	public List<int> collectionAllRewarded = new List<int>();
+
+	public string playerName
+	{
+		get { return Player.name; }
+	}
+
+	public string pid16
+	{
+		get { return Convert.ToHexString((byte[])(Array)Player.pid).ToLowerInvariant(); }
+	}
+
+	public int playerLv
+	{
+		get { return Player.lv; }
+	}
+
+	public int gemfree
+	{
+		get { return Player.gameCoin; }
+	}
+
+	public int gem
+	{
+		get { return gemfree + gempay; }
+	}
+
+	public string playerPortraitName
+	{
+		get { return "portrait_" + Player.initCharacterId; }
+	}
+
+	/// <summary>
+	/// The rules and help entries, in the order of their ids.
+	/// </summary>
+	public List<HelpContentData> GetRuleContentList()
+	{
+		List<int> ids = new List<int>(HelpContentReader.GetInstance().TableDic.Keys);
+		ids.Sort();
+		return ids.ConvertAll(id => new HelpContentData(HelpContentReader.GetInstance().TableDic[id]));
+	}
 
 	public static GameData GetInstance()
 	{
@@ -88,6 +146,11 @@ public class GameData
 	{
 		Player = null;
 		sevenDaySign = null;
+		gempay = 0;
+		collectionCoinNow = 0;
+		collectionCoinTotal = 0;
+		collectionPersonalRewarded.Clear();
+		collectionAllRewarded.Clear();
 		m_NewCharacterIds.Clear();
 	}
 

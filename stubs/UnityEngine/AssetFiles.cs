@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: the reading of asset files for Resources and AssetBundle: text and bytes as TextAsset, a .prefab.json description as a prefab, a missing prefab or picture as a blank placeholder.
+// Stand-in for the Unity engine: the reading of asset files for Resources and AssetBundle: text and bytes as TextAsset, a .prefab.json description as a prefab (a label's "text" with it), a missing prefab or picture as a blank placeholder.
 using System;
 using System.IO;
 using System.Text.Json;
@@ -128,6 +128,10 @@ namespace UnityEngine
 						go.AddComponent(t);
 					}
 				}
+			}
+			if (node.TryGetProperty("text", out v))
+			{
+				go.GetComponent<UI.Text>().text = v.GetString();
 			}
 			return go;
 		}

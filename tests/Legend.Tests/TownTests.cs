@@ -172,4 +172,43 @@ public class TownTests : IDisposable
 		Assert.True(Host.RunUntil(() => Shows("兑换码已使用"), 5f), Host.ListUI());
 		Assert.Equal(10000, GameData.GetInstance().Player.goldCoin);
 	}
+
+	[Fact]
+	public void PlayerInfoShowsTheProfileKeepsTheSwitchesAndSendsOnlyALongEnoughRedeemCode()
+	{
+		Application.targetFrameRate = -1;
+		System.IO.File.WriteAllText(Application.persistentDataPath + "/savepower.txt", "1");
+		PlayerPrefs.SetInt("push_setting", 5);
+		Open(new LogicPlayerInfo(), "UIPlayerInfo/m_TxtPlayerLv \"1\"");
+		Assert.True(Shows("UIPlayerInfo/m_TxtPlayerUID \"" + GameData.GetInstance().pid16 + "\""), Host.ListUI());
+		Assert.Equal(30, Application.targetFrameRate);
+
+		Host.Click("UIRoot/UIPlayerInfo/m_TglPush");
+		Host.Click("UIRoot/UIPlayerInfo/m_PanelPush/m_BtnEnableGacha");
+		Host.Click("UIRoot/UIPlayerInfo/m_PanelPush/m_BtnDisableEnergy");
+		Host.Click("UIRoot/UIPlayerInfo/m_TglOpenSavePower");
+		Host.Click("UIRoot/UIPlayerInfo/m_PanelSavePower/m_BtnEnableSavePower");
+		Assert.Equal(60, Application.targetFrameRate);
+		Assert.Equal("0", System.IO.File.ReadAllText(Application.persistentDataPath + "/savepower.txt"));
+		Host.Click("UIRoot/UIPlayerInfo/m_TglSoundSetting");
+		Host.Slide("UIRoot/UIPlayerInfo/m_PanelAudio/m_SliderMusic", 0.25f);
+		Assert.Equal(0.25f, AudioManager.GetInstance().musicVolume);
+
+		Host.Click("UIRoot/UIPlayerInfo/m_Redeem");
+		Host.Step();
+		Host.Type("UIRoot/UIPlayerInfo/m_PanelRedeem/mInputField", "SHORT");
+		Host.Click("UIRoot/UIPlayerInfo/m_PanelRedeem/okBtn");
+		Assert.True(Shows("m_PanelRedeem/errorInfoTxt"), Host.ListUI());
+		Host.Type("UIRoot/UIPlayerInfo/m_PanelRedeem/mInputField", "LEGEND2026GIFT");
+		Assert.False(Shows("m_PanelRedeem/errorInfoTxt"));
+		Host.Click("UIRoot/UIPlayerInfo/m_PanelRedeem/okBtn");
+		Assert.True(Host.RunUntil(() => Shows("UIIconConfirmDialog/Title \"兑换礼包\""), 5f), Host.ListUI());
+		Assert.Equal(10000, GameData.GetInstance().Player.goldCoin);
+
+		Host.Click("UIRoot/UIPlayerInfo/m_BtnOpenHelp");
+		Assert.True(Shows("UIRule/m_ContentLayout/Item1/m_TxtTitle \"兑换码\""), Host.ListUI());
+		Host.Click("UIRoot/UIPlayerInfo/m_BtnEsc");
+		Host.Step();
+		Assert.Equal(2 | 4, PlayerPrefs.GetInt("push_setting"));
+	}
 }
