@@ -49,6 +49,14 @@ public class TimeUtil
 	}
 
 	/// <summary>
+	/// A table's time, written "yyyy-MM-dd HH:mm:ss".
+	/// </summary>
+	public static DateTime GetDateTime(string time)
+	{
+		return DateTime.Parse(time, System.Globalization.CultureInfo.InvariantCulture);
+	}
+
+	/// <summary>
 	/// A stamp in seconds since 1970, in the server's time zone.
 	/// </summary>
 	public static DateTime CalTimeByStamp(long stamp)

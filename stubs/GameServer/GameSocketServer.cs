@@ -99,6 +99,17 @@ namespace GameServer
 			}
 		}
 
+		/// <summary>
+		/// Every player that has logged in.
+		/// </summary>
+		public List<PPlayer> GetPlayers()
+		{
+			lock (m_Lock)
+			{
+				return new List<PPlayer>(m_Players.Values);
+			}
+		}
+
 		private void Accept()
 		{
 			try

@@ -211,4 +211,56 @@ public class TownTests : IDisposable
 		Host.Step();
 		Assert.Equal(2 | 4, PlayerPrefs.GetInt("push_setting"));
 	}
+
+	[Fact]
+	public void CollectionEventShowsPointsRankRulesAndTiersAndAReachedTierIsClaimedOnce()
+	{
+		NetworkManager.GetHandler().SendRequest(new SubmitRedeemCodeRequest("COLLECT2026ITEMS"));
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().GetItemTotalByTemplateId(99003) == 60, 5f));
+		Open(new LogicCollectionActivity(), "UICollectionActivity/m_TxtRank \"1\"");
+		Host.Step();
+		Assert.True(Shows("UICollectionActivity/m_TxtNowHave \"60\""), Host.ListUI());
+		Assert.True(Shows("UICollectionActivity/m_TxtAllHave \"60\""), Host.ListUI());
+
+		Host.Click("UIRoot/UICollectionActivity/m_BtnRank");
+		Assert.True(Host.RunUntil(() => Shows("UICollectionRank/m_Layout/Item0/m_TxtScore \"60\""), 5f), Host.ListUI());
+		Host.Click("UIRoot/UICollectionRank/escBtn");
+		Host.Click("UIRoot/UICollectionActivity/m_BtnRule");
+		Host.Step();
+		Assert.True(Shows("UICollectionRule/ruleItemParents/Item0/Text0 \"活动期间"), Host.ListUI());
+		Host.Click("UIRoot/UICollectionRule/escBtn");
+
+		Host.Click("UIRoot/UICollectionActivity/m_BtnAward");
+		Host.Step();
+		string tiers = "UIRoot/UICollectionRule/rewardParent/templateRankObj(Clone)";
+		Assert.True(Shows(tiers + "/m_TxtProgress \"60/100\""), Host.ListUI());
+		Assert.True(Shows(tiers + "/m_BtnReceive [button disabled]"), Host.ListUI());
+		Host.Click(tiers + "[2]/m_BtnReceive");
+		Assert.True(Host.RunUntil(() => Shows("UIIconConfirmDialog/Title \"收集奖励\""), 5f), Host.ListUI());
+		Assert.Equal(500, GameData.GetInstance().Player.goldCoin);
+		Assert.True(Host.FindByPath(tiers + "[2]/m_ObjReceived").activeSelf);
+		Assert.False(Shows(tiers + "[2]/m_BtnReceive"));
+
+		Host.Click("UIRoot/UICollectionRule/weekRewardToggle");
+		Assert.True(Shows(tiers + "[2]/m_TxtProgress \"60/100\""), Host.ListUI());
+		Assert.False(Shows(tiers + "[2]/m_BtnReceive [button]"));
+	}
+
+	[Fact]
+	public void TheServerRefusesACollectionTierNotReachedTakenOrUnknown()
+	{
+		NetworkManager.GetHandler().SendRequest(new SubmitRedeemCodeRequest("COLLECT2026ITEMS"));
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().GetItemTotalByTemplateId(99003) == 60, 5f));
+		NetworkManager.GetHandler().SendRequest(new GetRewardRequest(GetRewardRequest.PERSONAL, 3));
+		Assert.True(Host.RunUntil(() => Shows("尚未达到领取条件"), 5f), Host.ListUI());
+		NetworkManager.GetHandler().SendRequest(new GetRewardRequest(2, 1));
+		Assert.True(Host.RunUntil(() => Shows("尚未达到领取条件") && Host.ListUI().Split("尚未达到领取条件").Length == 3, 5f), Host.ListUI());
+		NetworkManager.GetHandler().SendRequest(new GetRewardRequest(GetRewardRequest.PERSONAL, 2));
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().collectionPersonalRewarded.Contains(2), 5f));
+		NetworkManager.GetHandler().SendRequest(new GetRewardRequest(GetRewardRequest.PERSONAL, 2));
+		Assert.True(Host.RunUntil(() => Shows("奖励已领取"), 5f), Host.ListUI());
+		NetworkManager.GetHandler().SendRequest(new GetRewardRequest(GetRewardRequest.PERSONAL, 9));
+		Assert.True(Host.RunUntil(() => Shows("没有这档奖励"), 5f), Host.ListUI());
+		Assert.Equal(1000, GameData.GetInstance().Player.goldCoin);
+	}
 }

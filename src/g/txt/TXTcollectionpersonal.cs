@@ -7,6 +7,7 @@ namespace g.txt
 			public int id;
 			public int need_item_id;
 			public int need_item_num;
+			public int gift_id;
 		}
 
         public static void Load(string path, GTXTStorage storage, TXTcollectionpersonal gtxt)
@@ -29,6 +30,7 @@ namespace g.txt
 			        _need_item_num = "0";
 		        }
 		        temp.need_item_num = int.Parse(_need_item_num);
+		        temp.gift_id = int.Parse(data[3]);
             };
             GTXTStorage.ReadTXT(path, storage, gtxt, execute);
         }

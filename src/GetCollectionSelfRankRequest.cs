@@ -1,0 +1,8 @@
+using com.tellaren.legend.net.protocol;
+
+public class GetCollectionSelfRankRequest : GRequest
+{
+	public GetCollectionSelfRankRequest() : base(1138)
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using com.tellaren.legend.net.protocol;
+
+public class GetCollectionTopRankRequest : GRequest
+{
+	public GetCollectionTopRankRequest() : base(1139)
+	{
+	}
+}
