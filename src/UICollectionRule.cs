@@ -229,9 +229,9 @@ public class UICollectionRule : BaseUGUI
 
     public void SetSelfRank(){
         TXTcollectionpersonal table = CollectionPersonalReader.GetInstance().GetTable(1);
-        // The scan starts at key 1 and runs to Count-1, and keeps the last tier whose
+        // The scan starts at key 1 and runs to Count, and keeps the last tier whose
         // need_item_num is strictly below selfPoint. It falls back to table 1 when none match.
-        for (int i = 1; i < CollectionPersonalReader.GetInstance().TableDic.Count; i++) {
+        for (int i = 1; i <= CollectionPersonalReader.GetInstance().TableDic.Count; i++) {
             if(selfPoint > CollectionPersonalReader.GetInstance().TableDic[i].need_item_num){
                 table = CollectionPersonalReader.GetInstance().TableDic[i];
             }
