@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: the reading of asset files for Resources and AssetBundle: text and bytes as TextAsset, a .prefab.json description as a prefab (with its serialized references), a missing prefab or picture as a blank placeholder.
+// Stand-in for the Unity engine: the reading of asset files for Resources and AssetBundle: text and bytes as TextAsset, a .prefab.json description as a prefab (with its serialized references and a label's "text"), a missing prefab or picture as a blank placeholder.
 using System;
 using System.IO;
 using System.Text.Json;
@@ -135,6 +135,10 @@ namespace UnityEngine
 				{
 					SetReference(go, field.Name, field.Value);
 				}
+			}
+			if (node.TryGetProperty("text", out v))
+			{
+				go.GetComponent<UI.Text>().text = v.GetString();
 			}
 			return go;
 		}
