@@ -64,11 +64,15 @@ public class GameApp
 		EventManagerReader.GetInstance().Load(dir + "eventmanager.txt");
 		StoryReader.GetInstance().Load(dir + "story.txt");
 		HelpButtonReader.GetInstance().Load(dir + "help_button.txt");
+		HelpContentReader.GetInstance().Load(dir + "help_content.txt");
 		ActivityLevelUrlReader.GetInstance().Load(dir + "activitylevelurl.txt");
 		GiftReader.GetInstance().Load(dir + "gift.txt");
 		CollectionAllReader.GetInstance().Load(dir + "collectionall.txt");
 		CollectionPersonalReader.GetInstance().Load(dir + "collectionpersonal.txt");
 		IapReader.GetInstance().Load(dir + "iap.txt");
+		IapEventReader.GetInstance().Load(dir + "iap_event.txt");
+		GoldFingerReader.GetInstance().Load(dir + "gold_finger.txt");
+		ItemMarketReader.GetInstance().Load(dir + "itemmarket.txt");
 		SkillVoiceReader.GetInstance().Load(dir + "voice.txt");
 	}
 }

@@ -47,3 +47,5 @@ namespace legend.tool { }
 namespace Story { }
 namespace Libra.Unity.UI.ScrollList { }
 namespace Libra.Unity.Helper { }
+namespace Qarth { }
+namespace com.library.data.module { }

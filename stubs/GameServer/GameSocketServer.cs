@@ -121,6 +121,30 @@ namespace GameServer
 			}
 		}
 
+		/// <summary>
+		/// The player of a uid that has logged in, or null.
+		/// </summary>
+		public PPlayer GetPlayer(string uid)
+		{
+			lock (m_Lock)
+			{
+				PPlayer player;
+				m_Players.TryGetValue(uid, out player);
+				return player;
+			}
+		}
+
+		/// <summary>
+		/// Every player that has logged in.
+		/// </summary>
+		public List<PPlayer> GetPlayers()
+		{
+			lock (m_Lock)
+			{
+				return new List<PPlayer>(m_Players.Values);
+			}
+		}
+
 		private void Accept()
 		{
 			try
