@@ -17,10 +17,10 @@ namespace GameServer
 	/// </summary>
 	public class ShopHandlers : IRequestHandlers
 	{
-		public const int ERROR_NO_GOLD = 101;
-		public const int ERROR_NO_GEM = 102;
-		public const int ERROR_SOLD_OUT = 103;
-		public const int ERROR_LIMIT = 104;
+		public const int ERROR_NO_GOLD = 111;
+		public const int ERROR_NO_GEM = 112;
+		public const int ERROR_SOLD_OUT = 113;
+		public const int ERROR_LIMIT = 114;
 		public const short BUY_IAP = 2001;
 		private const int MARKET_SLOTS = 6;
 		private const int MONTH_CARD_DAYS = 30;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using GameServer;
 using Libra.Unity;
 using quicksdk;
 using UnityEngine;
@@ -71,8 +72,8 @@ public class EntryTests : TestGame
 		ToServerList();
 		Assert.True(Shows("UIServerList(Clone)/Server2/State \"维护中 10:00-12:00\""), Host.ListUI());
 		Click("UIServerList(Clone)/Server2");
-		WaitFor("UIRefreshArenaRivalDialog/Description \"该服务器正在维护中，请稍后再试\"");
-		Click("UIRefreshArenaRivalDialog/ConfirmBtn");
+		WaitFor("UIRefreshArenaRivalDialog/m_TxtMsg \"该服务器正在维护中，请稍后再试\"");
+		Click("UIRefreshArenaRivalDialog/m_BtnPositive");
 		ToServerList();
 
 		int logins = QuickSDK.getInstance().calls.Count;
@@ -105,6 +106,14 @@ public class EntryTests : TestGame
 		Assert.Equal(10, GameData.GetInstance().Player.initCharacterId);
 		Assert.Contains(QuickSDK.getInstance().calls, c => c.StartsWith("createRole ") && c.EndsWith(" Hero"));
 
+		// The summon tutorial that the pick begins is done, so the next entry goes to the town.
+		NetworkManager.GetHandler().SendRequest(new SetTutorialRequest((byte)TutorialType.DrawCard));
+		Assert.True(RunUntil(() =>
+		{
+			bool done = false;
+			m_Game.ForEachPlayer(p => done |= TutorialHandlers.Finished(p).Contains((byte)TutorialType.DrawCard));
+			return done;
+		}));
 		LegendRoot.GetInstance().GotoEnterGame();
 		ToServerList();
 		Click("UIServerList(Clone)/Server1");

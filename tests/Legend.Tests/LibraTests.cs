@@ -159,7 +159,8 @@ public class LibraTests : IDisposable
 		AutoAlpha pulse = go.AddComponent<AutoAlpha>();
 		pulse.Duration = 1f;
 		pulse.alpha = 0.2f;
-		Host.Step();
+		// Start makes the first tween, whose updater steps it from the next frame on.
+		Host.RunFrames(2);
 		Host.Run(0.5f);
 		Assert.InRange(image.color.a, 0.21f, 0.6f);
 		Host.Run(0.5f);

@@ -1,6 +1,4 @@
 using System;
-using System.Net;
-using System.Net.Http;
 using GameServer;
 using com.tellaren.legend.net.protocol;
 using Libra.Unity;
@@ -9,42 +7,16 @@ using UnityEngine;
 using Xunit;
 
 [Collection("Network")]
-public class ShopTests : IDisposable
+public class ShopTests : TestGame
 {
 	private const string UID = "shop-1";
-	private readonly GameSocketServer m_Game = new GameSocketServer(0);
-	private readonly HttpServer m_Http;
-	private readonly IWebProxy m_OldProxy = HttpClient.DefaultProxy;
 
 	public ShopTests()
 	{
-		FrameworkTests.Reset();
-		m_Game.Start();
-		m_Http = new HttpServer(0, m_Game);
-		m_Http.Start();
-		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + m_Http.Port);
-		ConstantData.ServerId = 1;
+		StartGame(false);
 		ConstantData.UID = UID;
-		ConstantData.GameServerAddress = "127.0.0.1:" + m_Game.Port;
-		GameObject camera = new GameObject("Main Camera");
-		camera.tag = "MainCamera";
-		camera.AddComponent<Camera>();
-		camera.AddComponent<LegendRoot>();
-		Assert.True(Host.RunUntil(() => LegendRoot.GetInstance() != null && GameObject.Find("UITips") != null, 10f), Host.ListUI());
-		LocalizationManager.GetInstance().SetLanguage(SystemLanguage.ChineseSimplified);
-		GameApp.GetInstance().InitConfig();
-		GameData.GetInstance().Clear();
 		NetworkManager.GetHandler().StartToConnect();
 		Assert.True(Host.RunUntil(() => m_Game.GetPlayer(UID) != null, 5f));
-	}
-
-	public void Dispose()
-	{
-		NetworkManager.GetHandler().CloseConection();
-		FrameworkTests.Reset();
-		HttpClient.DefaultProxy = m_OldProxy;
-		m_Http.Stop();
-		m_Game.Stop();
 	}
 
 	/// <summary>
@@ -61,16 +33,6 @@ public class ShopTests : IDisposable
 		return player;
 	}
 
-	private static bool Shows(string text)
-	{
-		return Host.ListUI().Contains(text);
-	}
-
-	private static void Wait(string text)
-	{
-		Assert.True(Host.RunUntil(() => Shows(text), 5f), text + " not in\n" + Host.ListUI());
-	}
-
 	[Fact]
 	public void StoreListShowsTheStoresInsideTheirDatesAndOpensOnlyThoseOfThePlayersLevel()
 	{
@@ -85,7 +47,7 @@ public class ShopTests : IDisposable
 		Host.Step();
 		Assert.Null(UIRootScript.SearchUI("UIShop"));
 		Host.Click("UIStoreList/itemParent/templateObj(Clone)");
-		Wait("UIShop/m_Layout/Item2/Name");
+		WaitFor("UIShop/m_Layout/Item2/Name");
 		Assert.True(Shows("UIShop/m_TxtTitleBg \"道具商店\""), Host.ListUI());
 	}
 
@@ -93,7 +55,7 @@ public class ShopTests : IDisposable
 	{
 		Login(5, gold, gems);
 		LegendRoot.GetInstance().ActiveObj(new LogicNormalShop());
-		Wait("UIShop/m_Layout/Item2/Name");
+		WaitFor("UIShop/m_Layout/Item2/Name");
 		return GameData.GetInstance().GetNormalShopData();
 	}
 
@@ -126,7 +88,7 @@ public class ShopTests : IDisposable
 		Assert.Equal(1000, shop.goodsList[slot].price);
 		Host.Click("UIShop/m_Layout/Item" + slot);
 		Assert.True(Host.RunUntil(() => GameData.GetInstance().money == 4000, 5f));
-		Wait("UIShop/m_ResFuncScript/m_TxtRes \"4000\"");
+		WaitFor("UIShop/m_ResFuncScript/m_TxtRes \"4000\"");
 		Assert.Equal(1, GameData.GetInstance().GetItemNum(1001, GameData.GetInstance().Player.items));
 		Assert.Equal(0, GameData.GetInstance().GetNormalShopData().goodsList[slot].purchaseTimes);
 
@@ -135,7 +97,7 @@ public class ShopTests : IDisposable
 		Assert.True(Host.RunUntil(() => GameData.GetInstance().gem == 10, 5f));
 		Assert.True(GameData.GetInstance().GetNormalShopData().goodsList.TrueForAll(g => g.purchaseTimes == 1));
 		Host.Click("UIShop/m_BtnRefresh");
-		Wait("UIDialog/Message \"钻石不足\"");
+		WaitFor("UIDialog/Message \"钻石不足\"");
 		Assert.Equal(10, GameData.GetInstance().gem);
 	}
 
@@ -144,10 +106,10 @@ public class ShopTests : IDisposable
 	{
 		ShopData shop = OpenMarket(999, 499);
 		Host.Click("UIShop/m_Layout/Item" + Slot(shop, GoodsData.GoodsType.Gold, 1001));
-		Wait("UIDialog/Message \"金币不足\"");
+		WaitFor("UIDialog/Message \"金币不足\"");
 		Host.Click("UIDialog/PositiveBtn");
 		Host.Click("UIShop/m_Layout/Item" + Slot(shop, GoodsData.GoodsType.Gem, 16001));
-		Wait("UIDialog/Message \"钻石不足\"");
+		WaitFor("UIDialog/Message \"钻石不足\"");
 		Assert.Equal(999, GameData.GetInstance().money);
 		Assert.Equal(499, GameData.GetInstance().gem);
 		Assert.Equal(0, GameData.GetInstance().GetItemNum(1001, GameData.GetInstance().Player.items));
@@ -156,7 +118,7 @@ public class ShopTests : IDisposable
 	private static void BuyConfirmed(string item)
 	{
 		Host.Click(item);
-		Wait("UIDialog/Message \"确定购买吗？\"");
+		WaitFor("UIDialog/Message \"确定购买吗？\"");
 		Host.Click("UIDialog/PositiveBtn");
 	}
 
@@ -187,7 +149,7 @@ public class ShopTests : IDisposable
 		Assert.True(Host.RunUntil(() => GameData.GetInstance().gem == 600, 5f));
 
 		LegendRoot.GetInstance().PopPurchaseEnergy();
-		Wait("UIDialog/Message \"花费50钻石购买60体力？\"");
+		WaitFor("UIDialog/Message \"花费50钻石购买60体力？\"");
 		Host.Click("UIDialog/PositiveBtn");
 		Assert.True(Host.RunUntil(() => GameData.GetInstance().playerEnergy == 175, 5f));
 		Assert.Equal(550, GameData.GetInstance().gem);
@@ -246,7 +208,7 @@ public class ShopTests : IDisposable
 		Host.Click("UIIap/m_BtnEsc");
 
 		LegendRoot.GetInstance().PopIAPShop();
-		Wait("UIIAPList/itemParent/templateObj(Clone)/m_TxtPrice \"￥6\"");
+		WaitFor("UIIAPList/itemParent/templateObj(Clone)/m_TxtPrice \"￥6\"");
 		Host.Click("UIIAPList/itemParent/templateObj(Clone)");
 		Host.Step();
 		Assert.True(Shows("UIBuyGemConfirm/numText \"90\""), Host.ListUI());
@@ -258,7 +220,7 @@ public class ShopTests : IDisposable
 		Host.Click("UIIAPList/escBtn");
 
 		LegendRoot.GetInstance().ActiveObj(new LogicUIIapGiftPack());
-		Wait("UIIAPGiftPack/iapBtnText \"￥18  剩余(3/3)\"");
+		WaitFor("UIIAPGiftPack/iapBtnText \"￥18  剩余(3/3)\"");
 		Host.Click("UIIAPGiftPack/iapBtn");
 		AnsweredUnpaid();
 		Host.Click("UIIAPGiftPack/escBtn");
@@ -283,14 +245,14 @@ public class ShopTests : IDisposable
 	{
 		PPlayer player = Login(5, 0, 100);
 		LegendRoot.GetInstance().ActiveObj(new LogicUIIapGiftPack());
-		Wait("UIIAPGiftPack/iapBtnText \"￥18  剩余(3/3)\"");
+		WaitFor("UIIAPGiftPack/iapBtnText \"￥18  剩余(3/3)\"");
 
 		TellarenIap.FrIapUtils.GetInstance().PurchaseCallback(new TellarenIap.FrPurchaseResult { Status = TellarenIap.FrIapStatus.PURCHASE_SUCCESS });
 		ShopHandlers.Paid(m_Game, player, "gift_1");
-		Wait("UIDialog/Message \"购买成功\"");
+		WaitFor("UIDialog/Message \"购买成功\"");
 		Assert.True(Host.RunUntil(() => GameData.GetInstance().gem == 200, 5f));
 		Assert.Equal(10, GameData.GetInstance().awakenstone);
-		Wait("UIIAPGiftPack/iapBtnText \"￥18  剩余(2/3)\"");
+		WaitFor("UIIAPGiftPack/iapBtnText \"￥18  剩余(2/3)\"");
 
 		ShopHandlers.Paid(m_Game, player, "gem_60");
 		Assert.True(Host.RunUntil(() => GameData.GetInstance().gem == 290, 5f));

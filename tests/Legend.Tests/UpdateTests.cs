@@ -11,11 +11,13 @@ public class UpdateTests : IDisposable
 
 	public UpdateTests()
 	{
+		TestGame.Reset();
 		Directory.CreateDirectory(m_Dir);
 	}
 
 	public void Dispose()
 	{
+		TestGame.Reset();
 		Directory.Delete(m_Dir, true);
 	}
 
