@@ -2,7 +2,7 @@ using Libra.Unity.UI;
 
 /// <summary>
 /// The update screen: how many packages are downloaded and how far the current one is, then the
-/// unpacking. Opened on the stack, or on its own with Create and Close.
+/// unpacking, from the frame it opens. Opened on the stack, or on its own with Create and Close.
 /// </summary>
 public class LogicAssetsLoad : LIBUnityUIObj<UIAssetsLoad>
 {
@@ -27,6 +27,7 @@ public class LogicAssetsLoad : LIBUnityUIObj<UIAssetsLoad>
 		base.OnCreate();
 		SetPrefab("UI/Login/UIAssetsLoad", string.Empty);
 		UIScript.onUpdate = Refresh;
+		Refresh();
 	}
 
 	private void Refresh()

@@ -40,9 +40,22 @@ public abstract class TestGame : IDisposable
 	protected readonly GameSocketServer m_Game = new GameSocketServer(0);
 	protected readonly HttpServer m_Http;
 	protected GameObject m_Camera;
-	private readonly string m_DataDir = Path.Combine(Path.GetTempPath(), "legend-test-" + Guid.NewGuid().ToString("N"));
+	private static readonly string s_DataRoot = Path.Combine(AppContext.BaseDirectory, "test-data");
+	private readonly string m_DataDir = Path.Combine(s_DataRoot, Guid.NewGuid().ToString("N"));
 	private static readonly IWebProxy s_Proxy = HttpClient.DefaultProxy;
 	private static readonly IWebProxy s_WebProxy = WebRequest.DefaultWebProxy;
+
+	/// <summary>
+	/// The data folders of the last run go; those of this run stay until the next, as the game's
+	/// download and unpacking threads may outlive a test.
+	/// </summary>
+	static TestGame()
+	{
+		if (Directory.Exists(s_DataRoot))
+		{
+			Directory.Delete(s_DataRoot, true);
+		}
+	}
 
 	protected TestGame()
 	{
@@ -63,7 +76,6 @@ public abstract class TestGame : IDisposable
 		Reset();
 		m_Http.Stop();
 		m_Game.Stop();
-		Directory.Delete(m_DataDir, true);
 	}
 
 	/// <summary>
