@@ -26,15 +26,15 @@ public abstract class TestGame : IDisposable
 	private const BindingFlags k_Statics = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
 	/// <summary>
-	/// The game's process-wide state; a field with an initial value of its own is not here.
+	/// The game's process-wide state, whose static fields all start empty. Statics that hold an engine
+	/// object alone (LegendRoot's, the UI root's, the audio's) are not here: a destroyed one is null.
 	/// </summary>
 	private static readonly Type[] s_Singletons =
 	{
-		typeof(LegendRoot), typeof(NetworkManager), typeof(GameData), typeof(UserData), typeof(PlayerData),
-		typeof(BattleOriginalInfo), typeof(TutorialManager), typeof(TutorialManagerHelper), typeof(LegendTutorial),
-		typeof(TapObjectScript), typeof(MouseCameraScript), typeof(LogicAnnouncementList), typeof(LogicBanner),
-		typeof(UIDrawCardBase), typeof(FileUpdateManager), typeof(TimeUtil), typeof(QKHandle), typeof(ExternMsgCallback),
-		typeof(UIRootScript), typeof(AudioManager), typeof(quicksdk.QuickSDK),
+		typeof(NetworkManager), typeof(GameData), typeof(UserData), typeof(PlayerData), typeof(BattleOriginalInfo),
+		typeof(TutorialManager), typeof(TutorialManagerHelper), typeof(LegendTutorial), typeof(TapObjectScript),
+		typeof(MouseCameraScript), typeof(LogicAnnouncementList), typeof(LogicBanner), typeof(UIDrawCardBase),
+		typeof(FileUpdateManager), typeof(TimeUtil), typeof(QKHandle), typeof(ExternMsgCallback), typeof(quicksdk.QuickSDK),
 	};
 
 	protected readonly GameSocketServer m_Game = new GameSocketServer(0);
@@ -109,6 +109,7 @@ public abstract class TestGame : IDisposable
 				}
 			}
 		}
+		// LIBWWW makes its request host once, when the type is first used.
 		GameObject www = new GameObject("WWW");
 		typeof(LIBWWW).GetField("k_WWWScript", k_Statics).SetValue(null, www.AddComponent<LIBWWW.WWWProcess>());
 		ConstantData.UID = string.Empty;
