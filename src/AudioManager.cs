@@ -55,6 +55,11 @@ public class AudioManager : MonoBehaviour
 		}
 	}
 
+	public void StopMusic()
+	{
+		m_Music.Stop();
+	}
+
 	private void StartMusic(AudioClip clip)
 	{
 		if (clip == m_Music.clip && m_Music.isPlaying)

@@ -9,6 +9,11 @@ using UnityEngine;
 /// </summary>
 public class ComLevelObj : LIBObj
 {
+	/// <summary>
+	/// Set once the scene's resources are ready; the level counts as loaded from then on.
+	/// </summary>
+	protected bool isPreloadResource;
+
 	protected void LoadLevelByAssetbundle(string levelName)
 	{
 		UIRootScript.SetLevelLoading(true);
@@ -27,11 +32,16 @@ public class ComLevelObj : LIBObj
 			yield break;
 		}
 		OnPreloadResource();
+		while (!isPreloadResource)
+		{
+			yield return null;
+		}
 		OnLevelLoadFinish();
 	}
 
 	protected virtual void OnPreloadResource()
 	{
+		isPreloadResource = true;
 	}
 
 	protected virtual void OnLevelLoadFinish()

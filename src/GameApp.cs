@@ -9,6 +9,11 @@ public class GameApp
 
 	public bool isEmu;
 
+	/// <summary>
+	/// The battle being fought, or null.
+	/// </summary>
+	public BattleManager battleManager;
+
 	public static GameApp GetInstance()
 	{
 		if (m_Instance == null)

@@ -27,6 +27,11 @@ public class GameData
 	public List<PCharacter> originalInFormationCharConst = new List<PCharacter>();
 	public List<PCharacter> tempInFormationChars = new List<PCharacter>();
 
+	/// <summary>
+	/// Set while a battle runs: level-ups wait for its settlement.
+	/// </summary>
+	public bool ignoreLevelUpUI;
+
 	private Dictionary<int, FormationList> m_Formations = new Dictionary<int, FormationList>();
 
 	public static GameData GetInstance()
@@ -93,5 +98,21 @@ public class GameData
 				tempInFormationChars.Add(c);
 			}
 		}
+	}
+
+	/// <summary>
+	/// The count of the item template in the list.
+	/// </summary>
+	public int GetItemNum(int templateId, List<PItem> items)
+	{
+		int num = 0;
+		foreach (PItem item in items)
+		{
+			if (item.itemId == templateId)
+			{
+				num += item.num;
+			}
+		}
+		return num;
 	}
 }

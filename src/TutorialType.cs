@@ -1,0 +1,7 @@
+/// <summary>
+/// The tutorials.
+/// </summary>
+public enum TutorialType
+{
+	FirstBattle,
+}
