@@ -10,7 +10,7 @@ using UnityEngine;
 public class ComLevelObj : LIBObj
 {
 	/// <summary>
-	/// Set once the scene's resources are ready; the level counts as loaded from then on.
+	/// Set by a level once the resources of its scene are ready.
 	/// </summary>
 	protected bool isPreloadResource;
 
@@ -32,16 +32,11 @@ public class ComLevelObj : LIBObj
 			yield break;
 		}
 		OnPreloadResource();
-		while (!isPreloadResource)
-		{
-			yield return null;
-		}
 		OnLevelLoadFinish();
 	}
 
 	protected virtual void OnPreloadResource()
 	{
-		isPreloadResource = true;
 	}
 
 	protected virtual void OnLevelLoadFinish()
