@@ -9,6 +9,14 @@ using UnityEngine;
 /// </summary>
 public class FormationScript : MonoBehaviour
 {
+	public delegate void CheckIndex(int index);
+
+	public static bool EnableTutorialTapCharacter;
+
+	public static bool EnableTutorialBlock;
+
+	public CheckIndex onCheckCharacter;
+
 	public bool isCharLoading;
 
 	public void ShowCharacters(PCharacter[] characters)

@@ -34,6 +34,25 @@ public class GameData
 
 	private Dictionary<int, FormationList> m_Formations = new Dictionary<int, FormationList>();
 
+	public int playerLv
+	{
+		get
+		{
+			return Player.lv;
+		}
+	}
+
+	/// <summary>
+	/// A player who has not yet picked the first character.
+	/// </summary>
+	public bool isFirstEnter
+	{
+		get
+		{
+			return Player.initCharacterId == 0;
+		}
+	}
+
 	public static GameData GetInstance()
 	{
 		if (s_Instance == null)

@@ -28,3 +28,6 @@ namespace legend.ui.command.view { }
 namespace g.formationMode { }
 namespace g.level { }
 namespace GameSharedLibrary.code { }
+namespace g.data { }
+namespace g.definition { }
+namespace g.core { }
