@@ -37,6 +37,11 @@ public class GameData
 	/// </summary>
 	public bool ignoreLevelUpUI;
 
+	/// <summary>
+	/// Sweeps of each level today.
+	/// </summary>
+	public Dictionary<int, int> quickVictoryTimes = new Dictionary<int, int>();
+
 	private Dictionary<int, FormationList> m_Formations = new Dictionary<int, FormationList>();
 
 	public int playerLv
@@ -73,6 +78,7 @@ public class GameData
 	public void Clear()
 	{
 		Player = null;
+		m_Formations.Clear();
 		m_NewCharacterIds.Clear();
 	}
 
@@ -236,5 +242,12 @@ public class GameData
 			}
 		}
 		return num;
+	}
+
+	public int GetAlreadyQuickVictoryTimes(int levelId)
+	{
+		int times;
+		quickVictoryTimes.TryGetValue(levelId, out times);
+		return times;
 	}
 }

@@ -33,6 +33,22 @@ namespace GameServer
 		private readonly Dictionary<string, PPlayer> m_Players = new Dictionary<string, PPlayer>();
 		private readonly List<Stream> m_Clients = new List<Stream>();
 
+		/// <summary>
+		/// Called with each player made at a first login, under the server's lock.
+		/// </summary>
+		public event Action<PPlayer> onNewPlayer;
+
+		/// <summary>
+		/// The players known; read under the server's lock (by a handler).
+		/// </summary>
+		public IEnumerable<PPlayer> Players
+		{
+			get
+			{
+				return m_Players.Values;
+			}
+		}
+
 		public GameSocketServer(int port)
 		{
 			m_Listener = new TcpListener(IPAddress.Loopback, port);
@@ -192,6 +208,10 @@ namespace GameServer
 					player.registerTime = DateTime.UtcNow.AddMilliseconds(GProtocolFactory.OffsetMillisecond);
 					player.character = new List<PCharacter>();
 					player.items = new List<PItem>();
+					if (onNewPlayer != null)
+					{
+						onNewPlayer(player);
+					}
 					m_Players[login.uid] = player;
 				}
 				return player;

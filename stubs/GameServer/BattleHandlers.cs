@@ -1,0 +1,357 @@
+// Stand-in for the game's servers: the companions, the formations, the level battles (started on the tables, settled by the battle engine) and the daily levels' attempts.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using com.tellaren.legend.net.protocol;
+using g.formula;
+using legend.battle.logic;
+
+namespace GameServer
+{
+	/// <summary>
+	/// A battle start spends the level's energy and answers [0, battle id, seed, enemy waves, the
+	/// player's changed fields]; the orders sent at its end (1017) settle it by playing the same
+	/// battle on the battle engine with the same seed and orders: a win gives the level's exp,
+	/// gold and drops. The settlement is pushed (8: [0, the player after it, won]), then the
+	/// player's changes (3). Refusals answer an error code alone.
+	/// </summary>
+	public class BattleHandlers : IRequestHandlers
+	{
+		public const short SAVE_FORMATION = 1011;
+		public const short START_BATTLE = 1014;
+		public const short GET_SIX_MAN = 1015;
+		public const short SEND_ORDERS = 1017;
+		public const short START_DAILY_LEVEL = 1031;
+		public const short START_PROP_LEVEL = 1032;
+		public const short START_ACTIVITY_LEVEL = 1033;
+		public const short CHECK_BATTLE_VALID = 1084;
+		public const short BUY_DAILY_LEVEL_TIMES = 1149;
+		public const short BATTLE_RESULT = 8;
+		public const short UPDATE_PLAYER = 3;
+		public const int ERROR_REFUSED = 3;
+		public const int ERROR_NO_ENERGY = 4;
+		public const int ERROR_NO_TIMES = 5;
+
+		private class Battle
+		{
+			public string id;
+			public int type;
+			public int levelId;
+			public int difficulty;
+			public long seed;
+			public List<int> waves;
+			public PCharacter[] attackers = new PCharacter[6];
+		}
+
+		private class PlayerState
+		{
+			public Dictionary<int, List<int>> formations = new Dictionary<int, List<int>>();
+			public List<PCharacter> sixMan = new List<PCharacter>();
+			public Battle battle;
+		}
+
+		private readonly Dictionary<PPlayer, PlayerState> m_States = new Dictionary<PPlayer, PlayerState>();
+		private readonly Random m_Random = new Random();
+		private GameSocketServer m_Server;
+
+		public void Register(GameSocketServer server)
+		{
+			GameApp.GetInstance().InitConfig();
+			m_Server = server;
+			server.onNewPlayer += NewPlayer;
+			server.Register(GET_SIX_MAN, GetSixMan);
+			server.Register(SAVE_FORMATION, SaveFormation);
+			server.Register(START_BATTLE, (p, v) => Start(p, v, ConstantData.BT_PlotlineBattle));
+			server.Register(START_DAILY_LEVEL, (p, v) => Start(p, v, ConstantData.BT_DailyBattle));
+			server.Register(START_PROP_LEVEL, (p, v) => Start(p, v, ConstantData.BT_PropBattle));
+			server.Register(START_ACTIVITY_LEVEL, (p, v) => Start(p, v, ConstantData.BT_ActivityBattle));
+			server.Register(SEND_ORDERS, SendOrders);
+			server.Register(CHECK_BATTLE_VALID, (p, v) => new object[] { 0, State(p).battle != null && State(p).battle.id == (string)v[0] });
+			server.Register(BUY_DAILY_LEVEL_TIMES, BuyDailyLevelTimes);
+		}
+
+		/// <summary>
+		/// A new player starts with the energy of level 1.
+		/// </summary>
+		private static void NewPlayer(PPlayer player)
+		{
+			player.playerFight = new PPlayerFight();
+			player.playerFight.energy = GFormula.runIntFormula(ConstantData.Frm_Energy, player.lv);
+			player.levels = new List<PLevel>();
+		}
+
+		private PlayerState State(PPlayer player)
+		{
+			PlayerState state;
+			if (!m_States.TryGetValue(player, out state))
+			{
+				state = new PlayerState();
+				m_States[player] = state;
+			}
+			return state;
+		}
+
+		/// <summary>
+		/// [0, companions]: the strongest character of every other player.
+		/// </summary>
+		private object[] GetSixMan(PPlayer player, List<object> values)
+		{
+			List<PCharacter> list = new List<PCharacter>();
+			foreach (PPlayer other in m_Server.Players)
+			{
+				if (other == player || other.character == null || other.character.Count == 0)
+				{
+					continue;
+				}
+				PCharacter best = other.character[0];
+				foreach (PCharacter c in other.character)
+				{
+					if (c.lv > best.lv)
+					{
+						best = c;
+					}
+				}
+				PCharacter companion = new PCharacter();
+				companion.copyfrom(best);
+				companion.playerId = other.pid;
+				companion.playerName = other.name;
+				companion.playerLv = other.lv;
+				list.Add(companion);
+			}
+			State(player).sixMan = list;
+			return new object[] { 0, list };
+		}
+
+		/// <summary>
+		/// [index, six places]: every placed id must be the player's, and one at least placed.
+		/// </summary>
+		private object[] SaveFormation(PPlayer player, List<object> values)
+		{
+			List<int> places = values[1] as List<int>;
+			if (places == null || places.Count != 6 || Attackers(player, places) == null)
+			{
+				return new object[] { ERROR_REFUSED };
+			}
+			State(player).formations[(int)values[0]] = places;
+			return new object[] { 0 };
+		}
+
+		private static PCharacter[] Attackers(PPlayer player, List<int> places)
+		{
+			PCharacter[] attackers = new PCharacter[6];
+			int count = 0;
+			for (int i = 0; i < 6; i++)
+			{
+				if (places[i] != 0)
+				{
+					attackers[i] = player.character.Find(c => c.id == places[i]);
+					if (attackers[i] == null)
+					{
+						return null;
+					}
+					count++;
+				}
+			}
+			return count == 0 ? null : attackers;
+		}
+
+		/// <summary>
+		/// [level, companion's player id, companion's place, formation index, six places,
+		/// difficulty].
+		/// </summary>
+		private object[] Start(PPlayer player, List<object> values, int type)
+		{
+			int levelId = (int)values[0];
+			int difficulty = values.Count > 5 ? (int)values[5] : 1;
+			LevelBattleData level = LevelBattleData.Get(type, levelId, difficulty);
+			PCharacter[] attackers = Attackers(player, values[4] as List<int>);
+			if (level == null || attackers == null)
+			{
+				return new object[] { ERROR_REFUSED };
+			}
+			sbyte[] friend = values[1] as sbyte[];
+			int friendPos = (int)values[2];
+			if (friend != null && friendPos >= 0 && friendPos < 6)
+			{
+				PCharacter companion = State(player).sixMan.Find(c => SameId(c.playerId, friend));
+				if (companion == null || attackers[friendPos] != null)
+				{
+					return new object[] { ERROR_REFUSED };
+				}
+				attackers[friendPos] = companion;
+			}
+			PLevel daily = null;
+			if (type == ConstantData.BT_DailyBattle)
+			{
+				g.txt.TXTFactory.TXTleveldaily row = LevelDailyReader.GetInstance().GetTable(levelId);
+				daily = DailyGroup(player, row.group);
+				if (player.lv < row.player_level_limit)
+				{
+					return new object[] { ERROR_REFUSED };
+				}
+				if (daily.point >= row.limit + daily.buycount)
+				{
+					return new object[] { ERROR_NO_TIMES };
+				}
+			}
+			if (player.playerFight.energy < level.cost)
+			{
+				return new object[] { ERROR_NO_ENERGY };
+			}
+			player.playerFight.energy -= level.cost;
+			Battle battle = new Battle();
+			battle.id = Guid.NewGuid().ToString("N");
+			battle.type = type;
+			battle.levelId = levelId;
+			battle.difficulty = difficulty;
+			battle.seed = m_Random.Next();
+			battle.waves = level.waves;
+			battle.attackers = attackers;
+			State(player).battle = battle;
+			PPlayer changes = new PPlayer();
+			changes.playerFight = new PPlayerFight();
+			changes.playerFight.energy = player.playerFight.energy;
+			if (daily != null)
+			{
+				daily.point++;
+				changes.levels = new List<PLevel> { daily };
+			}
+			return new object[] { 0, battle.id, battle.seed, battle.waves, changes };
+		}
+
+		private static bool SameId(sbyte[] a, sbyte[] b)
+		{
+			return a != null && b != null && ((ReadOnlySpan<sbyte>)a).SequenceEqual(b);
+		}
+
+		/// <summary>
+		/// The player's record of a daily level group: attempts used (point) and bought (buycount).
+		/// </summary>
+		private static PLevel DailyGroup(PPlayer player, int group)
+		{
+			PLevel level = player.levels.Find(l => l.groupId == group);
+			if (level == null)
+			{
+				level = new PLevel();
+				level.groupId = group;
+				level.point = 0;
+				level.buycount = 0;
+				player.levels.Add(level);
+			}
+			return level;
+		}
+
+		/// <summary>
+		/// [battle id, packed orders]: the battle is played again here and settled.
+		/// </summary>
+		private object[] SendOrders(PPlayer player, List<object> values)
+		{
+			Battle battle = State(player).battle;
+			if (battle == null || battle.id != (string)values[0])
+			{
+				return new object[] { ERROR_REFUSED };
+			}
+			State(player).battle = null;
+			BattleRunner runner = new BattleRunner(battle.seed, battle.attackers, battle.waves, battle.levelId);
+			runner.Run(values[1] as List<int> ?? new List<int>());
+			bool win = runner.battleManager.GPlayer.winTeam == 0;
+			PPlayer changes = new PPlayer();
+			if (win)
+			{
+				Settle(player, battle, changes);
+			}
+			PPlayer after = new PPlayer();
+			after.lv = player.lv;
+			after.exp = player.exp;
+			after.goldCoin = player.goldCoin;
+			after.character = new List<PCharacter>();
+			foreach (PCharacter c in battle.attackers)
+			{
+				if (c != null && player.character.Contains(c))
+				{
+					after.character.Add(c);
+				}
+			}
+			after.items = player.items;
+			after.playerFight = player.playerFight;
+			m_Server.Push(BATTLE_RESULT, 0, after, win);
+			m_Server.Push(UPDATE_PLAYER, 0, changes);
+			return new object[] { 0 };
+		}
+
+		/// <summary>
+		/// The level's exp to the player (levels up by the player_exp formula), its play exp to the
+		/// player's characters of the battle, its gold, and one of each of its drops.
+		/// </summary>
+		private static void Settle(PPlayer player, Battle battle, PPlayer changes)
+		{
+			LevelBattleData level = LevelBattleData.Get(battle.type, battle.levelId, battle.difficulty);
+			player.exp += level.exp;
+			player.goldCoin += level.money;
+			changes.lv = player.lv;
+			changes.exp = player.exp;
+			changes.goldCoin = player.goldCoin;
+			changes.character = new List<PCharacter>();
+			foreach (PCharacter c in battle.attackers)
+			{
+				if (c != null && player.character.Contains(c))
+				{
+					CharacterData.LevelUp(c, level.playExp, CharacterData.MaxLv(c));
+					changes.character.Add(c);
+				}
+			}
+			changes.items = new List<PItem>();
+			if (battle.type == ConstantData.BT_PlotlineBattle)
+			{
+				g.txt.TXTFactory.TXTlevel row = LevelReader.GetInstance().GetTable(battle.levelId, battle.difficulty);
+				foreach (int drop in new[] { row.drop_icon1, row.drop_icon2, row.drop_icon3, row.drop_icon4 })
+				{
+					if (drop != 0)
+					{
+						changes.items.Add(AddItem(player, drop));
+					}
+				}
+			}
+		}
+
+		private static PItem AddItem(PPlayer player, int itemId)
+		{
+			PItem item = player.items.Find(i => i.itemId == itemId);
+			if (item == null)
+			{
+				item = new PItem();
+				item.id = player.items.Count == 0 ? 1 : player.items.ConvertAll(i => i.id).Max() + 1;
+				item.itemId = itemId;
+				item.num = 0;
+				player.items.Add(item);
+			}
+			item.num++;
+			return item;
+		}
+
+		/// <summary>
+		/// [daily level]: one more attempt at its group for the daily_level_buy_price gems, at most
+		/// daily_level_buy_max_times a day.
+		/// </summary>
+		private object[] BuyDailyLevelTimes(PPlayer player, List<object> values)
+		{
+			g.txt.TXTFactory.TXTleveldaily row = LevelDailyReader.GetInstance().GetTable((int)values[0]);
+			if (row == null)
+			{
+				return new object[] { ERROR_REFUSED };
+			}
+			PLevel daily = DailyGroup(player, row.group);
+			int price = GFormula.runIntFormula(ConstantData.Frm_Daily_Price, daily.buycount);
+			if (daily.buycount >= GFormula.runIntFormula(ConstantData.Frm_Daily_Max_Buy_Times) || player.gameCoin < price)
+			{
+				return new object[] { ERROR_REFUSED };
+			}
+			player.gameCoin -= price;
+			daily.buycount++;
+			PPlayer changes = new PPlayer();
+			changes.gameCoin = player.gameCoin;
+			changes.levels = new List<PLevel> { daily };
+			return new object[] { 0, changes };
+		}
+	}
+}

@@ -1,0 +1,127 @@
+using System;
+using com.tellaren.legend.net.protocol;
+using GameServer;
+using Libra.Unity;
+using UnityEngine;
+using Xunit;
+
+[Collection("Network")]
+public class LevelTests : IDisposable
+{
+	private readonly GameSocketServer m_Game = new GameSocketServer(0);
+
+	public LevelTests()
+	{
+		FrameworkTests.Reset();
+		m_Game.Register(1012, (player, values) =>
+		{
+			if (player.character.Count == 0)
+			{
+				player.character.Add(Character(1, 1, 10));
+				player.character.Add(Character(2, 2, 10));
+			}
+			return new object[] { 0, player };
+		});
+		m_Game.Start();
+		ConstantData.ServerId = 1;
+		ConstantData.UID = "level-" + Guid.NewGuid();
+		ConstantData.GameServerAddress = "127.0.0.1:" + m_Game.Port;
+		SceneManager3D.turnTime = 0.1f;
+		GameObject camera = new GameObject("Main Camera");
+		camera.AddComponent<Camera>();
+		camera.AddComponent<LegendRoot>();
+		Assert.True(Host.RunUntil(() => LegendRoot.GetInstance() != null, 10f));
+		GameData.GetInstance().Clear();
+		NetworkManager.GetHandler().StartToConnect();
+		NetworkManager.GetHandler().SendRequest(new GetPlayerDataRequest());
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().Player != null, 10f));
+		BattleReconnecter.BattleOverRecord(BattleReconnecter.GetRepIndex());
+	}
+
+	public void Dispose()
+	{
+		NetworkManager.GetHandler().CloseConection();
+		FrameworkTests.Reset();
+		m_Game.Stop();
+	}
+
+	private static PCharacter Character(int id, int characterId, int lv)
+	{
+		PCharacter c = new PCharacter();
+		c.id = id;
+		c.characterId = characterId;
+		c.lv = lv;
+		c.exp = 0;
+		c.skill1Lv = 1;
+		c.skill2Lv = 1;
+		return c;
+	}
+
+	private static bool Shows(string text)
+	{
+		return Host.ListUI().Contains(text);
+	}
+
+	/// <summary>
+	/// The battle button takes taps 500 ms (real time) apart.
+	/// </summary>
+	private static void ClickBattle()
+	{
+		System.Threading.Thread.Sleep(600);
+		Click("UIChooseArmy/battleBtn");
+	}
+
+	private static void Click(string path)
+	{
+		Host.Step();
+		Host.Click(path);
+		Host.RunUntil(() => false, 0.6f);
+	}
+
+	/// <summary>
+	/// From the level to the formation (no companion), the knight placed.
+	/// </summary>
+	private static void OpenFormation()
+	{
+		BattleOriginalInfo.GetInstance().BattleType = ConstantData.BT_PlotlineBattle;
+		BattleOriginalInfo.GetInstance().equipmentAndCharacterAblityUp = 0;
+		GoIntoBattle.GetInstace().GotoSixMan(1, 0);
+		Assert.True(Host.RunUntil(() => Shows("UISixMan/skipBtn"), 5f), Host.ListUI());
+		Click("UISixMan/skipBtn");
+		Assert.True(Shows("UIFormationNew/m_Characters/Item0 [tap]"), Host.ListUI());
+		Assert.True(Shows("UIFormationNew/m_Characters/Item1/Name \"Mage Lv10\""), Host.ListUI());
+	}
+
+	[Fact]
+	public void FormationRefusesAnEmptySquadAndSavesAPlacedOne()
+	{
+		OpenFormation();
+		ClickBattle();
+		Assert.Equal(51, EnergyManager.GetEnergy());
+		Click("UIFormationNew/m_Characters/Item0");
+		Assert.True(Shows("UIFormationNew/m_Places/Item0/Name \"Knight Lv10\""), Host.ListUI());
+		Click("UIFormationNew/m_Places/Item0");
+		Click("UIFormationNew/m_Characters/Item1");
+		Click("UIChooseArmy/escBtn");
+		Assert.True(Host.RunUntil(() => !Shows("UIFormationNew"), 5f), Host.ListUI());
+		Assert.Equal(new[] { 2, 0, 0, 0, 0, 0 }, GameData.GetInstance().GetFormation(0).positions);
+	}
+
+	[Fact]
+	public void BattleFromALevelIsFoughtSettledByTheServerAndReturns()
+	{
+		OpenFormation();
+		Click("UIFormationNew/m_Characters/Item0");
+		ClickBattle();
+		Assert.True(Host.RunUntil(() => Shows("HUDBattle/Pos6"), 5f), Host.ListUI());
+		Assert.Equal(51 - 6, EnergyManager.GetEnergy());
+		Assert.True(Shows("HUDBattle/Pos0 \"Knight HP"), Host.ListUI());
+		Assert.True(Host.RunUntil(() => Shows("UISettlement/m_Result \"胜利\""), 20f), Host.ListUI());
+		Assert.True(Shows("Gold +120"), Host.ListUI());
+		Click("UISettlement/backBtn");
+		Assert.True(Host.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == ConstantData.LEVEL_MAP, 5f));
+		Assert.Equal(120, GameData.GetInstance().Player.goldCoin);
+		Assert.Equal(1, GameData.GetInstance().GetItemNum(1001, GameData.GetInstance().Player.items));
+		Assert.False(BattleReconnecter.IsBattleStart());
+	}
+}
