@@ -250,4 +250,23 @@ public class GameData
 		quickVictoryTimes.TryGetValue(levelId, out times);
 		return times;
 	}
+
+	/// <summary>
+	/// The gems (the paid game coin).
+	/// </summary>
+	public int gem
+	{
+		get
+		{
+			return Player.gameCoin;
+		}
+	}
+
+	/// <summary>
+	/// The player's record of the daily level group, or null before its first battle.
+	/// </summary>
+	public PLevel GetLevelByGroupID(int groupId)
+	{
+		return Player.levels == null ? null : Player.levels.Find(l => l.groupId == groupId);
+	}
 }

@@ -55,4 +55,12 @@ public class TimeUtil
 	{
 		return new DateTime(1970, 1, 1).AddSeconds(stamp).AddMilliseconds(m_OffsetMillisecond);
 	}
+
+	/// <summary>
+	/// Whether the server's time is past the stamp (milliseconds since 1970, server time zone).
+	/// </summary>
+	public static bool IsSeverTimeLater(long ms)
+	{
+		return GetNetworkTime() > new DateTime(1970, 1, 1).AddMilliseconds(ms + m_OffsetMillisecond);
+	}
 }

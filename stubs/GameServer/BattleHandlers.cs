@@ -225,7 +225,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The player's record of a daily level group: attempts used (point) and bought (buycount).
+		/// The player's record of a daily level group today: attempts used (point) and bought
+		/// (buycount), both back to 0 when the day (endTime, ms since 1970) is over.
 		/// </summary>
 		private static PLevel DailyGroup(PPlayer player, int group)
 		{
@@ -234,9 +235,14 @@ namespace GameServer
 			{
 				level = new PLevel();
 				level.groupId = group;
+				player.levels.Add(level);
+			}
+			long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+			if (level.endTime <= now)
+			{
 				level.point = 0;
 				level.buycount = 0;
-				player.levels.Add(level);
+				level.endTime = new DateTimeOffset(DateTime.Today.AddDays(1)).ToUnixTimeMilliseconds();
 			}
 			return level;
 		}
@@ -341,7 +347,7 @@ namespace GameServer
 				return new object[] { ERROR_REFUSED };
 			}
 			PLevel daily = DailyGroup(player, row.group);
-			int price = GFormula.runIntFormula(ConstantData.Frm_Daily_Price, daily.buycount);
+			int price = GFormula.runIntFormula(ConstantData.Frm_Daily_Price, daily.buycount + 1);
 			if (daily.buycount >= GFormula.runIntFormula(ConstantData.Frm_Daily_Max_Buy_Times) || player.gameCoin < price)
 			{
 				return new object[] { ERROR_REFUSED };

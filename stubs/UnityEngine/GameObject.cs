@@ -238,6 +238,10 @@ namespace UnityEngine
 				{
 					f.SetValue(component, Activator.CreateInstance(t));
 				}
+				else if (t == typeof(RectOffset) || (t.IsClass && !typeof(Object).IsAssignableFrom(t) && t.IsDefined(typeof(SerializableAttribute), false) && t.GetConstructor(Type.EmptyTypes) != null))
+				{
+					f.SetValue(component, Activator.CreateInstance(t));
+				}
 			}
 		}
 

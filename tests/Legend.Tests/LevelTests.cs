@@ -9,24 +9,36 @@ using Xunit;
 public class LevelTests : IDisposable
 {
 	private readonly GameSocketServer m_Game = new GameSocketServer(0);
+	private readonly string m_Uid = "level-" + Guid.NewGuid();
 
 	public LevelTests()
 	{
-		FrameworkTests.Reset();
 		m_Game.Register(1012, (player, values) =>
 		{
 			if (player.character.Count == 0)
 			{
 				player.character.Add(Character(1, 1, 10));
 				player.character.Add(Character(2, 2, 10));
+				player.gameCoin = 100;
 			}
 			return new object[] { 0, player };
 		});
 		m_Game.Start();
-		ConstantData.ServerId = 1;
-		ConstantData.UID = "level-" + Guid.NewGuid();
-		ConstantData.GameServerAddress = "127.0.0.1:" + m_Game.Port;
 		SceneManager3D.turnTime = 0.1f;
+		BattleOriginalInfo.GetInstance().equipmentAndCharacterAblityUp = 0;
+		Enter();
+		BattleReconnecter.BattleOverRecord(BattleReconnecter.GetRepIndex());
+	}
+
+	/// <summary>
+	/// The game starts and the player's data comes.
+	/// </summary>
+	private void Enter()
+	{
+		FrameworkTests.Reset();
+		ConstantData.ServerId = 1;
+		ConstantData.UID = m_Uid;
+		ConstantData.GameServerAddress = "127.0.0.1:" + m_Game.Port;
 		GameObject camera = new GameObject("Main Camera");
 		camera.AddComponent<Camera>();
 		camera.AddComponent<LegendRoot>();
@@ -35,7 +47,6 @@ public class LevelTests : IDisposable
 		NetworkManager.GetHandler().StartToConnect();
 		NetworkManager.GetHandler().SendRequest(new GetPlayerDataRequest());
 		Assert.True(Host.RunUntil(() => GameData.GetInstance().Player != null, 10f));
-		BattleReconnecter.BattleOverRecord(BattleReconnecter.GetRepIndex());
 	}
 
 	public void Dispose()
@@ -84,7 +95,6 @@ public class LevelTests : IDisposable
 	private static void OpenFormation()
 	{
 		BattleOriginalInfo.GetInstance().BattleType = ConstantData.BT_PlotlineBattle;
-		BattleOriginalInfo.GetInstance().equipmentAndCharacterAblityUp = 0;
 		GoIntoBattle.GetInstace().GotoSixMan(1, 0);
 		Assert.True(Host.RunUntil(() => Shows("UISixMan/skipBtn"), 5f), Host.ListUI());
 		Click("UISixMan/skipBtn");
@@ -123,5 +133,65 @@ public class LevelTests : IDisposable
 		Assert.Equal(120, GameData.GetInstance().Player.goldCoin);
 		Assert.Equal(1, GameData.GetInstance().GetItemNum(1001, GameData.GetInstance().Player.items));
 		Assert.False(BattleReconnecter.IsBattleStart());
+	}
+
+	[Fact]
+	public void BattleLeftBeforeItsEndIsFoughtAgainWhenTheServerStillHoldsIt()
+	{
+		OpenFormation();
+		Click("UIFormationNew/m_Characters/Item0");
+		ClickBattle();
+		Assert.True(Host.RunUntil(() => Shows("HUDBattle/Pos6"), 5f), Host.ListUI());
+		Assert.True(BattleReconnecter.IsBattleStart());
+		NetworkManager.GetHandler().CloseConection();
+		Enter();
+
+		CheckBattleValidResponse check = null;
+		NetworkManager.GetHandler().RegisterResponseReceiver(1084, r => check = (CheckBattleValidResponse)r);
+		NetworkManager.GetHandler().SendRequest(new CheckBattleValidRequest(BattleReconnecter.GetBattleID()));
+		Assert.True(Host.RunUntil(() => check != null, 5f));
+		Assert.True(check.isValid);
+		BattleReconnecter.SetDataToBattleOriginalInfo(BattleReconnecter.GetRepIndex());
+		Assert.True(BattleOriginalInfo.GetInstance().IsRep);
+		LegendRoot.GetInstance().GotoBattle();
+		Assert.True(Host.RunUntil(() => Shows("/m_Result \"胜利\""), 20f), Host.ListUI());
+		Assert.False(BattleReconnecter.IsBattleStart());
+
+		check = null;
+		NetworkManager.GetHandler().SendRequest(new CheckBattleValidRequest(BattleOriginalInfo.GetInstance().BattleID));
+		Assert.True(Host.RunUntil(() => check != null, 5f));
+		Assert.False(check.isValid);
+	}
+
+	[Fact]
+	public void DailyLevelsShowTodaysGroupFirstAndGateByLevelEnergyAndAttempts()
+	{
+		LegendRoot.GetInstance().ActiveObj(new LogicDailyLevel());
+		Click("UIHelpWithImage/CloseBtn");
+		int today = ((int)TimeUtil.GetNetworkTime().DayOfWeek + 6) % 7 + 1;
+		string group = "UIDailyLevel/scrollRect/content/DailyGroupItem(Clone)";
+		Assert.True(Shows(group + "/groupNames \"" + LocalizationManager.GetInstance().GetString("${DAILY_GROUP_" + today + "}") + "\""), Host.ListUI());
+		Assert.True(Shows(group + "/groupSurplus \"3\""), Host.ListUI());
+		Assert.True(Shows(group + "[1]/groupSurplus \"0\""), Host.ListUI());
+
+		Click(group);
+		Host.Run(1f);
+		Assert.True(Shows("DailyLevelItem(Clone)[1]/Lock/Text \"等级30开放\""), Host.ListUI());
+		Click("DailyLevelItem(Clone)[1]");
+		Assert.False(Shows("UISixMan"));
+		GameData.GetInstance().Player.playerFight.energy = 5;
+		Click("DailyLevelItem(Clone)");
+		Assert.True(Shows("UIDialog/Message \"体力不足\""), Host.ListUI());
+		Click("UIDialog/PositiveBtn");
+		GameData.GetInstance().Player.playerFight.energy = 51;
+		Click("DailyLevelItem(Clone)");
+		Assert.True(Host.RunUntil(() => Shows("UISixMan/skipBtn"), 5f), Host.ListUI());
+		Click("UISixMan/backBtn");
+
+		Click(group + "/addTimesBtn");
+		Assert.True(Shows("UIRefreshArenaRivalDialog/Description \"是否花费40钻石购买一次次数？\""), Host.ListUI());
+		Click("UIRefreshArenaRivalDialog/ConfirmBtn");
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().gem == 60, 5f));
+		Assert.Equal(1, GameData.GetInstance().GetLevelByGroupID(today).buycount);
 	}
 }

@@ -8,7 +8,8 @@ namespace g.formula
 {
 	/// <summary>
 	/// Evaluates the formula table. An expression uses numbers, the arguments a, b, c... in the
-	/// order they are passed, + - * / ^, parentheses and min(x,y), max(x,y), floor(x), ceil(x).
+	/// order they are passed (one not passed is 0), + - * / ^, parentheses and min(x,y), max(x,y),
+	/// floor(x), ceil(x).
 	/// </summary>
 	public class GFormula
 	{
@@ -141,7 +142,8 @@ namespace g.formula
 			string name = m_Text.Substring(start, m_Pos - start);
 			if (name.Length == 1)
 			{
-				return m_Args[name[0] - 'a'];
+				int index = name[0] - 'a';
+				return index < m_Args.Length ? m_Args[index] : 0;
 			}
 			Expect('(');
 			double x = ParseSum();

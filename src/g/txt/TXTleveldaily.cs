@@ -27,6 +27,7 @@ namespace g.txt
 			public int enemy_wave_8;
 			public int enemy_wave_9;
 			public int enemy_wave_10;
+			public int difficulty;
 		}
 
         public static void Load(string path, GTXTStorage storage, TXTleveldaily gtxt)
@@ -141,6 +142,11 @@ namespace g.txt
 			        _enemy_wave_10 = "0";
 		        }
 		        temp.enemy_wave_10 = int.Parse(_enemy_wave_10);
+		        string _difficulty = data[23];
+		        if(_difficulty == null || _difficulty.Trim().Equals(string.Empty)){
+			        _difficulty = "0";
+		        }
+		        temp.difficulty = int.Parse(_difficulty);
             };
             GTXTStorage.ReadTXT(path, storage, gtxt, execute);
         }

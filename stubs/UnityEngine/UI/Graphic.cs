@@ -48,6 +48,10 @@ namespace UnityEngine.UI
 		{
 		}
 
+		public virtual void SetMaterialDirty()
+		{
+		}
+
 		public virtual void SetVerticesDirty()
 		{
 		}

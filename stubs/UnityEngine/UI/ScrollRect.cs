@@ -5,7 +5,7 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
-	public class ScrollRect : UIBehaviour
+	public class ScrollRect : UIBehaviour, IDragHandler
 	{
 		private Vector2 m_Normalized = new Vector2(0f, 1f);
 
@@ -47,6 +47,25 @@ namespace UnityEngine.UI
 		{
 			get { return m_Normalized.y; }
 			set { normalizedPosition = new Vector2(m_Normalized.x, value); }
+		}
+
+		/// <summary>
+		/// A drag moves the content by the drag's delta over the viewport's size.
+		/// </summary>
+		public virtual void OnDrag(PointerEventData eventData)
+		{
+			RectTransform view = viewport != null ? viewport : (RectTransform)transform;
+			Vector2 size = view.rect.size;
+			Vector2 p = m_Normalized;
+			if (horizontal && size.x > 0f)
+			{
+				p.x = Mathf.Clamp01(p.x - eventData.delta.x / size.x);
+			}
+			if (vertical && size.y > 0f)
+			{
+				p.y = Mathf.Clamp01(p.y - eventData.delta.y / size.y);
+			}
+			normalizedPosition = p;
 		}
 
 		public void StopMovement()
