@@ -47,20 +47,28 @@ public class AudioManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A one-shot sound from the resource loader (the downloaded bundles).
+	/// A one-shot sound from the resource loader.
 	/// </summary>
 	public void PlaySound(string path)
 	{
-		AudioClip clip = ResourcesLoad.LoadAssetWithoutInstance<AudioClip>(path);
-		if (clip != null)
-		{
-			m_Sound.PlayOneShot(clip);
-		}
+		PlayOneShot(ResourcesLoad.LoadAssetWithoutInstance<AudioClip>(path));
+	}
+
+	/// <summary>
+	/// A voice line from the resource loader, over the music.
+	/// </summary>
+	public void PlayVoice(string path)
+	{
+		PlayOneShot(ResourcesLoad.LoadAssetWithoutInstance<AudioClip>(path));
 	}
 
 	public void PlaySoundFromResourcesLoad(string path)
 	{
-		AudioClip clip = Resources.Load<AudioClip>(path);
+		PlayOneShot(Resources.Load<AudioClip>(path));
+	}
+
+	private void PlayOneShot(AudioClip clip)
+	{
 		if (clip != null)
 		{
 			m_Sound.PlayOneShot(clip);

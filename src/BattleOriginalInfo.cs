@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using com.tellaren.legend.net.protocol;
 using legend.battle.logic;
-
 /// <summary>
 /// What the server said about the battle being started.
 /// </summary>
@@ -10,6 +9,25 @@ public class BattleOriginalInfo
 	private static BattleOriginalInfo m_Instance;
 
 	public int BattleType;
+
+	/// <summary>
+	/// Nonzero when the battle was fought to raise equipment or characters: it returns to the city.
+	/// </summary>
+	public int equipmentAndCharacterAblityUp;
+
+	/// <summary>
+	/// The formation slot whose hero is being changed; -1 when none.
+	/// </summary>
+	public int ChangingCharacterID = -1;
+
+	public static BattleOriginalInfo GetInstance()
+	{
+		if (m_Instance == null)
+		{
+			m_Instance = new BattleOriginalInfo();
+		}
+		return m_Instance;
+	}
 	public int LevelID;
 	public int Diffculty = 1;
 	public FormationList AttackerFormationList = new FormationList();
@@ -43,25 +61,22 @@ public class BattleOriginalInfo
 	public int selfTournamentCurrentRank;
 	public int selfTournamentCurrentScore;
 
-	/// <summary>
-	/// Nonzero when the battle was fought to raise equipment or characters: it returns to the city.
-	/// </summary>
-	public int equipmentAndCharacterAblityUp;
-
 	public BattleManagerData battleManagerData;
 
 	/// <summary>
-	/// The formation slot whose hero is being changed; -1 when none.
+	/// The raid boss fought, and the damage it had taken before the battle.
 	/// </summary>
-	public int ChangingCharacterID = -1;
+	public RaidBossData currentRaidBossData;
+	public int fiendHp;
 
-	public static BattleOriginalInfo GetInstance()
+	/// <summary>
+	/// A fiend battle: the fiend's level and the health it has left (-1 = full).
+	/// </summary>
+	public void SetFiendData(PFiend fiendInfo)
 	{
-		if (m_Instance == null)
-		{
-			m_Instance = new BattleOriginalInfo();
-		}
-		return m_Instance;
+		BattleType = ConstantData.BT_FiendBattle;
+		LevelID = fiendInfo.levelID;
+		fiendHp = fiendInfo.fiendHP;
 	}
 
 	/// <summary>

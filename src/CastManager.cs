@@ -1,4 +1,6 @@
 using legend.battle.logic;
+using Libra.Unity;
+using UnityEngine;
 using static g.txt.TXTFactory;
 
 /// <summary>
@@ -12,6 +14,8 @@ public class CastManager
 	}
 
 	private static CastManager s_Instance;
+
+	private AudioSource m_Voice;
 
 	public static CastManager GetInstance()
 	{
@@ -29,5 +33,20 @@ public class CastManager
 		{
 			AudioManager.GetInstance().PlaySound("Audio/Voice/" + voice.voice);
 		}
+	}
+
+	/// <summary>
+	/// A story line's voice, from the resource loader's Audio folder; a new line stops the last.
+	/// </summary>
+	public void PlayStoryCast(string voice)
+	{
+		AudioClip clip = ResourcesLoad.LoadAssetWithoutInstance<AudioClip>("Audio/" + voice);
+		if (m_Voice == null)
+		{
+			m_Voice = AudioManager.GetInstance().gameObject.AddComponent<AudioSource>();
+		}
+		m_Voice.Stop();
+		m_Voice.clip = clip;
+		m_Voice.Play();
 	}
 }

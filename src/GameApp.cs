@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using g.formula;
 using legend.battle.logic;
+using UnityEngine;
 
 public class GameApp
 {
@@ -21,6 +22,15 @@ public class GameApp
 			m_Instance = new GameApp();
 		}
 		return m_Instance;
+	}
+
+	/// <summary>
+	/// 30 frames a second when the player chose power saving (savepower.txt holds "1"), else 60.
+	/// </summary>
+	public void LoadTargetFrameRate()
+	{
+		string path = Application.persistentDataPath + "/savepower.txt";
+		Application.targetFrameRate = File.Exists(path) && File.ReadAllText(path).Trim() == "1" ? 30 : 60;
 	}
 
 	/// <summary>
@@ -50,6 +60,7 @@ public class GameApp
 		LevelFiendReader.GetInstance().Load(dir + "levelfiend.txt");
 		ChapterReader.GetInstance().Load(dir + "chapter.txt");
 		RaidBossReader.GetInstance().Load(dir + "raidboss.txt");
+		FiendMarketReader.GetInstance().Load(dir + "fiendmarket.txt");
 		DungeonEventLevelReader.GetInstance().Load(dir + "dungeonlevel_event.txt");
 		ForgeListReader.GetInstance().Load(dir + "forge_list.txt");
 		AmuletUpgradeReader.GetInstance().Load(dir + "amulet_upgrade.txt");
@@ -59,6 +70,7 @@ public class GameApp
 		StoryReader.GetInstance().Load(dir + "story.txt");
 		HelpButtonReader.GetInstance().Load(dir + "help_button.txt");
 		ActivityLevelUrlReader.GetInstance().Load(dir + "activitylevelurl.txt");
+		GiftReader.GetInstance().Load(dir + "gift.txt");
 		CollectionAllReader.GetInstance().Load(dir + "collectionall.txt");
 		CollectionPersonalReader.GetInstance().Load(dir + "collectionpersonal.txt");
 		IapReader.GetInstance().Load(dir + "iap.txt");

@@ -1,12 +1,11 @@
-using System.Collections.Generic;
-using com.tellaren.legend.net.protocol;
-using g.save;
-
+using legend.battle.logic;
 using System;
 using System.Collections.Generic;
 using com.tellaren.legend.net.protocol;
 using g.formula;
 using LitJson;
+using g.save;
+using static g.txt.TXTFactory;
 
 public class GameData
 {
@@ -20,29 +19,24 @@ public class GameData
 	public JsonData GetImageUrlJason;
 
 	/// <summary>
-	/// The companions offered for the next battle (the six-man list).
+	/// The server's announcements, from its last announcement reply.
 	/// </summary>
-	public List<PCharacter> SixManList = new List<PCharacter>();
+	public List<AnnouncementData> announcementDataList = new List<AnnouncementData>();
 
 	/// <summary>
-	/// The formation being edited: own characters, and the companion (Const) when placed; temp is
-	/// the squad taken into the battle.
+	/// The server's banners, from its last banner reply.
 	/// </summary>
-	public List<PCharacter> originalInFormationChar = new List<PCharacter>();
-	public List<PCharacter> originalInFormationCharConst = new List<PCharacter>();
-	public List<PCharacter> tempInFormationChars = new List<PCharacter>();
+	public List<BannerData> bannerDataList = new List<BannerData>();
 
 	/// <summary>
-	/// Set while a battle runs: level-ups wait for its settlement.
+	/// The seven-day sign-in: days signed and the last sign-in (UTC), sent with the player.
 	/// </summary>
-	public bool ignoreLevelUpUI;
+	public PSign sevenDaySign;
 
 	/// <summary>
-	/// Sweeps of each level today.
+	/// The ids of the tutorials the player has finished, sent with the player's data.
 	/// </summary>
-	public Dictionary<int, int> quickVictoryTimes = new Dictionary<int, int>();
-
-	private Dictionary<int, FormationList> m_Formations = new Dictionary<int, FormationList>();
+	public byte[] finishedTutorials = new byte[0];
 
 	public int playerLv
 	{
@@ -63,6 +57,23 @@ public class GameData
 		}
 	}
 
+	public bool isHasSpecialShopRefresh;
+
+	public string playerName
+	{
+		get { return Player.name; }
+	}
+
+	public int gem
+	{
+		get { return Player.goldCoin; }
+	}
+
+	public string pid16
+	{
+		get { return Convert.ToHexString((byte[])(Array)Player.pid).ToLowerInvariant(); }
+	}
+
 	public static GameData GetInstance()
 	{
 		if (s_Instance == null)
@@ -73,13 +84,58 @@ public class GameData
 	}
 
 	/// <summary>
+	/// The banners shown now: started and not expired.
+	/// </summary>
+	public List<BannerData> GetHUDCityBannerDataList()
+	{
+		return bannerDataList.FindAll(b => b.isStart && !b.isExpired);
+	}
+
+	/// <summary>
+	/// The day (1 to 7) whose reward is today's: the one taken today, or else the next.
+	/// </summary>
+	public int Get7Day()
+	{
+		int days = sevenDaySign == null ? 0 : sevenDaySign.days;
+		return IsGet7DayRewardToday() ? days : days % 7 + 1;
+	}
+
+	public bool IsGet7DayRewardToday()
+	{
+		if (sevenDaySign == null || sevenDaySign.days == 0)
+		{
+			return false;
+		}
+		long stamp = (long)(sevenDaySign.lastTime - new System.DateTime(1970, 1, 1)).TotalSeconds;
+		return TimeUtil.CalTimeByStamp(stamp).Date == TimeUtil.GetNetworkTime().Date;
+	}
+
+	/// <summary>
+	/// The seven days' rewards, those of the days signed in this round checked.
+	/// </summary>
+	public List<SignInData> Get7DaysRewards()
+	{
+		int signed = Get7Day() - (IsGet7DayRewardToday() ? 0 : 1);
+		List<SignInData> list = new List<SignInData>();
+		for (int day = 1; day <= 7; day++)
+		{
+			list.Add(new SignInData(day, day <= signed));
+		}
+		return list;
+	}
+
+	/// <summary>
 	/// Forgets the player of the session that ends.
 	/// </summary>
 	public void Clear()
 	{
 		Player = null;
 		m_Formations.Clear();
+		finishedTutorials = new byte[0];
+		isHasSpecialShopRefresh = false;
+		sevenDaySign = null;
 		m_NewCharacterIds.Clear();
+		NewEquipmentIdList.Clear();
 	}
 
 	private readonly HashSet<int> m_NewCharacterIds = new HashSet<int>();
@@ -187,6 +243,185 @@ public class GameData
 		m_NewCharacterIds.Clear();
 	}
 
+	public string GetLanCode()
+	{
+		return LocalizationManager.GetInstance().GetLanguageSuffix();
+	}
+
+	/// <summary>
+	/// Whether the player owns a character of the main character group.
+	/// </summary>
+	public bool IsExistOneGroupCharacter(int groupId)
+	{
+		foreach (PCharacter character in Player.character)
+		{
+			if (CharacterReader.GetInstance().GetTable(character.characterId).group == groupId)
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// The special shop's goods change at the server's midnight.
+	/// </summary>
+	public DateTime GetSpecialShopRefreshTime()
+	{
+		return TimeUtil.GetNetworkTime().Date.AddDays(1);
+	}
+
+	/// <summary>
+	/// The tournament's week ends at the server's Monday midnight, as an OLE date (days) so that
+	/// callers can spread the reward requests by a fraction of a day.
+	/// </summary>
+	public double GetTournamentWeekRewardTime()
+	{
+		DateTime today = TimeUtil.GetNetworkTime().Date;
+		return today.AddDays(7 - ((int)today.DayOfWeek + 6) % 7).ToOADate();
+	}
+
+	/// <summary>
+	/// Record ids of the equipment the forge made, the newest last.
+	/// </summary>
+	public List<int> NewEquipmentIdList = new List<int>();
+
+	/// <summary>
+	/// The companions offered for the next battle (the six-man list).
+	/// </summary>
+	public List<PCharacter> SixManList = new List<PCharacter>();
+
+	/// <summary>
+	/// The formation being edited: own characters, and the companion (Const) when placed; temp is
+	/// the squad taken into the battle.
+	/// </summary>
+	public List<PCharacter> originalInFormationChar = new List<PCharacter>();
+	public List<PCharacter> originalInFormationCharConst = new List<PCharacter>();
+	public List<PCharacter> tempInFormationChars = new List<PCharacter>();
+
+	/// <summary>
+	/// Set while a battle runs: level-ups wait for its settlement.
+	/// </summary>
+	public bool ignoreLevelUpUI;
+
+	/// <summary>
+	/// Sweeps of each level today.
+	/// </summary>
+	public Dictionary<int, int> quickVictoryTimes = new Dictionary<int, int>();
+
+	private Dictionary<int, FormationList> m_Formations = new Dictionary<int, FormationList>();
+
+	public BaseTxtItemData GetItemData(int id)
+	{
+		PItem pItem = Player.items.Find(item => item.id == id);
+		return pItem == null ? null : BaseTxtItemData.Create(pItem);
+	}
+
+	public List<BaseTxtItemData> GetItemDataByTemplateId(int templateId)
+	{
+		return BaseTxtItemData.Create(Player.items.FindAll(item => item.itemId == templateId));
+	}
+
+	public List<EquipmentData> GetEquipmentDataList()
+	{
+		List<EquipmentData> list = new List<EquipmentData>();
+		foreach (BaseTxtItemData itemData in BaseTxtItemData.Create(Player.items))
+		{
+			if (itemData is EquipmentData)
+			{
+				list.Add((EquipmentData)itemData);
+			}
+		}
+		return list;
+	}
+
+	public List<NormalItemData> GetNormalItemDataList()
+	{
+		List<NormalItemData> list = new List<NormalItemData>();
+		foreach (BaseTxtItemData itemData in BaseTxtItemData.Create(Player.items))
+		{
+			if (itemData is NormalItemData)
+			{
+				list.Add((NormalItemData)itemData);
+			}
+		}
+		return list;
+	}
+
+	/// <summary>
+	/// The normal items a shop buys back (a sell price above 0).
+	/// </summary>
+	public List<NormalItemData> GetOnSaleNormalItemDataList()
+	{
+		return GetNormalItemDataList().FindAll(item => item.sellGold > 0);
+	}
+
+	/// <summary>
+	/// Takes n of the item's stack locally (the tutorials' forging without the server).
+	/// </summary>
+	public void ReduceNormalItemCount(BaseTxtItemData itemData, int n)
+	{
+		itemData.PItem.num -= n;
+		Player.items.RemoveAll(item => item.num <= 0);
+	}
+
+	/// <summary>
+	/// The highest level group the player has cleared, 0 before any.
+	/// </summary>
+	public int GetMaxClearLevelID()
+	{
+		int max = 0;
+		if (Player.levels != null)
+		{
+			foreach (PLevel level in Player.levels)
+			{
+				if (level.groupId > max)
+				{
+					max = level.groupId;
+				}
+			}
+		}
+		return max;
+	}
+
+	/// <summary>
+	/// The 0-based index, in table order, of the chapter that holds the level.
+	/// </summary>
+	public int GetChapterIndex(int levelId)
+	{
+		int index = 0;
+		foreach (TXTchapter chapter in ChapterReader.GetInstance().GetTableDic().Values)
+		{
+			if (ChapterLevels(chapter).Contains(levelId))
+			{
+				return index;
+			}
+			index++;
+		}
+		return -1;
+	}
+
+	/// <summary>
+	/// The 1-based place of the level in its chapter.
+	/// </summary>
+	public int GetLevelIndex(int levelId)
+	{
+		foreach (TXTchapter chapter in ChapterReader.GetInstance().GetTableDic().Values)
+		{
+			int index = ChapterLevels(chapter).IndexOf(levelId);
+			if (index >= 0)
+			{
+				return index + 1;
+			}
+		}
+		return 0;
+	}
+
+	private static List<int> ChapterLevels(TXTchapter c)
+	{
+		return new List<int> { c.level_1, c.level_2, c.level_3, c.level_4, c.level_5, c.level_6, c.level_7, c.level_8, c.level_9, c.level_10 };
+	}
+
 	/// <summary>
 	/// The player's character of the server id, or null.
 	/// </summary>
@@ -228,6 +463,50 @@ public class GameData
 		}
 	}
 
+	public sbyte[] pid
+	{
+		get { return Player.pid; }
+	}
+
+	public bool IsSamePid(sbyte[] a, sbyte[] b)
+	{
+		return a != null && b != null && ((ReadOnlySpan<sbyte>)a).SequenceEqual(b);
+	}
+
+	/// <summary>
+	/// How often the player has fought the raid boss of that id.
+	/// </summary>
+	public int FindSelfRaidBossBattleTimes(string raidBossId)
+	{
+		int times;
+		if (Player.playerFight == null || Player.playerFight.raidBossBattleTimes == null || !Player.playerFight.raidBossBattleTimes.TryGetValue(raidBossId, out times))
+		{
+			return 0;
+		}
+		return times;
+	}
+
+	/// <summary>
+	/// The currencies the fiend shop asks, once each, with the player's count.
+	/// </summary>
+	public List<BaseTxtItemData> GetFiendShopMaterialList()
+	{
+		List<BaseTxtItemData> list = new List<BaseTxtItemData>();
+		foreach (TXTfiendmarket row in FiendMarketReader.GetInstance().GetTableList())
+		{
+			if (!list.Exists(m => m.itemid == row.cost_item_id))
+			{
+				list.Add(BaseTxtItemData.Create(row.cost_item_id, GetItemTotalByTemplateId(row.cost_item_id)));
+			}
+		}
+		return list;
+	}
+
+	public List<FiendShopGoodsData> GetFiendShopGoodsList()
+	{
+		return FiendMarketReader.GetInstance().GetTableList().ConvertAll(row => new FiendShopGoodsData(row));
+	}
+
 	/// <summary>
 	/// The count of the item template in the list.
 	/// </summary>
@@ -249,17 +528,6 @@ public class GameData
 		int times;
 		quickVictoryTimes.TryGetValue(levelId, out times);
 		return times;
-	}
-
-	/// <summary>
-	/// The gems (the paid game coin).
-	/// </summary>
-	public int gem
-	{
-		get
-		{
-			return Player.gameCoin;
-		}
 	}
 
 	/// <summary>

@@ -1,8 +1,10 @@
-using Libra.Unity.UI;
-
 /// <summary>
-/// An empty cell of an item grid.
+/// An empty item slot.
 /// </summary>
-public class LegendItemGridIcon : IconView
+public class LegendItemGridIcon : LegendBaseIcon
 {
+	public override void OnView()
+	{
+		SetCellImage("item_grid");
+	}
 }

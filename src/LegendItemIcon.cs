@@ -2,9 +2,9 @@ using System.Collections.Generic;
 using Libra.Unity.UI;
 
 /// <summary>
-/// An item's icon: its name and count (gold and awaken stones show their amount).
+/// An item in an icon cell: its picture on the cell and, for a table item, its name.
 /// </summary>
-public class LegendItemIcon : IconView
+public class LegendItemIcon : LegendBaseIcon
 {
 	public bool enableLongTouchForDetail;
 
@@ -19,31 +19,29 @@ public class LegendItemIcon : IconView
 		return new LegendItemIcon(itemData, enableLongTouch);
 	}
 
-	public static List<IconView> Create<T>(IEnumerable<T> list, bool enableLongTouch = true) where T : IItemData
+	public static List<IconView> Create<T>(IEnumerable<T> itemList, bool enableLongTouch = true) where T : IItemData
 	{
-		List<IconView> views = new List<IconView>();
-		foreach (T itemData in list)
+		List<IconView> list = new List<IconView>();
+		foreach (T itemData in itemList)
 		{
-			views.Add(Create(itemData, enableLongTouch));
+			list.Add(new LegendItemIcon(itemData, enableLongTouch));
 		}
-		return views;
+		return list;
 	}
 
 	public override void OnView()
 	{
-		string name;
-		if (obj is BaseTxtItemData)
+		string sprite = "item_gold";
+		if (obj is AwakenStoneData)
 		{
-			name = ((BaseTxtItemData)obj).name;
+			sprite = "item_awakenstone";
 		}
-		else if (obj is MoneyData)
+		BaseTxtItemData itemData = obj as BaseTxtItemData;
+		if (itemData != null)
 		{
-			name = LocalizationManager.GetInstance().GetString("${UI_ITEM_GOLD}");
+			sprite = itemData.iconSpriteName;
+			comIcon.AddSubView("Name", new LegendSubNameIcon(itemData.name));
 		}
-		else
-		{
-			name = LocalizationManager.GetInstance().GetString("${ITEM_NAME_16001}");
-		}
-		LegendCharIcon.SetText(comIcon, "Name", name);
+		SetCellImage(sprite);
 	}
 }

@@ -1,14 +1,13 @@
-using Libra.Unity.UI;
-using UnityEngine;
 using UnityEngine.UI;
+using Libra.Unity.UI;
 
 /// <summary>
-/// A grey veil over an icon that cannot be used.
+/// A dark mask over an icon that is not available.
 /// </summary>
-public class LegendSubMaskIcon : IconView
+public class LegendSubMaskIcon : LegendBaseIcon
 {
 	public override void OnView()
 	{
-		comIcon.gameObject.AddComponent<Image>().color = new Color(0f, 0f, 0f, 0.5f);
+		comIcon.gameObject.AddComponent<Image>().SetImage("icon_mask");
 	}
 }

@@ -1,9 +1,7 @@
-using Libra.Unity.UI;
-
 /// <summary>
-/// "have/need" over an icon, each part in its own colour written "RRGGBBAA".
+/// "have/need" over an icon, each number in its own colour.
 /// </summary>
-public class LegendSubNumIncludeIcon : IconView
+public class LegendSubNumIncludeIcon : LegendBaseIcon
 {
 	private int m_Have;
 	private int m_Need;
@@ -20,7 +18,6 @@ public class LegendSubNumIncludeIcon : IconView
 
 	public override void OnView()
 	{
-		LegendCharIcon.SetText(comIcon, "Have", m_Have.ToString()).color = LegendSubNumIcon.ToColor(m_HaveColor);
-		LegendCharIcon.SetText(comIcon, "Need", "/" + m_Need).color = LegendSubNumIcon.ToColor(m_NeedColor);
+		SetText("<color=#" + m_HaveColor + ">" + m_Have + "</color>/" + m_Need, m_NeedColor);
 	}
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using g.save;
 
@@ -9,7 +10,7 @@ public class PlayerData
 {
 	private static PlayerData s_Instance;
 
-	private long m_Pid = -1;
+	private string m_Pid;
 
 	private readonly Dictionary<string, string> m_Values = new Dictionary<string, string>();
 
@@ -22,11 +23,11 @@ public class PlayerData
 		return s_Instance;
 	}
 
-	public void Load(long pid)
+	public void Load(sbyte[] pid)
 	{
-		m_Pid = pid;
+		m_Pid = Convert.ToHexString((byte[])(Array)pid);
 		m_Values.Clear();
-		foreach (string line in SaveDataByKeyValue.GetString("player_" + pid).Split('\n'))
+		foreach (string line in SaveDataByKeyValue.GetString("player_" + m_Pid).Split('\n'))
 		{
 			int tab = line.IndexOf('\t');
 			if (tab > 0)
@@ -38,7 +39,7 @@ public class PlayerData
 
 	public void Save()
 	{
-		if (m_Pid < 0)
+		if (m_Pid == null)
 		{
 			return;
 		}

@@ -336,7 +336,7 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// [daily level]: one more attempt at its group for the daily_level_buy_price gems, at most
+		/// [daily level]: one more attempt at its group for the daily_level_buy_price gold coins (the gems), at most
 		/// daily_level_buy_max_times a day.
 		/// </summary>
 		private object[] BuyDailyLevelTimes(PPlayer player, List<object> values)
@@ -348,14 +348,14 @@ namespace GameServer
 			}
 			PLevel daily = DailyGroup(player, row.group);
 			int price = GFormula.runIntFormula(ConstantData.Frm_Daily_Price, daily.buycount + 1);
-			if (daily.buycount >= GFormula.runIntFormula(ConstantData.Frm_Daily_Max_Buy_Times) || player.gameCoin < price)
+			if (daily.buycount >= GFormula.runIntFormula(ConstantData.Frm_Daily_Max_Buy_Times) || player.goldCoin < price)
 			{
 				return new object[] { ERROR_REFUSED };
 			}
-			player.gameCoin -= price;
+			player.goldCoin -= price;
 			daily.buycount++;
 			PPlayer changes = new PPlayer();
-			changes.gameCoin = player.gameCoin;
+			changes.goldCoin = player.goldCoin;
 			changes.levels = new List<PLevel> { daily };
 			return new object[] { 0, changes };
 		}

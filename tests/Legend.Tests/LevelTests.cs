@@ -19,7 +19,7 @@ public class LevelTests : IDisposable
 			{
 				player.character.Add(Character(1, 1, 10));
 				player.character.Add(Character(2, 2, 10));
-				player.gameCoin = 100;
+				player.goldCoin = 100;
 			}
 			return new object[] { 0, player };
 		});
@@ -130,7 +130,7 @@ public class LevelTests : IDisposable
 		Assert.True(Shows("Gold +120"), Host.ListUI());
 		Click("UISettlement/backBtn");
 		Assert.True(Host.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == ConstantData.LEVEL_MAP, 5f));
-		Assert.Equal(120, GameData.GetInstance().Player.goldCoin);
+		Assert.Equal(220, GameData.GetInstance().Player.goldCoin);
 		Assert.Equal(1, GameData.GetInstance().GetItemNum(1001, GameData.GetInstance().Player.items));
 		Assert.False(BattleReconnecter.IsBattleStart());
 	}
@@ -189,8 +189,8 @@ public class LevelTests : IDisposable
 		Click("UISixMan/backBtn");
 
 		Click(group + "/addTimesBtn");
-		Assert.True(Shows("UIRefreshArenaRivalDialog/Description \"是否花费40钻石购买一次次数？\""), Host.ListUI());
-		Click("UIRefreshArenaRivalDialog/ConfirmBtn");
+		Assert.True(Shows("UIRefreshArenaRivalDialog/m_TxtMsg \"是否花费40钻石购买一次次数？\""), Host.ListUI());
+		Click("UIRefreshArenaRivalDialog/m_BtnPositive");
 		Assert.True(Host.RunUntil(() => GameData.GetInstance().gem == 60, 5f));
 		Assert.Equal(1, GameData.GetInstance().GetLevelByGroupID(today).buycount);
 	}

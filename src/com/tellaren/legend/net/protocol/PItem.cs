@@ -12,6 +12,7 @@ namespace com.tellaren.legend.net.protocol
 		private int _lv;
 		private int _num;
 		private int _resetSecondaryCount;
+		private string _secondary;
 
 		public Dictionary<int, object> delegateFunctions = new Dictionary<int, object>();
 
@@ -22,7 +23,7 @@ namespace com.tellaren.legend.net.protocol
 
 		public override int maxFid()
 		{
-			return 5;
+			return 6;
 		}
 
 		public bool HasId()
@@ -106,6 +107,26 @@ namespace com.tellaren.legend.net.protocol
 			}
 		}
 
+		public bool HasSecondary()
+		{
+			return isMark(6);
+		}
+		/// <summary>
+		/// The sub abilities of raid gear, "ability:value" for each unlocked slot, comma separated.
+		/// </summary>
+		public string secondary
+		{
+			get
+			{
+				return this._secondary;
+			}
+			set
+			{
+				this._secondary = value;
+				mark(6);
+			}
+		}
+
 		public override void read(GByteBuf buf)
 		{
 			readStamps(buf);
@@ -128,6 +149,10 @@ namespace com.tellaren.legend.net.protocol
 			if(isMark(5))
 			{
 				this.resetSecondaryCount = ReadIntValue(buf);
+			}
+			if(isMark(6))
+			{
+				this.secondary = buf.ReadString();
 			}
 		}
 
@@ -153,6 +178,10 @@ namespace com.tellaren.legend.net.protocol
 			if(isMark(5))
 			{
 				basicWrite(buf, this.resetSecondaryCount);
+			}
+			if(isMark(6))
+			{
+				basicWrite(buf, this.secondary);
 			}
 		}
 
@@ -215,6 +244,10 @@ namespace com.tellaren.legend.net.protocol
 				{
 					this.resetSecondaryCount = o.resetSecondaryCount;
 				}
+				if(o.isMark(6))
+				{
+					this.secondary = o.secondary;
+				}
 			}
 		}
 
@@ -245,6 +278,10 @@ namespace com.tellaren.legend.net.protocol
 				if(o.isMark(5))
 				{
 					this.resetSecondaryCount = o.resetSecondaryCount;
+				}
+				if(o.isMark(6))
+				{
+					this.secondary = o.secondary;
 				}
 			}
 		}
