@@ -366,7 +366,8 @@ public class GameData
 	}
 
 	/// <summary>
-	/// The highest level group the player has cleared, 0 before any.
+	/// The highest level group the player has cleared, 0 before any (the daily groups, which end
+	/// with their day, are not levels cleared).
 	/// </summary>
 	public int GetMaxClearLevelID()
 	{
@@ -375,7 +376,7 @@ public class GameData
 		{
 			foreach (PLevel level in Player.levels)
 			{
-				if (level.groupId > max)
+				if (level.endTime == 0 && level.groupId > max)
 				{
 					max = level.groupId;
 				}
@@ -536,5 +537,71 @@ public class GameData
 	public PLevel GetLevelByGroupID(int groupId)
 	{
 		return Player.levels == null ? null : Player.levels.Find(l => l.groupId == groupId);
+	}
+
+	public int playerExp
+	{
+		get
+		{
+			return Player.exp;
+		}
+	}
+
+	/// <summary>
+	/// The exp the player's level takes.
+	/// </summary>
+	public int playerMaxExp
+	{
+		get
+		{
+			return GFormula.runIntFormula("player_exp", Player.lv);
+		}
+	}
+
+	/// <summary>
+	/// The main level's record: cleared, then its three missions done.
+	/// </summary>
+	public bool[] isLevelPass(int levelId)
+	{
+		PLevel level = Player.levels == null ? null : Player.levels.Find(l => l.endTime == 0 && l.groupId == levelId);
+		if (level == null)
+		{
+			return new bool[4];
+		}
+		return new bool[] { true, (level.bounus & 1) != 0, (level.bounus & 2) != 0, (level.bounus & 4) != 0 };
+	}
+
+	/// <summary>
+	/// A main level is open at normal difficulty once the level before it is cleared, at hard once
+	/// it is cleared itself.
+	/// </summary>
+	public bool IsLevelOpen(int levelId, int difficulty)
+	{
+		if (difficulty > 1)
+		{
+			return isLevelPass(levelId)[0];
+		}
+		int pre = LevelReader.GetInstance().GetTable(levelId).pre_id;
+		return pre == 0 || isLevelPass(pre)[0];
+	}
+
+	/// <summary>
+	/// The chapter (from 0) of the first main level not cleared.
+	/// </summary>
+	public int GetCurrentChapterIndex()
+	{
+		int last = 0;
+		foreach (TXTchapter chapter in ChapterReader.GetInstance().GetTableDic().Values)
+		{
+			last = chapter.id - 1;
+			foreach (int id in new[] { chapter.level_1, chapter.level_2, chapter.level_3, chapter.level_4, chapter.level_5, chapter.level_6, chapter.level_7, chapter.level_8, chapter.level_9, chapter.level_10 })
+			{
+				if (id != 0 && !isLevelPass(id)[0])
+				{
+					return last;
+				}
+			}
+		}
+		return last;
 	}
 }

@@ -112,7 +112,7 @@ public class UIChapterMap : MonoBehaviour
 		// Four levels per chapter: max cleared 8 gives (7/4)+1 = 2, then +1 because 8 is a
 		// chapter's last level, so chapter 3.
 		int chapterID = (maxClearLvID - 1) / 4 + 1;
-		if (maxClearLvID % 4 == 0)
+		if (maxClearLvID % 4 == 0 && maxClearLvID > 0)
 		{
 			chapterID++;
 		}

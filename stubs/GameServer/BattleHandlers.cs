@@ -286,8 +286,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The level's exp to the player (levels up by the player_exp formula), its play exp to the
-		/// player's characters of the battle, its gold, and one of each of its drops.
+		/// The level's exp to the player, its play exp to the player's characters of the battle, its
+		/// gold, and one of each of its drops; a main level is recorded cleared.
 		/// </summary>
 		private static void Settle(PPlayer player, Battle battle, PPlayer changes)
 		{
@@ -309,6 +309,7 @@ namespace GameServer
 			changes.items = new List<PItem>();
 			if (battle.type == ConstantData.BT_PlotlineBattle)
 			{
+				changes.levels = new List<PLevel> { Clear(player, battle.levelId, battle.difficulty) };
 				g.txt.TXTFactory.TXTlevel row = LevelReader.GetInstance().GetTable(battle.levelId, battle.difficulty);
 				foreach (int drop in new[] { row.drop_icon1, row.drop_icon2, row.drop_icon3, row.drop_icon4 })
 				{
@@ -318,6 +319,25 @@ namespace GameServer
 					}
 				}
 			}
+		}
+
+		/// <summary>
+		/// The main level's record (no endTime): the highest difficulty cleared (point) and its
+		/// three missions done (bounus bits), all on a win.
+		/// </summary>
+		private static PLevel Clear(PPlayer player, int levelId, int difficulty)
+		{
+			PLevel level = player.levels.Find(l => l.endTime == 0 && l.groupId == levelId);
+			if (level == null)
+			{
+				level = new PLevel();
+				level.groupId = levelId;
+				level.endTime = 0;
+				player.levels.Add(level);
+			}
+			level.point = (short)Math.Max(level.point, difficulty);
+			level.bounus = 7;
+			return level;
 		}
 
 		private static PItem AddItem(PPlayer player, int itemId)

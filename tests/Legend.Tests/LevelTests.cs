@@ -40,6 +40,7 @@ public class LevelTests : IDisposable
 		ConstantData.UID = m_Uid;
 		ConstantData.GameServerAddress = "127.0.0.1:" + m_Game.Port;
 		GameObject camera = new GameObject("Main Camera");
+		camera.tag = "MainCamera";
 		camera.AddComponent<Camera>();
 		camera.AddComponent<LegendRoot>();
 		Assert.True(Host.RunUntil(() => LegendRoot.GetInstance() != null, 10f));
@@ -168,9 +169,9 @@ public class LevelTests : IDisposable
 	{
 		LegendRoot.GetInstance().ActiveObj(new LogicDailyLevel());
 		Click("UIHelpWithImage/CloseBtn");
-		int today = ((int)TimeUtil.GetNetworkTime().DayOfWeek + 6) % 7 + 1;
+		int today = ((int)TimeUtil.GetNetworkTime().DayOfWeek + 6) % 7 + 101;
 		string group = "UIDailyLevel/scrollRect/content/DailyGroupItem(Clone)";
-		Assert.True(Shows(group + "/groupNames \"" + LocalizationManager.GetInstance().GetString("${DAILY_GROUP_" + today + "}") + "\""), Host.ListUI());
+		Assert.True(Shows(group + "/groupNames \"" + LocalizationManager.GetInstance().GetString("${DAILY_GROUP_" + (today - 100) + "}") + "\""), Host.ListUI());
 		Assert.True(Shows(group + "/groupSurplus \"3\""), Host.ListUI());
 		Assert.True(Shows(group + "[1]/groupSurplus \"0\""), Host.ListUI());
 
@@ -193,5 +194,32 @@ public class LevelTests : IDisposable
 		Click("UIRefreshArenaRivalDialog/m_BtnPositive");
 		Assert.True(Host.RunUntil(() => GameData.GetInstance().gem == 60, 5f));
 		Assert.Equal(1, GameData.GetInstance().GetLevelByGroupID(today).buycount);
+	}
+
+	[Fact]
+	public void ChapterMapOpensTheChaptersAndLevelsThePlayerHasReached()
+	{
+		g.save.SaveDataByKeyValue.SetStringWithPid("ChapterID_MaxPopedNewUnLock", "1");
+		LegendRoot.GetInstance().GotoMap(true);
+		Assert.True(Host.RunUntil(() => Shows("LevelPos/chapter_1_0 [button]"), 5f), Host.ListUI());
+		Assert.False(Shows("chapter_2_1 [button]"));
+		Click("chapter_1_0");
+		Assert.True(Shows("m_Levels/Item0/Name \"初入森林\""), Host.ListUI());
+		Assert.True(Shows("m_Levels/Item1/Name \"初入森林 (未开放)\""), Host.ListUI());
+		Click("m_Levels/Item1");
+		Assert.False(Shows("m_BtnBattle"));
+		Click("m_Levels/Item0");
+		Assert.True(Shows("UIMap/m_DetailInfo \"体力6 经验10 金币120 掉落：铁剑\""), Host.ListUI());
+		Click("UIMap/m_BtnBattle");
+		Assert.True(Host.RunUntil(() => Shows("UISixMan/skipBtn"), 5f), Host.ListUI());
+		Assert.Equal(1, BattleOriginalInfo.GetInstance().LevelID);
+
+		PLevel cleared = new PLevel();
+		cleared.groupId = 1;
+		GameData.GetInstance().Player.levels.Add(cleared);
+		LegendRoot.GetInstance().GotoMap(true);
+		Assert.True(Host.RunUntil(() => Shows("LevelPos/chapter_1_0 [button]"), 5f), Host.ListUI());
+		Click("chapter_1_0");
+		Assert.True(Shows("m_Levels/Item1/Name \"初入森林\""), Host.ListUI());
 	}
 }

@@ -12,15 +12,20 @@ namespace UnityEngine.UI
 
 		public Graphic targetGraphic;
 
+		public SpriteState spriteState;
+
 		public bool interactable
 		{
 			get { return m_Interactable; }
 			set { m_Interactable = value; }
 		}
 
+		/// <summary>
+		/// The target graphic, which a control made with an Image of its own targets by default.
+		/// </summary>
 		public Image image
 		{
-			get { return targetGraphic as Image; }
+			get { return (targetGraphic != null ? targetGraphic : GetComponent<Graphic>()) as Image; }
 			set { targetGraphic = value; }
 		}
 
