@@ -9,14 +9,6 @@ public class OrderPacker
 {
 	public List<int> ordersPack = new List<int>();
 
-	public void Pack(int turnId, Order order)
-	{
-		ordersPack.Add(turnId);
-		ordersPack.Add(order.characterID);
-		ordersPack.Add(order.skillSlotID);
-		ordersPack.Add(order.targets != null && order.targets.Count > 0 ? order.targets[0] : -1);
-	}
-
 	/// <summary>
 	/// The orders given for the turn.
 	/// </summary>

@@ -1,4 +1,6 @@
 using System;
+using System.Net;
+using System.Net.Http;
 using com.tellaren.legend.net.protocol;
 using GameServer;
 using Libra.Unity;
@@ -9,6 +11,8 @@ using Xunit;
 public class LevelTests : IDisposable
 {
 	private readonly GameSocketServer m_Game = new GameSocketServer(0);
+	private readonly HttpServer m_Http;
+	private readonly IWebProxy m_OldProxy = HttpClient.DefaultProxy;
 	private readonly string m_Uid = "level-" + Guid.NewGuid();
 
 	public LevelTests()
@@ -24,6 +28,9 @@ public class LevelTests : IDisposable
 			return new object[] { 0, player };
 		});
 		m_Game.Start();
+		m_Http = new HttpServer(0, m_Game);
+		m_Http.Start();
+		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + m_Http.Port);
 		SceneManager3D.turnTime = 0.1f;
 		BattleOriginalInfo.GetInstance().equipmentAndCharacterAblityUp = 0;
 		Enter();
@@ -31,7 +38,7 @@ public class LevelTests : IDisposable
 	}
 
 	/// <summary>
-	/// The game starts and the player's data comes.
+	/// The game starts, goes to the town and the player's data comes.
 	/// </summary>
 	private void Enter()
 	{
@@ -44,6 +51,8 @@ public class LevelTests : IDisposable
 		camera.AddComponent<Camera>();
 		camera.AddComponent<LegendRoot>();
 		Assert.True(Host.RunUntil(() => LegendRoot.GetInstance() != null, 10f));
+		LegendRoot.GetInstance().GotoCity();
+		Assert.True(Host.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == ConstantData.LEVEL_CITY, 5f));
 		GameData.GetInstance().Clear();
 		NetworkManager.GetHandler().StartToConnect();
 		NetworkManager.GetHandler().SendRequest(new GetPlayerDataRequest());
@@ -54,6 +63,8 @@ public class LevelTests : IDisposable
 	{
 		NetworkManager.GetHandler().CloseConection();
 		FrameworkTests.Reset();
+		HttpClient.DefaultProxy = m_OldProxy;
+		m_Http.Stop();
 		m_Game.Stop();
 	}
 
