@@ -75,6 +75,34 @@ public class AudioManager : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// A sound that repeats until StopSound is called with its name.
+	/// </summary>
+	public void PlaySoundLoop(string path)
+	{
+		AudioClip clip = ResourcesLoad.LoadAssetWithoutInstance<AudioClip>(path);
+		if (clip == null)
+		{
+			return;
+		}
+		AudioSource source = gameObject.AddComponent<AudioSource>();
+		source.clip = clip;
+		source.loop = true;
+		source.Play();
+	}
+
+	public void StopSound(string name)
+	{
+		foreach (AudioSource source in GetComponents<AudioSource>())
+		{
+			if (source != m_Music && source != m_Sound && source.clip != null && source.clip.name == name)
+			{
+				source.Stop();
+				Destroy(source);
+			}
+		}
+	}
+
 	public void StopMusic()
 	{
 		m_Music.Stop();

@@ -102,5 +102,13 @@ namespace UnityEngine
 			info.normalizedTime = (Time.time - m_Started) * speed / (info.length > 0f ? info.length : 1f);
 			return info;
 		}
+
+		/// <summary>
+		/// Whether the controller has the state; a stand-in controller holds none.
+		/// </summary>
+		public bool HasState(int layerIndex, int stateID)
+		{
+			return false;
+		}
 	}
 }
