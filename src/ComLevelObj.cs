@@ -9,6 +9,11 @@ using UnityEngine;
 /// </summary>
 public class ComLevelObj : LIBObj
 {
+	/// <summary>
+	/// Set by a level once the resources of its scene are ready.
+	/// </summary>
+	protected bool isPreloadResource;
+
 	protected void LoadLevelByAssetbundle(string levelName)
 	{
 		UIRootScript.SetLevelLoading(true);

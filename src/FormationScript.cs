@@ -1,11 +1,11 @@
-using UnityEngine;
 using System.Collections;
 using com.tellaren.legend.net.protocol;
 using legend.battle.logic;
+using UnityEngine;
 
 /// <summary>
-/// The formation board of the formation screen (minimal: what a tutorial sets and hears while it
-/// leads the taps; issue 12 fills it out).
+/// The formation's stage: the model of the character on each of the six places, under the place
+/// objects Place0-Place5; isCharLoading is set while they load.
 /// </summary>
 public class FormationScript : MonoBehaviour
 {
@@ -16,6 +16,7 @@ public class FormationScript : MonoBehaviour
 	public static bool EnableTutorialBlock;
 
 	public CheckIndex onCheckCharacter;
+
 	public bool isCharLoading;
 
 	public void ShowCharacters(PCharacter[] characters)

@@ -143,6 +143,7 @@ public class GameData
 		collectionCoinTotal = 0;
 		collectionPersonalRewarded.Clear();
 		collectionAllRewarded.Clear();
+		m_Formations.Clear();
 	}
 
 	private readonly HashSet<int> m_NewCharacterIds = new HashSet<int>();
@@ -372,7 +373,7 @@ public class GameData
 		{
 			foreach (PLevel level in Player.levels)
 			{
-				if (level.groupId > max)
+				if (level.endTime == 0 && level.groupId > max)
 				{
 					max = level.groupId;
 				}
@@ -678,5 +679,96 @@ public class GameData
 		List<int> ids = new List<int>(HelpContentReader.GetInstance().TableDic.Keys);
 		ids.Sort();
 		return ids.ConvertAll(id => new HelpContentData(HelpContentReader.GetInstance().TableDic[id]));
+	}
+
+	/// <summary>
+	/// Set while a battle runs: level-ups wait for its settlement.
+	/// </summary>
+	public bool ignoreLevelUpUI;
+
+	/// <summary>
+	/// Sweeps of each level today.
+	/// </summary>
+	public Dictionary<int, int> quickVictoryTimes = new Dictionary<int, int>();
+
+	public int GetAlreadyQuickVictoryTimes(int levelId)
+	{
+		int times;
+		quickVictoryTimes.TryGetValue(levelId, out times);
+		return times;
+	}
+
+	/// <summary>
+	/// The player's record of the daily level group, or null before its first battle.
+	/// </summary>
+	public PLevel GetLevelByGroupID(int groupId)
+	{
+		return Player.levels == null ? null : Player.levels.Find(l => l.groupId == groupId);
+	}
+
+	public int playerExp
+	{
+		get
+		{
+			return Player.exp;
+		}
+	}
+
+	/// <summary>
+	/// The exp the player's level takes.
+	/// </summary>
+	public int playerMaxExp
+	{
+		get
+		{
+			return GFormula.runIntFormula("player_exp", Player.lv);
+		}
+	}
+
+	/// <summary>
+	/// The main level's record: cleared, then its three missions done.
+	/// </summary>
+	public bool[] isLevelPass(int levelId)
+	{
+		PLevel level = Player.levels == null ? null : Player.levels.Find(l => l.endTime == 0 && l.groupId == levelId);
+		if (level == null)
+		{
+			return new bool[4];
+		}
+		return new bool[] { true, (level.bounus & 1) != 0, (level.bounus & 2) != 0, (level.bounus & 4) != 0 };
+	}
+
+	/// <summary>
+	/// A main level is open at normal difficulty once the level before it is cleared, at hard once
+	/// it is cleared itself.
+	/// </summary>
+	public bool IsLevelOpen(int levelId, int difficulty)
+	{
+		if (difficulty > 1)
+		{
+			return isLevelPass(levelId)[0];
+		}
+		int pre = LevelReader.GetInstance().GetTable(levelId).pre_id;
+		return pre == 0 || isLevelPass(pre)[0];
+	}
+
+	/// <summary>
+	/// The chapter (from 0) of the first main level not cleared.
+	/// </summary>
+	public int GetCurrentChapterIndex()
+	{
+		int last = 0;
+		foreach (TXTchapter chapter in ChapterReader.GetInstance().GetTableDic().Values)
+		{
+			last = chapter.id - 1;
+			foreach (int id in new[] { chapter.level_1, chapter.level_2, chapter.level_3, chapter.level_4, chapter.level_5, chapter.level_6, chapter.level_7, chapter.level_8, chapter.level_9, chapter.level_10 })
+			{
+				if (id != 0 && !isLevelPass(id)[0])
+				{
+					return last;
+				}
+			}
+		}
+		return last;
 	}
 }
