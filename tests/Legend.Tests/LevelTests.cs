@@ -1,18 +1,12 @@
 using System;
-using System.Net;
-using System.Net.Http;
 using com.tellaren.legend.net.protocol;
-using GameServer;
 using Libra.Unity;
 using UnityEngine;
 using Xunit;
 
 [Collection("Network")]
-public class LevelTests : IDisposable
+public class LevelTests : TestGame
 {
-	private readonly GameSocketServer m_Game = new GameSocketServer(0);
-	private readonly HttpServer m_Http;
-	private readonly IWebProxy m_OldProxy = HttpClient.DefaultProxy;
 	private readonly string m_Uid = "level-" + Guid.NewGuid();
 
 	public LevelTests()
@@ -27,12 +21,7 @@ public class LevelTests : IDisposable
 			}
 			return new object[] { 0, player };
 		});
-		m_Game.Start();
-		m_Http = new HttpServer(0, m_Game);
-		m_Http.Start();
-		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + m_Http.Port);
 		SceneManager3D.turnTime = 0.1f;
-		BattleOriginalInfo.GetInstance().equipmentAndCharacterAblityUp = 0;
 		Enter();
 		BattleReconnecter.BattleOverRecord(BattleReconnecter.GetRepIndex());
 	}
@@ -42,30 +31,11 @@ public class LevelTests : IDisposable
 	/// </summary>
 	private void Enter()
 	{
-		FrameworkTests.Reset();
-		ConstantData.ServerId = 1;
-		ConstantData.UID = m_Uid;
-		ConstantData.GameServerAddress = "127.0.0.1:" + m_Game.Port;
-		GameObject camera = new GameObject("Main Camera");
-		camera.tag = "MainCamera";
-		camera.AddComponent<Camera>();
-		camera.AddComponent<LegendRoot>();
-		Assert.True(Host.RunUntil(() => LegendRoot.GetInstance() != null, 10f));
+		Restart();
+		StartGame(false);
 		LegendRoot.GetInstance().GotoCity();
 		Assert.True(Host.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == ConstantData.LEVEL_CITY, 5f));
-		GameData.GetInstance().Clear();
-		NetworkManager.GetHandler().StartToConnect();
-		NetworkManager.GetHandler().SendRequest(new GetPlayerDataRequest());
-		Assert.True(Host.RunUntil(() => GameData.GetInstance().Player != null, 10f));
-	}
-
-	public void Dispose()
-	{
-		NetworkManager.GetHandler().CloseConection();
-		FrameworkTests.Reset();
-		HttpClient.DefaultProxy = m_OldProxy;
-		m_Http.Stop();
-		m_Game.Stop();
+		SignIn(m_Uid);
 	}
 
 	private static PCharacter Character(int id, int characterId, int lv)
@@ -80,11 +50,6 @@ public class LevelTests : IDisposable
 		return c;
 	}
 
-	private static bool Shows(string text)
-	{
-		return Host.ListUI().Contains(text);
-	}
-
 	/// <summary>
 	/// The battle button takes taps 500 ms (real time) apart.
 	/// </summary>
@@ -94,7 +59,7 @@ public class LevelTests : IDisposable
 		Click("UIChooseArmy/battleBtn");
 	}
 
-	private static void Click(string path)
+	private static new void Click(string path)
 	{
 		Host.Step();
 		Host.Click(path);

@@ -59,12 +59,20 @@ public abstract class TestGame : IDisposable
 
 	protected TestGame()
 	{
-		Reset();
-		Environment.SetEnvironmentVariable("LEGEND_DATA_DIR", m_DataDir);
-		UseDataDir();
 		m_Game.Start();
 		m_Http = new HttpServer(0, m_Game);
 		m_Http.Start();
+		Restart();
+	}
+
+	/// <summary>
+	/// The process reset for a player started anew, on this test's servers and data folder.
+	/// </summary>
+	protected void Restart()
+	{
+		Reset();
+		Environment.SetEnvironmentVariable("LEGEND_DATA_DIR", m_DataDir);
+		UseDataDir();
 		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + m_Http.Port);
 		WebRequest.DefaultWebProxy = HttpClient.DefaultProxy;
 		ConstantData.ServerId = 1;
