@@ -356,7 +356,7 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// [daily level]: one more attempt at its group for the daily_level_buy_price gold coins (the gems), at most
+		/// [daily level]: one more attempt at its group for the daily_level_buy_price gems, spent as the shops spend them, at most
 		/// daily_level_buy_max_times a day.
 		/// </summary>
 		private object[] BuyDailyLevelTimes(PPlayer player, List<object> values)
@@ -368,14 +368,12 @@ namespace GameServer
 			}
 			PLevel daily = DailyGroup(player, row.group);
 			int price = GFormula.runIntFormula(ConstantData.Frm_Daily_Price, daily.buycount + 1);
-			if (daily.buycount >= GFormula.runIntFormula(ConstantData.Frm_Daily_Max_Buy_Times) || player.goldCoin < price)
+			PPlayer changes = new PPlayer();
+			if (daily.buycount >= GFormula.runIntFormula(ConstantData.Frm_Daily_Max_Buy_Times) || !ShopHandlers.SpendGems(player, changes, price))
 			{
 				return new object[] { ERROR_REFUSED };
 			}
-			player.goldCoin -= price;
 			daily.buycount++;
-			PPlayer changes = new PPlayer();
-			changes.goldCoin = player.goldCoin;
 			changes.levels = new List<PLevel> { daily };
 			return new object[] { 0, changes };
 		}

@@ -312,7 +312,7 @@ namespace GameServer
 			if (player.playerFight == null)
 			{
 				player.playerFight = new PPlayerFight();
-				player.playerFight.energy = GFormula.runIntFormula(ConstantData.Frm_Energy, player.lv);
+				player.playerFight.energy = 0;
 			}
 			if (player.playerFight.raidBossBattleTimes == null)
 			{

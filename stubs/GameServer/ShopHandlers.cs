@@ -148,7 +148,7 @@ namespace GameServer
 		/// <summary>
 		/// Free gems first; false (and nothing spent) when the player has too few.
 		/// </summary>
-		private static bool SpendGems(PPlayer player, PPlayer changes, int price)
+		internal static bool SpendGems(PPlayer player, PPlayer changes, int price)
 		{
 			ShopState state = State(player);
 			if (player.gameCoin + state.gemPay < price)

@@ -18,6 +18,7 @@ public class LevelTests : TestGame
 				player.character.Add(Character(1, 1, 10));
 				player.character.Add(Character(2, 2, 10));
 				player.goldCoin = 100;
+				player.gameCoin = 100;
 			}
 			return new object[] { 0, player };
 		});

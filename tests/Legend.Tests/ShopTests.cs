@@ -20,7 +20,7 @@ public class ShopTests : TestGame
 	}
 
 	/// <summary>
-	/// Gives the server's player these riches, then loads the player as the game does.
+	/// Gives the server's player these riches and the full energy of its level, then loads the player as the game does.
 	/// </summary>
 	private PPlayer Login(int lv, int gold, int gems)
 	{
@@ -28,6 +28,7 @@ public class ShopTests : TestGame
 		player.lv = lv;
 		player.goldCoin = gold;
 		player.gameCoin = gems;
+		player.playerFight.energy = g.formula.GFormula.runIntFormula(ConstantData.Frm_Energy, lv);
 		NetworkManager.GetHandler().SendRequest(new GetPlayerDataRequest());
 		Assert.True(Host.RunUntil(() => GameData.GetInstance().Player != null, 5f));
 		return player;
