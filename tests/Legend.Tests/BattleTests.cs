@@ -248,4 +248,33 @@ public class BattleTests
 		Assert.Equal(first.GetCharacterList().Select(c => c.cType == CharacterType.None ? 0 : c.cAttribute.HP), second.GetCharacterList().Select(c => c.cType == CharacterType.None ? 0 : c.cAttribute.HP));
 		Assert.Equal(first.GPlayer.turnList.SelectMany(t => t.actionResultList).Select(a => a.characterID), second.GPlayer.turnList.SelectMany(t => t.actionResultList).Select(a => a.characterID));
 	}
+	[Fact]
+	public void BattleTestSetupPutsTheChosenCharacterIntoTheTeamCharacterInitReads()
+	{
+		BattleTestConfigItem item = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load<UnityEngine.GameObject>("UI/BattleTestConfigItem")).GetComponent<BattleTestConfigItem>();
+		item.uiscript = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load<UnityEngine.GameObject>("UI/BattleTestConfig")).GetComponent<BattleTestConfigUIScript>();
+		item.Init(1);
+		Assert.Equal(-1, LocalTestApp.GetInstance().testChars[1].charType);
+		Assert.Equal("1", item.uiscript.posBtns[1].GetComponentInChildren<UnityEngine.UI.Text>().text);
+		item.charDropDown.value = item.charDropDown.options.FindIndex(o => o.text.StartsWith("Paladin "));
+		LocalTestChar chosen = LocalTestApp.GetInstance().testChars[1];
+		Assert.Equal(5, chosen.charType);
+		Assert.Equal(15, chosen.pChar.plus);
+		Assert.Equal(40 + 15, chosen.pChar.lv);
+		Assert.Equal(3, chosen.pChar.skill2Lv);
+		item.skillLvDropDown[1].value = 1;
+		Assert.Equal(2, chosen.pChar.skill2Lv);
+		try
+		{
+			LocalTestApp.GetInstance().localTest = true;
+			Character c = new BattleManager(1).AddCharacter(1, chosen.charType, Hero(1));
+			Assert.Same(chosen.pChar, c.pCharacter);
+			Assert.Equal(55, c.Level);
+			Assert.Equal(2, c.GetSkillBySlot(1, false).lv);
+		}
+		finally
+		{
+			LocalTestApp.GetInstance().localTest = false;
+		}
+	}
 }
