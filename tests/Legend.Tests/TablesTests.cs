@@ -116,4 +116,29 @@ public class TablesTests
 		TimeUtil.Update(2500000L * 1000, 0);
 		Assert.True(new BannerData(json).isExpired);
 	}
+
+	[Fact]
+	public void SkillCardShowsNameNumbersAndUnlockState()
+	{
+		ActiveSkillData lv1 = ActiveSkillData.CreateSkillData(109, 1, ConstantCharacterRare.Normal, false);
+		Assert.Equal("烈焰斩", lv1.GetSkillName());
+		Assert.Equal("造成120%伤害，on hit时使目标燃烧2回合，每回合20点，自身获得300点护盾燃烧基础伤害20点", lv1.GetSkillDesc());
+		Assert.Equal("造成140%伤害，on hit时使目标燃烧2回合，每回合30点，自身获得350点护盾燃烧基础伤害20点", lv1.nextLvDesc);
+		Assert.False(lv1.isUnlock());
+		Assert.Equal("觉醒后解锁", lv1.GetUnlockDesc());
+		Assert.Equal("skill009", lv1.GetIconSpriteName());
+		ActiveSkillData lv2 = ActiveSkillData.CreateSkillData(109, 2);
+		Assert.True(lv2.isUnlock() && lv2.isMaxLv);
+		Assert.Equal("无", lv2.nextLvDesc);
+		Assert.Null(ActiveSkillData.CreateSkillData(109, 3));
+
+		PassiveSkillData third = PassiveSkillData.CreateSkillData(1082, 3, 9);
+		Assert.Equal("疾风", third.GetSkillName());
+		Assert.Equal("速度+15%", third.GetSkillDesc());
+		Assert.False(third.isUnlock());
+		Assert.Equal("觉醒+10解锁", third.GetUnlockDesc());
+		Assert.True(PassiveSkillData.CreateSkillData(1082, 2, 5).isUnlock());
+		Assert.True(PassiveSkillData.CreateSkillData(1082).isUnlock());
+		Assert.Null(PassiveSkillData.CreateSkillData(9999));
+	}
 }
