@@ -24,6 +24,8 @@ public class CharacterData
 	private CharacterOwnership m_Ownership;
 	private TXTcharacter m_Table;
 
+	public bool locked;
+
 	public int maxhp;
 	public int str;
 	public int def;

@@ -35,4 +35,9 @@ public static class UCGameSdk
 	{
 		calls.Add("submitRoleData " + sdkParams["roleId"] + " " + sdkParams["roleLevel"] + " " + sdkParams["zoneId"]);
 	}
+
+	public static void log(string msg)
+	{
+		calls.Add("log " + msg);
+	}
 }
