@@ -362,4 +362,12 @@ public class CharacterData
 	{
 		return MaxLv(CharacterReader.GetInstance().GetTable(p.characterId), p.plus);
 	}
+
+	/// <summary>
+	/// Puts the piece on the hero through the server (reply 1018).
+	/// </summary>
+	public static void DoWearEquipment(CharacterData charData, EquipmentData equipment)
+	{
+		Libra.Unity.NetworkManager.GetHandler().SendRequest(new WearEquipmentRequest(charData, equipment));
+	}
 }

@@ -9,5 +9,6 @@ public enum ConstantItemType
 	Accessory = 4,
 	The5Equip = 5,
 	Transfer_Material = 6,
-	Equipment_Upgrade_Material = 7
+	Equipment_Upgrade_Material = 7,
+	Character_Pieces = 8
 }

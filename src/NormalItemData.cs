@@ -6,6 +6,14 @@ public class NormalItemData : BaseTxtItemData
 	{
 	}
 
+	/// <summary>
+	/// An item with a use effect (a gift that opens) can be used from the bag.
+	/// </summary>
+	public bool isUsable
+	{
+		get { return table.use_effect > 0; }
+	}
+
 	public int skillPoint
 	{
 		get { return table.skill_point; }

@@ -1,5 +1,12 @@
 using com.tellaren.legend.net.protocol;
 
+/// <summary>
+/// Carries the player's changed fields, applied to GameData on arrival.
+/// </summary>
 public class RaidEquipmentUpgradeResponse : GResponse
 {
+	protected override void OnReceive()
+	{
+		GameData.GetInstance().PlayerReplace2(Get(1) as PPlayer);
+	}
 }

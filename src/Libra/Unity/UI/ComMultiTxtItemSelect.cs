@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
 
@@ -5,7 +6,8 @@ namespace Libra.Unity.UI
 {
 	/// <summary>
 	/// Picks items with counts: each tap includes one more of the item, up to what the player has;
-	/// at most selectLimit different items. With enableReturnToZero a tap on a full item drops it.
+	/// at most selectLimit different items. With enableReturnToZero a tap on a full item drops it;
+	/// an item onCanInclude refuses is never included.
 	/// </summary>
 	public class ComMultiTxtItemSelect : ComSelect
 	{
@@ -28,6 +30,7 @@ namespace Libra.Unity.UI
 		public int selectLimit = int.MaxValue;
 		public bool enableReturnToZero;
 		public UnityAction onIncludeFinish;
+		public Func<BaseTxtItemData, bool> onCanInclude;
 
 		private readonly Dictionary<BaseTxtItemData, int> m_Included = new Dictionary<BaseTxtItemData, int>();
 
@@ -44,6 +47,10 @@ namespace Libra.Unity.UI
 		protected override void OnTapIcon(IconView iconView)
 		{
 			BaseTxtItemData item = (BaseTxtItemData)iconView.obj;
+			if (onCanInclude != null && !onCanInclude(item))
+			{
+				return;
+			}
 			int count;
 			m_Included.TryGetValue(item, out count);
 			if (count < item.GetCount() && (count > 0 || m_Included.Count < selectLimit))

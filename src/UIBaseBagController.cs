@@ -1,0 +1,29 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Base of the views that share the bag prefab: they drive its UIBaseBag.
+/// </summary>
+public class UIBaseBagController : MonoBehaviour
+{
+	protected UIBaseBag baseBag
+	{
+		get { return GetComponent<UIBaseBag>(); }
+	}
+
+	/// <summary>
+	/// Shows a filter toggle that runs onOn when it is turned on.
+	/// </summary>
+	protected void ShowFilter(Toggle toggle, Action onOn)
+	{
+		toggle.gameObject.SetActive(true);
+		toggle.onValueChanged.AddListener(isOn =>
+		{
+			if (isOn)
+			{
+				onOn();
+			}
+		});
+	}
+}
