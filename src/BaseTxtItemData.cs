@@ -120,6 +120,14 @@ public abstract class BaseTxtItemData : IItemData
 		get { return "item_" + m_Table.icon; }
 	}
 
+	/// <summary>
+	/// The experience the item gives as an upgrade material.
+	/// </summary>
+	public int exp
+	{
+		get { return m_Table.exp; }
+	}
+
 	public int sellGold
 	{
 		get { return m_Table.sell_gold; }

@@ -31,17 +31,21 @@ public class LegendItemIcon : LegendBaseIcon
 
 	public override void OnView()
 	{
-		string sprite = "item_gold";
-		if (obj is AwakenStoneData)
-		{
-			sprite = "item_awakenstone";
-		}
 		BaseTxtItemData itemData = obj as BaseTxtItemData;
 		if (itemData != null)
 		{
-			sprite = itemData.iconSpriteName;
+			SetCellImage(itemData.iconSpriteName);
 			comIcon.AddSubView("Name", new LegendSubNameIcon(itemData.name));
 		}
-		SetCellImage(sprite);
+		else if (obj is MoneyData)
+		{
+			SetCellImage("item_gold");
+			comIcon.AddSubView("Name", new LegendSubNameIcon(LocalizationManager.GetInstance().GetString("${UI_ITEM_GOLD}")));
+		}
+		else
+		{
+			SetCellImage("item_awakenstone");
+			comIcon.AddSubView("Name", new LegendSubNameIcon(LocalizationManager.GetInstance().GetString("${ITEM_NAME_16001}")));
+		}
 	}
 }

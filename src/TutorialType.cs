@@ -1,0 +1,9 @@
+/// <summary>
+/// The game's tutorials.
+/// </summary>
+public enum TutorialType
+{
+	CharacterEDU1,
+	Equipment,
+	Blacksmith
+}
