@@ -48,6 +48,7 @@ public class GameApp
 		DungeonEventLevelReader.GetInstance().Load(dir + "dungeonlevel_event.txt");
 		ForgeListReader.GetInstance().Load(dir + "forge_list.txt");
 		AmuletUpgradeReader.GetInstance().Load(dir + "amulet_upgrade.txt");
+		GiftReader.GetInstance().Load(dir + "gift.txt");
 		CharacterAwakenReader.GetInstance().Load(dir + "character_awaken.txt");
 		MarketManagerReader.GetInstance().Load(dir + "marketmanager.txt");
 		EventManagerReader.GetInstance().Load(dir + "eventmanager.txt");

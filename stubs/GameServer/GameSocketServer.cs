@@ -23,6 +23,11 @@ namespace GameServer
 
 		private readonly Dictionary<short, RequestHandler> m_Handlers = new Dictionary<short, RequestHandler>();
 
+		/// <summary>
+		/// A player made at its first login, for the handlers that give a new player its start.
+		/// </summary>
+		public event Action<PPlayer> onNewPlayer;
+
 		public const short LOGIN = 1001;
 		public const short ROLLING_MESSAGE = 2;
 		public const int ERROR_NOT_LOGGED_IN = 1;
@@ -192,6 +197,10 @@ namespace GameServer
 					player.registerTime = DateTime.UtcNow.AddMilliseconds(GProtocolFactory.OffsetMillisecond);
 					player.character = new List<PCharacter>();
 					player.items = new List<PItem>();
+					if (onNewPlayer != null)
+					{
+						onNewPlayer(player);
+					}
 					m_Players[login.uid] = player;
 				}
 				return player;

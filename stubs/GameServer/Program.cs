@@ -19,6 +19,7 @@ namespace GameServer
 				return 2;
 			}
 			GameSocketServer server = new GameSocketServer(port);
+			server.onNewPlayer += ItemHandlers.GiveStarterBag;
 			server.Start();
 			HttpServer http = new HttpServer(httpPort, server);
 			http.Start();

@@ -25,6 +25,16 @@ namespace legend.battle.logic
 			m_MultiDic = storage.GetMultiKeyDictionary<TXTforge_list>(t => t.id, t => t.part);
 		}
 
+		public List<TXTforge_list> GetRows()
+		{
+			List<TXTforge_list> rows = new List<TXTforge_list>();
+			foreach (Dictionary<int, TXTforge_list> parts in m_MultiDic.Values)
+			{
+				rows.AddRange(parts.Values);
+			}
+			return rows;
+		}
+
 		public TXTforge_list GetTable(int id, int part)
 		{
 			if (!m_MultiDic.ContainsKey(id, part))
