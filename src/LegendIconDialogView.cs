@@ -1,9 +1,10 @@
 using System.Collections.Generic;
 using Libra.Unity.UI;
+using UnityEngine.UI;
 
 /// <summary>
 /// A dialog that shows a row of icons (rewards, items) under its message, in the confirm (one
-/// button) or the query layout.
+/// button, "OK" when it is given no label) or the query layout.
 /// </summary>
 public class LegendIconDialogView : LegendDialogView
 {
@@ -47,6 +48,12 @@ public class LegendIconDialogView : LegendDialogView
 	protected override void OnShow()
 	{
 		base.OnShow();
+		if (m_IsConfirm && string.IsNullOrEmpty(GetPositiveBtnName()))
+		{
+			Button ok = m_DialogObj.transform.Find("PositiveBtn").GetComponent<Button>();
+			ok.gameObject.SetActive(true);
+			ok.GetComponentInChildren<Text>().text = LocalizationManager.GetInstance().GetString("${UI_MSG_1}");
+		}
 		GetText("Message").fontSize = fontsize;
 		ComIconLayoutGroup icons = m_DialogObj.transform.Find("Icons").GetComponent<ComIconLayoutGroup>();
 		icons.SetIconData(m_IconList);

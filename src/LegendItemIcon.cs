@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Libra.Unity.UI;
 
 /// <summary>
-/// An item in an icon cell: its picture on the cell and, for a table item, its name.
+/// An item in an icon cell: its picture on the cell and its name, with the count of a stack.
 /// </summary>
 public class LegendItemIcon : LegendBaseIcon
 {
@@ -36,6 +36,10 @@ public class LegendItemIcon : LegendBaseIcon
 		{
 			SetCellImage(itemData.iconSpriteName);
 			comIcon.AddSubView("Name", new LegendSubNameIcon(itemData.name));
+			if (itemData.GetCount() > 1)
+			{
+				comIcon.AddSubView("num", new LegendSubNumIcon(itemData.GetCount(), "FFFFFFFF"));
+			}
 		}
 		else if (obj is MoneyData)
 		{

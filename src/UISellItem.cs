@@ -143,7 +143,7 @@ public class UISellItem : UIBaseBagController
 			{
 				// A fresh data object is made for the count so the entries in the bag list keep
 				// their own num.
-				var baseData = BaseTxtItemData.Create(data.PItem);
+				var baseData = BaseTxtItemData.Create(data.itemid, data.GetCount(), false, data.id);
 				newList.Add(baseData);
 				baseData.PItem.num = 1;
 			}

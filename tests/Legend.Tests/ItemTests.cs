@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using com.tellaren.legend.net.protocol;
+using GameServer;
+using Libra.Unity;
+using UnityEngine;
+using Xunit;
+
+[Collection("Network")]
+public class ItemTests : IDisposable
+{
+	private readonly GameSocketServer m_Game = new GameSocketServer(0);
+
+	public ItemTests()
+	{
+		Host.Reset();
+		m_Game.Register(1012, (player, values) =>
+		{
+			if (player.items.Count == 0)
+			{
+				ItemHandlers.GiveStarterBag(player);
+				PCharacter knight = new PCharacter();
+				knight.id = 1;
+				knight.characterId = 1;
+				knight.lv = 1;
+				knight.exp = 0;
+				knight.plus = 0;
+				knight.equipment1 = 0;
+				player.character.Add(knight);
+			}
+			return new object[] { 0, player };
+		});
+		m_Game.Start();
+		ConstantData.ServerId = 1;
+		ConstantData.UID = "item-" + Guid.NewGuid();
+		ConstantData.GameServerAddress = "127.0.0.1:" + m_Game.Port;
+		GameObject camera = new GameObject("Main Camera");
+		camera.AddComponent<Camera>();
+		camera.AddComponent<LegendRoot>();
+		Assert.True(Host.RunUntil(() => LegendRoot.GetInstance() != null, 10f));
+		GameData.GetInstance().Player = null;
+		NetworkManager.GetHandler().StartToConnect();
+		NetworkManager.GetHandler().SendRequest(new GetPlayerDataRequest());
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().Player != null, 10f));
+	}
+
+	public void Dispose()
+	{
+		NetworkManager.GetHandler().CloseConection();
+		Host.Reset();
+		m_Game.Stop();
+	}
+
+	private static bool Shows(string text)
+	{
+		return Host.ListUI().Contains(text);
+	}
+
+	[Fact]
+	public void ItemBagUsesAGiftAndSellsSeveral()
+	{
+		LegendRoot.GetInstance().ActiveObj(new LogicItemBag());
+		Host.Step();
+		Host.Click("UIBag/layout/Item3");
+		Assert.True(Shows("UIBag/txtDetail \"新手礼包 x2"), Host.ListUI());
+		Host.Click("UIBag/btnUse");
+		Assert.True(Host.RunUntil(() => Shows("UIIconConfirmDialog"), 5f), Host.ListUI());
+		Assert.True(Shows("UIIconConfirmDialog/Icons/Item1/num \"3\""), Host.ListUI());
+		Host.Click("UIIconConfirmDialog/PositiveBtn");
+		Host.Step();
+		Assert.True(Shows("UIBag/layout/Item5/num \"8\""), Host.ListUI());
+		int gold = GameData.GetInstance().money;
+		Host.Click("UIBag/btnSellInBulk");
+		Host.Step();
+		Host.Click("UIBag/layout/Item4");
+		Host.Click("UIBag/layout/Item4");
+		Host.Click("UIBag/layout/Item2");
+		Assert.True(Shows("UIBag/comCostLabel \"250\""), Host.ListUI());
+		Host.Click("UIBag/btnConfirmToSell");
+		Host.Step();
+		Assert.True(Shows("UISellItemIconDialog/Price \"45\""), Host.ListUI());
+		Host.Click("UISellItemIconDialog/PositiveBtn");
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().money == gold + 45, 5f));
+		Host.Step();
+		Assert.True(Shows("UIBag/layout/Item4/num \"6\""), Host.ListUI());
+		Assert.True(Shows("UIBag/comCostLabel \"0\""), Host.ListUI());
+	}
+}
