@@ -13,7 +13,7 @@ public class ItemTests : IDisposable
 
 	public ItemTests()
 	{
-		Host.Reset();
+		FrameworkTests.Reset();
 		m_Game.Register(1012, (player, values) =>
 		{
 			if (player.items.Count == 0)
@@ -47,7 +47,7 @@ public class ItemTests : IDisposable
 	public void Dispose()
 	{
 		NetworkManager.GetHandler().CloseConection();
-		Host.Reset();
+		FrameworkTests.Reset();
 		m_Game.Stop();
 	}
 
