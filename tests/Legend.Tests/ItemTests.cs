@@ -85,4 +85,41 @@ public class ItemTests : IDisposable
 		Assert.True(Shows("UIBag/layout/Item4/num \"6\""), Host.ListUI());
 		Assert.True(Shows("UIBag/comCostLabel \"0\""), Host.ListUI());
 	}
+
+	[Fact]
+	public void EquipmentBagWearsUpgradesAndSellsButNotAWornPiece()
+	{
+		LegendRoot.GetInstance().ActiveObj(new LogicEquipmentBag());
+		Host.Step();
+		Host.Click("UIBag/layout/Item0");
+		Host.Click("UIBag/btnWear");
+		Host.Step();
+		Host.Click("UICharacterList/m_CharacterLayout/Item0");
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().Player.character[0].equipment1 != 0, 5f));
+		Host.Step();
+		Assert.False(Shows("UICharacterList"));
+		Host.Click("UIBag/layout/Item0");
+		Assert.True(Shows("UIBag/txtDetail \"铁盔 Lv.1\\n装备者：Knight"), Host.ListUI());
+
+		Host.Click("UIBag/btnUpgrade");
+		Host.Click("UIBag/layout/Item0");
+		Host.Click("UIBag/layout/Item0");
+		Assert.True(Shows("+200 Exp"), Host.ListUI());
+		Host.Click("UIBag/btnConfirmUpgrade");
+		Assert.True(Host.RunUntil(() => Shows("UIBag/txtTitle \"强化成功\""), 5f), Host.ListUI());
+		Assert.True(Shows("UIBag/txtDetail \"铁盔 Lv.2"), Host.ListUI());
+		Assert.True(Shows("UIBag/layout/Item0/num \"3\""), Host.ListUI());
+
+		int gold = GameData.GetInstance().money;
+		Host.Click("UIBag/btnCancelUpgrade");
+		Host.Click("UIBag/btnSellInBulk");
+		Host.Click("UIBag/layout/Item5");
+		Host.Click("UIBag/layout/Item4");
+		Assert.True(Shows("UIBag/comCostLabel \"200\""), Host.ListUI());
+		Host.Click("UIBag/btnConfirmToSell");
+		Host.Step();
+		Host.Click("UISellItemIconDialog/PositiveBtn");
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().money == gold + 50, 5f));
+		Assert.Equal(5, GameData.GetInstance().GetEquipmentDataList().Count);
+	}
 }
