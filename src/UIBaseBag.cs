@@ -19,6 +19,7 @@ public class UIBaseBag : MonoBehaviour, ComIconLayoutGroup.ISupplementalIcon
 	public Button btnUse;
 	public Button btnWear;
 	public Button btnUpgrade;
+	public Button btnResetValue;
 	public Button btnCancelSell;
 	public Button btnConfirmToSell;
 	public Button btnCancelUpgrade;
@@ -68,7 +69,7 @@ public class UIBaseBag : MonoBehaviour, ComIconLayoutGroup.ISupplementalIcon
 	/// </summary>
 	public void Clear()
 	{
-		foreach (Button button in new Button[] { btnEsc, btnUse, btnWear, btnUpgrade, btnSwitch, btnSellInBulk, btnCancelSell, btnConfirmToSell, btnCancelUpgrade, btnConfirmUpgrade })
+		foreach (Button button in new Button[] { btnEsc, btnUse, btnWear, btnUpgrade, btnResetValue, btnSwitch, btnSellInBulk, btnCancelSell, btnConfirmToSell, btnCancelUpgrade, btnConfirmUpgrade })
 		{
 			button.gameObject.SetActive(false);
 		}

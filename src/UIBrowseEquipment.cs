@@ -3,7 +3,8 @@ using Libra.Unity.UI;
 using UnityEngine.Events;
 
 /// <summary>
-/// Browsing the equipment: filter by part, sort, tap a piece for its details, then wear or upgrade it.
+/// Browsing the equipment: filter by part, sort, tap a piece for its details, then wear or upgrade
+/// it, or reroll a sub ability of raid gear.
 /// </summary>
 public class UIBrowseEquipment : UIBaseBagController
 {
@@ -42,6 +43,13 @@ public class UIBrowseEquipment : UIBaseBagController
 			{
 				onUpgradeEquipment(m_Selected);
 			}
+		});
+		baseBag.btnResetValue.onClick.AddListener(() =>
+		{
+			LogicRaidEquipResetValue logic = new LogicRaidEquipResetValue();
+			logic.pItem = m_Selected.PItem;
+			logic.eData = m_Selected;
+			LegendRoot.GetInstance().ActiveObj(logic);
 		});
 	}
 
@@ -98,12 +106,21 @@ public class UIBrowseEquipment : UIBaseBagController
 		baseBag.comEquipmentEmptyDetails.SetActive(equipment == null);
 		baseBag.btnWear.gameObject.SetActive(equipment != null);
 		baseBag.btnUpgrade.gameObject.SetActive(equipment != null);
+		baseBag.btnResetValue.gameObject.SetActive(equipment != null && equipment.itemType == ConstantItemType.The5Equip);
 		if (equipment == null)
 		{
 			baseBag.txtDetail.text = string.Empty;
 			return;
 		}
 		CharacterData owner = equipment.owner;
-		baseBag.txtDetail.text = equipment.name + " Lv." + equipment.lv + (owner == null ? string.Empty : "\n" + LocalizationManager.GetInstance().GetString("${UI_EQU_WORN_BY}", owner.name)) + "\n" + equipment.desc;
+		string detail = equipment.name + " Lv." + equipment.lv + (owner == null ? string.Empty : "\n" + LocalizationManager.GetInstance().GetString("${UI_EQU_WORN_BY}", owner.name));
+		foreach (EquipmentData.SubAbilityData sub in equipment.subAbility)
+		{
+			if (!sub.isLock)
+			{
+				detail += "\n" + LocalizationManager.GetInstance().GetString("${UI_ABILITY_" + sub.ability + "}") + " +" + sub.value;
+			}
+		}
+		baseBag.txtDetail.text = detail + "\n" + equipment.desc;
 	}
 }

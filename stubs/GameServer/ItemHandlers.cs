@@ -38,7 +38,7 @@ namespace GameServer
 
 		private static readonly ItemHandlers s_Starter = new ItemHandlers();
 
-		private readonly Random m_Random = new Random(RANDOM_SEED);
+		private static readonly Random s_Random = new Random(RANDOM_SEED);
 
 		public void Register(GameSocketServer server)
 		{
@@ -331,7 +331,7 @@ namespace GameServer
 			{
 				total += w;
 			}
-			int r = m_Random.Next(total);
+			int r = s_Random.Next(total);
 			foreach (KeyValuePair<int, int> pair in weights)
 			{
 				r -= pair.Value;
@@ -345,7 +345,7 @@ namespace GameServer
 
 		private string NewAbility(int rare)
 		{
-			return m_Random.Next((int)ConstantAbility.Spd + 1) + ":" + (1 + m_Random.Next(GFormula.runIntFormula("secondary_value_max", rare)));
+			return s_Random.Next((int)ConstantAbility.Spd + 1) + ":" + (1 + s_Random.Next(GFormula.runIntFormula("secondary_value_max", rare)));
 		}
 
 		private static List<string> Abilities(PItem gear)

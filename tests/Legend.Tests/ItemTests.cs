@@ -122,4 +122,34 @@ public class ItemTests : IDisposable
 		Assert.True(Host.RunUntil(() => GameData.GetInstance().money == gold + 50, 5f));
 		Assert.Equal(5, GameData.GetInstance().GetEquipmentDataList().Count);
 	}
+
+	[Fact]
+	public void RaidGearUpgradesAndRerollsOneUnlockedSubAbility()
+	{
+		LegendRoot.GetInstance().ActiveObj(new LogicEquipmentBag());
+		Host.Step();
+		Host.Click("UIBag/layout/Item1");
+		Host.Click("UIBag/btnUpgrade");
+		Host.Step();
+		Assert.True(Shows("UIRaidEquipUpgrade/m_LayoutGroup/Item0/num \"10/2\""), Host.ListUI());
+		Assert.True(Shows("UIRaidEquipUpgrade/m_LayoutGroup/Item1/num \"500\""), Host.ListUI());
+		Host.Click("UIRaidEquipUpgrade/m_Upgrade");
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().GetItemDataByTemplateId(5001)[0].PItem.lv == 2, 5f));
+		EquipmentData gear = (EquipmentData)GameData.GetInstance().GetItemDataByTemplateId(5001)[0];
+		string first = gear.PItem.secondary.Split(',')[0];
+		Assert.Equal(2, gear.subAbility.FindAll(a => !a.isLock).Count);
+		Host.Step();
+		Host.Click("UIBag/layout/Item1");
+		Host.Click("UIBag/btnResetValue");
+		Host.Step();
+		Assert.True(Shows("UIRaidEquipResetValue/Slot2/m_TxtAbility \"第3槽未解锁\""), Host.ListUI());
+		Assert.False(Shows("UIRaidEquipResetValue/Toggle2"));
+		int gold = GameData.GetInstance().money;
+		Host.Click("UIRaidEquipResetValue/Toggle1");
+		Host.Click("UIRaidEquipResetValue/m_Upgrade");
+		Assert.True(Host.RunUntil(() => gear.PItem.resetSecondaryCount == 1, 5f));
+		Assert.Equal(first, gear.PItem.secondary.Split(',')[0]);
+		Assert.Equal(gold - 200, GameData.GetInstance().money);
+		Assert.Equal(10 - 2 - 2, GameData.GetInstance().GetItemTotalByTemplateId(20002));
+	}
 }
