@@ -14,6 +14,14 @@ public class NormalItemData : BaseTxtItemData
 		get { return table.use_effect > 0; }
 	}
 
+	/// <summary>
+	/// Items of one transform group (above 0) convert into each other.
+	/// </summary>
+	public int transformGroup
+	{
+		get { return table.transform_group; }
+	}
+
 	public int skillPoint
 	{
 		get { return table.skill_point; }

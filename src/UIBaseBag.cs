@@ -17,6 +17,7 @@ public class UIBaseBag : MonoBehaviour, ComIconLayoutGroup.ISupplementalIcon
 	public Button btnSwitch;
 	public Button btnSellInBulk;
 	public Button btnUse;
+	public Button btnTranslate;
 	public Button btnWear;
 	public Button btnUpgrade;
 	public Button btnResetValue;
@@ -69,7 +70,7 @@ public class UIBaseBag : MonoBehaviour, ComIconLayoutGroup.ISupplementalIcon
 	/// </summary>
 	public void Clear()
 	{
-		foreach (Button button in new Button[] { btnEsc, btnUse, btnWear, btnUpgrade, btnResetValue, btnSwitch, btnSellInBulk, btnCancelSell, btnConfirmToSell, btnCancelUpgrade, btnConfirmUpgrade })
+		foreach (Button button in new Button[] { btnEsc, btnUse, btnTranslate, btnWear, btnUpgrade, btnResetValue, btnSwitch, btnSellInBulk, btnCancelSell, btnConfirmToSell, btnCancelUpgrade, btnConfirmUpgrade })
 		{
 			button.gameObject.SetActive(false);
 		}

@@ -3,7 +3,8 @@ using Libra.Unity.UI;
 using UnityEngine.Events;
 
 /// <summary>
-/// Browsing the normal items: filter, sort, tap one for its details and use it when it can be used.
+/// Browsing the normal items: filter, sort, tap one for its details, use it when it can be used, or
+/// convert others of its transform group into it.
 /// </summary>
 public class UIBrowseItem : UIBaseBagController
 {
@@ -34,6 +35,12 @@ public class UIBrowseItem : UIBaseBagController
 			{
 				onUseItem(m_Selected);
 			}
+		});
+		baseBag.btnTranslate.onClick.AddListener(() =>
+		{
+			LogicItemTranslate logic = new LogicItemTranslate(m_Selected.PItem);
+			logic.onObjDestroy = Refresh;
+			LegendRoot.GetInstance().ActiveObj(logic);
 		});
 	}
 
@@ -91,5 +98,6 @@ public class UIBrowseItem : UIBaseBagController
 		baseBag.comItemEmptyDetails.SetActive(itemData == null);
 		baseBag.txtDetail.text = itemData == null ? string.Empty : itemData.name + " x" + itemData.GetCount() + "\n" + itemData.desc;
 		baseBag.btnUse.gameObject.SetActive(itemData != null && itemData.isUsable);
+		baseBag.btnTranslate.gameObject.SetActive(itemData != null && itemData.transformGroup > 0);
 	}
 }

@@ -152,4 +152,24 @@ public class ItemTests : IDisposable
 		Assert.Equal(gold - 200, GameData.GetInstance().money);
 		Assert.Equal(10 - 2 - 2, GameData.GetInstance().GetItemTotalByTemplateId(20002));
 	}
+
+	[Fact]
+	public void ConversionInsideATransformGroupAndRefusalWithoutEnoughCatalyst()
+	{
+		LegendRoot.GetInstance().ActiveObj(new LogicItemBag());
+		Host.Step();
+		Host.Click("UIBag/layout/Item2");
+		Host.Click("UIBag/btnTranslate");
+		Host.Step();
+		Assert.True(Shows("UIItemTranslate/Source1/Num \"0\""), Host.ListUI());
+		Host.Click("UIItemTranslate/TranslateBtn1");
+		Host.Click("UIItemTranslate/TranslateBtn0");
+		Assert.True(Host.RunUntil(() => Shows("UIItemTranslate/Source0/Num \"4\""), 5f), Host.ListUI());
+		Assert.Equal(2, GameData.GetInstance().GetItemTotalByTemplateId(21002));
+		Assert.Equal(0, GameData.GetInstance().GetItemTotalByTemplateId(21003));
+
+		NetworkManager.GetHandler().SendRequest(new legend.net.protocol.logic.request.ItemTranslateRequest(21003, 21002));
+		Assert.True(Host.RunUntil(() => Shows("UIDialog/Message \"条件不足\""), 5f), Host.ListUI());
+		Assert.Equal(2, GameData.GetInstance().GetItemTotalByTemplateId(21002));
+	}
 }
