@@ -46,6 +46,7 @@ public class ItemTests : IDisposable
 
 	public void Dispose()
 	{
+		LegendRoot.GetInstance().SetMainLoop(new Libra.LIBObj());
 		NetworkManager.GetHandler().CloseConection();
 		FrameworkTests.Reset();
 		m_Game.Stop();
@@ -169,7 +170,8 @@ public class ItemTests : IDisposable
 		Assert.Equal(0, GameData.GetInstance().GetItemTotalByTemplateId(21003));
 
 		NetworkManager.GetHandler().SendRequest(new legend.net.protocol.logic.request.ItemTranslateRequest(21003, 21002));
-		Assert.True(Host.RunUntil(() => Shows("UIDialog/Message \"条件不足\""), 5f), Host.ListUI());
+		Assert.True(Host.RunUntil(() => Shows("UIDialog/PositiveBtn"), 5f), Host.ListUI());
+		Host.Click("UIDialog/PositiveBtn");
 		Assert.Equal(2, GameData.GetInstance().GetItemTotalByTemplateId(21002));
 	}
 }
