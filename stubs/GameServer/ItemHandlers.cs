@@ -285,9 +285,9 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// [forge table id, pieces {id}]: the table's count of unworn pieces of the table's rarity and
-		/// its gold make one of the table's results, drawn by their weights. Only the new piece (and the
-		/// pieces given up, count 0) come back.
+		/// [forge row id, pieces {id}]: the row's count of unworn pieces and its gold make one of the
+		/// row's results, drawn by their weights. Only the new piece (and the pieces given up, count 0)
+		/// come back.
 		/// </summary>
 		private object[] ForgeNew(PPlayer player, List<object> values)
 		{
@@ -301,26 +301,18 @@ namespace GameServer
 				}
 				pieces.Add(held);
 			}
-			List<TXTforge_list> rows = ForgeListReader.GetInstance().GetRows().FindAll(r => r.id == (int)values[0] && r.need_equipment_num == pieces.Count);
-			if (rows.Count == 0 || player.goldCoin < rows[0].need_gold || GetMaxClearLevel(player) < rows[0].need_level)
+			TXTforge_list row = ForgeListReader.GetInstance().GetRows().Find(r => r.id == (int)values[0]);
+			if (row == null || row.need_equipment_num != pieces.Count || player.goldCoin < row.need_gold || GetMaxClearLevel(player) < row.need_level)
 			{
 				return new object[] { ERROR_REFUSED };
 			}
-			Dictionary<int, int> results = new Dictionary<int, int>();
-			foreach (TXTforge_list row in rows)
-			{
-				foreach (KeyValuePair<int, int> pair in ParseIdNums(row.forge_list))
-				{
-					results[pair.Key] = pair.Value;
-				}
-			}
-			player.goldCoin -= rows[0].need_gold;
+			player.goldCoin -= row.need_gold;
 			List<PItem> changed = new List<PItem>();
 			foreach (PItem piece in pieces)
 			{
 				Take(player, piece, 1, changed);
 			}
-			Give(player, Draw(results), 1, changed);
+			Give(player, Draw(ParseIdNums(row.forge_list)), 1, changed);
 			return new object[] { 0, Changes(player, changed) };
 		}
 

@@ -174,4 +174,37 @@ public class ItemTests : IDisposable
 		Host.Click("UIDialog/PositiveBtn");
 		Assert.Equal(2, GameData.GetInstance().GetItemTotalByTemplateId(21002));
 	}
+
+	[Fact]
+	public void SmithyForgesFromChosenPiecesAndRefusesTooFewOrTooLittleGold()
+	{
+		LegendRoot.GetInstance().GotoSmithy();
+		Host.Step();
+		Assert.True(Shows("UISmithyNew/Quality1/Label/Lock \"通关1-1-2解锁\""), Host.ListUI());
+		Host.Click("UISmithyNew/sendSynthetizeRequestBtn");
+		Assert.True(Shows("UIDialog/Message \"装备素材不足\""), Host.ListUI());
+		Host.Click("UIDialog/PositiveBtn");
+		Host.Step();
+		Host.Click("UISmithyNew/selfEquipmentLayout/Item0");
+		Host.Click("UISmithyNew/selfEquipmentLayout/Item1");
+		Host.Click("UISmithyNew/selfEquipmentLayout/Item2");
+		Assert.True(Shows("UISmithyNew/needEquipmentText \"3/3\""), Host.ListUI());
+		int gold = GameData.GetInstance().money;
+		GameData.GetInstance().Player.goldCoin = 999;
+		Host.Click("UISmithyNew/sendSynthetizeRequestBtn");
+		Assert.True(Shows("UIDialog/Message \"锻造所需金币不足\""), Host.ListUI());
+		Host.Click("UIDialog/PositiveBtn");
+		Host.Step();
+		GameData.GetInstance().Player.goldCoin = gold;
+
+		Host.Click("UISmithyNew/sendSynthetizeRequestBtn");
+		Assert.True(Shows("UIDialog/Message \"是否消耗装备素材进行锻造？\""), Host.ListUI());
+		Host.Click("UIDialog/PositiveBtn");
+		Assert.True(Host.RunUntil(() => Shows("UIIconConfirmDialog/Icons/Item0/Name \"铁盔\""), 5f), Host.ListUI());
+		Assert.Equal(gold - 1000, GameData.GetInstance().money);
+		Assert.Equal(1, GameData.GetInstance().GetItemTotalByTemplateId(1004));
+		Assert.Equal(2, GameData.GetInstance().GetItemTotalByTemplateId(1002));
+		Assert.True(Shows("UISmithyNew/needEquipmentText \"0/3\""), Host.ListUI());
+		Assert.False(Shows("selfEquipmentLayout/Item1/Name"), Host.ListUI());
+	}
 }

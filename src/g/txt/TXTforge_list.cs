@@ -10,6 +10,7 @@ namespace g.txt
 			public int need_gold;
 			public int need_equipment_num;
 			public string forge_list;
+			public int group;
 		}
 
         public static void Load(string path, GTXTStorage storage, TXTforge_list gtxt)
@@ -43,6 +44,11 @@ namespace g.txt
 		        }
 		        temp.need_equipment_num = int.Parse(_need_equipment_num);
 		        temp.forge_list = data[5];
+		        string _group = data.Length > 6 ? data[6] : null;
+		        if(_group == null || _group.Trim().Equals(string.Empty)){
+			        _group = "0";
+		        }
+		        temp.group = int.Parse(_group);
             };
             GTXTStorage.ReadTXT(path, storage, gtxt, execute);
         }

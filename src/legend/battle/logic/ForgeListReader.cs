@@ -22,7 +22,7 @@ namespace legend.battle.logic
 		{
 			GTXTStorage storage = new GTXTStorage();
 			TXTFactory.Load(path, storage, new TXTforge_list());
-			m_MultiDic = storage.GetMultiKeyDictionary<TXTforge_list>(t => t.id, t => t.part);
+			m_MultiDic = storage.GetMultiKeyDictionary<TXTforge_list>(t => t.group, t => t.part);
 		}
 
 		public List<TXTforge_list> GetRows()
@@ -35,13 +35,16 @@ namespace legend.battle.logic
 			return rows;
 		}
 
-		public TXTforge_list GetTable(int id, int part)
+		/// <summary>
+		/// The row of a forge group (one a quality) for an equipment part; a row's id names it alone.
+		/// </summary>
+		public TXTforge_list GetTable(int group, int part)
 		{
-			if (!m_MultiDic.ContainsKey(id, part))
+			if (!m_MultiDic.ContainsKey(group, part))
 			{
 				return null;
 			}
-			return m_MultiDic[id][part];
+			return m_MultiDic[group][part];
 		}
 	}
 }
