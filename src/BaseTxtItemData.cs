@@ -128,6 +128,14 @@ public abstract class BaseTxtItemData : IItemData
 		get { return m_Table.exp; }
 	}
 
+	/// <summary>
+	/// The levels that drop the item (0: none).
+	/// </summary>
+	public int[] searchLevelIds
+	{
+		get { return new int[] { m_Table.search_1, m_Table.search_2, m_Table.search_3, m_Table.search_4, m_Table.search_5, m_Table.search_6 }; }
+	}
+
 	public int sellGold
 	{
 		get { return m_Table.sell_gold; }

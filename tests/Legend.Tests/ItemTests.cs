@@ -207,4 +207,30 @@ public class ItemTests : IDisposable
 		Assert.True(Shows("UISmithyNew/needEquipmentText \"0/3\""), Host.ListUI());
 		Assert.False(Shows("selfEquipmentLayout/Item1/Name"), Host.ListUI());
 	}
+
+	[Fact]
+	public void OldSmithyForgesWithTheChosenMaterialAndShowsThePiece()
+	{
+		LegendRoot.GetInstance().ActiveObj(new LogicSmithyScene());
+		Assert.True(Host.RunUntil(() => Shows("UISmithy/m_ItemLayout/Item1"), 5f), Host.ListUI());
+		Host.Click("UISmithy/m_ItemLayout/Item2");
+		Assert.True(Shows("UISmithy/m_Relationship/Icon0/Name \"铁盔\""), Host.ListUI());
+		Host.Click("UISmithy/m_Relationship/Icon0");
+		Host.Step();
+		Host.Click("UISmithySelectMaterial/m_LayoutGroup/Item0");
+		Host.Click("UISmithySelectMaterial/m_BtnConfirm");
+		Host.Step();
+		Assert.True(Shows("UISmithy/m_TxtMaterial \"铁盔 Lv.1\""), Host.ListUI());
+		int gold = GameData.GetInstance().money;
+		int oldId = GameData.GetInstance().GetItemDataByTemplateId(1002)[0].id;
+		Host.Click("UISmithy/m_BtnForge");
+		Assert.True(Host.RunUntil(() => Shows("UISmithyFinish/m_TxtName \"铁盔 Lv.1\""), 5f), Host.ListUI());
+		Assert.Equal(gold - 1000, GameData.GetInstance().money);
+		List<BaseTxtItemData> helmets = GameData.GetInstance().GetItemDataByTemplateId(1002);
+		Assert.Single(helmets);
+		Assert.NotEqual(oldId, helmets[0].id);
+		Host.Click("UISmithyFinish/m_BtnEsc");
+		Host.Step();
+		Assert.True(Shows("UISmithy/m_BtnForge [button]"), Host.ListUI());
+	}
 }
