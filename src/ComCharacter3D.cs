@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.Events;
 
 /// <summary>
 /// A character's 3D model slot in a scene, or its 2D portrait.
@@ -43,5 +44,15 @@ public class ComCharacter3D : MonoBehaviour
 			Destroy(m_3D);
 			m_3D = null;
 		}
+	}
+	private CharacterData m_CharData;
+
+	/// <summary>
+	/// Shows the character turned rotationY degrees about the vertical axis.
+	/// </summary>
+	public void Set3D(CharacterData charData, float rotationY, bool playIdle, string animation, bool mirror, UnityAction onLoaded)
+	{
+		m_CharData = charData;
+		transform.localRotation = Quaternion.Euler(0f, rotationY, 0f);
 	}
 }

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using g.formula;
 using legend.battle.logic;
+using UnityEngine;
 
 public class GameApp
 {
@@ -16,6 +17,15 @@ public class GameApp
 			m_Instance = new GameApp();
 		}
 		return m_Instance;
+	}
+
+	/// <summary>
+	/// 30 frames a second when the player chose power saving (savepower.txt holds "1"), else 60.
+	/// </summary>
+	public void LoadTargetFrameRate()
+	{
+		string path = Application.persistentDataPath + "/savepower.txt";
+		Application.targetFrameRate = File.Exists(path) && File.ReadAllText(path).Trim() == "1" ? 30 : 60;
 	}
 
 	/// <summary>
@@ -45,19 +55,23 @@ public class GameApp
 		LevelFiendReader.GetInstance().Load(dir + "levelfiend.txt");
 		ChapterReader.GetInstance().Load(dir + "chapter.txt");
 		RaidBossReader.GetInstance().Load(dir + "raidboss.txt");
+		FiendMarketReader.GetInstance().Load(dir + "fiendmarket.txt");
 		DungeonEventLevelReader.GetInstance().Load(dir + "dungeonlevel_event.txt");
 		ForgeListReader.GetInstance().Load(dir + "forge_list.txt");
 		AmuletUpgradeReader.GetInstance().Load(dir + "amulet_upgrade.txt");
-		GiftReader.GetInstance().Load(dir + "gift.txt");
 		CharacterAwakenReader.GetInstance().Load(dir + "character_awaken.txt");
 		MarketManagerReader.GetInstance().Load(dir + "marketmanager.txt");
 		EventManagerReader.GetInstance().Load(dir + "eventmanager.txt");
 		StoryReader.GetInstance().Load(dir + "story.txt");
 		HelpButtonReader.GetInstance().Load(dir + "help_button.txt");
 		ActivityLevelUrlReader.GetInstance().Load(dir + "activitylevelurl.txt");
+		GiftReader.GetInstance().Load(dir + "gift.txt");
 		CollectionAllReader.GetInstance().Load(dir + "collectionall.txt");
 		CollectionPersonalReader.GetInstance().Load(dir + "collectionpersonal.txt");
 		IapReader.GetInstance().Load(dir + "iap.txt");
+		IapEventReader.GetInstance().Load(dir + "iap_event.txt");
+		GoldFingerReader.GetInstance().Load(dir + "gold_finger.txt");
+		ItemMarketReader.GetInstance().Load(dir + "itemmarket.txt");
 		SkillVoiceReader.GetInstance().Load(dir + "voice.txt");
 	}
 }

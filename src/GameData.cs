@@ -1,9 +1,10 @@
+using legend.battle.logic;
 using System;
 using System.Collections.Generic;
 using com.tellaren.legend.net.protocol;
 using g.formula;
-using legend.battle.logic;
 using LitJson;
+using g.save;
 using static g.txt.TXTFactory;
 
 public class GameData
@@ -18,9 +19,58 @@ public class GameData
 	public JsonData GetImageUrlJason;
 
 	/// <summary>
-	/// Record ids of the equipment the forge made, the newest last.
+	/// The server's announcements, from its last announcement reply.
 	/// </summary>
-	public List<int> NewEquipmentIdList = new List<int>();
+	public List<AnnouncementData> announcementDataList = new List<AnnouncementData>();
+
+	/// <summary>
+	/// The server's banners, from its last banner reply.
+	/// </summary>
+	public List<BannerData> bannerDataList = new List<BannerData>();
+
+	/// <summary>
+	/// The seven-day sign-in: days signed and the last sign-in (UTC), sent with the player.
+	/// </summary>
+	public PSign sevenDaySign;
+
+	/// <summary>
+	/// The ids of the tutorials the player has finished, sent with the player's data.
+	/// </summary>
+	public byte[] finishedTutorials = new byte[0];
+
+	public int playerLv
+	{
+		get
+		{
+			return Player.lv;
+		}
+	}
+
+	/// <summary>
+	/// A player who has not yet picked the first character.
+	/// </summary>
+	public bool isFirstEnter
+	{
+		get
+		{
+			return Player.initCharacterId == 0;
+		}
+	}
+
+	public string playerName
+	{
+		get { return Player.name; }
+	}
+
+	public int gem
+	{
+		get { return gemfree + gempay; }
+	}
+
+	public string pid16
+	{
+		get { return Convert.ToHexString((byte[])(Array)Player.pid).ToLowerInvariant(); }
+	}
 
 	public static GameData GetInstance()
 	{
@@ -32,13 +82,63 @@ public class GameData
 	}
 
 	/// <summary>
+	/// The banners shown now: started and not expired.
+	/// </summary>
+	public List<BannerData> GetHUDCityBannerDataList()
+	{
+		return bannerDataList.FindAll(b => b.isStart && !b.isExpired);
+	}
+
+	/// <summary>
+	/// The day (1 to 7) whose reward is today's: the one taken today, or else the next.
+	/// </summary>
+	public int Get7Day()
+	{
+		int days = sevenDaySign == null ? 0 : sevenDaySign.days;
+		return IsGet7DayRewardToday() ? days : days % 7 + 1;
+	}
+
+	public bool IsGet7DayRewardToday()
+	{
+		if (sevenDaySign == null || sevenDaySign.days == 0)
+		{
+			return false;
+		}
+		long stamp = (long)(sevenDaySign.lastTime - new System.DateTime(1970, 1, 1)).TotalSeconds;
+		return TimeUtil.CalTimeByStamp(stamp).Date == TimeUtil.GetNetworkTime().Date;
+	}
+
+	/// <summary>
+	/// The seven days' rewards, those of the days signed in this round checked.
+	/// </summary>
+	public List<SignInData> Get7DaysRewards()
+	{
+		int signed = Get7Day() - (IsGet7DayRewardToday() ? 0 : 1);
+		List<SignInData> list = new List<SignInData>();
+		for (int day = 1; day <= 7; day++)
+		{
+			list.Add(new SignInData(day, day <= signed));
+		}
+		return list;
+	}
+
+	/// <summary>
 	/// Forgets the player of the session that ends.
 	/// </summary>
 	public void Clear()
 	{
 		Player = null;
+		finishedTutorials = new byte[0];
+		sevenDaySign = null;
 		m_NewCharacterIds.Clear();
 		NewEquipmentIdList.Clear();
+		gempay = 0;
+		dianka = -1;
+		isHasSpecialShopRefresh = true;
+		m_ItemMarket = null;
+		m_ItemMarketRefreshTime = DateTime.MinValue;
+		m_SpecialShopPackage = null;
+		m_SpecialShopEndTime = DateTime.MinValue;
 	}
 
 	private readonly HashSet<int> m_NewCharacterIds = new HashSet<int>();
@@ -145,6 +245,64 @@ public class GameData
 	{
 		m_NewCharacterIds.Clear();
 	}
+
+	public string GetLanCode()
+	{
+		return LocalizationManager.GetInstance().GetLanguageSuffix();
+	}
+
+	/// <summary>
+	/// Whether the player owns a character of the main character group.
+	/// </summary>
+	public bool IsExistOneGroupCharacter(int groupId)
+	{
+		foreach (PCharacter character in Player.character)
+		{
+			if (CharacterReader.GetInstance().GetTable(character.characterId).group == groupId)
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// The special shop's goods change at the server's midnight.
+	/// </summary>
+	public DateTime GetSpecialShopRefreshTime()
+	{
+		return TimeUtil.GetNetworkTime().Date.AddDays(1);
+	}
+
+	/// <summary>
+	/// The tournament's week ends at the server's Monday midnight, as an OLE date (days) so that
+	/// callers can spread the reward requests by a fraction of a day.
+	/// </summary>
+	public double GetTournamentWeekRewardTime()
+	{
+		DateTime today = TimeUtil.GetNetworkTime().Date;
+		return today.AddDays(7 - ((int)today.DayOfWeek + 6) % 7).ToOADate();
+	}
+
+	/// <summary>
+	/// Record ids of the equipment the forge made, the newest last.
+	/// </summary>
+	public List<int> NewEquipmentIdList = new List<int>();
+
+	/// <summary>
+	/// The companions offered for the next battle (the six-man list).
+	/// </summary>
+	public List<PCharacter> SixManList = new List<PCharacter>();
+
+	/// <summary>
+	/// The formation being edited: own characters, and the companion (Const) when placed; temp is
+	/// the squad taken into the battle.
+	/// </summary>
+	public List<PCharacter> originalInFormationChar = new List<PCharacter>();
+	public List<PCharacter> originalInFormationCharConst = new List<PCharacter>();
+	public List<PCharacter> tempInFormationChars = new List<PCharacter>();
+
+	private Dictionary<int, FormationList> m_Formations = new Dictionary<int, FormationList>();
 
 	public BaseTxtItemData GetItemData(int id)
 	{
@@ -255,5 +413,244 @@ public class GameData
 	private static List<int> ChapterLevels(TXTchapter c)
 	{
 		return new List<int> { c.level_1, c.level_2, c.level_3, c.level_4, c.level_5, c.level_6, c.level_7, c.level_8, c.level_9, c.level_10 };
+	}
+
+	/// <summary>
+	/// The player's character of the server id, or null.
+	/// </summary>
+	public PCharacter GetCharacterByID(int id)
+	{
+		return id == 0 ? null : Player.character.Find(c => c.id == id);
+	}
+
+	/// <summary>
+	/// The saved formation of the index (empty until saved).
+	/// </summary>
+	public FormationList GetFormation(int index)
+	{
+		FormationList formation;
+		if (!m_Formations.TryGetValue(index, out formation))
+		{
+			formation = new FormationList();
+			formation.id = index;
+			m_Formations[index] = formation;
+		}
+		return formation;
+	}
+
+	/// <summary>
+	/// The squad of the formation last shown becomes the one taken into battle.
+	/// </summary>
+	public void SetDataToTempInFormationChars()
+	{
+		int index;
+		int.TryParse(SaveDataByKeyValue.GetStringWithPid("NowIndexOFFormation"), out index);
+		tempInFormationChars.Clear();
+		foreach (int id in GetFormation(index).positions)
+		{
+			PCharacter c = GetCharacterByID(id);
+			if (c != null)
+			{
+				tempInFormationChars.Add(c);
+			}
+		}
+	}
+
+	public sbyte[] pid
+	{
+		get { return Player.pid; }
+	}
+
+	public bool IsSamePid(sbyte[] a, sbyte[] b)
+	{
+		return a != null && b != null && ((ReadOnlySpan<sbyte>)a).SequenceEqual(b);
+	}
+
+	/// <summary>
+	/// How often the player has fought the raid boss of that id.
+	/// </summary>
+	public int FindSelfRaidBossBattleTimes(string raidBossId)
+	{
+		int times;
+		if (Player.playerFight == null || Player.playerFight.raidBossBattleTimes == null || !Player.playerFight.raidBossBattleTimes.TryGetValue(raidBossId, out times))
+		{
+			return 0;
+		}
+		return times;
+	}
+
+	/// <summary>
+	/// The currencies the fiend shop asks, once each, with the player's count.
+	/// </summary>
+	public List<BaseTxtItemData> GetFiendShopMaterialList()
+	{
+		List<BaseTxtItemData> list = new List<BaseTxtItemData>();
+		foreach (TXTfiendmarket row in FiendMarketReader.GetInstance().GetTableList())
+		{
+			if (!list.Exists(m => m.itemid == row.cost_item_id))
+			{
+				list.Add(BaseTxtItemData.Create(row.cost_item_id, GetItemTotalByTemplateId(row.cost_item_id)));
+			}
+		}
+		return list;
+	}
+
+	public List<FiendShopGoodsData> GetFiendShopGoodsList()
+	{
+		return FiendMarketReader.GetInstance().GetTableList().ConvertAll(row => new FiendShopGoodsData(row));
+	}
+
+	/// <summary>
+	/// Gems bought with money; the player's gameCoin are the free ones, spent first.
+	/// </summary>
+	public int gempay;
+
+	/// <summary>
+	/// The point-card balance; -1 while unknown.
+	/// </summary>
+	public int dianka = -1;
+
+	public int friendshipPoint;
+
+	public int collectionCoinNow;
+
+	/// <summary>
+	/// Set at the start and whenever the special offer runs out: the town then asks for the new one.
+	/// </summary>
+	public bool isHasSpecialShopRefresh = true;
+
+	private List<GoodsData> m_ItemMarket;
+	private DateTime m_ItemMarketRefreshTime = DateTime.MinValue;
+	private PLimitPackage m_SpecialShopPackage;
+	private DateTime m_SpecialShopEndTime = DateTime.MinValue;
+
+	public int gemfree
+	{
+		get { return Player.gameCoin; }
+	}
+
+	public int playerEnergy
+	{
+		get { return EnergyManager.GetEnergy(); }
+	}
+
+	public int playerMaxEnergy
+	{
+		get { return EnergyManager.GetMaxEnergy(); }
+	}
+
+	public int dungeonscore
+	{
+		get { return Player.dungeonScore; }
+	}
+
+	public int arenascore
+	{
+		get { return Player.arenaScore; }
+	}
+
+	public int GetItemNum(int itemId, List<PItem> items)
+	{
+		int num = 0;
+		if (items != null)
+		{
+			foreach (PItem item in items)
+			{
+				if (item.itemId == itemId)
+				{
+					num += item.num;
+				}
+			}
+		}
+		return num;
+	}
+
+	/// <summary>
+	/// The market as the server last sent it: slots, their counts and the time of its next free refresh
+	/// (seconds since 1970).
+	/// </summary>
+	public void SetItemMarket(List<PShop> shops, List<int> counts, long refreshStamp)
+	{
+		m_ItemMarket = new List<GoodsData>();
+		for (int i = 0; i < shops.Count; i++)
+		{
+			m_ItemMarket.Add(new GoodsData(shops[i], counts[i]));
+		}
+		m_ItemMarketRefreshTime = TimeUtil.CalTimeByStamp(refreshStamp);
+	}
+
+	/// <summary>
+	/// Before the market came, its goods are null and its countdown is up, so the screen asks for it.
+	/// </summary>
+	public ShopData GetNormalShopData()
+	{
+		ShopData shopData = new ShopData();
+		shopData.normalCoinType = ResourceType.Gold;
+		shopData.refreshPrice = GFormula.runIntFormula(ConstantData.Frm_Item_Market_Refresh_Price);
+		shopData.shopTitleText = LocalizationManager.GetInstance().GetString("${UI_STORE_1}");
+		shopData.normalPriceIconSpriteName = "icon_gold";
+		shopData.refreshPriceIconSpriteName = "icon_gem";
+		shopData.bgIconSpriteName = "shop_bg";
+		shopData.titleBgIconSpriteName = "shop_title_bg";
+		shopData.bgShadowIconSpriteName = "shop_bg_shadow";
+		shopData.shop3DBGPrefabPath = "Shop/ShopBG";
+		shopData.goodsList = m_ItemMarket;
+		shopData.countDownData = new CountDownData(m_ItemMarketRefreshTime);
+		return shopData;
+	}
+
+	/// <summary>
+	/// The gem packs (gift packs have their own screen), the gold exchanges and the functions.
+	/// </summary>
+	public List<IapGoodsData> GetIapGoodsList()
+	{
+		List<IapGoodsData> list = new List<IapGoodsData>();
+		Dictionary<int, TXTiap>.ValueCollection.Enumerator iaps = IapReader.GetInstance().GetEnumerator();
+		while (iaps.MoveNext())
+		{
+			if (iaps.Current.type != (int)IapGoodsData.IapType.GiftPack)
+			{
+				list.Add(new IapGoodsData(iaps.Current, Player.chargeEventInfo));
+			}
+		}
+		foreach (TXTgold_finger goldFinger in GoldFingerReader.GetInstance().GetTables())
+		{
+			list.Add(new IapGoodsData(goldFinger));
+		}
+		list.Add(new IapGoodsData(IapGoodsData.SupplyType.Ap));
+		list.Add(new IapGoodsData(IapGoodsData.SupplyType.Character));
+		list.Add(new IapGoodsData(IapGoodsData.SupplyType.Item));
+		list.Add(new IapGoodsData(IapGoodsData.SupplyType.Arena));
+		return list;
+	}
+
+	/// <summary>
+	/// The special offer lasts until endStamp (seconds since 1970); then the town asks for the next.
+	/// </summary>
+	public void SetSpecialShop(PLimitPackage package, long endStamp)
+	{
+		m_SpecialShopPackage = package;
+		m_SpecialShopEndTime = TimeUtil.CalTimeByStamp(endStamp);
+		TimeUtil.RegisterTimeTask(m_SpecialShopEndTime, () => isHasSpecialShopRefresh = true);
+	}
+
+	/// <summary>
+	/// The special offer: its iap row with the package's goods; null before it came.
+	/// </summary>
+	public IapGoodsData GetSpecialShopItem()
+	{
+		if (m_SpecialShopPackage == null)
+		{
+			return null;
+		}
+		IapGoodsData goods = new IapGoodsData(IapReader.GetInstance().GetTable(m_SpecialShopPackage.iapID), Player.chargeEventInfo);
+		goods.itemList = m_SpecialShopPackage.goods.ConvertAll(g => BaseTxtItemData.Create(g.id, g.num));
+		goods.soldout = m_SpecialShopPackage.bought;
+		return goods;
+	}
+
+	public CountDownData GetSpecialShopTimeLimit()
+	{
+		return new CountDownData(m_SpecialShopEndTime);
 	}
 }

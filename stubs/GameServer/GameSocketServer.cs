@@ -87,6 +87,28 @@ namespace GameServer
 			}
 		}
 
+		/// <summary>
+		/// The lock the handlers run under, for state they share with other threads.
+		/// </summary>
+		public object SyncRoot
+		{
+			get
+			{
+				return m_Lock;
+			}
+		}
+
+		public void ForEachPlayer(Action<PPlayer> action)
+		{
+			lock (m_Lock)
+			{
+				foreach (PPlayer player in m_Players.Values)
+				{
+					action(player);
+				}
+			}
+		}
+
 		public void PushRollingMessage(string text)
 		{
 			Push(ROLLING_MESSAGE, 0, text);
@@ -101,6 +123,19 @@ namespace GameServer
 				{
 					Write(client, frame);
 				}
+			}
+		}
+
+		/// <summary>
+		/// The player of a uid that has logged in, or null.
+		/// </summary>
+		public PPlayer GetPlayer(string uid)
+		{
+			lock (m_Lock)
+			{
+				PPlayer player;
+				m_Players.TryGetValue(uid, out player);
+				return player;
 			}
 		}
 
@@ -197,6 +232,7 @@ namespace GameServer
 					player.registerTime = DateTime.UtcNow.AddMilliseconds(GProtocolFactory.OffsetMillisecond);
 					player.character = new List<PCharacter>();
 					player.items = new List<PItem>();
+					player.gachaCount = new Dictionary<int, int>();
 					if (onNewPlayer != null)
 					{
 						onNewPlayer(player);
