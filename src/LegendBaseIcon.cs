@@ -8,12 +8,11 @@ using UnityEngine.UI;
 /// </summary>
 public class LegendBaseIcon : IconView
 {
-	protected Text SetText(string text, string rgbaHex)
+	protected void SetText(string text, string rgbaHex)
 	{
 		Text label = comIcon.gameObject.AddComponent<Text>();
 		label.text = text;
 		label.color = ParseColor(rgbaHex);
-		return label;
 	}
 
 	/// <summary>
