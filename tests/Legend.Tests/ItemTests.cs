@@ -10,6 +10,7 @@ using Xunit;
 public class ItemTests : IDisposable
 {
 	private readonly GameSocketServer m_Game = new GameSocketServer(0);
+	private readonly System.Net.IWebProxy m_OldProxy = System.Net.Http.HttpClient.DefaultProxy;
 
 	public ItemTests()
 	{
@@ -31,6 +32,10 @@ public class ItemTests : IDisposable
 			return new object[] { 0, player };
 		});
 		m_Game.Start();
+		System.Net.Sockets.TcpListener closed = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		closed.Start();
+		closed.Stop();
+		System.Net.Http.HttpClient.DefaultProxy = new System.Net.WebProxy("http://" + closed.LocalEndpoint);
 		ConstantData.ServerId = 1;
 		ConstantData.UID = "item-" + Guid.NewGuid();
 		ConstantData.GameServerAddress = "127.0.0.1:" + m_Game.Port;
@@ -49,6 +54,7 @@ public class ItemTests : IDisposable
 		LegendRoot.GetInstance().SetMainLoop(new Libra.LIBObj());
 		NetworkManager.GetHandler().CloseConection();
 		FrameworkTests.Reset();
+		System.Net.Http.HttpClient.DefaultProxy = m_OldProxy;
 		m_Game.Stop();
 	}
 
