@@ -91,6 +91,15 @@ public class ItemTests : IDisposable
 		Host.Step();
 		Assert.True(Shows("UIBag/layout/Item4/num \"6\""), Host.ListUI());
 		Assert.True(Shows("UIBag/comCostLabel \"0\""), Host.ListUI());
+
+		List<byte> clicks = new List<byte>();
+		LegendRoot.GetInstance().PopUserDefinedDialog(new LogicSellItemDialog(GameData.GetInstance().GetItemDataByTemplateId(20001)[0]), (dialog, btn, id) => { clicks.Add(btn); dialog.Cancel(); });
+		Host.Step();
+		Assert.True(Shows("UISellItemDialog/m_TxtPrice \"120\""), Host.ListUI());
+		Host.Click("UISellItemDialog/m_BtnPositive");
+		Host.Step();
+		Assert.Equal(new byte[] { 1 }, clicks.ToArray());
+		Assert.False(Shows("UISellItemDialog"));
 	}
 
 	[Fact]
