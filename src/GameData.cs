@@ -139,6 +139,10 @@ public class GameData
 		m_ItemMarketRefreshTime = DateTime.MinValue;
 		m_SpecialShopPackage = null;
 		m_SpecialShopEndTime = DateTime.MinValue;
+		collectionCoinNow = 0;
+		collectionCoinTotal = 0;
+		collectionPersonalRewarded.Clear();
+		collectionAllRewarded.Clear();
 	}
 
 	private readonly HashSet<int> m_NewCharacterIds = new HashSet<int>();
@@ -652,5 +656,27 @@ public class GameData
 	public CountDownData GetSpecialShopTimeLimit()
 	{
 		return new CountDownData(m_SpecialShopEndTime);
+	}
+	public int collectionCoinTotal;
+
+	/// <summary>
+	/// The collection tiers whose rewards the player took: personal ones and those of the server total.
+	/// </summary>
+	public List<int> collectionPersonalRewarded = new List<int>();
+	public List<int> collectionAllRewarded = new List<int>();
+
+	public string playerPortraitName
+	{
+		get { return "portrait_" + Player.initCharacterId; }
+	}
+
+	/// <summary>
+	/// The rules and help entries, in the order of their ids.
+	/// </summary>
+	public List<HelpContentData> GetRuleContentList()
+	{
+		List<int> ids = new List<int>(HelpContentReader.GetInstance().TableDic.Keys);
+		ids.Sort();
+		return ids.ConvertAll(id => new HelpContentData(HelpContentReader.GetInstance().TableDic[id]));
 	}
 }

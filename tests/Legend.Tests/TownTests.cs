@@ -172,4 +172,95 @@ public class TownTests : IDisposable
 		Assert.True(Host.RunUntil(() => Shows("兑换码已使用"), 5f), Host.ListUI());
 		Assert.Equal(10000, GameData.GetInstance().Player.goldCoin);
 	}
+
+	[Fact]
+	public void PlayerInfoShowsTheProfileKeepsTheSwitchesAndSendsOnlyALongEnoughRedeemCode()
+	{
+		Application.targetFrameRate = -1;
+		System.IO.File.WriteAllText(Application.persistentDataPath + "/savepower.txt", "1");
+		PlayerPrefs.SetInt("push_setting", 5);
+		Open(new LogicPlayerInfo(), "UIPlayerInfo/m_TxtPlayerLv \"1\"");
+		Assert.True(Shows("UIPlayerInfo/m_TxtPlayerUID \"" + GameData.GetInstance().pid16 + "\""), Host.ListUI());
+		Assert.Equal(30, Application.targetFrameRate);
+
+		Host.Click("UIRoot/UIPlayerInfo/m_TglPush");
+		Host.Click("UIRoot/UIPlayerInfo/m_PanelPush/m_BtnEnableGacha");
+		Host.Click("UIRoot/UIPlayerInfo/m_PanelPush/m_BtnDisableEnergy");
+		Host.Click("UIRoot/UIPlayerInfo/m_TglOpenSavePower");
+		Host.Click("UIRoot/UIPlayerInfo/m_PanelSavePower/m_BtnEnableSavePower");
+		Assert.Equal(60, Application.targetFrameRate);
+		Assert.Equal("0", System.IO.File.ReadAllText(Application.persistentDataPath + "/savepower.txt"));
+		Host.Click("UIRoot/UIPlayerInfo/m_TglSoundSetting");
+		Host.Slide("UIRoot/UIPlayerInfo/m_PanelAudio/m_SliderMusic", 0.25f);
+		Assert.Equal(0.25f, AudioManager.GetInstance().musicVolume);
+
+		Host.Click("UIRoot/UIPlayerInfo/m_Redeem");
+		Host.Step();
+		Host.Type("UIRoot/UIPlayerInfo/m_PanelRedeem/mInputField", "SHORT");
+		Host.Click("UIRoot/UIPlayerInfo/m_PanelRedeem/okBtn");
+		Assert.True(Shows("m_PanelRedeem/errorInfoTxt"), Host.ListUI());
+		Host.Type("UIRoot/UIPlayerInfo/m_PanelRedeem/mInputField", "LEGEND2026GIFT");
+		Assert.False(Shows("m_PanelRedeem/errorInfoTxt"));
+		Host.Click("UIRoot/UIPlayerInfo/m_PanelRedeem/okBtn");
+		Assert.True(Host.RunUntil(() => Shows("UIIconConfirmDialog/Title \"兑换礼包\""), 5f), Host.ListUI());
+		Assert.Equal(10000, GameData.GetInstance().Player.goldCoin);
+
+		Host.Click("UIRoot/UIPlayerInfo/m_BtnOpenHelp");
+		Assert.True(Shows("UIRule/m_ContentLayout/Item1/m_TxtTitle \"兑换码\""), Host.ListUI());
+		Host.Click("UIRoot/UIPlayerInfo/m_BtnEsc");
+		Host.Step();
+		Assert.Equal(2 | 4, PlayerPrefs.GetInt("push_setting"));
+	}
+
+	[Fact]
+	public void CollectionEventShowsPointsRankRulesAndTiersAndAReachedTierIsClaimedOnce()
+	{
+		NetworkManager.GetHandler().SendRequest(new SubmitRedeemCodeRequest("COLLECT2026ITEMS"));
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().GetItemTotalByTemplateId(99003) == 60, 5f));
+		Open(new LogicCollectionActivity(), "UICollectionActivity/m_TxtRank \"1\"");
+		Host.Step();
+		Assert.True(Shows("UICollectionActivity/m_TxtNowHave \"60\""), Host.ListUI());
+		Assert.True(Shows("UICollectionActivity/m_TxtAllHave \"60\""), Host.ListUI());
+
+		Host.Click("UIRoot/UICollectionActivity/m_BtnRank");
+		Assert.True(Host.RunUntil(() => Shows("UICollectionRank/m_Layout/Item0/m_TxtScore \"60\""), 5f), Host.ListUI());
+		Host.Click("UIRoot/UICollectionRank/escBtn");
+		Host.Click("UIRoot/UICollectionActivity/m_BtnRule");
+		Host.Step();
+		Assert.True(Shows("UICollectionRule/ruleItemParents/Item0/Text0 \"活动期间"), Host.ListUI());
+		Host.Click("UIRoot/UICollectionRule/escBtn");
+
+		Host.Click("UIRoot/UICollectionActivity/m_BtnAward");
+		Host.Step();
+		string tiers = "UIRoot/UICollectionRule/rewardParent/templateRankObj(Clone)";
+		Assert.True(Shows(tiers + "/m_TxtProgress \"60/100\""), Host.ListUI());
+		Assert.True(Shows(tiers + "/m_BtnReceive [button disabled]"), Host.ListUI());
+		Host.Click(tiers + "[2]/m_BtnReceive");
+		Assert.True(Host.RunUntil(() => Shows("UIIconConfirmDialog/Title \"收集奖励\""), 5f), Host.ListUI());
+		Assert.Equal(500, GameData.GetInstance().Player.goldCoin);
+		Assert.True(Host.FindByPath(tiers + "[2]/m_ObjReceived").activeSelf);
+		Assert.False(Shows(tiers + "[2]/m_BtnReceive"));
+
+		Host.Click("UIRoot/UICollectionRule/weekRewardToggle");
+		Assert.True(Shows(tiers + "[2]/m_TxtProgress \"60/100\""), Host.ListUI());
+		Assert.False(Shows(tiers + "[2]/m_BtnReceive [button]"));
+	}
+
+	[Fact]
+	public void TheServerRefusesACollectionTierNotReachedTakenOrUnknown()
+	{
+		NetworkManager.GetHandler().SendRequest(new SubmitRedeemCodeRequest("COLLECT2026ITEMS"));
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().GetItemTotalByTemplateId(99003) == 60, 5f));
+		NetworkManager.GetHandler().SendRequest(new GetRewardRequest(GetRewardRequest.PERSONAL, 3));
+		Assert.True(Host.RunUntil(() => Shows("尚未达到领取条件"), 5f), Host.ListUI());
+		NetworkManager.GetHandler().SendRequest(new GetRewardRequest(2, 1));
+		Assert.True(Host.RunUntil(() => Shows("尚未达到领取条件") && Host.ListUI().Split("尚未达到领取条件").Length == 3, 5f), Host.ListUI());
+		NetworkManager.GetHandler().SendRequest(new GetRewardRequest(GetRewardRequest.PERSONAL, 2));
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().collectionPersonalRewarded.Contains(2), 5f));
+		NetworkManager.GetHandler().SendRequest(new GetRewardRequest(GetRewardRequest.PERSONAL, 2));
+		Assert.True(Host.RunUntil(() => Shows("奖励已领取"), 5f), Host.ListUI());
+		NetworkManager.GetHandler().SendRequest(new GetRewardRequest(GetRewardRequest.PERSONAL, 9));
+		Assert.True(Host.RunUntil(() => Shows("没有这档奖励"), 5f), Host.ListUI());
+		Assert.Equal(1000, GameData.GetInstance().Player.goldCoin);
+	}
 }
