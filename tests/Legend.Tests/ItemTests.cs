@@ -15,6 +15,15 @@ public class ItemTests : IDisposable
 	public ItemTests()
 	{
 		FrameworkTests.Reset();
+		foreach (Transform t in UnityEngine.Object.FindObjectsOfType<Transform>())
+		{
+			if (t != null && t.parent == null)
+			{
+				UnityEngine.Object.DestroyImmediate(t.gameObject);
+			}
+		}
+		// Screens that other tests left open still listen; only this test's screens may answer.
+		((System.Collections.IDictionary)typeof(NetworkManager).GetField("m_Receivers", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(NetworkManager.GetHandler())).Clear();
 		m_Game.Register(1012, (player, values) =>
 		{
 			if (player.items.Count == 0)
@@ -43,6 +52,7 @@ public class ItemTests : IDisposable
 		camera.AddComponent<Camera>();
 		camera.AddComponent<LegendRoot>();
 		Assert.True(Host.RunUntil(() => LegendRoot.GetInstance() != null, 10f));
+		UnityEngine.Object.DestroyImmediate(GameObject.Find("UITips"));
 		GameData.GetInstance().Player = null;
 		NetworkManager.GetHandler().StartToConnect();
 		NetworkManager.GetHandler().SendRequest(new GetPlayerDataRequest());
