@@ -69,6 +69,19 @@ public class EquipmentData : BaseTxtItemData
 	}
 
 	/// <summary>
+	/// The upgrade experience the materials give, each unit its table exp.
+	/// </summary>
+	public static int CalUpgradeExp(List<BaseTxtItemData> materialList)
+	{
+		int exp = 0;
+		foreach (BaseTxtItemData material in materialList)
+		{
+			exp += material.exp * material.GetCount();
+		}
+		return exp;
+	}
+
+	/// <summary>
 	/// A hero can put it on unless it already wears it.
 	/// </summary>
 	public bool IsCanEquip(CharacterData charData)

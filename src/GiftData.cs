@@ -1,13 +1,16 @@
 using System.Collections.Generic;
+using com.tellaren.legend.net.protocol;
+using legend.battle.logic;
 using Libra.Unity.UI;
 using static g.txt.TXTFactory;
 
 /// <summary>
-/// What a gift hands out: its items and its gold.
+/// What a gift hands out: its items (and gold), or heroes.
 /// </summary>
 public class GiftData
 {
 	public List<IItemData> itemDataList = new List<IItemData>();
+	public List<CharacterData> charDataList = new List<CharacterData>();
 
 	/// <summary>
 	/// From a gift row: items written "id:n,id:n", then the gold.
@@ -28,8 +31,28 @@ public class GiftData
 		}
 	}
 
+	/// <summary>
+	/// From a reply's gifts: each an item template with its count, or a hero of that table id.
+	/// </summary>
+	public GiftData(List<PIdNum> gifts)
+	{
+		foreach (PIdNum gift in gifts)
+		{
+			if (ItemReader.GetInstance().GetTable(gift.id) != null)
+			{
+				itemDataList.Add(BaseTxtItemData.Create(gift.id, gift.num));
+			}
+			else if (CharacterReader.GetInstance().GetTable(gift.id) != null)
+			{
+				charDataList.Add(new CharacterData(gift.id, 1, CharacterOwnership.Self));
+			}
+		}
+	}
+
 	public List<IconView> BuildDataIconList()
 	{
-		return LegendItemIcon.Create(itemDataList, false);
+		List<IconView> list = LegendItemIcon.Create(itemDataList, false);
+		list.AddRange(LegendCharIcon.Create(charDataList, false));
+		return list;
 	}
 }

@@ -72,6 +72,11 @@ public static class TutorialManagerHelper
 		return !s_Built.Contains(type) || s_Finished.Contains((byte)type);
 	}
 
+	/// <summary>
+	/// The template of the piece the Blacksmith tutorial forges.
+	/// </summary>
+	public const int SmithyLoot = 1001;
+
 	public static bool IsTutorialRunning(TutorialType type)
 	{
 		return s_Running.Contains((byte)type);
