@@ -24,6 +24,8 @@ public class CharacterData
 	private CharacterOwnership m_Ownership;
 	private TXTcharacter m_Table;
 
+	public bool locked;
+
 	public int maxhp;
 	public int str;
 	public int def;
@@ -361,5 +363,13 @@ public class CharacterData
 	public static int MaxLv(PCharacter p)
 	{
 		return MaxLv(CharacterReader.GetInstance().GetTable(p.characterId), p.plus);
+	}
+
+	/// <summary>
+	/// Puts the piece on the hero through the server (reply 1018).
+	/// </summary>
+	public static void DoWearEquipment(CharacterData charData, EquipmentData equipment)
+	{
+		Libra.Unity.NetworkManager.GetHandler().SendRequest(new WearEquipmentRequest(charData, equipment));
 	}
 }

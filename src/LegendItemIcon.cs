@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Libra.Unity.UI;
 
 /// <summary>
-/// An item in an icon cell: its picture on the cell and, for a table item, its name.
+/// An item in an icon cell: its picture on the cell and its name, with the count of a stack.
 /// </summary>
 public class LegendItemIcon : LegendBaseIcon
 {
@@ -31,17 +31,25 @@ public class LegendItemIcon : LegendBaseIcon
 
 	public override void OnView()
 	{
-		string sprite = "item_gold";
-		if (obj is AwakenStoneData)
-		{
-			sprite = "item_awakenstone";
-		}
 		BaseTxtItemData itemData = obj as BaseTxtItemData;
 		if (itemData != null)
 		{
-			sprite = itemData.iconSpriteName;
+			SetCellImage(itemData.iconSpriteName);
 			comIcon.AddSubView("Name", new LegendSubNameIcon(itemData.name));
+			if (itemData.GetCount() > 1)
+			{
+				comIcon.AddSubView("num", new LegendSubNumIcon(itemData.GetCount(), "FFFFFFFF"));
+			}
 		}
-		SetCellImage(sprite);
+		else if (obj is MoneyData)
+		{
+			SetCellImage("item_gold");
+			comIcon.AddSubView("Name", new LegendSubNameIcon(LocalizationManager.GetInstance().GetString("${UI_ITEM_GOLD}")));
+		}
+		else
+		{
+			SetCellImage("item_awakenstone");
+			comIcon.AddSubView("Name", new LegendSubNameIcon(LocalizationManager.GetInstance().GetString("${ITEM_NAME_16001}")));
+		}
 	}
 }

@@ -6,6 +6,22 @@ public class NormalItemData : BaseTxtItemData
 	{
 	}
 
+	/// <summary>
+	/// An item with a use effect (a gift that opens) can be used from the bag.
+	/// </summary>
+	public bool isUsable
+	{
+		get { return table.use_effect > 0; }
+	}
+
+	/// <summary>
+	/// Items of one transform group (above 0) convert into each other.
+	/// </summary>
+	public int transformGroup
+	{
+		get { return table.transform_group; }
+	}
+
 	public int skillPoint
 	{
 		get { return table.skill_point; }

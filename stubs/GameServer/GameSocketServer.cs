@@ -23,6 +23,11 @@ namespace GameServer
 
 		private readonly Dictionary<short, RequestHandler> m_Handlers = new Dictionary<short, RequestHandler>();
 
+		/// <summary>
+		/// A player made at its first login, for the handlers that give a new player its start; called under the server's lock.
+		/// </summary>
+		public event Action<PPlayer> onNewPlayer;
+
 		public const short LOGIN = 1001;
 		public const short ROLLING_MESSAGE = 2;
 		public const int ERROR_NOT_LOGGED_IN = 1;
@@ -32,11 +37,6 @@ namespace GameServer
 		private readonly object m_Lock = new object();
 		private readonly Dictionary<string, PPlayer> m_Players = new Dictionary<string, PPlayer>();
 		private readonly List<Stream> m_Clients = new List<Stream>();
-
-		/// <summary>
-		/// Called with each player made at a first login, under the server's lock.
-		/// </summary>
-		public event Action<PPlayer> onNewPlayer;
 
 		/// <summary>
 		/// The players known; read under the server's lock (by a handler).
@@ -254,11 +254,11 @@ namespace GameServer
 					player.registerTime = DateTime.UtcNow.AddMilliseconds(GProtocolFactory.OffsetMillisecond);
 					player.character = new List<PCharacter>();
 					player.items = new List<PItem>();
+					player.gachaCount = new Dictionary<int, int>();
 					if (onNewPlayer != null)
 					{
 						onNewPlayer(player);
 					}
-					player.gachaCount = new Dictionary<int, int>();
 					m_Players[login.uid] = player;
 				}
 				return player;
