@@ -8,6 +8,7 @@ public class BattleTests
 {
 	public BattleTests()
 	{
+		TestGame.Reset();
 		UnityEngine.Debug.enabled = false;
 		GameApp.GetInstance().InitConfig();
 		LocalTestApp.GetInstance().localTest = false;

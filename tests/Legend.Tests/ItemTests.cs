@@ -7,23 +7,10 @@ using UnityEngine;
 using Xunit;
 
 [Collection("Network")]
-public class ItemTests : IDisposable
+public class ItemTests : TestGame
 {
-	private readonly GameSocketServer m_Game = new GameSocketServer(0);
-	private readonly System.Net.IWebProxy m_OldProxy = System.Net.Http.HttpClient.DefaultProxy;
-
 	public ItemTests()
 	{
-		FrameworkTests.Reset();
-		foreach (Transform t in UnityEngine.Object.FindObjectsOfType<Transform>())
-		{
-			if (t != null && t.parent == null)
-			{
-				UnityEngine.Object.DestroyImmediate(t.gameObject);
-			}
-		}
-		// Screens that other tests left open still listen; only this test's screens may answer.
-		((System.Collections.IDictionary)typeof(NetworkManager).GetField("m_Receivers", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(NetworkManager.GetHandler())).Clear();
 		m_Game.Register(1012, (player, values) =>
 		{
 			if (player.items.Count == 0)
@@ -40,37 +27,9 @@ public class ItemTests : IDisposable
 			}
 			return new object[] { 0, player };
 		});
-		m_Game.Start();
-		System.Net.Sockets.TcpListener closed = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-		closed.Start();
-		closed.Stop();
-		System.Net.Http.HttpClient.DefaultProxy = new System.Net.WebProxy("http://" + closed.LocalEndpoint);
-		ConstantData.ServerId = 1;
-		ConstantData.UID = "item-" + Guid.NewGuid();
-		ConstantData.GameServerAddress = "127.0.0.1:" + m_Game.Port;
-		GameObject camera = new GameObject("Main Camera");
-		camera.AddComponent<Camera>();
-		camera.AddComponent<LegendRoot>();
-		Assert.True(Host.RunUntil(() => LegendRoot.GetInstance() != null, 10f));
+		StartGame(false);
 		UnityEngine.Object.DestroyImmediate(GameObject.Find("UITips"));
-		GameData.GetInstance().Player = null;
-		NetworkManager.GetHandler().StartToConnect();
-		NetworkManager.GetHandler().SendRequest(new GetPlayerDataRequest());
-		Assert.True(Host.RunUntil(() => GameData.GetInstance().Player != null, 10f));
-	}
-
-	public void Dispose()
-	{
-		LegendRoot.GetInstance().SetMainLoop(new Libra.LIBObj());
-		NetworkManager.GetHandler().CloseConection();
-		FrameworkTests.Reset();
-		System.Net.Http.HttpClient.DefaultProxy = m_OldProxy;
-		m_Game.Stop();
-	}
-
-	private static bool Shows(string text)
-	{
-		return Host.ListUI().Contains(text);
+		SignIn("item-" + Guid.NewGuid());
 	}
 
 	[Fact]
