@@ -28,7 +28,6 @@ public class ItemTests : TestGame
 			return new object[] { 0, player };
 		});
 		StartGame(false);
-		UnityEngine.Object.DestroyImmediate(GameObject.Find("UITips"));
 		SignIn("item-" + Guid.NewGuid());
 	}
 
