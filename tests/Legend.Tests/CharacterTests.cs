@@ -133,7 +133,7 @@ public class CharacterTests : TestGame
 		Assert.True(Host.RunUntil(() => Shows("UIRoot/UICharacterPlusUpFinish/"), 5f), Host.ListUI());
 		Assert.True(Shows("UICharacterPlusUpFinish/m_LabelPrevPlus \"(+4)\""), Host.ListUI());
 		Assert.True(Shows("UICharacterPlusUpFinish/m_LabelPlus \"(+5)\""), Host.ListUI());
-		Assert.True(Shows("UICharacterPlusUpFinish/m_TxtSkillDesc \"Healing +15%\""), Host.ListUI());
+		Assert.True(Shows("UICharacterPlusUpFinish/m_TxtSkillDesc \"速度+15%\""), Host.ListUI());
 		Assert.Equal(0, GameData.GetInstance().GetSameTypeCharacterPiecesCount(new CharacterData(GameData.GetInstance().Player.character[2])));
 		Assert.Equal(20000 - 5000, GameData.GetInstance().money);
 		Assert.Equal(2, GameData.GetInstance().awakenstone);
