@@ -12,9 +12,9 @@ namespace GameServer
 		public const short FIRST_CHARACTER = 1038;
 		public const short TOURNAMENT_WEEK_REWARD = 1102;
 
-		public const int ERROR_BAD_NAME = 101;
-		public const int ERROR_NAME_TAKEN = 102;
-		public const int ERROR_BAD_CHARACTER = 103;
+		public const int ERROR_BAD_NAME = 111;
+		public const int ERROR_NAME_TAKEN = 112;
+		public const int ERROR_BAD_CHARACTER = 113;
 		public const int MAX_NAME_LENGTH = 12;
 
 		private readonly Dictionary<string, PPlayer> m_Names = new Dictionary<string, PPlayer>();

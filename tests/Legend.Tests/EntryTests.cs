@@ -144,8 +144,8 @@ public class EntryTests : IDisposable
 		ToServerList();
 		Assert.True(Shows("UIServerList(Clone)/Server2/State \"维护中 10:00-12:00\""), Host.ListUI());
 		Click("UIServerList(Clone)/Server2");
-		WaitFor("UIRefreshArenaRivalDialog/Description \"该服务器正在维护中，请稍后再试\"");
-		Click("UIRefreshArenaRivalDialog/ConfirmBtn");
+		WaitFor("UIRefreshArenaRivalDialog/m_TxtMsg \"该服务器正在维护中，请稍后再试\"");
+		Click("UIRefreshArenaRivalDialog/m_BtnPositive");
 		ToServerList();
 
 		int logins = QuickSDK.getInstance().calls.Count;
