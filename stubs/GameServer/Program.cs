@@ -21,6 +21,7 @@ namespace GameServer
 			}
 			GameApp.GetInstance().InitConfig();
 			GameSocketServer server = new GameSocketServer(port);
+			server.onNewPlayer += ItemHandlers.GiveStarterBag;
 			server.Start();
 			HttpServer http = new HttpServer(httpPort, server);
 			http.Start();

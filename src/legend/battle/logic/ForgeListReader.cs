@@ -22,16 +22,29 @@ namespace legend.battle.logic
 		{
 			GTXTStorage storage = new GTXTStorage();
 			TXTFactory.Load(path, storage, new TXTforge_list());
-			m_MultiDic = storage.GetMultiKeyDictionary<TXTforge_list>(t => t.id, t => t.part);
+			m_MultiDic = storage.GetMultiKeyDictionary<TXTforge_list>(t => t.group, t => t.part);
 		}
 
-		public TXTforge_list GetTable(int id, int part)
+		public List<TXTforge_list> GetRows()
 		{
-			if (!m_MultiDic.ContainsKey(id, part))
+			List<TXTforge_list> rows = new List<TXTforge_list>();
+			foreach (Dictionary<int, TXTforge_list> parts in m_MultiDic.Values)
+			{
+				rows.AddRange(parts.Values);
+			}
+			return rows;
+		}
+
+		/// <summary>
+		/// The row of a forge group (one a quality) for an equipment part; a row's id names it alone.
+		/// </summary>
+		public TXTforge_list GetTable(int group, int part)
+		{
+			if (!m_MultiDic.ContainsKey(group, part))
 			{
 				return null;
 			}
-			return m_MultiDic[id][part];
+			return m_MultiDic[group][part];
 		}
 	}
 }
