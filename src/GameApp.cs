@@ -10,6 +10,11 @@ public class GameApp
 
 	public bool isEmu;
 
+	/// <summary>
+	/// The battle being fought, or null.
+	/// </summary>
+	public BattleManager battleManager;
+
 	public static GameApp GetInstance()
 	{
 		if (m_Instance == null)

@@ -43,6 +43,9 @@ namespace legend.ui.command.view { }
 namespace g.formationMode { }
 namespace g.level { }
 namespace GameSharedLibrary.code { }
+namespace g.data { }
+namespace g.definition { }
+namespace g.core { }
 namespace legend.tool { }
 namespace Story { }
 namespace Libra.Unity.UI.ScrollList { }

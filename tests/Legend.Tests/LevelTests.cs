@@ -1,0 +1,236 @@
+using System;
+using System.Net;
+using System.Net.Http;
+using com.tellaren.legend.net.protocol;
+using GameServer;
+using Libra.Unity;
+using UnityEngine;
+using Xunit;
+
+[Collection("Network")]
+public class LevelTests : IDisposable
+{
+	private readonly GameSocketServer m_Game = new GameSocketServer(0);
+	private readonly HttpServer m_Http;
+	private readonly IWebProxy m_OldProxy = HttpClient.DefaultProxy;
+	private readonly string m_Uid = "level-" + Guid.NewGuid();
+
+	public LevelTests()
+	{
+		m_Game.Register(1012, (player, values) =>
+		{
+			if (player.character.Count == 0)
+			{
+				player.character.Add(Character(1, 1, 10));
+				player.character.Add(Character(2, 2, 10));
+				player.goldCoin = 100;
+			}
+			return new object[] { 0, player };
+		});
+		m_Game.Start();
+		m_Http = new HttpServer(0, m_Game);
+		m_Http.Start();
+		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + m_Http.Port);
+		SceneManager3D.turnTime = 0.1f;
+		BattleOriginalInfo.GetInstance().equipmentAndCharacterAblityUp = 0;
+		Enter();
+		BattleReconnecter.BattleOverRecord(BattleReconnecter.GetRepIndex());
+	}
+
+	/// <summary>
+	/// The game starts, goes to the town and the player's data comes.
+	/// </summary>
+	private void Enter()
+	{
+		FrameworkTests.Reset();
+		ConstantData.ServerId = 1;
+		ConstantData.UID = m_Uid;
+		ConstantData.GameServerAddress = "127.0.0.1:" + m_Game.Port;
+		GameObject camera = new GameObject("Main Camera");
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera>();
+		camera.AddComponent<LegendRoot>();
+		Assert.True(Host.RunUntil(() => LegendRoot.GetInstance() != null, 10f));
+		LegendRoot.GetInstance().GotoCity();
+		Assert.True(Host.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == ConstantData.LEVEL_CITY, 5f));
+		GameData.GetInstance().Clear();
+		NetworkManager.GetHandler().StartToConnect();
+		NetworkManager.GetHandler().SendRequest(new GetPlayerDataRequest());
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().Player != null, 10f));
+	}
+
+	public void Dispose()
+	{
+		NetworkManager.GetHandler().CloseConection();
+		FrameworkTests.Reset();
+		HttpClient.DefaultProxy = m_OldProxy;
+		m_Http.Stop();
+		m_Game.Stop();
+	}
+
+	private static PCharacter Character(int id, int characterId, int lv)
+	{
+		PCharacter c = new PCharacter();
+		c.id = id;
+		c.characterId = characterId;
+		c.lv = lv;
+		c.exp = 0;
+		c.skill1Lv = 1;
+		c.skill2Lv = 1;
+		return c;
+	}
+
+	private static bool Shows(string text)
+	{
+		return Host.ListUI().Contains(text);
+	}
+
+	/// <summary>
+	/// The battle button takes taps 500 ms (real time) apart.
+	/// </summary>
+	private static void ClickBattle()
+	{
+		System.Threading.Thread.Sleep(600);
+		Click("UIChooseArmy/battleBtn");
+	}
+
+	private static void Click(string path)
+	{
+		Host.Step();
+		Host.Click(path);
+		Host.RunUntil(() => false, 0.6f);
+	}
+
+	/// <summary>
+	/// From the level to the formation (no companion), the knight placed.
+	/// </summary>
+	private static void OpenFormation()
+	{
+		BattleOriginalInfo.GetInstance().BattleType = ConstantData.BT_PlotlineBattle;
+		GoIntoBattle.GetInstace().GotoSixMan(1, 0);
+		Assert.True(Host.RunUntil(() => Shows("UISixMan/skipBtn"), 5f), Host.ListUI());
+		Click("UISixMan/skipBtn");
+		Assert.True(Shows("UIFormationNew/m_Characters/Item0 [tap]"), Host.ListUI());
+		Assert.True(Shows("UIFormationNew/m_Characters/Item1/Name \"Mage Lv10\""), Host.ListUI());
+	}
+
+	[Fact]
+	public void FormationRefusesAnEmptySquadAndSavesAPlacedOne()
+	{
+		OpenFormation();
+		ClickBattle();
+		Assert.Equal(51, EnergyManager.GetEnergy());
+		Click("UIFormationNew/m_Characters/Item0");
+		Assert.True(Shows("UIFormationNew/m_Places/Item0/Name \"Knight Lv10\""), Host.ListUI());
+		Click("UIFormationNew/m_Places/Item0");
+		Click("UIFormationNew/m_Characters/Item1");
+		Click("UIChooseArmy/escBtn");
+		Assert.True(Host.RunUntil(() => !Shows("UIFormationNew"), 5f), Host.ListUI());
+		Assert.Equal(new[] { 2, 0, 0, 0, 0, 0 }, GameData.GetInstance().GetFormation(0).positions);
+	}
+
+	[Fact]
+	public void BattleFromALevelIsFoughtSettledByTheServerAndReturns()
+	{
+		OpenFormation();
+		Click("UIFormationNew/m_Characters/Item0");
+		ClickBattle();
+		Assert.True(Host.RunUntil(() => Shows("HUDBattle/Pos6"), 5f), Host.ListUI());
+		Assert.Equal(51 - 6, EnergyManager.GetEnergy());
+		Assert.True(Shows("HUDBattle/Pos0 \"Knight HP"), Host.ListUI());
+		Assert.True(Host.RunUntil(() => Shows("UISettlement/m_Result \"胜利\""), 20f), Host.ListUI());
+		Assert.True(Shows("Gold +120"), Host.ListUI());
+		Click("UISettlement/backBtn");
+		Assert.True(Host.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == ConstantData.LEVEL_MAP, 5f));
+		Assert.Equal(220, GameData.GetInstance().Player.goldCoin);
+		Assert.Equal(1, GameData.GetInstance().GetItemNum(1001, GameData.GetInstance().Player.items));
+		Assert.False(BattleReconnecter.IsBattleStart());
+	}
+
+	[Fact]
+	public void BattleLeftBeforeItsEndIsFoughtAgainWhenTheServerStillHoldsIt()
+	{
+		OpenFormation();
+		Click("UIFormationNew/m_Characters/Item0");
+		ClickBattle();
+		Assert.True(Host.RunUntil(() => Shows("HUDBattle/Pos6"), 5f), Host.ListUI());
+		Assert.True(BattleReconnecter.IsBattleStart());
+		NetworkManager.GetHandler().CloseConection();
+		Enter();
+
+		CheckBattleValidResponse check = null;
+		NetworkManager.GetHandler().RegisterResponseReceiver(1084, r => check = (CheckBattleValidResponse)r);
+		NetworkManager.GetHandler().SendRequest(new CheckBattleValidRequest(BattleReconnecter.GetBattleID()));
+		Assert.True(Host.RunUntil(() => check != null, 5f));
+		Assert.True(check.isValid);
+		BattleReconnecter.SetDataToBattleOriginalInfo(BattleReconnecter.GetRepIndex());
+		Assert.True(BattleOriginalInfo.GetInstance().IsRep);
+		LegendRoot.GetInstance().GotoBattle();
+		Assert.True(Host.RunUntil(() => Shows("/m_Result \"胜利\""), 20f), Host.ListUI());
+		Assert.False(BattleReconnecter.IsBattleStart());
+
+		check = null;
+		NetworkManager.GetHandler().SendRequest(new CheckBattleValidRequest(BattleOriginalInfo.GetInstance().BattleID));
+		Assert.True(Host.RunUntil(() => check != null, 5f));
+		Assert.False(check.isValid);
+	}
+
+	[Fact]
+	public void DailyLevelsShowTodaysGroupFirstAndGateByLevelEnergyAndAttempts()
+	{
+		LegendRoot.GetInstance().ActiveObj(new LogicDailyLevel());
+		Click("UIHelpWithImage/CloseBtn");
+		int today = ((int)TimeUtil.GetNetworkTime().DayOfWeek + 6) % 7 + 101;
+		string group = "UIDailyLevel/scrollRect/content/DailyGroupItem(Clone)";
+		Assert.True(Shows(group + "/groupNames \"" + LocalizationManager.GetInstance().GetString("${DAILY_GROUP_" + (today - 100) + "}") + "\""), Host.ListUI());
+		Assert.True(Shows(group + "/groupSurplus \"3\""), Host.ListUI());
+		Assert.True(Shows(group + "[1]/groupSurplus \"0\""), Host.ListUI());
+
+		Click(group);
+		Host.Run(1f);
+		Assert.True(Shows("DailyLevelItem(Clone)[1]/Lock/Text \"等级30开放\""), Host.ListUI());
+		Click("DailyLevelItem(Clone)[1]");
+		Assert.False(Shows("UISixMan"));
+		GameData.GetInstance().Player.playerFight.energy = 5;
+		Click("DailyLevelItem(Clone)");
+		Assert.True(Shows("UIDialog/Message \"体力不足\""), Host.ListUI());
+		Click("UIDialog/PositiveBtn");
+		GameData.GetInstance().Player.playerFight.energy = 51;
+		Click("DailyLevelItem(Clone)");
+		Assert.True(Host.RunUntil(() => Shows("UISixMan/skipBtn"), 5f), Host.ListUI());
+		Click("UISixMan/backBtn");
+
+		Click(group + "/addTimesBtn");
+		Assert.True(Shows("UIRefreshArenaRivalDialog/m_TxtMsg \"是否花费40钻石购买一次次数？\""), Host.ListUI());
+		Click("UIRefreshArenaRivalDialog/m_BtnPositive");
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().gem == 60, 5f));
+		Assert.Equal(1, GameData.GetInstance().GetLevelByGroupID(today).buycount);
+	}
+
+	[Fact]
+	public void ChapterMapOpensTheChaptersAndLevelsThePlayerHasReached()
+	{
+		g.save.SaveDataByKeyValue.SetStringWithPid("ChapterID_MaxPopedNewUnLock", "1");
+		LegendRoot.GetInstance().GotoMap(true);
+		Assert.True(Host.RunUntil(() => Shows("LevelPos/chapter_1_0 [button]"), 5f), Host.ListUI());
+		Assert.False(Shows("chapter_2_1 [button]"));
+		Click("chapter_1_0");
+		Assert.True(Shows("m_Levels/Item0/Name \"初入森林\""), Host.ListUI());
+		Assert.True(Shows("m_Levels/Item1/Name \"初入森林 (未开放)\""), Host.ListUI());
+		Click("m_Levels/Item1");
+		Assert.False(Shows("m_BtnBattle"));
+		Click("m_Levels/Item0");
+		Assert.True(Shows("UIMap/m_DetailInfo \"体力6 经验10 金币120 掉落：铁剑\""), Host.ListUI());
+		Click("UIMap/m_BtnBattle");
+		Assert.True(Host.RunUntil(() => Shows("UISixMan/skipBtn"), 5f), Host.ListUI());
+		Assert.Equal(1, BattleOriginalInfo.GetInstance().LevelID);
+
+		PLevel cleared = new PLevel();
+		cleared.groupId = 1;
+		GameData.GetInstance().Player.levels.Add(cleared);
+		LegendRoot.GetInstance().GotoMap(true);
+		Assert.True(Host.RunUntil(() => Shows("LevelPos/chapter_1_0 [button]"), 5f), Host.ListUI());
+		Click("chapter_1_0");
+		Assert.True(Shows("m_Levels/Item1/Name \"初入森林\""), Host.ListUI());
+	}
+}
