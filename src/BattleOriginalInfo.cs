@@ -20,6 +20,11 @@ public class BattleOriginalInfo
 	/// </summary>
 	public int ChangingCharacterID = -1;
 
+	/// <summary>
+	/// The main character's level group the battle was fought in.
+	/// </summary>
+	public int MainCharacterLevelGroupId;
+
 	public static BattleOriginalInfo GetInstance()
 	{
 		if (m_Instance == null)

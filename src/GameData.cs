@@ -771,4 +771,84 @@ public class GameData
 		}
 		return last;
 	}
+
+	/// <summary>
+	/// Whether the server's time lies inside the span of two table dates.
+	/// </summary>
+	public bool IsWithinTheTimeSpan(string start, string end)
+	{
+		DateTime now = TimeUtil.GetNetworkTime();
+		return now >= TimeUtil.GetDateTime(start) && now <= TimeUtil.GetDateTime(end);
+	}
+
+	/// <summary>
+	/// Today's sign-in is the seven-day sign-in's stamp of today.
+	/// </summary>
+	public bool isSignInToday
+	{
+		get { return IsGet7DayRewardToday(); }
+	}
+
+	public bool IsHasNewCharacterGet()
+	{
+		return m_NewCharacterIds.Count > 0;
+	}
+
+	public bool IsHasNewEquipmentGet()
+	{
+		return NewEquipmentIdList.Count > 0;
+	}
+
+	/// <summary>
+	/// The town's badges of new items, quests, friends, mail, beginner's tasks and reward events: the
+	/// replies of those screens set them; none of them has come yet, so they are off.
+	/// </summary>
+	public bool isHasNewItem;
+	public bool isHasAchievementFinish;
+	public bool isHasDailyTaskFinish;
+	public bool isHasNewFriendAgree;
+	public bool isHasNewFriendAdded;
+	public bool isHasNewMail;
+	public bool isHasCumulativeReward;
+	public bool isHasLevelReward;
+
+	/// <summary>
+	/// The beginner's tasks, the final reward last.
+	/// </summary>
+	public List<StartTaskData> startTasks = new List<StartTaskData>();
+
+	public bool IsHasNewItemGet()
+	{
+		return isHasNewItem;
+	}
+
+	public bool IsHasDailyTaskFinish()
+	{
+		return isHasDailyTaskFinish;
+	}
+
+	public bool IsHasNewMailToRead()
+	{
+		return isHasNewMail;
+	}
+
+	public bool WhetherThereIsCumulativeReward()
+	{
+		return isHasCumulativeReward;
+	}
+
+	public bool WhetherThereIsLevelReward()
+	{
+		return isHasLevelReward;
+	}
+
+	public bool HasFinishStartTaskButNotGotReward()
+	{
+		return startTasks.Exists(t => t.GetQuestState() == ConstantQuestState.Finished);
+	}
+
+	public StartTaskData GetStartTaskFinalReward()
+	{
+		return startTasks.Count > 0 ? startTasks[startTasks.Count - 1] : null;
+	}
 }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using Libra;
 using Libra.Unity;
 using Libra.Unity.UI;
 using Libra.Unity.Timer;

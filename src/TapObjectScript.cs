@@ -25,6 +25,11 @@ public class TapObjectScript : MonoBehaviour, IPointerClickHandler
 		m_Listeners.Remove(listener);
 	}
 
+	public bool IsThisBuildingTag(string buildingTag)
+	{
+		return gameObject.CompareTag(buildingTag);
+	}
+
 	public void OnPointerClick(PointerEventData eventData)
 	{
 		if (!enabled || (TutorialBlock && onTutorialTap == null))

@@ -39,11 +39,6 @@ namespace GameServer
 		private readonly List<Stream> m_Clients = new List<Stream>();
 
 		/// <summary>
-		/// Called with each player made at a first login, under the server's lock.
-		/// </summary>
-		public event Action<PPlayer> onNewPlayer;
-
-		/// <summary>
 		/// The players known; read under the server's lock (by a handler).
 		/// </summary>
 		public IEnumerable<PPlayer> Players
@@ -259,10 +254,6 @@ namespace GameServer
 					player.registerTime = DateTime.UtcNow.AddMilliseconds(GProtocolFactory.OffsetMillisecond);
 					player.character = new List<PCharacter>();
 					player.items = new List<PItem>();
-					if (onNewPlayer != null)
-					{
-						onNewPlayer(player);
-					}
 					player.gachaCount = new Dictionary<int, int>();
 					if (onNewPlayer != null)
 					{

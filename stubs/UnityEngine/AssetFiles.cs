@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: the reading of asset files for Resources and AssetBundle: text and bytes as TextAsset, a .prefab.json description as a prefab (with its serialized references and a label's "text"), a missing prefab or picture as a blank placeholder.
+// Stand-in for the Unity engine: the reading of asset files for Resources and AssetBundle: text and bytes as TextAsset, a .prefab.json description as a prefab (with its serialized references, a label's "text" and an object's "tag"), a missing prefab or picture as a blank placeholder.
 using System;
 using System.IO;
 using System.Text.Json;
@@ -110,6 +110,10 @@ namespace UnityEngine
 			if (node.TryGetProperty("active", out v))
 			{
 				go.m_ActiveSelf = v.GetBoolean();
+			}
+			if (node.TryGetProperty("tag", out v))
+			{
+				go.tag = v.GetString();
 			}
 			if (node.TryGetProperty("children", out v))
 			{

@@ -1,0 +1,13 @@
+using Libra.Unity.UI;
+
+/// <summary>
+/// The mailbox and the gifts it holds.
+/// </summary>
+public class LogicMailBox : LIBUnityUIObj<BaseUGUI>
+{
+	protected override void OnCreate()
+	{
+		base.OnCreate();
+		SetPrefab("UI/MailBox/UIMailBox", string.Empty);
+	}
+}

@@ -1,0 +1,13 @@
+using Libra.Unity.UI;
+
+/// <summary>
+/// The quests: the daily sign-in, the daily tasks and the achievements.
+/// </summary>
+public class LogicQuest : LIBUnityUIObj<BaseUGUI>
+{
+	protected override void OnCreate()
+	{
+		base.OnCreate();
+		SetPrefab("UI/Quest/UIQuest", string.Empty);
+	}
+}

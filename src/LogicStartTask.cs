@@ -1,0 +1,13 @@
+using Libra.Unity.UI;
+
+/// <summary>
+/// The beginner's tasks.
+/// </summary>
+public class LogicStartTask : LIBUnityUIObj<BaseUGUI>
+{
+	protected override void OnCreate()
+	{
+		base.OnCreate();
+		SetPrefab("UI/StartTask/UIStartTask", string.Empty);
+	}
+}

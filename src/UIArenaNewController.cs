@@ -1,0 +1,13 @@
+using Libra.Unity.UI;
+
+/// <summary>
+/// The arena.
+/// </summary>
+public class UIArenaNewController : LIBUnityUIObj<BaseUGUI>
+{
+	protected override void OnCreate()
+	{
+		base.OnCreate();
+		SetPrefab("UI/Arena/UIArenaNew", string.Empty);
+	}
+}
