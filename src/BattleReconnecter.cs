@@ -50,8 +50,8 @@ public static class BattleReconnecter
 
 	private static string[] GetRecord()
 	{
-		string record = SaveDataByKeyValue.GetStringWithPid(k_Record);
-		return string.IsNullOrEmpty(record) ? null : record.Split('|');
+		string[] record = SaveDataByKeyValue.GetStringWithPid(k_Record).Split('|');
+		return record.Length > 4 ? record : null;
 	}
 
 	public static int GetRepIndex()

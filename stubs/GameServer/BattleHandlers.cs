@@ -71,12 +71,13 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A new player starts with the energy of level 1.
+		/// A new player starts with the energy of level 1 and no party in the dungeon.
 		/// </summary>
 		private static void NewPlayer(PPlayer player)
 		{
 			player.playerFight = new PPlayerFight();
 			player.playerFight.energy = GFormula.runIntFormula(ConstantData.Frm_Energy, player.lv);
+			player.playerFight.dungeon = new PDungeon();
 			player.levels = new List<PLevel>();
 		}
 

@@ -122,6 +122,8 @@ namespace UnityEngine
 					Prefab(child, go.transform);
 				}
 			}
+			bool blank = go.m_Blank;
+			go.m_Blank = false;
 			if (node.TryGetProperty("components", out v))
 			{
 				foreach (JsonElement c in v.EnumerateArray())
@@ -138,6 +140,14 @@ namespace UnityEngine
 				foreach (JsonProperty field in v.EnumerateObject())
 				{
 					SetReference(go, field.Name, field.Value);
+				}
+			}
+			go.m_Blank = blank;
+			if (blank)
+			{
+				foreach (Component c in go.m_Components.ToArray())
+				{
+					go.FillBlankReferences(c, 0);
 				}
 			}
 			if (node.TryGetProperty("text", out v))

@@ -245,7 +245,7 @@ namespace UnityEngine
 			}
 		}
 
-		private void FillBlankReferences(Component component, int depth)
+		internal void FillBlankReferences(Component component, int depth)
 		{
 			if (depth > 2)
 			{

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Http;
+using com.tellaren.legend.net.protocol;
 using GameServer;
 using Libra.Unity;
 using Libra.Unity.UI;
@@ -161,7 +162,7 @@ public class EntryTests : IDisposable
 	}
 
 	[Fact]
-	public void NewPlayerNamesItselfAndPicksTheFirstCharacterThenReturnsToTheTownAndLogsOut()
+	public void NewPlayerNamesItselfAndPicksTheFirstCharacter()
 	{
 		ToServerList();
 		Click("UIServerList(Clone)/Server1");
@@ -177,15 +178,51 @@ public class EntryTests : IDisposable
 		Assert.Equal("Hero", GameData.GetInstance().playerName);
 		Assert.Equal(10, GameData.GetInstance().Player.initCharacterId);
 		Assert.Contains(QuickSDK.getInstance().calls, c => c.StartsWith("createRole ") && c.EndsWith(" Hero"));
+	}
 
+	[Fact]
+	public void ReturningPlayerTicksTheRulesReachesTheTownSeesItselfOnTheBarOpensAScreenAndLogsOut()
+	{
+		ToServerList();
+		Click("UIServerList(Clone)/Server1");
+		WaitFor("UICreatName/m_BtnEnterGame");
+		PPlayer player = m_Game.GetPlayer(ConstantData.UID);
+		player.name = "Hero";
+		player.initCharacterId = 10;
+		player.lv = 3;
+		player.exp = 120;
+		player.playerFight.energy = 20;
+		TutorialHandlers.Finished(player).Add((byte)TutorialType.DrawCard);
+
+		AcceptRules(false);
 		LegendRoot.GetInstance().GotoEnterGame();
+		WaitFor("UIRuleInLogin/m_Tick [toggle off]");
+		Click("UIRoot/UIRuleInLogin/m_BtnStart");
+		Assert.True(Shows("UIRuleInLogin/m_BtnStart"));
+		Click("UIRoot/UIRuleInLogin/m_Tick");
+		Click("UIRoot/UIRuleInLogin/m_BtnStart");
+		Assert.True(UserData.GetInstance().isAlreadyPopRule);
 		ToServerList();
 		Click("UIServerList(Clone)/Server1");
 		Assert.True(RunUntil(() => SceneManager.GetActiveScene().name == ConstantData.LEVEL_CITY), Host.ListUI());
+		WaitFor("HUDCityStateBar/m_TxtLv \"3\"");
+		Assert.True(Shows("HUDCityStateBar/m_TxtNickName \"Hero\"") && Shows("HUDCityStateBar/m_TxtExp \"120\"") && Shows("HUDCityStateBar/m_TxtMaxExp \"/300\""), Host.ListUI());
+		Assert.Equal(20f / 53f, GameObject.Find("UIRoot/HUDCityStateBar/m_ImgEnergy").GetComponent<UnityEngine.UI.Image>().fillAmount, 3);
+
+		string[] popUps = { "UIRoot/UI7Days/m_BtnEsc", "UIRoot/UIAnnouncementList/m_BtnEsc", "UIRoot/UIBanner/m_BtnEsc" };
+		Assert.True(RunUntil(() =>
+		{
+			Array.ForEach(popUps, p => { if (Shows(p)) Click(p); });
+			return Shows("HUDCityFunction/m_BtnCharacter [button]");
+		}), Host.ListUI());
+		Click("UIRoot/HUDCityStateBar/m_ContentRoot/HUDCityFunction/m_BtnCharacter");
+		WaitFor("UICharacterList/m_BtnEsc");
+		Assert.False(Shows("HUDCityStateBar"));
 
 		Click("QuickSDK/Logout");
 		Assert.True(RunUntil(() => SceneManager.GetActiveScene().name == ConstantData.LoginScene));
 		ToServerList();
+		Assert.Empty(Host.errors);
 	}
 
 	[Fact]

@@ -135,8 +135,8 @@ public class FiendTests : IDisposable
 		WaitFor("UIRoot/UIRaidBossAppear/nameTxt \"水之邪神\"");
 		WaitFor("UIRoot/UIRaidBossAppear/AllHPTxt \"50000\"");
 		Host.Click("UIRoot/UIRaidBossAppear/battleBtn");
-		Host.RunFrames(2);
 		Assert.Equal((int)LBattleType.EVIL_BOSS_RAID_BATTLE, BattleOriginalInfo.GetInstance().BattleType);
+		Assert.True(Host.RunUntil(() => Objs().Exists(o => o is LogicFiendList), 5f), Host.ListUI());
 		Assert.Contains(Objs(), o => o is LogicCity);
 	}
 }

@@ -38,7 +38,7 @@ public class LevelTests : IDisposable
 	}
 
 	/// <summary>
-	/// The game starts, goes to the town and the player's data comes.
+	/// The game starts, the player's data comes and it goes to the town.
 	/// </summary>
 	private void Enter()
 	{
@@ -51,12 +51,12 @@ public class LevelTests : IDisposable
 		camera.AddComponent<Camera>();
 		camera.AddComponent<LegendRoot>();
 		Assert.True(Host.RunUntil(() => LegendRoot.GetInstance() != null, 10f));
-		LegendRoot.GetInstance().GotoCity();
-		Assert.True(Host.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == ConstantData.LEVEL_CITY, 5f));
 		GameData.GetInstance().Clear();
 		NetworkManager.GetHandler().StartToConnect();
 		NetworkManager.GetHandler().SendRequest(new GetPlayerDataRequest());
 		Assert.True(Host.RunUntil(() => GameData.GetInstance().Player != null, 10f));
+		LegendRoot.GetInstance().GotoCity();
+		Assert.True(Host.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == ConstantData.LEVEL_CITY, 5f));
 	}
 
 	public void Dispose()

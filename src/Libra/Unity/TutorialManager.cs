@@ -62,6 +62,7 @@ namespace Libra.Unity
 			// finish.
 			foreach (var tutorial in m_TutorialDic)
 			{
+				tutorial.Value.enabled = false;
 				Object.Destroy(tutorial.Value);
 			}
 			m_TutorialDic.Clear();
