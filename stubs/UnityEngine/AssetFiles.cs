@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: the reading of asset files for Resources and AssetBundle: text and bytes as TextAsset, a .prefab.json description as a prefab (with its serialized references and a label's "text"), a missing prefab or picture as a blank placeholder.
+// Stand-in for the Unity engine: the reading of asset files for Resources and AssetBundle: text and bytes as TextAsset, a .prefab.json description as a prefab (with its serialized references, a label's "text" and an object's "tag"), a missing prefab or picture as a blank placeholder.
 using System;
 using System.IO;
 using System.Text.Json;
@@ -111,6 +111,10 @@ namespace UnityEngine
 			{
 				go.m_ActiveSelf = v.GetBoolean();
 			}
+			if (node.TryGetProperty("tag", out v))
+			{
+				go.tag = v.GetString();
+			}
 			if (node.TryGetProperty("children", out v))
 			{
 				foreach (JsonElement child in v.EnumerateArray())
@@ -118,6 +122,8 @@ namespace UnityEngine
 					Prefab(child, go.transform);
 				}
 			}
+			bool blank = go.m_Blank;
+			go.m_Blank = false;
 			if (node.TryGetProperty("components", out v))
 			{
 				foreach (JsonElement c in v.EnumerateArray())
@@ -134,6 +140,14 @@ namespace UnityEngine
 				foreach (JsonProperty field in v.EnumerateObject())
 				{
 					SetReference(go, field.Name, field.Value);
+				}
+			}
+			go.m_Blank = blank;
+			if (blank)
+			{
+				foreach (Component c in go.m_Components.ToArray())
+				{
+					go.FillBlankReferences(c, 0);
 				}
 			}
 			if (node.TryGetProperty("text", out v))

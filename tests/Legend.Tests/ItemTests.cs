@@ -195,8 +195,8 @@ public class ItemTests : TestGame
 	public void OldSmithyForgesWithTheChosenMaterialAndShowsThePiece()
 	{
 		LegendRoot.GetInstance().ActiveObj(new LogicSmithyScene());
-		Assert.True(Host.RunUntil(() => Shows("UISmithy/m_ItemLayout/Item1"), 5f), Host.ListUI());
-		Host.Click("UISmithy/m_ItemLayout/Item2");
+		Assert.True(Host.RunUntil(() => Shows("UISmithy/m_ItemLayout/Item0"), 5f), Host.ListUI());
+		Host.Click("UISmithy/m_ItemLayout/Item1");
 		Assert.True(Shows("UISmithy/m_Relationship/Icon0/Name \"铁盔\""), Host.ListUI());
 		Host.Click("UISmithy/m_Relationship/Icon0");
 		Host.Step();

@@ -28,15 +28,15 @@ public class LevelTests : TestGame
 	}
 
 	/// <summary>
-	/// The game starts, goes to the town and the player's data comes.
+	/// The game starts, the player's data comes and it goes to the town.
 	/// </summary>
 	private void Enter()
 	{
 		Restart();
 		StartGame(false);
+		SignIn(m_Uid);
 		LegendRoot.GetInstance().GotoCity();
 		Assert.True(Host.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == ConstantData.LEVEL_CITY, 5f));
-		SignIn(m_Uid);
 	}
 
 	private static PCharacter Character(int id, int characterId, int lv)
