@@ -1,5 +1,6 @@
 using System;
 using com.tellaren.legend.net.protocol;
+using GameServer;
 using Libra.Unity;
 using UnityEngine;
 using Xunit;
@@ -11,17 +12,16 @@ public class LevelTests : TestGame
 
 	public LevelTests()
 	{
-		m_Game.Register(1012, (player, values) =>
+		m_Game.onNewPlayer += player =>
 		{
-			if (player.character.Count == 0)
-			{
-				player.character.Add(Character(1, 1, 10));
-				player.character.Add(Character(2, 2, 10));
-				player.goldCoin = 100;
-				player.gameCoin = 100;
-			}
-			return new object[] { 0, player };
-		});
+			player.character.Add(Character(1, 1, 10));
+			player.character.Add(Character(2, 2, 10));
+			player.goldCoin = 100;
+			player.gameCoin = 100;
+			PSign signedToday = TownHandlers.SignOf(player);
+			signedToday.days = 1;
+			signedToday.lastTime = DateTime.UtcNow;
+		};
 		SceneManager3D.turnTime = 0.1f;
 		Enter();
 		BattleReconnecter.BattleOverRecord(BattleReconnecter.GetRepIndex());

@@ -210,6 +210,21 @@ public abstract class TestGame : IDisposable
 	}
 
 	/// <summary>
+	/// Closes those of the town's daily pop-ups that show (the sign-in and its reward, announcements,
+	/// banners), as a player does.
+	/// </summary>
+	protected static void CloseDailyPopUps()
+	{
+		foreach (string close in new[] { "UIIconConfirmDialog/PositiveBtn", "UI7Days/m_BtnEsc", "UIAnnouncementList/m_BtnEsc", "UIBanner/m_BtnEsc" })
+		{
+			if (Shows("UIRoot/" + close))
+			{
+				Click("UIRoot/" + close);
+			}
+		}
+	}
+
+	/// <summary>
 	/// The objects on LegendRoot's stack.
 	/// </summary>
 	protected static List<LIBObj> Objs()

@@ -60,7 +60,11 @@ public class TutorialTests : TestGame
 		Assert.False(Running(TutorialType.Dungon));
 
 		GameData.GetInstance().Player.lv = 15;
-		Assert.True(Host.RunUntil(() => Running(TutorialType.Dungon), 5f));
+		Assert.True(RunUntil(() =>
+		{
+			CloseDailyPopUps();
+			return Running(TutorialType.Dungon);
+		}), Host.ListUI());
 		TellStory(2);
 		Assert.Equal(-100f, m_Camera.transform.position.x);
 		Tap("Dungeon");
