@@ -173,15 +173,7 @@ public class GameData
 
 	public int GetItemTotalByTemplateId(int templateId)
 	{
-		int total = 0;
-		foreach (PItem item in Player.items)
-		{
-			if (item.itemId == templateId)
-			{
-				total += item.num;
-			}
-		}
-		return total;
+		return GetItemNum(templateId, Player.items);
 	}
 
 	/// <summary>
