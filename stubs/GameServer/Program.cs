@@ -1,5 +1,8 @@
 // Stand-in for the game's servers: the TCP game protocol on 127.0.0.1, with the players kept in memory.
 using System;
+using System.Reflection;
+using com.tellaren.legend.net.protocol;
+using g.net;
 
 namespace GameServer
 {
@@ -8,7 +11,9 @@ namespace GameServer
 		/// <summary>
 		/// Arguments: the game port and the HTTP port. Standard input takes "roll TEXT" (push a rolling
 		/// message), "raidboss ID" (a raid boss of that raidboss row appears to each player),
-		/// "raidhit DAMAGE" (another player hits the newest live raid boss) and "quit".
+		/// "raidhit DAMAGE" (another player hits the newest live raid boss), "close CODE" (the server
+		/// closes the players' sockets with that reason), "stop" (the server stops answering), "set FIELD
+		/// VALUE" (a number field of every player, e.g. "set lv 15") and "quit".
 		/// </summary>
 		public static int Main(string[] args)
 		{
@@ -50,6 +55,20 @@ namespace GameServer
 					{
 						Console.WriteLine(e.Message);
 					}
+				}
+				else if (line.StartsWith("close "))
+				{
+					server.Push(GSocketConnection.CLOSE_CODE, int.Parse(line.Substring(6)));
+				}
+				else if (line.Trim() == "stop")
+				{
+					server.Stop();
+				}
+				else if (line.StartsWith("set "))
+				{
+					string[] words = line.Split(' ');
+					PropertyInfo field = typeof(PPlayer).GetProperty(words[1]);
+					server.ForEachPlayer(player => field.SetValue(player, Convert.ChangeType(words[2], field.PropertyType)));
 				}
 				else if (line.Trim() == "quit")
 				{
