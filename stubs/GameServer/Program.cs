@@ -13,7 +13,7 @@ namespace GameServer
 		/// message), "raidboss ID" (a raid boss of that raidboss row appears to each player),
 		/// "raidhit DAMAGE" (another player hits the newest live raid boss), "close CODE" (the server
 		/// closes the players' sockets with that reason), "stop" (the server stops answering), "set FIELD
-		/// VALUE" (a number field of every player, e.g. "set lv 15") and "quit".
+		/// VALUE" (a number field of every player, e.g. "set lv 15", "set playerFight.energy 5") and "quit".
 		/// </summary>
 		public static int Main(string[] args)
 		{
@@ -67,8 +67,17 @@ namespace GameServer
 				else if (line.StartsWith("set "))
 				{
 					string[] words = line.Split(' ');
-					PropertyInfo field = typeof(PPlayer).GetProperty(words[1]);
-					server.ForEachPlayer(player => field.SetValue(player, Convert.ChangeType(words[2], field.PropertyType)));
+					string[] path = words[1].Split('.');
+					server.ForEachPlayer(player =>
+					{
+						object owner = player;
+						for (int i = 0; i < path.Length - 1; i++)
+						{
+							owner = owner.GetType().GetProperty(path[i]).GetValue(owner);
+						}
+						PropertyInfo field = owner.GetType().GetProperty(path[path.Length - 1]);
+						field.SetValue(owner, Convert.ChangeType(words[2], field.PropertyType));
+					});
 				}
 				else if (line.Trim() == "quit")
 				{

@@ -144,16 +144,18 @@ public class LevelTests : TestGame
 	[Fact]
 	public void DailyLevelsShowTodaysGroupFirstAndGateByLevelEnergyAndAttempts()
 	{
-		LegendRoot.GetInstance().ActiveObj(new LogicDailyLevel());
+		LegendRoot.GetInstance().ActiveObj(new LogicUIActivity());
+		Click("UIActivity/m_BtnDailyLevel");
 		Click("UIHelpWithImage/CloseBtn");
 		int today = ((int)TimeUtil.GetNetworkTime().DayOfWeek + 6) % 7 + 101;
-		string group = "UIDailyLevel/scrollRect/content/DailyGroupItem(Clone)";
+		string group = "UIDailyLevel/scrollRect/Viewport/content/DailyGroupItem(Clone)";
 		Assert.True(Shows(group + "/groupNames \"" + LocalizationManager.GetInstance().GetString("${DAILY_GROUP_" + (today - 100) + "}") + "\""), Host.ListUI());
 		Assert.True(Shows(group + "/groupSurplus \"3\""), Host.ListUI());
 		Assert.True(Shows(group + "[1]/groupSurplus \"0\""), Host.ListUI());
 
 		Click(group);
 		Host.Run(1f);
+		Assert.Empty(Host.errors);
 		Assert.True(Shows("DailyLevelItem(Clone)[1]/Lock/Text \"等级30开放\""), Host.ListUI());
 		Click("DailyLevelItem(Clone)[1]");
 		Assert.False(Shows("UISixMan"));
