@@ -38,7 +38,7 @@ public abstract class BaseTxtItemData : IItemData
 	/// <summary>
 	/// An item not held by the player: index becomes its record id.
 	/// </summary>
-	public static BaseTxtItemData Create(int templateId, int count, bool isEquip = false, int index = 0)
+	public static BaseTxtItemData Create(int templateId, int count = 1, bool isEquip = false, int index = 0)
 	{
 		PItem pItem = new PItem();
 		pItem.id = index;

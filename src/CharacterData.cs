@@ -150,6 +150,14 @@ public class CharacterData
 	}
 
 	/// <summary>
+	/// Exp of the whole current level (the quick clear's gains count through it).
+	/// </summary>
+	public int maxExp
+	{
+		get { return nextLvExp; }
+	}
+
+	/// <summary>
 	/// The five core stats added up, as the challenge mode measures a hero.
 	/// </summary>
 	public int battlePoint

@@ -571,6 +571,10 @@ public class ConstantData
 	/// </summary>
 
 	public static string Frm_Awaken_Stone = "plus_awaken_stone";
+	/// <summary>
+	/// 扫荡券的道具ID
+	/// </summary>
+	public static string Frm_Sweep_Ticket = "sweep_ticket";
 	public static string Frm_Plus_Card = "plus_card";
 	/// <summary>
 	/// The key's value spells "charactor"; it must match the table exactly as written.

@@ -176,6 +176,28 @@ public class GameData
 		return GetItemNum(templateId, Player.items);
 	}
 
+	public int GetSweepTicketsCount()
+	{
+		return GetItemTotalByTemplateId(GFormula.runIntFormula(ConstantData.Frm_Sweep_Ticket));
+	}
+
+	/// <summary>
+	/// The hero of that record id, or null when the player has none.
+	/// </summary>
+	public CharacterData GetCharacterDataByID(int id)
+	{
+		PCharacter pCharacter = Player.character.Find(c => c.id == id);
+		return pCharacter == null ? null : new CharacterData(pCharacter);
+	}
+
+	/// <summary>
+	/// The battle points a hero needs to join the challenge arena's formation.
+	/// </summary>
+	public int GetChallengeArenaBattlePointLimit()
+	{
+		return GFormula.runIntFormula(ConstantData.Frm_Challenge_Power_Barrier);
+	}
+
 	/// <summary>
 	/// Items of that template, taken from the player's stacks in order until count are gathered.
 	/// </summary>

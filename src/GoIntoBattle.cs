@@ -79,7 +79,7 @@ public class GoIntoBattle : UISixManListController.ISixManListHandler
 	}
 	public void SendQuickClearRequest(int levelID,int times)
 	{
-		
+		NetworkManager.GetHandler().SendRequest(new QuickClearRequest(levelID, times));
 	}
 	/// <summary>
 	/// Sweep count is the smallest of energy runs, ticket runs and today's remaining sweeps, capped

@@ -27,6 +27,8 @@ public class UIMap : BaseUGUI
 	private Text m_DetailInfo;
 	[SerializeField]
 	private GameObject m_BtnBattle;
+	[SerializeField]
+	private GameObject m_BtnSweep;
 
 	private int m_LevelId;
 	private int m_Difficulty;
@@ -43,6 +45,7 @@ public class UIMap : BaseUGUI
 	{
 		AddBtnDelegateEvent(btnESC, go => mController.ClickEsc());
 		AddBtnDelegateEvent(m_BtnBattle, go => mController.GoBattle(m_LevelId, m_Difficulty));
+		AddBtnDelegateEvent(m_BtnSweep, go => mController.OpenSweep(m_LevelId));
 		ComSelect.Build<ComSingleSelectOnlyTap>(m_Levels.gameObject).onSelect = view =>
 		{
 			if (((MapLevelIcon)view).isOpen)
@@ -53,6 +56,7 @@ public class UIMap : BaseUGUI
 		m_Levels.SetSelectHandler(m_Levels.GetComponent<ComSingleSelectOnlyTap>());
 		m_Detail.SetActive(false);
 		m_BtnBattle.SetActive(false);
+		m_BtnSweep.SetActive(false);
 		m_ChapterMap.uiMap = this;
 		m_ChapterMap.stage = stage;
 		m_ChapterMap.onTapEsc = () => mController.ClickEsc();
@@ -85,6 +89,7 @@ public class UIMap : BaseUGUI
 		TXTlevel level = LevelReader.GetInstance().GetTable(levelId, m_Difficulty);
 		m_Detail.SetActive(true);
 		m_BtnBattle.SetActive(true);
+		m_BtnSweep.SetActive(m_Difficulty == 1 && GameData.GetInstance().isLevelPass(levelId)[0]);
 		m_DetailName.text = LocalizationManager.GetInstance().GetString(level.name);
 		string drops = string.Empty;
 		foreach (int drop in new[] { level.drop_icon1, level.drop_icon2, level.drop_icon3, level.drop_icon4 })

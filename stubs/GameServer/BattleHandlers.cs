@@ -24,6 +24,7 @@ namespace GameServer
 		public const short START_DAILY_LEVEL = 1031;
 		public const short START_PROP_LEVEL = 1032;
 		public const short START_ACTIVITY_LEVEL = 1033;
+		public const short QUICK_CLEAR = 1083;
 		public const short CHECK_BATTLE_VALID = 1084;
 		public const short BUY_DAILY_LEVEL_TIMES = 1149;
 		public const short BATTLE_RESULT = 8;
@@ -48,6 +49,8 @@ namespace GameServer
 			public Dictionary<int, List<int>> formations = new Dictionary<int, List<int>>();
 			public List<PCharacter> sixMan = new List<PCharacter>();
 			public Battle battle;
+			public Dictionary<int, int> sweeps = new Dictionary<int, int>();
+			public DateTime sweepDay;
 		}
 
 		private readonly Dictionary<PPlayer, PlayerState> m_States = new Dictionary<PPlayer, PlayerState>();
@@ -68,6 +71,7 @@ namespace GameServer
 			server.Register(SEND_ORDERS, SendOrders);
 			server.Register(CHECK_BATTLE_VALID, (p, v) => new object[] { 0, State(p).battle != null && State(p).battle.id == (string)v[0] });
 			server.Register(BUY_DAILY_LEVEL_TIMES, BuyDailyLevelTimes);
+			server.Register(QUICK_CLEAR, QuickClear);
 		}
 
 		/// <summary>
@@ -376,6 +380,72 @@ namespace GameServer
 			}
 			daily.buycount++;
 			changes.levels = new List<PLevel> { daily };
+			return new object[] { 0, changes };
+		}
+
+		/// <summary>
+		/// [level, times]: a cleared main level swept at normal difficulty, within its sweeps of the
+		/// day; each sweep spends its energy and the tickets of its consume ("item:count") and gives
+		/// the level's exp, gold and drops.
+		/// </summary>
+		private object[] QuickClear(PPlayer player, List<object> values)
+		{
+			int levelId = (int)values[0];
+			int times = (int)values[1];
+			g.txt.TXTFactory.TXTlevel row = LevelReader.GetInstance().GetTable(levelId, 1);
+			PlayerState state = State(player);
+			if (state.sweepDay != DateTime.Today)
+			{
+				state.sweeps.Clear();
+				state.sweepDay = DateTime.Today;
+			}
+			int done;
+			state.sweeps.TryGetValue(levelId, out done);
+			if (row == null || times < 1 || done + times > row.quick_clear_times_per_day || player.levels.Find(l => l.endTime == 0 && l.groupId == levelId) == null)
+			{
+				return new object[] { ERROR_REFUSED };
+			}
+			if (player.playerFight.energy < row.cost * times)
+			{
+				return new object[] { ERROR_NO_ENERGY };
+			}
+			PPlayer changes = new PPlayer();
+			changes.items = new List<PItem>();
+			if (row.quick_clear_consume != string.Empty && row.quick_clear_consume != "0")
+			{
+				string[] consume = row.quick_clear_consume.Split(':');
+				PItem ticket = player.items.Find(i => i.itemId == int.Parse(consume[0]));
+				int need = int.Parse(consume[1]) * times;
+				if (ticket == null || ticket.num < need)
+				{
+					return new object[] { ERROR_REFUSED };
+				}
+				ticket.num -= need;
+				changes.items.Add(ticket);
+			}
+			player.playerFight.energy -= row.cost * times;
+			state.sweeps[levelId] = done + times;
+			player.exp += row.exp * times;
+			player.goldCoin += row.money * times;
+			for (int n = 0; n < times; n++)
+			{
+				foreach (int drop in new[] { row.drop_icon1, row.drop_icon2, row.drop_icon3, row.drop_icon4 })
+				{
+					if (drop != 0)
+					{
+						PItem item = AddItem(player, drop);
+						if (!changes.items.Contains(item))
+						{
+							changes.items.Add(item);
+						}
+					}
+				}
+			}
+			changes.lv = player.lv;
+			changes.exp = player.exp;
+			changes.goldCoin = player.goldCoin;
+			changes.playerFight = new PPlayerFight();
+			changes.playerFight.energy = player.playerFight.energy;
 			return new object[] { 0, changes };
 		}
 	}

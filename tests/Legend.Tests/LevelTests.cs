@@ -109,7 +109,7 @@ public class LevelTests : TestGame
 		Click("UISettlement/backBtn");
 		Assert.True(Host.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == ConstantData.LEVEL_MAP, 5f));
 		Assert.Equal(220, GameData.GetInstance().Player.goldCoin);
-		Assert.Equal(1, GameData.GetInstance().GetItemNum(1001, GameData.GetInstance().Player.items));
+		Assert.Equal(1, GameData.GetInstance().GetItemNum(15001, GameData.GetInstance().Player.items));
 		Assert.False(BattleReconnecter.IsBattleStart());
 	}
 
@@ -188,7 +188,7 @@ public class LevelTests : TestGame
 		Click("m_Levels/Item1");
 		Assert.False(Shows("m_BtnBattle"));
 		Click("m_Levels/Item0");
-		Assert.True(Shows("UIMap/m_DetailInfo \"体力6 经验10 金币120 掉落：铁剑\""), Host.ListUI());
+		Assert.True(Shows("UIMap/m_DetailInfo \"体力6 经验10 金币120 掉落：经验药水\""), Host.ListUI());
 		Click("UIMap/m_BtnBattle");
 		Assert.True(Host.RunUntil(() => Shows("UISixMan/skipBtn"), 5f), Host.ListUI());
 		Assert.Equal(1, BattleOriginalInfo.GetInstance().LevelID);
@@ -200,5 +200,29 @@ public class LevelTests : TestGame
 		Assert.True(Host.RunUntil(() => Shows("LevelPos/chapter_1_0 [button]"), 5f), Host.ListUI());
 		Click("chapter_1_0");
 		Assert.True(Shows("m_Levels/Item1/Name \"初入森林\""), Host.ListUI());
+	}
+
+	[Fact]
+	public void SweepOfAClearedLevelSpendsItsEnergyAndGivesItsGains()
+	{
+		foreach (PPlayer player in new[] { m_Game.GetPlayer(m_Uid), GameData.GetInstance().Player })
+		{
+			PLevel cleared = new PLevel();
+			cleared.groupId = 1;
+			player.levels.Add(cleared);
+		}
+		g.save.SaveDataByKeyValue.SetStringWithPid("ChapterID_MaxPopedNewUnLock", "1");
+		LegendRoot.GetInstance().GotoMap(true);
+		Assert.True(Host.RunUntil(() => Shows("LevelPos/chapter_1_0 [button]"), 5f), Host.ListUI());
+		Click("chapter_1_0");
+		Click("m_Levels/Item0");
+		Click("UIMap/m_BtnSweep");
+		Assert.Empty(Host.errors);
+		Assert.True(Shows("MapSweep/multipleText \"扫荡3次\""), Host.ListUI());
+		Click("MapSweep/sweepBtn");
+		Assert.True(Host.RunUntil(() => Shows("\"扫荡完成：经验+10 金币+120\""), 5f), Host.ListUI());
+		Assert.Equal(51 - 6, EnergyManager.GetEnergy());
+		Assert.Equal(220, GameData.GetInstance().Player.goldCoin);
+		Assert.Equal(1, GameData.GetInstance().GetAlreadyQuickVictoryTimes(1));
 	}
 }
