@@ -11,6 +11,7 @@ public class ComMultiCharSelect : ComSelect
 	public int selectLimit = 10;
 	public Func<IconView, bool> onCheckCanInclude;
 	public Action onIncludeFinish;
+	public Action<IconView, bool> onSelectIconFinish;
 
 	private readonly List<IconView> m_Included = new List<IconView>();
 
@@ -22,6 +23,19 @@ public class ComMultiCharSelect : ComSelect
 	public void ClearSelect()
 	{
 		m_Included.Clear();
+	}
+
+	/// <summary>
+	/// Takes the hero's icon out of the selection, as a tap on it would.
+	/// </summary>
+	public void ClearSelect(CharacterData data)
+	{
+		IconView iconView = m_Included.Find(view => view.obj == data);
+		if (iconView != null)
+		{
+			OnTapIcon(iconView);
+			GetComponent<ComIconLayoutGroup>().Flush();
+		}
 	}
 
 	protected override void OnTapIcon(IconView iconView)
@@ -37,6 +51,10 @@ public class ComMultiCharSelect : ComSelect
 		else
 		{
 			return;
+		}
+		if (onSelectIconFinish != null)
+		{
+			onSelectIconFinish(iconView, m_Included.Contains(iconView));
 		}
 		if (onIncludeFinish != null)
 		{

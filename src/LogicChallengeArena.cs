@@ -1,9 +1,9 @@
 using Libra.Unity.UI;
 
 /// <summary>
-/// The challenge arena.
+/// The challenge arena: its formation of six heroes over the battle-point limit.
 /// </summary>
-public class LogicChallengeArena : LIBUnityUIObj<BaseUGUI>
+public class LogicChallengeArena : LIBUnityUIObj<UIChallengeArenaSetFormation>
 {
 	/// <summary>
 	/// Set when the town is to reopen the challenge arena on its next entry.
@@ -13,6 +13,9 @@ public class LogicChallengeArena : LIBUnityUIObj<BaseUGUI>
 	protected override void OnCreate()
 	{
 		base.OnCreate();
-		SetPrefab("UI/ChallengeArena/UIChallengeArena", string.Empty);
+		SetPrefab("UI/ChallengeArena/UIChallengeArenaSetFormation", string.Empty);
+		UIScript.onTapEsc = Finish;
+		UIScript.onSetFormation = list => Finish();
+		UIScript.Refresh();
 	}
 }

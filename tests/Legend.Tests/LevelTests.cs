@@ -225,4 +225,25 @@ public class LevelTests : TestGame
 		Assert.Equal(220, GameData.GetInstance().Player.goldCoin);
 		Assert.Equal(1, GameData.GetInstance().GetAlreadyQuickVictoryTimes(1));
 	}
+
+	[Fact]
+	public void ChallengeArenaFormationTakesOnlyHeroesOverTheBattlePointLimit()
+	{
+		GameData.GetInstance().Player.character[0].lv = 1;
+		LegendRoot.GetInstance().ActiveObj(new LogicChallengeArena());
+		Host.Step();
+		Assert.Empty(Host.errors);
+		Assert.True(Shows("UIChallengeArenaSetFormation/m_TxtCondition \"战斗力350以上的角色才能上阵\""), Host.ListUI());
+		Assert.True(Shows("m_CharacterLayout/Item1/Name \"Knight\""), Host.ListUI());
+		Click("UIChallengeArenaSetFormation/m_CharacterLayout/Item1");
+		Assert.False(Shows("m_Formation/Slot0/"), Host.ListUI());
+		Click("UIChallengeArenaSetFormation/m_CharacterLayout/Item0");
+		Assert.True(Shows("m_Formation/Slot0/Name \"Mage\""), Host.ListUI());
+		Click("UIChallengeArenaSetFormation/m_Formation/Slot0");
+		Assert.False(Shows("m_Formation/Slot0/"), Host.ListUI());
+		Click("UIChallengeArenaSetFormation/m_CharacterLayout/Item0");
+		Click("UIChallengeArenaSetFormation/m_BtnSetFormation");
+		Assert.True(Host.RunUntil(() => !Shows("UIChallengeArenaSetFormation"), 5f), Host.ListUI());
+		Assert.Empty(Host.errors);
+	}
 }

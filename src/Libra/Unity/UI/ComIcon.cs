@@ -5,17 +5,23 @@ namespace Libra.Unity.UI
 {
 	/// <summary>
 	/// An icon cell: shows one IconView, plus sub views (a count, a mask, a name...) each in a child
-	/// object named by its key.
+	/// object named by its key; clearing it takes away what the view and the sub views added.
 	/// </summary>
 	public class ComIcon : MonoBehaviour
 	{
 		private readonly Dictionary<string, IconView> m_SubViews = new Dictionary<string, IconView>();
+		private readonly List<GameObject> m_ViewObjects = new List<GameObject>();
 
 		public void SetupIcon(IconView view)
 		{
 			ClearIcon();
+			int before = transform.childCount;
 			view.comIcon = this;
 			view.OnView();
+			for (int i = before; i < transform.childCount; i++)
+			{
+				m_ViewObjects.Add(transform.GetChild(i).gameObject);
+			}
 		}
 
 		/// <summary>
@@ -48,6 +54,14 @@ namespace Libra.Unity.UI
 			{
 				RemoveSubView(key);
 			}
+			foreach (GameObject go in m_ViewObjects)
+			{
+				if (go != null)
+				{
+					DestroyImmediate(go);
+				}
+			}
+			m_ViewObjects.Clear();
 		}
 	}
 }
