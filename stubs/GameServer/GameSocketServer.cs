@@ -151,6 +151,16 @@ namespace GameServer
 		}
 
 		/// <summary>
+		/// The player of a uid, made as a first login makes it when there is none.
+		/// </summary>
+		public PPlayer Join(string uid)
+		{
+			PLogin login = new PLogin();
+			login.uid = uid;
+			return Login(login);
+		}
+
+		/// <summary>
 		/// Every player that has logged in.
 		/// </summary>
 		public List<PPlayer> GetPlayers()

@@ -13,7 +13,9 @@ namespace GameServer
 		/// message), "raidboss ID" (a raid boss of that raidboss row appears to each player),
 		/// "raidhit DAMAGE" (another player hits the newest live raid boss), "close CODE" (the server
 		/// closes the players' sockets with that reason), "stop" (the server stops answering), "set FIELD
-		/// VALUE" (a number field of every player, e.g. "set lv 15", "set playerFight.energy 5") and "quit".
+		/// VALUE" (a number field of every player, e.g. "set lv 15", "set playerFight.energy 5"),
+		/// "companion NAME CHARACTER LV" (another player of that name with that character, whom the
+		/// companion list offers) and "quit".
 		/// </summary>
 		public static int Main(string[] args)
 		{
@@ -78,6 +80,21 @@ namespace GameServer
 						PropertyInfo field = owner.GetType().GetProperty(path[path.Length - 1]);
 						field.SetValue(owner, Convert.ChangeType(words[2], field.PropertyType));
 					});
+				}
+				else if (line.StartsWith("companion "))
+				{
+					string[] words = line.Split(' ');
+					PPlayer other = server.Join(words[1]);
+					other.name = words[1];
+					PCharacter character = new PCharacter();
+					character.id = other.character.Count + 1;
+					character.characterId = int.Parse(words[2]);
+					character.lv = int.Parse(words[3]);
+					character.skill1Lv = 1;
+					character.skill2Lv = 1;
+					character.skill3Lv = 1;
+					character.skill4Lv = 1;
+					other.character.Add(character);
 				}
 				else if (line.Trim() == "quit")
 				{
