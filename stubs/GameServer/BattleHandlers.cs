@@ -278,7 +278,7 @@ namespace GameServer
 			after.character = new List<PCharacter>();
 			foreach (PCharacter c in battle.attackers)
 			{
-				if (c != null && player.character.Contains(c))
+				if (Own(player, c))
 				{
 					after.character.Add(c);
 				}
@@ -305,7 +305,7 @@ namespace GameServer
 			changes.character = new List<PCharacter>();
 			foreach (PCharacter c in battle.attackers)
 			{
-				if (c != null && player.character.Contains(c))
+				if (Own(player, c))
 				{
 					CharacterData.LevelUp(c, level.playExp, CharacterData.MaxLv(c));
 					changes.character.Add(c);
@@ -343,6 +343,15 @@ namespace GameServer
 			level.point = (short)Math.Max(level.point, difficulty);
 			level.bounus = 7;
 			return level;
+		}
+
+		/// <summary>
+		/// A character of the player's own (a companion may carry the same record id, which
+		/// PCharacter's equality compares).
+		/// </summary>
+		private static bool Own(PPlayer player, PCharacter c)
+		{
+			return c != null && player.character.Exists(p => ReferenceEquals(p, c));
 		}
 
 		private static PItem AddItem(PPlayer player, int itemId)

@@ -96,6 +96,26 @@ public class LevelTests : TestGame
 	}
 
 	[Fact]
+	public void CompanionFightsBesideTheSquadAndOnlyTheSquadGains()
+	{
+		PPlayer ally = m_Game.Join("ally-" + Guid.NewGuid());
+		ally.name = "Ally";
+		ally.character[0].lv = 20;
+		BattleOriginalInfo.GetInstance().BattleType = ConstantData.BT_PlotlineBattle;
+		GoIntoBattle.GetInstace().GotoSixMan(1, 0);
+		Assert.True(Host.RunUntil(() => Shows("UISixMan/m_Layout/Item0/m_Name \"Knight Lv20\""), 5f), Host.ListUI());
+		Click("UISixMan/m_Layout/Item0");
+		Assert.True(Shows("UIFormationNew/m_Places/Item0/Name \"Knight Lv20 (Ally)\""), Host.ListUI());
+		Click("UIFormationNew/m_Characters/Item1");
+		ClickBattle();
+		Assert.True(Host.RunUntil(() => Shows("UISettlement/m_Result \"胜利\""), 20f), Host.ListUI());
+		Assert.False(Shows("Lv20 EXP"), Host.ListUI());
+		PCharacter knight = GameData.GetInstance().Player.character.Find(c => c.id == 1);
+		Assert.Equal(10, knight.lv);
+		Assert.Equal(0, knight.exp);
+	}
+
+	[Fact]
 	public void BattleFromALevelIsFoughtSettledByTheServerAndReturns()
 	{
 		OpenFormation();
