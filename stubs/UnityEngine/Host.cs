@@ -164,6 +164,14 @@ namespace UnityEngine
 				s_PendingScene = null;
 				load();
 			}
+			DestroyDue();
+		}
+
+		/// <summary>
+		/// The end of a frame: the objects whose destroy is due go.
+		/// </summary>
+		private static void DestroyDue()
+		{
 			foreach (KeyValuePair<Object, float> d in s_Destroys.ToArray())
 			{
 				if (d.Value <= Time.time)
@@ -306,6 +314,9 @@ namespace UnityEngine
 			return go;
 		}
 
+		/// <summary>
+		/// A click as the event system handles it within a frame, whose end destroys what the click destroyed.
+		/// </summary>
 		public static void Click(string path)
 		{
 			GameObject go = Need(path);
@@ -331,6 +342,7 @@ namespace UnityEngine
 					((IPointerClickHandler)c).OnPointerClick(data);
 				}
 			}
+			DestroyDue();
 		}
 
 		public static void Type(string path, string text)
