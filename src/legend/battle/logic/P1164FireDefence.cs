@@ -2,5 +2,12 @@ namespace legend.battle.logic
 {
 	public class P1164FireDefence : Buff
 	{
+		public override void DoDamageAttributeBuffAsDefender(CharacterAttribute attrWhoHasBuff, CharacterAttribute attrTheOther, ActionResult ar, CharacterResult cr, Turn turn)
+		{
+			if (attrTheOther.aaData.element == CharacterElement.FIRE)
+			{
+				PassiveHelper.AddDamage(attrTheOther, -buffRangeValue);
+			}
+		}
 	}
 }

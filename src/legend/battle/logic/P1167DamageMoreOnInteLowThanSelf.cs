@@ -2,5 +2,12 @@ namespace legend.battle.logic
 {
 	public class P1167DamageMoreOnInteLowThanSelf : Buff
 	{
+		public override void DoDamageAttributeBuffAsAttacker(CharacterAttribute attrWhoHasBuff, CharacterAttribute attrTheOther, ActionResult ar, CharacterResult cr)
+		{
+			if (attrTheOther.value[CharAttrType.Intelligent] < attrWhoHasBuff.value[CharAttrType.Intelligent])
+			{
+				PassiveHelper.AddDamage(attrWhoHasBuff, buffRangeValue);
+			}
+		}
 	}
 }

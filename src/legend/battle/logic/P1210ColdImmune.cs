@@ -1,6 +1,14 @@
 namespace legend.battle.logic
 {
+	/// <summary>
+	/// Keeps cold (LessMpRecover) off its owner's side for the first turns of the battle (BuffFactory
+	/// reads the marks).
+	/// </summary>
 	public class P1210ColdImmune : Buff
 	{
+		public override void DoWhenCreated(CharacterResult cr, ActionResult ar, Turn turn)
+		{
+			PassiveHelper.Mark(this, buffReceiver.PosID / 6, c => true);
+		}
 	}
 }
