@@ -122,6 +122,7 @@ public class Passives1101To1211Tests
 		Passive(knight, BuffType.TauntWhenMadeAnAttack, 0).turns = 1;
 		Passive(knight, BuffType.OneMoreActionWhenMadeAKill, 0);
 		Passive(bm.GetCharacter(7), BuffType.RecoverMPWhenAllyBeKilled, 30);
+		Buff summon = Passive(bm.GetCharacter(7), BuffType.SummonSkeletonWhenAlliesDead, 11);
 		Act(bm, 0, 0, 6);
 		Assert.Equal(10 - 5, knight.cAttribute.value[CharAttrType.MPRecovery]);
 		Assert.Same(knight, goblin.GetBuff(BuffType.Taunt).buffCreator);
@@ -132,6 +133,9 @@ public class Passives1101To1211Tests
 		Act(bm, 0, 0, 8);
 		Assert.Equal(new[] { 0 }, bm.TakeExtraMoves());
 		Assert.Equal(30, bm.GetCharacter(7).cAttribute.MP);
+		summon.DoBeforeTurn(null, null, new Turn(2));
+		Assert.False(bm.GetCharacter(8).IsDead);
+		Assert.Equal((CharacterType)11, bm.GetCharacter(8).cType);
 	}
 
 	[Fact]

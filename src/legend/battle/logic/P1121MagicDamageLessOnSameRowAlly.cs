@@ -12,7 +12,7 @@ namespace legend.battle.logic
 
 		public override void DoBuffSignDataDamageAttributeBuffAsDefender(CharacterAttribute attacker, CharacterAttribute defender, ActionResult ar, BuffSignData bsd, Turn turn, fix64 sum)
 		{
-			if (!buffReceiver.IsDead && PassiveHelper.IsMagic(attacker))
+			if (!buffReceiver.IsDead && (attacker.aaData.attribute == AttributeType.Magic || attacker.aaData.attribute == AttributeType.MagicAdd))
 			{
 				PassiveHelper.AddDamage(attacker, -buffRangeValue);
 			}

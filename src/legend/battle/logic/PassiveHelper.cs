@@ -98,11 +98,6 @@ namespace legend.battle.logic
 			return MathHelper.Percentage(max, p.buffPercentValue) + p.buffRangeValue;
 		}
 
-		public static bool IsMagic(CharacterAttribute attacker)
-		{
-			return attacker.aaData.attribute == AttributeType.Magic || attacker.aaData.attribute == AttributeType.MagicAdd;
-		}
-
 		public static bool IsSingleTarget(ActionResult ar)
 		{
 			return ar != null && ar.skill != null && ar.skill.skillTable.tag_attack == 1;
