@@ -32,13 +32,18 @@ public class GiftData
 	}
 
 	/// <summary>
-	/// From a reply's gifts: each an item template with its count, or a hero of that table id.
+	/// From a reply's gifts: each an item template with its count, a hero of that table id, or gold
+	/// (template 0).
 	/// </summary>
 	public GiftData(List<PIdNum> gifts)
 	{
 		foreach (PIdNum gift in gifts)
 		{
-			if (ItemReader.GetInstance().GetTable(gift.id) != null)
+			if (gift.id == 0)
+			{
+				itemDataList.Add(new MoneyData(gift.num));
+			}
+			else if (ItemReader.GetInstance().GetTable(gift.id) != null)
 			{
 				itemDataList.Add(BaseTxtItemData.Create(gift.id, gift.num));
 			}

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Libra.Unity.UI;
 
 /// <summary>
-/// An item in an icon cell: its picture on the cell and its name, with the count of a stack.
+/// An item in an icon cell: its picture on the cell and its name, with the count of a stack or the gold.
 /// </summary>
 public class LegendItemIcon : LegendBaseIcon
 {
@@ -45,6 +45,7 @@ public class LegendItemIcon : LegendBaseIcon
 		{
 			SetCellImage("item_gold");
 			comIcon.AddSubView("Name", new LegendSubNameIcon(LocalizationManager.GetInstance().GetString("${UI_ITEM_GOLD}")));
+			comIcon.AddSubView("num", new LegendSubNumIcon(((MoneyData)obj).GetCount(), "FFFFFFFF"));
 		}
 		else
 		{

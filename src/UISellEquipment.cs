@@ -108,7 +108,7 @@ public class UISellEquipment : UIBaseBagController
 		var list = baseBag.GetIncludedItemList();
 		foreach (var data in list)
 		{
-			sellCost += data.price;
+			sellCost += BaseTxtItemData.CalPrice(data);
 		}
 		baseBag.comCostLabel.SetLabel(sellCost);
 	}

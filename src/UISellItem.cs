@@ -102,7 +102,7 @@ public class UISellItem : UIBaseBagController
         var list = baseBag.GetIncludedItemList();
         foreach (var data in list)
         {
-            sellCost += data.price;
+            sellCost += BaseTxtItemData.CalPrice(data);
         }
         baseBag.comCostLabel.SetLabel(sellCost);
 	}

@@ -69,7 +69,7 @@ namespace GameServer
 
 		/// <summary>
 		/// [item, choice]: one of a gift item opens into the gift table's items and gold; the reply adds
-		/// the gifts (template, count) before the changes.
+		/// the gifts (template, count; the gold as template 0) before the changes.
 		/// </summary>
 		private object[] UseItem(PPlayer player, List<object> values)
 		{
@@ -91,7 +91,13 @@ namespace GameServer
 				g.num = pair.Value;
 				gifts.Add(g);
 			}
-			player.goldCoin += gift.gold;
+			if (gift.gold > 0)
+			{
+				player.goldCoin += gift.gold;
+				PIdNum gold = new PIdNum();
+				gold.num = gift.gold;
+				gifts.Add(gold);
+			}
 			return new object[] { 0, gifts, Changes(player, changed) };
 		}
 

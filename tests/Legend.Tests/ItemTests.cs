@@ -41,6 +41,7 @@ public class ItemTests : TestGame
 		Host.Click("UIBag/btnUse");
 		Assert.True(Host.RunUntil(() => Shows("UIIconConfirmDialog"), 5f), Host.ListUI());
 		Assert.True(Shows("UIIconConfirmDialog/Icons/Item1/num \"3\""), Host.ListUI());
+		Assert.True(Shows("UIIconConfirmDialog/Icons/Item2/num \"300\""), Host.ListUI());
 		Host.Click("UIIconConfirmDialog/PositiveBtn");
 		Host.Step();
 		Assert.True(Shows("UIBag/layout/Item5/num \"8\""), Host.ListUI());
@@ -50,7 +51,7 @@ public class ItemTests : TestGame
 		Host.Click("UIBag/layout/Item4");
 		Host.Click("UIBag/layout/Item4");
 		Host.Click("UIBag/layout/Item2");
-		Assert.True(Shows("UIBag/comCostLabel \"250\""), Host.ListUI());
+		Assert.True(Shows("UIBag/comCostLabel \"45\""), Host.ListUI());
 		Host.Click("UIBag/btnConfirmToSell");
 		Host.Step();
 		Assert.True(Shows("UISellItemIconDialog/Price \"45\""), Host.ListUI());
@@ -99,7 +100,7 @@ public class ItemTests : TestGame
 		Host.Click("UIBag/btnSellInBulk");
 		Host.Click("UIBag/layout/Item5");
 		Host.Click("UIBag/layout/Item4");
-		Assert.True(Shows("UIBag/comCostLabel \"200\""), Host.ListUI());
+		Assert.True(Shows("UIBag/comCostLabel \"50\""), Host.ListUI());
 		Host.Click("UIBag/btnConfirmToSell");
 		Host.Step();
 		Host.Click("UISellItemIconDialog/PositiveBtn");
