@@ -65,7 +65,11 @@ namespace legend.battle.logic {
                             DoBuffResult dr = CreateDoBuffResult(buffReceiver, ch, finalDamage, cr);
                             dr.buff.buffTipApp = "-" + finalDamage;
                             dr.isDead = ch.IsDead;
-                            ar.buffResultAfterHitList.Add(dr);
+                            if (ar != null) {
+                                ar.buffResultAfterHitList.Add(dr);
+                            } else if (turn != null) {
+                                turn.AddBuffResultAtStart(dr);
+                            }
                         }
                     }
                 }

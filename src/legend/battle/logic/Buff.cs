@@ -174,20 +174,38 @@ namespace legend.battle.logic
 			int amount = MathHelper.Percentage(buffReceiver.cAttribute.value[attr], buffPercentValue) + buffRangeValue;
 			if (attr == CharAttrType.MaxMP)
 			{
-				amount = GetSign() < 0 ? buffReceiver.ConsumeMP(amount) : buffReceiver.RecoverMP(amount);
+				resultValue = GetSign() < 0 ? buffReceiver.ConsumeMP(amount) : buffReceiver.RecoverMP(amount);
+				SendValueResult(buffReceiver, resultValue, GetSign() < 0, cr, ar, turn);
 			}
 			else if (GetSign() < 0)
 			{
-				amount = buffCreator.BuffAttack(buffReceiver, amount, ar, cr, turn, AttributeType.Buff, buffType);
+				HurtReceiver(amount, cr, ar, turn);
 			}
 			else
 			{
-				amount = buffCreator.Heal(buffReceiver, amount, ar, cr, turn);
+				HealReceiver(amount, cr, ar, turn);
 			}
-			resultValue = amount;
-			DoBuffResult dr = CreateDoBuffResult(buffCreator, buffReceiver, amount, cr, true);
-			dr.buff.buffTipApp = (GetSign() < 0 ? "-" : "+") + amount;
-			dr.isDead = buffReceiver.IsDead;
+		}
+
+		protected void HurtReceiver(int amount, CharacterResult cr, ActionResult ar, Turn turn)
+		{
+			resultValue = buffCreator.BuffAttack(buffReceiver, amount, ar, cr, turn, AttributeType.Buff, buffType);
+			SendValueResult(buffReceiver, resultValue, true, cr, ar, turn);
+		}
+
+		protected void HealReceiver(int amount, CharacterResult cr, ActionResult ar, Turn turn)
+		{
+			resultValue = buffCreator.Heal(buffReceiver, amount, ar, cr, turn);
+			SendValueResult(buffReceiver, resultValue, false, cr, ar, turn);
+		}
+
+		/// <summary>
+		/// Shows an HP or MP change on c: after the hit when there is an action, else at turn start.
+		/// </summary>
+		protected void SendValueResult(Character c, int amount, bool minus, CharacterResult cr, ActionResult ar, Turn turn)
+		{
+			DoBuffResult dr = CreateDoBuffResult(buffCreator, c, amount, cr, true);
+			dr.buff.buffTipApp = (minus ? "-" : "+") + amount;
 			if (ar != null)
 			{
 				ar.buffResultAfterHitList.Add(dr);
@@ -197,6 +215,26 @@ namespace legend.battle.logic
 				dr.buff.presentHitWhenTurnStart = true;
 				turn.AddBuffResultAtStart(dr);
 			}
+		}
+
+		/// <summary>
+		/// Removes up to max of the receiver's buffs that match and are not passives; returns how many.
+		/// </summary>
+		protected int RemoveReceiverBuffs(System.Predicate<Buff> match, int max, CharacterResult cr, ActionResult ar, Turn turn)
+		{
+			int removed = 0;
+			foreach (List<Buff> list in new List<List<Buff>>(buffReceiver.buffDicList.Values))
+			{
+				foreach (Buff b in list.ToArray())
+				{
+					if (removed < max && !b.isPermernent && match(b))
+					{
+						buffReceiver.RemoveBuff(b, ar, cr, turn);
+						removed++;
+					}
+				}
+			}
+			return removed;
 		}
 
 		public virtual void DoWhenCreated(CharacterResult cr, ActionResult ar, Turn turn)
@@ -222,6 +260,13 @@ namespace legend.battle.logic
 		}
 
 		public virtual void DoWhenRemoved(CharacterResult cr, ActionResult ar, Turn turn)
+		{
+		}
+
+		/// <summary>
+		/// Called on the actor's buffs once its order has been carried out.
+		/// </summary>
+		public virtual void DoAfterAction(ActionResult ar, Turn turn)
 		{
 		}
 

@@ -637,7 +637,7 @@ namespace legend.battle.logic
     /// </summary>
     public void RemoveBuff(Buff buff, ActionResult ar, CharacterResult cr, Turn turn)
     {
-      buff.DoWhenRemoved(null, ar, null);
+      buff.DoWhenRemoved(cr, ar, turn);
       buffDicList[buff.buffType].Remove(buff);
       if (buff.isAttributeBuff)
       {
@@ -1044,11 +1044,18 @@ namespace legend.battle.logic
             c.cAttribute.HP = c.cAttribute.value[CharAttrType.MaxHP];
             record[c.PosID % 6] = 0;
             DoBuffResult r = b.CreateDoBuffResult(c, c, 0, null, false);
-            ar.buffResultAfterHitList.Add(r);
+            if (ar != null)
+            {
+              ar.buffResultAfterHitList.Add(r);
+            }
+            else
+            {
+              turn.AddBuffResultAtStart(r);
+            }
             Buff fullHpB = b.CreatePassiveGeneratedBuff(1);
             fullHpB.buffCreator = b.buffCreator;
             fullHpB.buffReceiver = c;
-            BuffFactory.GetInstance().AddBuffTo(fullHpB.buffCreator, fullHpB.buffReceiver, fullHpB, null, ar, turn, BuffTimeType.AfterAction);
+            BuffFactory.GetInstance().AddBuffTo(fullHpB.buffCreator, fullHpB.buffReceiver, fullHpB, null, ar, turn, ar == null ? BuffTimeType.WhenTurnStart : BuffTimeType.AfterAction);
             b.CreateAndSendSimpleDoBuffResult(ar, turn, null);
           }
         }
@@ -1862,7 +1869,7 @@ namespace legend.battle.logic
           else
           {
             // When a dark shield breaks, the overflow carries on and the owner is healed by
-            // buffPercentValue percent of MaxHP. ar must not be null on this path.
+            // buffPercentValue percent of MaxHP.
             damage -= b116.shieldHP;
             WriteDamageStatistics(b116.shieldHP, attributeType, c);
             b116.shieldHP = 0;
@@ -1872,7 +1879,14 @@ namespace legend.battle.logic
             c.Heal(c, dmageHealed, ar, cr, turn, 0);
             DoBuffResult result = b116.CreateDoBuffResult(c, c, 0, cr, true);
             result.buff.buffTipApp = "+" + dmageHealed;
-            ar.buffResultAfterAction.Add(result);
+            if (ar != null)
+            {
+              ar.buffResultAfterAction.Add(result);
+            }
+            else if (turn != null)
+            {
+              turn.AddBuffResultAtStart(result);
+            }
           }
         }
         if (damage > 0)

@@ -203,7 +203,8 @@ namespace legend.battle.logic
 		}
 
 		/// <summary>
-		/// Carries out one order with its skill and records its ActionResult, then its child orders.
+		/// Carries out one order with its skill (an Athena order's damage lands after it is worked out),
+		/// lets the actor's buffs act after it and records its ActionResult, then its child orders.
 		/// </summary>
 		public ActionResult DoOrder(Turn turn, Order o)
 		{
@@ -222,6 +223,17 @@ namespace legend.battle.logic
 			}
 			int times = skill.skillTable.times_1 > 0 ? skill.skillTable.times_1 : 1;
 			skill.ReleaseSkill(turn, o, ar, c, targets, times);
+			if (o.orderType == OrderType.Athena)
+			{
+				skill.ReleaseSkillDoDamage(c, o, turn);
+			}
+			if (!c.IsDead)
+			{
+				foreach (Buff b in GetBuffsInEffect(c))
+				{
+					b.DoAfterAction(ar, turn);
+				}
+			}
 			turn.actionResultList.Add(ar);
 			CheckWinner();
 			foreach (Order child in o.childOrders.ToArray())
