@@ -27,7 +27,7 @@ public class BattleTests
 	}
 
 	// Knight 0, Mage 1, Priest 2, Archer 4 against wave 1: goblin 6, orc 7, goblin 8, shaman 10.
-	private static BattleManager NewBattle(long seed)
+	internal static BattleManager NewBattle(long seed)
 	{
 		BattleManager bm = new BattleManager(seed);
 		bm.AddCharacter(0, 1, Hero(10));
@@ -38,7 +38,7 @@ public class BattleTests
 		return bm;
 	}
 
-	private static ActionResult Act(BattleManager bm, int pos, int slot, params int[] targets)
+	internal static ActionResult Act(BattleManager bm, int pos, int slot, params int[] targets)
 	{
 		Order o = new Order();
 		o.characterID = pos;
