@@ -206,25 +206,25 @@ public class CharacterData
 	{
 		m_Table = CharacterReader.GetInstance().GetTable(characterId);
 		CharacterAttribute attr = new CharacterAttribute(CharacterTableType.Character, characterId, 0, lv, pos, m_PCharacter, m_Ownership);
-		selfMaxhp = attr.baseValue[CharAttrType.MaxHP];
-		selfStr = attr.baseValue[CharAttrType.Strength];
-		selfDef = attr.baseValue[CharAttrType.Defence];
-		selfInt = attr.baseValue[CharAttrType.Intelligent];
-		selfRes = attr.baseValue[CharAttrType.Resistence];
+		maxhp = attr.baseValue[CharAttrType.MaxHP];
+		str = attr.baseValue[CharAttrType.Strength];
+		def = attr.baseValue[CharAttrType.Defence];
+		inte = attr.baseValue[CharAttrType.Intelligent];
+		res = attr.baseValue[CharAttrType.Resistence];
 		speed = attr.baseValue[CharAttrType.Speed];
-		maxhp = selfMaxhp;
-		str = selfStr;
-		def = selfDef;
-		inte = selfInt;
-		res = selfRes;
-		TXTitem equipment = EquipmentTable();
+		selfMaxhp = maxhp;
+		selfStr = str;
+		selfDef = def;
+		selfInt = inte;
+		selfRes = res;
+		TXTitem equipment = CharacterAttribute.GetEquipmentTable(m_PCharacter);
 		if (equipment != null)
 		{
-			maxhp += equipment.enc_hp;
-			str += equipment.enc_str;
-			def += equipment.enc_def;
-			inte += equipment.enc_int;
-			res += equipment.enc_res;
+			selfMaxhp -= equipment.enc_hp;
+			selfStr -= equipment.enc_str;
+			selfDef -= equipment.enc_def;
+			selfInt -= equipment.enc_int;
+			selfRes -= equipment.enc_res;
 		}
 		activeSkill1 = ActiveSkill(m_Table.skill_1, m_PCharacter.skill1Lv);
 		activeSkill2 = ActiveSkill(m_Table.skill_2, m_PCharacter.skill2Lv);
@@ -232,16 +232,6 @@ public class CharacterData
 		passiveSkill1 = PassiveSkill(m_Table.p_skill_1, 1);
 		passiveSkill2 = PassiveSkill(m_Table.p_skill_2, 2);
 		passiveSkill3 = PassiveSkill(m_Table.p_skill_3, 3);
-	}
-
-	private TXTitem EquipmentTable()
-	{
-		if (m_PCharacter.equipment1 == 0 || GameData.GetInstance().Player == null || GameData.GetInstance().Player.items == null)
-		{
-			return null;
-		}
-		PItem item = GameData.GetInstance().Player.items.Find(i => i != null && i.id == m_PCharacter.equipment1);
-		return item == null ? null : ItemReader.GetInstance().GetTable(item.itemId);
 	}
 
 	private static ActiveSkillData ActiveSkill(int skillId, int skillLv)

@@ -259,8 +259,20 @@ namespace GameServer
 				return new object[] { ERROR_REFUSED };
 			}
 			State(player).battle = null;
+			// The engine finds the worn equipment in GameData's player, as the client does; a server
+			// process of its own has none, so it lends the player for the replay.
+			GameData data = GameData.GetInstance();
+			bool lent = data.Player == null;
+			if (lent)
+			{
+				data.Player = player;
+			}
 			BattleRunner runner = new BattleRunner(battle.seed, battle.attackers, battle.waves, battle.levelId);
 			runner.Run(values[1] as List<int> ?? new List<int>());
+			if (lent)
+			{
+				data.Player = null;
+			}
 			bool win = runner.battleManager.GPlayer.winTeam == 0;
 			PPlayer changes = new PPlayer();
 			if (win)

@@ -65,6 +65,15 @@ public class BattleTests
 		Assert.NotNull(orc.GetBuff(BuffType.PassiveDefenceUp));
 		Assert.Equal(CharacterType.None, bm.GetCharacter(3).cType);
 		Assert.True(bm.GetCharacter(3).IsDead);
+
+		GameData.GetInstance().Player = new PPlayer();
+		GameData.GetInstance().Player.items = new List<PItem> { new PItem() };
+		GameData.GetInstance().Player.items[0].id = 77;
+		GameData.GetInstance().Player.items[0].itemId = 1001;
+		PCharacter armed = Hero(10);
+		armed.equipment1 = 77;
+		Character sworded = new BattleManager(1).AddCharacter(0, 1, armed);
+		Assert.Equal(knight.cAttribute.baseValue[CharAttrType.Strength] + 12, sworded.cAttribute.baseValue[CharAttrType.Strength]);
 	}
 
 	[Fact]

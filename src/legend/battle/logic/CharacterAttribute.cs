@@ -7,8 +7,8 @@ namespace legend.battle.logic
 {
 	/// <summary>
 	/// A fighter's numbers: baseValue from the tables (character growth by level through the
-	/// character_attr formula, or the enemy row as it stands), value = baseValue plus what buffs
-	/// change, rebuilt by ClearChange and the buffs.
+	/// character_attr formula plus the worn equipment's bonuses, or the enemy row as it stands),
+	/// value = baseValue plus what buffs change, rebuilt by ClearChange and the buffs.
 	/// </summary>
 	public class CharacterAttribute
 	{
@@ -43,8 +43,22 @@ namespace legend.battle.logic
 			else
 			{
 				int plus = PlusAttr(ct, pCharacter == null ? 0 : pCharacter.plus);
-				SetBase(ct, Grow(ct.hp, ct.hp_grow, plus, lv), Grow(ct.str, ct.str_grow, plus, lv), Grow(ct.def, ct.def_grow, plus, lv), Grow(ct.inte, ct.inte_grow, plus, lv), Grow(ct.res, ct.res_grow, plus, lv));
+				TXTitem eq = GetEquipmentTable(pCharacter) ?? new TXTitem();
+				SetBase(ct, Grow(ct.hp, ct.hp_grow, plus, lv) + eq.enc_hp, Grow(ct.str, ct.str_grow, plus, lv) + eq.enc_str, Grow(ct.def, ct.def_grow, plus, lv) + eq.enc_def, Grow(ct.inte, ct.inte_grow, plus, lv) + eq.enc_int, Grow(ct.res, ct.res_grow, plus, lv) + eq.enc_res);
 			}
+		}
+
+		/// <summary>
+		/// The row of the equipment the hero wears: the player's item that the record names, or null.
+		/// </summary>
+		public static TXTitem GetEquipmentTable(PCharacter pCharacter)
+		{
+			if (pCharacter == null || pCharacter.equipment1 == 0 || GameData.GetInstance().Player == null || GameData.GetInstance().Player.items == null)
+			{
+				return null;
+			}
+			PItem item = GameData.GetInstance().Player.items.Find(i => i != null && i.id == pCharacter.equipment1);
+			return item == null ? null : ItemReader.GetInstance().GetTable(item.itemId);
 		}
 
 		/// <summary>
