@@ -13,15 +13,16 @@ public class BuffRuleTests
 		BattleOriginalInfo.GetInstance().BattleType = 0;
 	}
 
-	private static Buff Give(Character from, Character to, BuffType type, int range, int percent, ActionResult ar = null, Turn turn = null)
+	private static Buff Give(Character from, Character to, BuffType type, int range, int percent, int id = 0, int turns = 1)
 	{
 		Buff b = BuffFactory.GetInstance().CreateBuff(type);
+		b.buffID = id;
 		b.buffRangeValue = range;
 		b.buffPercentValue = percent;
-		b.duration = 1;
+		b.duration = turns;
 		b.buffTarget = BuffTarget.SelectedTarget;
 		b.SetTriggerType();
-		BuffFactory.GetInstance().AddBuffTo(from, to, b, null, ar ?? new ActionResult(), turn, BuffTimeType.AfterAction);
+		BuffFactory.GetInstance().AddBuffTo(from, to, b, null, new ActionResult(), null, BuffTimeType.AfterAction);
 		return to.GetBuff(type);
 	}
 
@@ -35,6 +36,7 @@ public class BuffRuleTests
 		int str = ca.value[CharAttrType.Strength];
 		int speed = goblin.cAttribute.value[CharAttrType.Speed];
 		Give(goblin, knight, BuffType.AttUpAbs, 30, 0);
+		Give(goblin, knight, BuffType.AttUpAbs, 10, 0, 1, 2);
 		Assert.Equal(str + 30, ca.value[CharAttrType.Strength]);
 		Give(knight, goblin, BuffType.SpeedDownPercent, 0, 50);
 		Assert.Equal(speed - speed / 2, goblin.cAttribute.value[CharAttrType.Speed]);
@@ -50,7 +52,7 @@ public class BuffRuleTests
 		Assert.Equal(100, ca.HP);
 
 		bm.GPlayer.EndTurn(new Turn(1));
-		Assert.Equal(str, ca.value[CharAttrType.Strength]);
+		Assert.Equal(str + 10, ca.value[CharAttrType.Strength]);
 		Assert.Equal(speed, goblin.cAttribute.value[CharAttrType.Speed]);
 		Assert.False(ca.NoDodge);
 		Assert.Equal(500, knight.Heal(knight, 500, null, null, null));

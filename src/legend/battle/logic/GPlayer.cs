@@ -238,7 +238,8 @@ namespace legend.battle.logic
 			CheckWinner();
 			foreach (Order child in o.childOrders.ToArray())
 			{
-				if (winTeam == -1 && !m_BattleManager.GetCharacter(child.characterID).IsDead)
+				bool targetGone = child.orderType == OrderType.Athena && m_BattleManager.GetCharacter(child.targets[0]).IsDead;
+				if (winTeam == -1 && !m_BattleManager.GetCharacter(child.characterID).IsDead && !targetGone)
 				{
 					DoOrder(turn, child);
 				}
