@@ -113,6 +113,7 @@ public class BuffRuleTests
 		goblin.cAttribute.value[CharAttrType.DodgeLevel] = -100;
 		Give(knight, goblin, BuffType.Curse, 10, 50);
 		Give(knight, goblin, BuffType.Sleep, 0, 0);
+		Give(knight, goblin, BuffType.SaveDamage, 0, 0);
 		Give(goblin, knight, BuffType.DrainHpAbility, 0, 100);
 		Give(goblin, knight, BuffType.RecoverHPAfterAction, 0, 10);
 		knight.cAttribute.HP = 100;
@@ -122,6 +123,13 @@ public class BuffRuleTests
 		Assert.Equal(hp - damage - (damage / 2 + 10), goblin.cAttribute.HP);
 		Assert.False(goblin.HasBuff(BuffType.Sleep));
 		Assert.Equal(100 + damage + knight.cAttribute.value[CharAttrType.MaxHP] / 10, knight.cAttribute.HP);
+
+		Character mage = bm.GetCharacter(1);
+		hp = mage.cAttribute.HP;
+		Turn turn = new Turn(1);
+		bm.GPlayer.EndTurn(turn);
+		Assert.Equal(hp - damage / 4, mage.cAttribute.HP);
+		Assert.Contains(turn.buffResultListAtStart, r => r.buff.buffType == BuffType.SaveDamage && r.buff.buffReceiver == mage);
 	}
 
 	[Fact]
