@@ -59,7 +59,7 @@ public class BuffRuleTests
 	}
 
 	[Fact]
-	public void BarrierCutsPhysicalHitsByItsPercent()
+	public void BarrierCutsHitsAndWardsKeepDebuffsAndStatesOff()
 	{
 		int[] damage = new int[2];
 		for (int i = 0; i < 2; i++)
@@ -74,6 +74,15 @@ public class BuffRuleTests
 			damage[i] = BattleTests.Act(bm, 0, 0, 6).oneTimeResultList[0].chResultList[0].damage;
 		}
 		Assert.InRange(damage[1], damage[0] / 2 - 1, damage[0] / 2 + 1);
+
+		BattleManager battle = BattleTests.NewBattle(3);
+		Character knight = battle.GetCharacter(0);
+		Character orc = battle.GetCharacter(7);
+		Give(knight, knight, BuffType.Invincible, 0, 0);
+		Assert.Null(Give(orc, knight, BuffType.AttDownAbs, 50, 0));
+		Give(orc, orc, BuffType.ResistAbnormalBuff, 0, 0);
+		Assert.Null(Give(knight, orc, BuffType.Dizzy, 0, 0));
+		Assert.NotNull(Give(knight, orc, BuffType.MagDefDownAbs, 10, 0));
 	}
 
 	[Fact]
