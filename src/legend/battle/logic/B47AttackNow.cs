@@ -9,7 +9,7 @@ namespace legend.battle.logic
 	{
 		public override void DoWhenCreated(CharacterResult cr, ActionResult ar, Turn turn)
 		{
-			if (ar == null || ar.order == null || buffReceiver.IsDead || buffReceiver.HasCanNotMoveBuff() || buffThirdTarget == null || buffThirdTarget.IsDead)
+			if (ar == null || ar.order == null || buffReceiver.IsDead || buffReceiver.HasCanNotMoveBuff() || buffThirdTarget == null || buffThirdTarget == buffReceiver || buffThirdTarget.IsDead)
 			{
 				return;
 			}
