@@ -27,7 +27,7 @@ public class BattleTests
 	}
 
 	// Knight 0, Mage 1, Priest 2, Archer 4 against wave 1: goblin 6, orc 7, goblin 8, shaman 10.
-	private static BattleManager NewBattle(long seed)
+	internal static BattleManager NewBattle(long seed)
 	{
 		BattleManager bm = new BattleManager(seed);
 		bm.AddCharacter(0, 1, Hero(10));
@@ -38,7 +38,7 @@ public class BattleTests
 		return bm;
 	}
 
-	private static ActionResult Act(BattleManager bm, int pos, int slot, params int[] targets)
+	internal static ActionResult Act(BattleManager bm, int pos, int slot, params int[] targets)
 	{
 		Order o = new Order();
 		o.characterID = pos;
@@ -65,6 +65,15 @@ public class BattleTests
 		Assert.NotNull(orc.GetBuff(BuffType.PassiveDefenceUp));
 		Assert.Equal(CharacterType.None, bm.GetCharacter(3).cType);
 		Assert.True(bm.GetCharacter(3).IsDead);
+
+		GameData.GetInstance().Player = new PPlayer();
+		GameData.GetInstance().Player.items = new List<PItem> { new PItem() };
+		GameData.GetInstance().Player.items[0].id = 77;
+		GameData.GetInstance().Player.items[0].itemId = 1001;
+		PCharacter armed = Hero(10);
+		armed.equipment1 = 77;
+		Character sworded = new BattleManager(1).AddCharacter(0, 1, armed);
+		Assert.Equal(knight.cAttribute.baseValue[CharAttrType.Strength] + 12, sworded.cAttribute.baseValue[CharAttrType.Strength]);
 	}
 
 	[Fact]
