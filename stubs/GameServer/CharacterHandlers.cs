@@ -1,6 +1,7 @@
 // Stand-in for the game's servers: training heroes (level-up, awakening, skill level-up) from the player's state and the tables.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using com.tellaren.legend.net.protocol;
 using g.formula;
 using g.net;
@@ -129,6 +130,17 @@ namespace GameServer
 				}
 			}
 			return new object[] { 0, Changes(player, character, Take(player, spent)), success };
+		}
+
+		public static void GiveHero(PPlayer player, int characterId, int lv)
+		{
+			PCharacter character = new PCharacter();
+			character.id = player.character.Count == 0 ? 1 : player.character.Max(c => c.id) + 1;
+			character.characterId = characterId;
+			character.lv = lv;
+			character.skill1Lv = 1;
+			character.skill2Lv = 1;
+			player.character.Add(character);
 		}
 
 		private static PCharacter FindCharacter(PPlayer player, List<object> values)

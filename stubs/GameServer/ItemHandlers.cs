@@ -67,6 +67,11 @@ namespace GameServer
 			}
 		}
 
+		public static void GiveItems(PPlayer player, int templateId, int num)
+		{
+			s_Starter.Give(player, templateId, num, new List<PItem>());
+		}
+
 		/// <summary>
 		/// [item, choice]: one of a gift item opens into the gift table's items and gold; the reply adds
 		/// the gifts (template, count) before the changes.

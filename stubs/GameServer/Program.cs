@@ -13,7 +13,8 @@ namespace GameServer
 		/// message), "raidboss ID" (a raid boss of that raidboss row appears to each player),
 		/// "raidhit DAMAGE" (another player hits the newest live raid boss), "close CODE" (the server
 		/// closes the players' sockets with that reason), "stop" (the server stops answering), "set FIELD
-		/// VALUE" (a number field of every player, e.g. "set lv 15") and "quit".
+		/// VALUE" (a number field of every player, e.g. "set lv 15"), "give item TEMPLATE NUM" and "give hero
+		/// CHARACTER LV" (items or a hero to every player) and "quit".
 		/// </summary>
 		public static int Main(string[] args)
 		{
@@ -69,6 +70,23 @@ namespace GameServer
 					string[] words = line.Split(' ');
 					PropertyInfo field = typeof(PPlayer).GetProperty(words[1]);
 					server.ForEachPlayer(player => field.SetValue(player, Convert.ChangeType(words[2], field.PropertyType)));
+				}
+				else if (line.StartsWith("give "))
+				{
+					string[] words = line.Split(' ');
+					int id = int.Parse(words[2]);
+					int num = int.Parse(words[3]);
+					server.ForEachPlayer(player =>
+					{
+						if (words[1] == "hero")
+						{
+							CharacterHandlers.GiveHero(player, id, num);
+						}
+						else
+						{
+							ItemHandlers.GiveItems(player, id, num);
+						}
+					});
 				}
 				else if (line.Trim() == "quit")
 				{
