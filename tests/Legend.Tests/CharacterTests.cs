@@ -23,7 +23,7 @@ public class CharacterTests : TestGame
 	}
 
 	/// <summary>
-	/// Knight (lv 10), Mage (lv 3) and a Paladin (plus 4) one awakening short of its second passive,
+	/// Knight (lv 10), Mage (lv 3) and a Paladin (plus 2) one awakening short of its second passive,
 	/// with exp potions, skill books, shards, awaken stones and gold.
 	/// </summary>
 	private static void Seed(PPlayer player)
@@ -31,10 +31,10 @@ public class CharacterTests : TestGame
 		player.goldCoin = 20000;
 		player.character.Add(Character(1, 1, 10, 0));
 		player.character.Add(Character(2, 2, 3, 0));
-		player.character.Add(Character(3, 5, 20, 4));
+		player.character.Add(Character(3, 5, 20, 2));
 		player.items.Add(Item(11, 15001, 5));
 		player.items.Add(Item(12, 17001, 6));
-		player.items.Add(Item(13, 18005, 25));
+		player.items.Add(Item(13, 18005, 15));
 		player.items.Add(Item(14, 16001, 3));
 	}
 
@@ -96,7 +96,7 @@ public class CharacterTests : TestGame
 		Click("UICharacterList/m_ComCharFilterDropdown/Option0");
 		Click("UICharacterList/m_ComCharSortDropdown/Option2");
 		Assert.True(Shows("UICharacterList/m_ComCharSortDropdown/m_Caption \"觉醒\""), Host.ListUI());
-		Assert.True(Shows("UICharacterList/m_CharacterLayout/Item0/Plus \"+4\""), Host.ListUI());
+		Assert.True(Shows("UICharacterList/m_CharacterLayout/Item0/Plus \"+2\""), Host.ListUI());
 
 		Click("UICharacterList/m_CharacterLayout/Item1");
 		Assert.True(Shows("UICharacterEDU/m_ComName/m_TxtName \"Knight\""), Host.ListUI());
@@ -131,17 +131,17 @@ public class CharacterTests : TestGame
 		Click("UICharacterEDU/m_BtnPlusUp");
 		Click("UICharacterPlusUp/m_BtnConfirm");
 		Assert.True(Host.RunUntil(() => Shows("UIRoot/UICharacterPlusUpFinish/"), 5f), Host.ListUI());
-		Assert.True(Shows("UICharacterPlusUpFinish/m_LabelPrevPlus \"(+4)\""), Host.ListUI());
-		Assert.True(Shows("UICharacterPlusUpFinish/m_LabelPlus \"(+5)\""), Host.ListUI());
+		Assert.True(Shows("UICharacterPlusUpFinish/m_LabelPrevPlus \"(+2)\""), Host.ListUI());
+		Assert.True(Shows("UICharacterPlusUpFinish/m_LabelPlus \"(+3)\""), Host.ListUI());
 		Assert.True(Shows("UICharacterPlusUpFinish/m_TxtSkillDesc \"速度+15%\""), Host.ListUI());
 		Assert.Equal(0, GameData.GetInstance().GetSameTypeCharacterPiecesCount(new CharacterData(GameData.GetInstance().Player.character[2])));
-		Assert.Equal(20000 - 5000, GameData.GetInstance().money);
+		Assert.Equal(20000 - 3000, GameData.GetInstance().money);
 		Assert.Equal(2, GameData.GetInstance().awakenstone);
 		Click("UICharacterPlusUpFinish/m_BtnEsc");
 
 		Click("UICharacterPlusUp/m_BtnConfirm");
 		Assert.True(Shows("UIDialog/Message \"碎片不足，无法觉醒\""), Host.ListUI());
-		Assert.Equal(5, GameData.GetInstance().Player.character[2].plus);
+		Assert.Equal(3, GameData.GetInstance().Player.character[2].plus);
 	}
 
 	[Fact]
@@ -171,7 +171,7 @@ public class CharacterTests : TestGame
 		Assert.True(Shows("awakenTxt \"觉醒+9\""), Host.ListUI());
 		Click("UIAwakenPanel/maskObj");
 		Click("UICharacterEDU/m_BtnGrade");
-		Assert.True(Shows("maxLvTxt \"Max Lv.70\""), Host.ListUI());
+		Assert.True(Shows("maxLvTxt \"Max Lv.50\""), Host.ListUI());
 		Click("UIUpdateGradePanel/maskObj");
 		Click("UICharacterEDU/m_Btn2D");
 		Assert.True(Shows("UICharacter2D/m_BtnEsc [button]"), Host.ListUI());

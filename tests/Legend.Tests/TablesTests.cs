@@ -132,11 +132,11 @@ public class TablesTests
 		Assert.Equal("无", lv2.nextLvDesc);
 		Assert.Null(ActiveSkillData.CreateSkillData(109, 3));
 
-		PassiveSkillData third = PassiveSkillData.CreateSkillData(1082, 3, 9);
+		PassiveSkillData third = PassiveSkillData.CreateSkillData(1082, 3, 5);
 		Assert.Equal("疾风", third.GetSkillName());
 		Assert.Equal("速度+15%", third.GetSkillDesc());
 		Assert.False(third.isUnlock());
-		Assert.Equal("觉醒+10解锁", third.GetUnlockDesc());
+		Assert.Equal("觉醒+6解锁", third.GetUnlockDesc());
 		Assert.True(PassiveSkillData.CreateSkillData(1082, 2, 5).isUnlock());
 		Assert.True(PassiveSkillData.CreateSkillData(1082).isUnlock());
 		Assert.Null(PassiveSkillData.CreateSkillData(9999));
