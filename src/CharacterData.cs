@@ -118,6 +118,44 @@ public class CharacterData
 		get { return m_Table.type; }
 	}
 
+	public string formationCharacterFrameSpriteName
+	{
+		get { return "formation_frame_" + rare; }
+	}
+
+	public string formationCharacterSpriteName
+	{
+		get { return "formation_character_" + characterId; }
+	}
+
+	/// <summary>
+	/// The hero's element, by name.
+	/// </summary>
+	public string raceTxt
+	{
+		get { return LocalizationManager.GetInstance().GetString("${UI_CHA_ELEMENT_" + m_Table.element + "}"); }
+	}
+
+	public string raceSpriteName
+	{
+		get { return "element_" + m_Table.element; }
+	}
+
+	public string atkTypeTxt
+	{
+		get { return LocalizationManager.GetInstance().GetString("${UI_CHA_TYPE_" + type + "}"); }
+	}
+
+	public string atkTypeSpriteName
+	{
+		get { return "type_" + type; }
+	}
+
+	public string abilityTypeSpriteNameLargeSize
+	{
+		get { return "type_" + type + "_large"; }
+	}
+
 	public string name
 	{
 		get { return LocalizationManager.GetInstance().GetString(m_Table.name); }
@@ -129,7 +167,7 @@ public class CharacterData
 	}
 
 	/// <summary>
-	/// The level cap, raised by each awakening.
+	/// The level cap, raised by the last awakening.
 	/// </summary>
 	public int maxLv
 	{

@@ -185,4 +185,21 @@ public class CharacterTests : TestGame
 		Host.Step();
 		Assert.True(Shows("UICharPiecesDialog(Clone)/upText \"获得3个圣骑士碎片\""), Host.ListUI());
 	}
+
+	[Fact]
+	public void FormationCardShowsTheHeroAndOnlyALongPressOpensItsTip()
+	{
+		GameObject card = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("UI/Formation/ComFormationCharacter"));
+		card.GetComponent<ComFormationCharacter>().SetData(new CharacterData(GameData.GetInstance().Player.character[0]));
+		Host.Step();
+		Assert.True(Shows("comRace \"火\""), Host.ListUI());
+		Assert.True(Shows("comAttackType \"战士\""), Host.ListUI());
+		Assert.True(Shows("lvTxt \"Lv.10\""), Host.ListUI());
+
+		Click("ComFormationCharacter(Clone)/characterFrameImg");
+		Host.RunUntil(() => false, 1f);
+		Assert.False(Shows("UITipsCharacter"));
+		Host.FindByPath("ComFormationCharacter(Clone)/characterFrameImg").GetComponent<ComLongTouchScript>().OnPointerDown(null);
+		Assert.True(Host.RunUntil(() => Shows("UITipsCharacter/m_ComName/m_TxtName \"Knight\""), 2f), Host.ListUI());
+	}
 }

@@ -38,6 +38,7 @@ namespace g.txt
 			public int ai_id;
 			public int awaken_type;
 			public int resolve_item_id;
+			public int prefab_id;
 		}
 
         public static void Load(string path, GTXTStorage storage, TXTcharacter gtxt)
@@ -211,6 +212,11 @@ namespace g.txt
 			        _resolve_item_id = "0";
 		        }
 		        temp.resolve_item_id = int.Parse(_resolve_item_id);
+		        string _prefab_id = data.Length > 34 ? data[34] : null;
+		        if(_prefab_id == null || _prefab_id.Trim().Equals(string.Empty)){
+			        _prefab_id = "0";
+		        }
+		        temp.prefab_id = int.Parse(_prefab_id);
             };
             GTXTStorage.ReadTXT(path, storage, gtxt, execute);
         }
