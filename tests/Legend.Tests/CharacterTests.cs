@@ -134,6 +134,7 @@ public class CharacterTests : TestGame
 		Assert.True(Shows("UICharacterPlusUpFinish/m_LabelPrevPlus \"(+2)\""), Host.ListUI());
 		Assert.True(Shows("UICharacterPlusUpFinish/m_LabelPlus \"(+3)\""), Host.ListUI());
 		Assert.True(Shows("UICharacterPlusUpFinish/m_TxtSkillDesc \"速度+15%\""), Host.ListUI());
+		Assert.DoesNotContain(Host.ListUI().Split('\n'), l => l.Contains("UICharacterPlusUp/") && (l.Contains("/UICharacterEDU/") || l.Contains("速度+15%")));
 		Assert.Equal(0, GameData.GetInstance().GetSameTypeCharacterPiecesCount(new CharacterData(GameData.GetInstance().Player.character[2])));
 		Assert.Equal(20000 - 3000, GameData.GetInstance().money);
 		Assert.Equal(2, GameData.GetInstance().awakenstone);
