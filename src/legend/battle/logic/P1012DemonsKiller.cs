@@ -1,6 +1,13 @@
 namespace legend.battle.logic
 {
+	/// <summary>
+	/// More damage on demons: the character group that the row's y names.
+	/// </summary>
 	public class P1012DemonsKiller : Buff
 	{
+		public override void DoDamageAttributeBuffAsAttacker(CharacterAttribute attrWhoHasBuff, CharacterAttribute attrTheOther, ActionResult ar, CharacterResult cr)
+		{
+			PassiveRules.Slay(this, attrWhoHasBuff, attrTheOther);
+		}
 	}
 }

@@ -1,6 +1,13 @@
 namespace legend.battle.logic
 {
+	/// <summary>
+	/// Hit, it poisons the attacker.
+	/// </summary>
 	public class P1034PosionTheAttacker : Buff
 	{
+		public override void DoWhenBeHit(CharacterResult cr, ActionResult ar, Turn turn)
+		{
+			PassiveRules.Give(this, BuffType.Posion, whoIsAttacking, cr, ar, turn);
+		}
 	}
 }

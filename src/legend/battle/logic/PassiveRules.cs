@@ -1,0 +1,152 @@
+using System.Collections.Generic;
+
+namespace legend.battle.logic
+{
+	/// <summary>
+	/// What several passives do alike: raise a stat by their percent and range, change an attack's
+	/// numbers by a percent, mark other characters, hit back, hand out a status.
+	/// </summary>
+	public static class PassiveRules
+	{
+		public static void Raise(Buff b, CharacterAttribute ca, CharAttrType attr, int times)
+		{
+			ca.value[attr] += times * (MathHelper.Percentage(ca.baseValue[attr], b.buffPercentValue) + b.buffRangeValue);
+			if (ca.value[attr] < 0)
+			{
+				ca.value[attr] = 0;
+			}
+		}
+
+		public static fix64 Percent(fix64 v, int percent)
+		{
+			return v * (fix64)percent / (fix64)100;
+		}
+
+		public static void AddDamage(CharacterAttribute attacker, int percent)
+		{
+			attacker.aaData.damage += Percent(attacker.aaData.damageBase, percent);
+		}
+
+		/// <summary>
+		/// After a change of b's stat stacks: the receiver's stats again, and the passive shown.
+		/// </summary>
+		public static void Grow(Buff b, CharacterResult cr, ActionResult ar, Turn turn)
+		{
+			b.buffReceiver.DoAttributeChangeByBuff();
+			b.CreateAndSendSimpleDoBuffResult(ar, turn, cr);
+		}
+
+		/// <summary>
+		/// Lets b act on c's stats too; a higher MaxHP raises HP as much.
+		/// </summary>
+		public static void Mark(Buff b, Character c)
+		{
+			if (c == null || c.IsDead)
+			{
+				return;
+			}
+			b.CreateBuffSignDataOn(c);
+			int maxHP = c.cAttribute.value[CharAttrType.MaxHP];
+			c.DoAttributeChangeByBuff();
+			if (c.cAttribute.value[CharAttrType.MaxHP] > maxHP)
+			{
+				c.cAttribute.HP += c.cAttribute.value[CharAttrType.MaxHP] - maxHP;
+			}
+		}
+
+		/// <summary>
+		/// A killer passive: more damage on a target whose character group is the row's y.
+		/// </summary>
+		public static void Slay(Buff b, CharacterAttribute attacker, CharacterAttribute target)
+		{
+			Character c = b.battleManager.GetCharacter(target.posID);
+			if (CharacterReader.GetInstance().GetTable((int)c.cType).group == b.y)
+			{
+				AddDamage(attacker, b.buffPercentValue);
+			}
+		}
+
+		/// <summary>
+		/// Removes c's buffs that which picks, passives aside; gives how many went.
+		/// </summary>
+		public static int Clear(Character c, System.Predicate<Buff> which, ActionResult ar, Turn turn)
+		{
+			int count = 0;
+			foreach (List<Buff> buffs in new List<List<Buff>>(c.buffDicList.Values))
+			{
+				foreach (Buff b in buffs.ToArray())
+				{
+					if (!b.isPermernent && which(b))
+					{
+						c.RemoveBuff(b, ar, null, turn);
+						count++;
+					}
+				}
+			}
+			return count;
+		}
+
+		public static List<Character> Living(BattleManager bm, Character of, bool allies)
+		{
+			List<Character> list = new List<Character>();
+			foreach (Character c in bm.GetCharacterList())
+			{
+				if (!c.IsDead && c.IsSameTeam(of) == allies)
+				{
+					list.Add(c);
+				}
+			}
+			return list;
+		}
+
+		/// <summary>
+		/// from's normal attack on to, percent of its damage dealt as b's doing.
+		/// </summary>
+		public static void HitBack(Buff b, Character from, Character to, int percent, ActionResult ar, Turn turn)
+		{
+			if (from.IsDead || to.IsDead)
+			{
+				return;
+			}
+			CharacterResult hit = new CharacterResult();
+			hit.receiverID = to.PosID;
+			int damage = from.Attack(to, from.GetSkillBySlot(0, from.isMirroring).skillTable, null, ar, hit, true, 0, false);
+			if (!hit.miss)
+			{
+				Strike(b, from, to, MathHelper.Percentage(damage, percent), hit, ar, turn);
+			}
+		}
+
+		public static void Strike(Buff b, Character from, Character to, int damage, CharacterResult cr, ActionResult ar, Turn turn)
+		{
+			damage = from.BuffAttack(to, damage, ar, cr, turn, AttributeType.Buff);
+			DoBuffResult dr = b.CreateDoBuffResult(from, to, damage, cr, true);
+			dr.buff.buffTipApp = "-" + damage;
+			dr.isDead = to.IsDead;
+			ar.buffResultAfterHitList.Add(dr);
+		}
+
+		/// <summary>
+		/// A status of the given type on to, with b's values and turns.
+		/// </summary>
+		public static void Give(Buff b, BuffType type, Character to, CharacterResult cr, ActionResult ar, Turn turn)
+		{
+			if (to.IsDead)
+			{
+				return;
+			}
+			Buff given = BuffFactory.GetInstance().CreateBuff(type);
+			given.buffID = b.buffID;
+			given.skillID = b.skillID;
+			given.buffRangeValue = b.buffRangeValue;
+			given.buffPercentValue = b.buffPercentValue;
+			given.turns = b.turns;
+			given.duration = b.turns;
+			given.buffTip = b.buffTip;
+			given.buffTarget = BuffTarget.SelectedTarget;
+			given.buffGeneratorType = BuffGeneratorType.PassiveSkillGenerate;
+			given.SetTriggerType();
+			BuffFactory.GetInstance().AddBuffTo(b.buffReceiver, to, given, cr, ar, turn, ar == null ? BuffTimeType.WhenTurnStart : BuffTimeType.AfterAction);
+		}
+	}
+}
