@@ -7,7 +7,7 @@ namespace legend.battle.logic
 	{
 		public override void DoWhenBeHit(CharacterResult cr, ActionResult ar, Turn turn)
 		{
-			PassiveRules.HitBack(this, buffReceiver, whoIsAttacking, 100, ar, turn);
+			PassiveRules.HitBack(this, buffReceiver, whoIsAttacking, ar, turn);
 		}
 	}
 }

@@ -7,7 +7,7 @@ namespace legend.battle.logic
 	{
 		public override void DoWhenHitSomeone(CharacterResult cr, ActionResult ar, Turn turn)
 		{
-			PassiveRules.HitBack(this, buffReceiver, whoIsAttacked, 100, ar, turn);
+			PassiveRules.HitBack(this, buffReceiver, whoIsAttacked, ar, turn);
 		}
 	}
 }

@@ -7,7 +7,7 @@ namespace legend.battle.logic
 	{
 		public override void DoWhenBeHit(CharacterResult cr, ActionResult ar, Turn turn)
 		{
-			PassiveRules.Strike(this, buffReceiver, whoIsAttacking, MathHelper.Percentage(cr.damage, buffPercentValue), cr, ar, turn);
+			PassiveRules.Strike(this, buffReceiver, whoIsAttacking, MathHelper.Percentage(PassiveRules.Taken(ar, buffReceiver.PosID, false), buffPercentValue), cr, ar, turn);
 		}
 	}
 }

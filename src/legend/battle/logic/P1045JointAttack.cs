@@ -10,7 +10,7 @@ namespace legend.battle.logic
 			Character ally = buffReceiver.GetAllyCharacterRandom();
 			if (ally != null && !ally.HasCanNotMoveBuff())
 			{
-				PassiveRules.HitBack(this, ally, whoIsAttacked, 100, ar, turn);
+				PassiveRules.HitBack(this, ally, whoIsAttacked, ar, turn);
 			}
 		}
 	}

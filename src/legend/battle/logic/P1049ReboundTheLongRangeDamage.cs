@@ -9,7 +9,7 @@ namespace legend.battle.logic
 		{
 			if (ar.skill.IsLongRangeAttack())
 			{
-				PassiveRules.Strike(this, buffReceiver, whoIsAttacking, MathHelper.Percentage(cr.damage, buffPercentValue), cr, ar, turn);
+				PassiveRules.Strike(this, buffReceiver, whoIsAttacking, MathHelper.Percentage(PassiveRules.Taken(ar, buffReceiver.PosID, false), buffPercentValue), cr, ar, turn);
 			}
 		}
 	}

@@ -15,7 +15,7 @@ namespace legend.battle.logic
 			{
 				return;
 			}
-			int share = MathHelper.Percentage(cr.hpDamaged, buffPercentValue);
+			int share = MathHelper.Percentage(PassiveRules.Taken(ar, buffReceiver.PosID, true), buffPercentValue);
 			buffReceiver.cAttribute.HP += share;
 			foreach (Character c in allies)
 			{

@@ -7,11 +7,15 @@ namespace legend.battle.logic
 	{
 		public override void DoBeforeTurn(CharacterResult cr, ActionResult ar, Turn turn)
 		{
-			if (turn.turnID > 1)
+			if (turn.turnID == 1)
 			{
-				resultValue = buffReceiver.Heal(buffReceiver, MathHelper.Percentage(buffReceiver.cAttribute.value[CharAttrType.MaxHP], buffPercentValue) + buffRangeValue, ar, cr, turn);
-				CreateAndSendSimpleDoBuffResult(ar, turn, cr);
+				return;
 			}
+			int healed = buffReceiver.Heal(buffReceiver, MathHelper.Percentage(buffReceiver.cAttribute.value[CharAttrType.MaxHP], buffPercentValue) + buffRangeValue, ar, cr, turn);
+			Buff shown = BuffFactory.GetInstance().CreateBuff(BuffType.AttributeRecoveryEveryTurnStart);
+			shown.buffTipApp = "+" + healed;
+			turn.AddBuffResultAtStart(shown.CreateDoBuffResult(buffReceiver, buffReceiver, healed, cr, true));
+			CreateAndSendSimpleDoBuffResult(ar, turn, cr);
 		}
 	}
 }

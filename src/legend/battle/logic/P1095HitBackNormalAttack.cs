@@ -9,7 +9,7 @@ namespace legend.battle.logic
 		{
 			if (ar.skill.slotID == 0)
 			{
-				PassiveRules.HitBack(this, buffReceiver, whoIsAttacking, 100, ar, turn);
+				PassiveRules.HitBack(this, buffReceiver, whoIsAttacking, ar, turn);
 			}
 		}
 	}

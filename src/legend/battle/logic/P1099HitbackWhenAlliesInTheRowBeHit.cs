@@ -9,7 +9,7 @@ namespace legend.battle.logic
 		{
 			if (whoIsAttacked.PosID / 3 == buffReceiver.PosID / 3 && !whoIsAttacking.IsSameTeam(buffReceiver))
 			{
-				PassiveRules.HitBack(this, buffReceiver, whoIsAttacking, 100, ar, turn);
+				PassiveRules.HitBack(this, buffReceiver, whoIsAttacking, ar, turn);
 			}
 		}
 	}

@@ -100,9 +100,28 @@ namespace legend.battle.logic
 		}
 
 		/// <summary>
-		/// from's normal attack on to, percent of its damage dealt as b's doing.
+		/// The damage that the character at pos took in this action (HP lost only, or all).
 		/// </summary>
-		public static void HitBack(Buff b, Character from, Character to, int percent, ActionResult ar, Turn turn)
+		public static int Taken(ActionResult ar, int pos, bool hpOnly)
+		{
+			int sum = 0;
+			foreach (OneTimeResult otr in ar.oneTimeResultList)
+			{
+				foreach (CharacterResult cr in otr.chResultList)
+				{
+					if (cr.receiverID == pos)
+					{
+						sum += hpOnly ? cr.hpDamaged : cr.damage;
+					}
+				}
+			}
+			return sum;
+		}
+
+		/// <summary>
+		/// from's normal attack on to, dealt as b's doing.
+		/// </summary>
+		public static void HitBack(Buff b, Character from, Character to, ActionResult ar, Turn turn)
 		{
 			if (from.IsDead || to.IsDead)
 			{
@@ -113,13 +132,13 @@ namespace legend.battle.logic
 			int damage = from.Attack(to, from.GetSkillBySlot(0, from.isMirroring).skillTable, null, ar, hit, true, 0, false);
 			if (!hit.miss)
 			{
-				Strike(b, from, to, MathHelper.Percentage(damage, percent), hit, ar, turn);
+				Strike(b, from, to, damage, hit, ar, turn);
 			}
 		}
 
 		public static void Strike(Buff b, Character from, Character to, int damage, CharacterResult cr, ActionResult ar, Turn turn)
 		{
-			damage = from.BuffAttack(to, damage, ar, cr, turn, AttributeType.Buff);
+			damage = from.BuffAttack(to, damage, ar, turn, AttributeType.Buff);
 			DoBuffResult dr = b.CreateDoBuffResult(from, to, damage, cr, true);
 			dr.buff.buffTipApp = "-" + damage;
 			dr.isDead = to.IsDead;
