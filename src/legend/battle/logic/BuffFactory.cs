@@ -1581,7 +1581,7 @@ namespace legend.battle.logic
 				bcResult.buff.resultValue = cr.damage;
 			}
 			bcResult.changeType = BuffChangeType.Add;
-			if (timeType == BuffTimeType.WhenTurnStart)
+			if (timeType == BuffTimeType.WhenTurnStart || ar == null)
 			{
 				turn.buffChangeList.Add(bcResult);
 			}else if (timeType == BuffTimeType.BeforeAction)
