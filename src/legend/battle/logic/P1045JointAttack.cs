@@ -8,7 +8,7 @@ namespace legend.battle.logic
 		public override void DoWhenHitSomeone(CharacterResult cr, ActionResult ar, Turn turn)
 		{
 			Character ally = buffReceiver.GetAllyCharacterRandom();
-			if (ally != null && !ally.HasCanNotMoveBuff())
+			if (ally != null)
 			{
 				PassiveRules.HitBack(this, ally, whoIsAttacked, ar, turn);
 			}

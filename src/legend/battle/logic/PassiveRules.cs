@@ -119,11 +119,11 @@ namespace legend.battle.logic
 		}
 
 		/// <summary>
-		/// from's normal attack on to, dealt as b's doing.
+		/// from's normal attack on to, dealt as b's doing, unless from cannot move.
 		/// </summary>
 		public static void HitBack(Buff b, Character from, Character to, ActionResult ar, Turn turn)
 		{
-			if (from.IsDead || to.IsDead)
+			if (from.IsDead || to.IsDead || from.HasCanNotMoveBuff())
 			{
 				return;
 			}
