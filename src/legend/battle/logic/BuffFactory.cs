@@ -1420,6 +1420,7 @@ namespace legend.battle.logic
 				Buff newBuff = GetInstance().CreateBuff(buff.buffType);
 				newBuff.CopyBuffDataFrom(buff); 
 				newBuff.resultValue = buff.resultValue;
+				newBuff.isReflected = buff.isReflected;
 				newBuff.buffCreator = c1;
 				newBuff.buffReceiver = c;
 				newBuff.buffThirdTarget = buffThirdTarget;
