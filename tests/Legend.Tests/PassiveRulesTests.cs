@@ -133,6 +133,15 @@ public class PassiveRulesTests
 		Assert.Contains(bm.GPlayer.GetCurrentTurn().actionResultList[0].buffResultAfterHitList, r => r.buff.buffType == BuffType.HitBack && r.buff.buffReceiver == knight);
 		Assert.Equal(speed + speed / 2, goblin.cAttribute.value[CharAttrType.Speed]);
 
+		Character other = bm.GetCharacter(8);
+		other.cAttribute.value[CharAttrType.DodgeLevel] = -100;
+		Passive(other, BuffType.Horrible, 0);
+		Passive(other, BuffType.ReflectAbNormalStatus, 0);
+		Passive(knight, BuffType.ReflectAbNormalStatus, 0);
+		Hit(bm, 0, 8);
+		Assert.Single(knight.buffDicList[BuffType.Dizzy]);
+		Assert.Single(other.buffDicList[BuffType.Dizzy]);
+
 		Character orc = bm.GetCharacter(7);
 		orc.cAttribute.value[CharAttrType.DodgeLevel] = -100;
 		orc.cAttribute.HP = 1;
