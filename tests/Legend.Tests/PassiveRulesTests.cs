@@ -110,6 +110,18 @@ public class PassiveRulesTests
 		poison.DoBeforeTurn(null, null, new Turn(2));
 		Assert.Equal(hp - (knight.cAttribute.value[CharAttrType.MaxHP] * 5 / 100 + 20), knight.cAttribute.HP);
 
+		Character orc = bm.GetCharacter(7);
+		orc.cAttribute.value[CharAttrType.DodgeLevel] = -100;
+		Buff weak = Passive(orc, BuffType.PosionTheAttacker, 1);
+		weak.buffID = 1;
+		weak.turns = 3;
+		Hit(bm, 0, 7);
+		Turn end = new Turn(2);
+		bm.GPlayer.EndTurn(end);
+		bm.GPlayer.EndTurn(end);
+		Assert.Equal(1, knight.GetBuff(BuffType.Posion).buffID);
+		Assert.Contains(end.buffChangeList, c => c.changeType == BuffChangeType.Add && c.buff.buffID == 1);
+
 		Turn turn = new Turn(3);
 		Passive(knight, BuffType.Purify, 0).DoBeforeTurn(null, null, turn);
 		Assert.False(knight.HasBuff(BuffType.Posion));
