@@ -1420,6 +1420,7 @@ namespace legend.battle.logic
 				Buff newBuff = GetInstance().CreateBuff(buff.buffType);
 				newBuff.CopyBuffDataFrom(buff); 
 				newBuff.resultValue = buff.resultValue;
+				newBuff.isReflected = buff.isReflected;
 				newBuff.buffCreator = c1;
 				newBuff.buffReceiver = c;
 				newBuff.buffThirdTarget = buffThirdTarget;
@@ -1581,7 +1582,7 @@ namespace legend.battle.logic
 				bcResult.buff.resultValue = cr.damage;
 			}
 			bcResult.changeType = BuffChangeType.Add;
-			if (timeType == BuffTimeType.WhenTurnStart)
+			if (timeType == BuffTimeType.WhenTurnStart || ar == null)
 			{
 				turn.buffChangeList.Add(bcResult);
 			}else if (timeType == BuffTimeType.BeforeAction)
