@@ -9,7 +9,7 @@ namespace legend.battle.logic
 		{
 			foreach (Character c in PassiveRules.Living(battleManager, buffReceiver, false))
 			{
-				PassiveRules.Give(this, BuffType.Taunt, c, cr, ar, turn);
+				PassiveHelper.Give(this, BuffType.Taunt, c, buffRangeValue, cr, ar, turn);
 			}
 		}
 	}

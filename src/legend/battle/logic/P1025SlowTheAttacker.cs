@@ -7,7 +7,7 @@ namespace legend.battle.logic
 	{
 		public override void DoWhenBeHit(CharacterResult cr, ActionResult ar, Turn turn)
 		{
-			PassiveRules.Give(this, BuffType.SpeedDownPercent, whoIsAttacking, cr, ar, turn);
+			PassiveHelper.Give(this, BuffType.SpeedDownPercent, whoIsAttacking, buffRangeValue, cr, ar, turn);
 		}
 	}
 }

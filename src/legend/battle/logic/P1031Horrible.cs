@@ -7,7 +7,7 @@ namespace legend.battle.logic
 	{
 		public override void DoWhenBeHit(CharacterResult cr, ActionResult ar, Turn turn)
 		{
-			PassiveRules.Give(this, BuffType.Dizzy, whoIsAttacking, cr, ar, turn);
+			PassiveHelper.Give(this, BuffType.Dizzy, whoIsAttacking, buffRangeValue, cr, ar, turn);
 		}
 	}
 }

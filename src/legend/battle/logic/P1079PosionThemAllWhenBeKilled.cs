@@ -9,7 +9,7 @@ namespace legend.battle.logic
 		{
 			foreach (Character c in PassiveRules.Living(battleManager, buffReceiver, false))
 			{
-				PassiveRules.Give(this, BuffType.Posion, c, cr, ar, turn);
+				PassiveHelper.Give(this, BuffType.Posion, c, buffRangeValue, cr, ar, turn);
 			}
 		}
 	}

@@ -7,7 +7,7 @@ namespace legend.battle.logic
 			Character front = buffReceiver.GetCharacterInFrontOf();
 			if (front != null && !front.IsDead)
 			{
-				PassiveHelper.AddDamage(attrTheOther, -buffRangeValue);
+				PassiveRules.AddDamage(attrTheOther, -buffRangeValue);
 			}
 		}
 	}

@@ -14,7 +14,7 @@ namespace legend.battle.logic
 		{
 			if (!buffReceiver.IsDead && (attacker.aaData.attribute == AttributeType.Magic || attacker.aaData.attribute == AttributeType.MagicAdd))
 			{
-				PassiveHelper.AddDamage(attacker, -buffRangeValue);
+				PassiveRules.AddDamage(attacker, -buffRangeValue);
 			}
 		}
 	}

@@ -20,7 +20,7 @@ namespace legend.battle.logic
 			}
 			if (!buffReceiver.IsDead)
 			{
-				PassiveHelper.AddDamage(attacker, percent);
+				PassiveRules.AddDamage(attacker, percent);
 			}
 		}
 	}

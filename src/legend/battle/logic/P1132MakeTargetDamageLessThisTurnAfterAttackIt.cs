@@ -17,7 +17,7 @@ namespace legend.battle.logic
 			int markedTurn;
 			if (m_TurnByPos.TryGetValue(attacker.posID, out markedTurn) && markedTurn == attacker.aaData.turnID)
 			{
-				PassiveHelper.AddDamage(attacker, -buffRangeValue);
+				PassiveRules.AddDamage(attacker, -buffRangeValue);
 			}
 		}
 	}

@@ -14,7 +14,7 @@ namespace legend.battle.logic
 		{
 			if (!buffReceiver.IsDead && buffReceiver.movedThisTurn)
 			{
-				PassiveHelper.AddDamage(attacker, buffRangeValue);
+				PassiveRules.AddDamage(attacker, buffRangeValue);
 			}
 		}
 	}

@@ -9,7 +9,7 @@ namespace legend.battle.logic
 		{
 			if (PassiveHelper.RateBelow(attrTheOther.MP, attrTheOther.value[CharAttrType.MaxMP], buffRangeValue))
 			{
-				PassiveHelper.AddDamage(attrWhoHasBuff, y);
+				PassiveRules.AddDamage(attrWhoHasBuff, y);
 			}
 		}
 	}

@@ -6,7 +6,7 @@ namespace legend.battle.logic
 		{
 			if (!battleManager.GetCharacter(attrTheOther.posID).movedThisTurn)
 			{
-				PassiveHelper.AddDamage(attrWhoHasBuff, buffRangeValue);
+				PassiveRules.AddDamage(attrWhoHasBuff, buffRangeValue);
 			}
 		}
 	}

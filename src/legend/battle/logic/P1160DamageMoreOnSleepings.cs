@@ -7,7 +7,7 @@ namespace legend.battle.logic
 			Character target = battleManager.GetCharacter(attrTheOther.posID);
 			if (target.HasBuff(BuffType.Sleep) || target.HasBuff(BuffType.SleepNightmare))
 			{
-				PassiveHelper.AddDamage(attrWhoHasBuff, buffRangeValue);
+				PassiveRules.AddDamage(attrWhoHasBuff, buffRangeValue);
 			}
 		}
 	}

@@ -6,7 +6,7 @@ namespace legend.battle.logic
 		{
 			if (attrTheOther.aaData.element == CharacterElement.FIRE)
 			{
-				PassiveHelper.AddDamage(attrTheOther, -buffRangeValue);
+				PassiveRules.AddDamage(attrTheOther, -buffRangeValue);
 			}
 		}
 	}

@@ -6,7 +6,7 @@ namespace legend.battle.logic
 		{
 			if (attrTheOther.value[CharAttrType.Intelligent] < attrWhoHasBuff.value[CharAttrType.Intelligent])
 			{
-				PassiveHelper.AddDamage(attrWhoHasBuff, buffRangeValue);
+				PassiveRules.AddDamage(attrWhoHasBuff, buffRangeValue);
 			}
 		}
 	}

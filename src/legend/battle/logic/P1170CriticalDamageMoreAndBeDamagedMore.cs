@@ -12,7 +12,7 @@ namespace legend.battle.logic
 
 		public override void DoDamageAttributeBuffAsDefender(CharacterAttribute attrWhoHasBuff, CharacterAttribute attrTheOther, ActionResult ar, CharacterResult cr, Turn turn)
 		{
-			PassiveHelper.AddDamage(attrTheOther, y);
+			PassiveRules.AddDamage(attrTheOther, y);
 		}
 	}
 }

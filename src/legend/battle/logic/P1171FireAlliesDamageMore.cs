@@ -9,7 +9,7 @@ namespace legend.battle.logic
 
 		public override void DoBuffSignDataDamageAttributeBuffAsAttacker(CharacterAttribute attacker, CharacterAttribute defender, ActionResult ar, BuffSignData bsd, CharacterResult cr)
 		{
-			PassiveHelper.AddDamage(attacker, buffRangeValue);
+			PassiveRules.AddDamage(attacker, buffRangeValue);
 		}
 	}
 }

@@ -9,7 +9,7 @@ namespace legend.battle.logic
 
 		public override void DoBuffSignDataDamageAttributeBuffAsDefender(CharacterAttribute attacker, CharacterAttribute defender, ActionResult ar, BuffSignData bsd, Turn turn, fix64 sum)
 		{
-			PassiveHelper.AddDamage(attacker, -buffRangeValue);
+			PassiveRules.AddDamage(attacker, -buffRangeValue);
 		}
 	}
 }

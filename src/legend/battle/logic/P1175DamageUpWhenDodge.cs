@@ -19,7 +19,7 @@ namespace legend.battle.logic
 
 		public override void DoDamageAttributeBuffAsAttacker(CharacterAttribute attrWhoHasBuff, CharacterAttribute attrTheOther, ActionResult ar, CharacterResult cr)
 		{
-			PassiveHelper.AddDamage(attrWhoHasBuff, m_Percent);
+			PassiveRules.AddDamage(attrWhoHasBuff, m_Percent);
 		}
 	}
 }

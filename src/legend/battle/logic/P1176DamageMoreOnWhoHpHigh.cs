@@ -9,7 +9,7 @@ namespace legend.battle.logic
 		{
 			if (!PassiveHelper.RateBelow(attrTheOther.HP, attrTheOther.value[CharAttrType.MaxHP], buffRangeValue))
 			{
-				PassiveHelper.AddDamage(attrWhoHasBuff, y);
+				PassiveRules.AddDamage(attrWhoHasBuff, y);
 			}
 		}
 	}

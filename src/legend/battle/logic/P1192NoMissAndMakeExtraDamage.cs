@@ -9,7 +9,7 @@ namespace legend.battle.logic
 
 		public override void DoDamageAttributeBuffAsAttacker(CharacterAttribute attrWhoHasBuff, CharacterAttribute attrTheOther, ActionResult ar, CharacterResult cr)
 		{
-			PassiveHelper.AddDamage(attrWhoHasBuff, buffRangeValue);
+			PassiveRules.AddDamage(attrWhoHasBuff, buffRangeValue);
 		}
 	}
 }

@@ -6,7 +6,7 @@ namespace legend.battle.logic
 		{
 			if (ar != null && ar.skill != null && ar.skill.slotID == 0)
 			{
-				PassiveHelper.AddDamage(attrTheOther, -buffRangeValue);
+				PassiveRules.AddDamage(attrTheOther, -buffRangeValue);
 			}
 		}
 	}

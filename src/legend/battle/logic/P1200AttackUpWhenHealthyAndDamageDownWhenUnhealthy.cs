@@ -23,7 +23,7 @@ namespace legend.battle.logic
 		{
 			if (IsUnhealthy())
 			{
-				PassiveHelper.AddDamage(attrTheOther, -buffPercentValue);
+				PassiveRules.AddDamage(attrTheOther, -buffPercentValue);
 			}
 		}
 	}

@@ -77,11 +77,6 @@ namespace legend.battle.logic
 			}
 		}
 
-		public static void AddDamage(CharacterAttribute attacker, int percent)
-		{
-			attacker.aaData.damage += attacker.aaData.damageBase * (fix64)percent / (fix64)100;
-		}
-
 		public static void AttackUp(CharacterAttribute attacker, int percent)
 		{
 			attacker.aaData.attack += attacker.aaData.attack * (fix64)percent / (fix64)100;

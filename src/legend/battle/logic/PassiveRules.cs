@@ -144,28 +144,5 @@ namespace legend.battle.logic
 			dr.isDead = to.IsDead;
 			ar.buffResultAfterHitList.Add(dr);
 		}
-
-		/// <summary>
-		/// A status of the given type on to, with b's values and turns.
-		/// </summary>
-		public static void Give(Buff b, BuffType type, Character to, CharacterResult cr, ActionResult ar, Turn turn)
-		{
-			if (to.IsDead)
-			{
-				return;
-			}
-			Buff given = BuffFactory.GetInstance().CreateBuff(type);
-			given.buffID = b.buffID;
-			given.skillID = b.skillID;
-			given.buffRangeValue = b.buffRangeValue;
-			given.buffPercentValue = b.buffPercentValue;
-			given.turns = b.turns;
-			given.duration = b.turns;
-			given.buffTip = b.buffTip;
-			given.buffTarget = BuffTarget.SelectedTarget;
-			given.buffGeneratorType = BuffGeneratorType.PassiveSkillGenerate;
-			given.SetTriggerType();
-			BuffFactory.GetInstance().AddBuffTo(b.buffReceiver, to, given, cr, ar, turn, ar == null ? BuffTimeType.WhenTurnStart : BuffTimeType.AfterAction);
-		}
 	}
 }
