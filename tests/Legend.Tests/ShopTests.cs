@@ -189,12 +189,15 @@ public class ShopTests : TestGame
 	}
 
 	/// <summary>
-	/// The billing stand-in answers the purchase (cancelled) on a later frame and the spinner goes.
+	/// The billing stand-in answers the purchase (not paid) on a later frame: the spinner goes and the result dialog says so.
 	/// </summary>
 	private static void AnsweredUnpaid()
 	{
 		Assert.NotNull(UIRootScript.SearchUI("UILoading"));
 		Assert.True(Host.RunUntil(() => UIRootScript.SearchUI("UILoading") == null, 5f), Host.ListUI());
+		WaitFor("UIDialog/Message \"购买失败\"");
+		Host.Click("UIDialog/PositiveBtn");
+		Host.Step();
 	}
 
 	[Fact]

@@ -1,5 +1,5 @@
 // Stand-in for the Tellaren billing library: there is no store, so every purchase is answered as
-// cancelled (unpaid) on the next frame, as the real SDK answers after its own payment screen.
+// failed (unpaid) on the next frame, as the real SDK answers after its own payment screen.
 using System;
 using UnityEngine;
 
@@ -38,7 +38,7 @@ namespace TellarenIap
 		public void DoPurchase(string productId, FrPayType payType)
 		{
 			GameObject go = new GameObject("FrIapAnswer");
-			go.AddComponent<Answer>().result = new FrPurchaseResult { Status = FrIapStatus.PURCHASE_CANCEL, ErrorMessage = "no store" };
+			go.AddComponent<Answer>().result = new FrPurchaseResult { Status = FrIapStatus.PURCHASE_FAIL, ErrorMessage = "not paid" };
 		}
 
 		private class Answer : MonoBehaviour
