@@ -242,6 +242,13 @@ public class ShopTests : TestGame
 		Assert.Equal(100, GameData.GetInstance().gem);
 		Assert.Empty(GameData.GetInstance().Player.items);
 		Assert.False(Shows("UIDialog"));
+
+		LegendRoot.GetInstance().GotoCity();
+		Assert.True(RunUntil(() => Shows("HUDCityFunction/m_BtnCharacter")), Host.ListUI());
+		Host.Step();
+		Assert.True(RunUntil(() => Shows("HUDCityFunction/m_IAPGiftPackBtn [button]"), 5f), Host.ListUI());
+		Host.Click("UIRoot/HUDCityStateBar/m_ContentRoot/HUDCityFunction/m_IAPGiftPackBtn");
+		WaitFor("UIIAPGiftPack/iapBtnText \"￥18  剩余(3/3)\"");
 	}
 
 	[Fact]
