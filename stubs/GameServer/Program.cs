@@ -14,7 +14,8 @@ namespace GameServer
 		/// "raidhit DAMAGE" (another player hits the newest live raid boss), "close CODE" (the server
 		/// closes the players' sockets with that reason), "stop" (the server stops answering), "set FIELD
 		/// VALUE" (a number field of every player, e.g. "set lv 15"), "give item TEMPLATE NUM" and "give hero
-		/// CHARACTER LV" (items or a hero to every player) and "quit".
+		/// CHARACTER LV" (items or a hero to every player), "market SECONDS" (how long the item markets
+		/// rolled from now on last) and "quit".
 		/// </summary>
 		public static int Main(string[] args)
 		{
@@ -87,6 +88,10 @@ namespace GameServer
 							ItemHandlers.GiveItems(player, id, num);
 						}
 					});
+				}
+				else if (line.StartsWith("market "))
+				{
+					ShopHandlers.MarketRefreshSeconds = int.Parse(line.Substring(7));
 				}
 				else if (line.Trim() == "quit")
 				{
