@@ -13,9 +13,10 @@ namespace GameServer
 		/// message), "raidboss ID" (a raid boss of that raidboss row appears to each player),
 		/// "raidhit DAMAGE" (another player hits the newest live raid boss), "close CODE" (the server
 		/// closes the players' sockets with that reason), "stop" (the server stops answering), "set FIELD
-		/// VALUE" (a number field of every player, e.g. "set lv 15", "set playerFight.energy 5"),
-		/// "companion NAME CHARACTER LV" (another player of that name with that character, whom the
-		/// companion list offers) and "quit".
+		/// VALUE" (a number field of every player, e.g. "set lv 15", "set playerFight.energy 5"), "give item
+		/// TEMPLATE NUM" and "give hero CHARACTER LV" (items or a hero to every player), "market SECONDS"
+		/// (how long the item markets rolled from now on last), "companion NAME CHARACTER LV" (another
+		/// player of that name with that character, whom the companion list offers) and "quit".
 		/// </summary>
 		public static int Main(string[] args)
 		{
@@ -86,15 +87,28 @@ namespace GameServer
 					string[] words = line.Split(' ');
 					PPlayer other = server.Join(words[1]);
 					other.name = words[1];
-					PCharacter character = new PCharacter();
-					character.id = other.character.Count + 1;
-					character.characterId = int.Parse(words[2]);
-					character.lv = int.Parse(words[3]);
-					character.skill1Lv = 1;
-					character.skill2Lv = 1;
-					character.skill3Lv = 1;
-					character.skill4Lv = 1;
-					other.character.Add(character);
+					CharacterHandlers.GiveHero(other, int.Parse(words[2]), int.Parse(words[3]));
+				}
+				else if (line.StartsWith("give "))
+				{
+					string[] words = line.Split(' ');
+					int id = int.Parse(words[2]);
+					int num = int.Parse(words[3]);
+					server.ForEachPlayer(player =>
+					{
+						if (words[1] == "hero")
+						{
+							CharacterHandlers.GiveHero(player, id, num);
+						}
+						else
+						{
+							ItemHandlers.GiveItems(player, id, num);
+						}
+					});
+				}
+				else if (line.StartsWith("market "))
+				{
+					ShopHandlers.MarketRefreshSeconds = int.Parse(line.Substring(7));
 				}
 				else if (line.Trim() == "quit")
 				{
