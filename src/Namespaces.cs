@@ -52,3 +52,5 @@ namespace Libra.Unity.UI.ScrollList { }
 namespace Libra.Unity.Helper { }
 namespace Qarth { }
 namespace com.library.data.module { }
+namespace legend.pool { }
+namespace legend.analytics { }

@@ -29,10 +29,13 @@ public class SceneManager3D : MonoBehaviour
 	public bool isRigged;
 	public bool TeachDemoBacker;
 	public List<string> frNameList = new List<string>();
+	public Transform[] positions;
 
 	private BattleRunner m_Runner;
 	private GameObject m_HUD;
 	private bool m_KeepBundle;
+	private GameObject m_ActorHUD;
+	private Actor3D[] m_Actors = new Actor3D[12];
 
 	public static SceneManager3D GetInstance()
 	{
@@ -54,6 +57,10 @@ public class SceneManager3D : MonoBehaviour
 		if (m_HUD != null)
 		{
 			Destroy(m_HUD);
+		}
+		if (m_ActorHUD != null)
+		{
+			Destroy(m_ActorHUD);
 		}
 	}
 
@@ -125,6 +132,46 @@ public class SceneManager3D : MonoBehaviour
 			}
 			Text text = m_HUD.transform.Find("Pos" + c.PosID).GetComponent<Text>();
 			text.text = CharacterReader.GetInstance().GetTable((int)c.cType).name + " HP " + c.cAttribute.HP + "/" + c.cAttribute.value[CharAttrType.MaxHP] + " MP " + c.cAttribute.MP;
+		}
+		ShowActors();
+	}
+
+	/// <summary>
+	/// One actor a living character: a new one (a wave's enemy) appears, the others show the last
+	/// turn, the dead go. The slots stand in two rows a side, the enemies' facing the player's.
+	/// </summary>
+	private void ShowActors()
+	{
+		if (m_ActorHUD == null)
+		{
+			m_ActorHUD = UIRootScript.InstallUIPrefab("UI/Battle/HUD");
+			positions = new Transform[12];
+			for (int i = 0; i < 12; i++)
+			{
+				positions[i] = new GameObject("Slot" + i).transform;
+				positions[i].SetParent(transform, false);
+				positions[i].position = new Vector3(i % 3 * 2f - 2f, 0f, (i < 6 ? -1f : 1f) * (3f + i % 6 / 3 * 3f));
+			}
+		}
+		List<Turn> turns = battleManager.GPlayer.turnList;
+		Turn turn = turns.Count > 0 ? turns[turns.Count - 1] : null;
+		for (int i = 0; i < 12; i++)
+		{
+			Character c = battleManager.GetCharacter(i);
+			if (m_Actors[i] != null && (m_Actors[i].character != c || c.IsDead))
+			{
+				m_Actors[i].DoDead();
+				m_Actors[i] = null;
+			}
+			if (m_Actors[i] != null)
+			{
+				m_Actors[i].ShowTurn(turn);
+			}
+			else if (c != null && c.cType != CharacterType.None && !c.IsDead)
+			{
+				m_Actors[i] = Actor3D.Create(c);
+				m_Actors[i].MoveAppear(AppearType.Common);
+			}
 		}
 	}
 

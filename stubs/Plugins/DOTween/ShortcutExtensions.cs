@@ -31,6 +31,11 @@ namespace DG.Tweening
 			return new Tweener(target, () => new Vector4(target.localScale.y, 0f, 0f, 0f), v => target.localScale = new Vector3(target.localScale.x, v.x, target.localScale.z), new Vector4(endValue, 0f, 0f, 0f), duration);
 		}
 
+		public static Tweener DOMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)
+		{
+			return new Tweener(target, () => V(target.position), v => target.position = V3(v), V(endValue), duration);
+		}
+
 		public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration, bool snapping = false)
 		{
 			return new Tweener(target, () => new Vector4(target.localPosition.y, 0f, 0f, 0f), v => target.localPosition = new Vector3(target.localPosition.x, snapping ? Mathf.Round(v.x) : v.x, target.localPosition.z), new Vector4(endValue, 0f, 0f, 0f), duration);
