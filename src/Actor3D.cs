@@ -68,7 +68,7 @@ public class Actor3D : GameEntity
 		GetTransform().position = M_SceneManager3D.positions[character.PosID].position;
 	}
 
-	public void MoveToTargetPos(Vector3 pos, float time)
+	protected void MoveToTargetPos(Vector3 pos, float time)
 	{
 		GetTransform().DOMove(pos, time);
 	}

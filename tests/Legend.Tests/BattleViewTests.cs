@@ -34,6 +34,14 @@ public class BattleViewTests : TestGame
 		Host.RunUntil(() => false, 0.6f);
 	}
 
+	private static BuffChangeAfterAction Added(Buff buff)
+	{
+		BuffChangeAfterAction change = new BuffChangeAfterAction();
+		change.buff = buff;
+		change.changeType = BuffChangeType.Add;
+		return change;
+	}
+
 	private static int Effects(GameObject model)
 	{
 		return Array.FindAll(model.GetComponentsInChildren<Transform>(), t => t.name == "buff_35").Length;
@@ -62,18 +70,30 @@ public class BattleViewTests : TestGame
 		Host.Run(2.1f);
 		Assert.Equal(slot6.position, enemy.position);
 
-		GameObject model = Host.FindByPath("SceneManager3D/EnemyBoss10");
-		CreatBuffEffectArray effects = model.GetComponent<CreatBuffEffectArray>();
-		effects.Init(BuffFactory.GetInstance().CreateBuff(BuffType.Burn));
-		effects.Init(BuffFactory.GetInstance().CreateBuff(BuffType.Burn));
-		Assert.Equal(1, Effects(model));
-		Host.Run(0.6f);
-		Assert.Equal(2, Effects(model));
+		BattleManager battle = SceneManager3D.GetInstance().battleManager;
+		Assert.True(Host.RunUntil(() => battle.GetCharacter(6).IsDead, 20f), Host.ListUI());
+		Assert.Null(Host.FindByPath("SceneManager3D/Enemy3D6"));
+		Assert.False(Shows("HUD/Enemy3D6/"), Host.ListUI());
 
 		Image fill = Host.FindByPath("HUD/Center Top/bloodBg/raidBossHp").GetComponent<Image>();
 		Assert.True(Host.RunUntil(() => fill.fillAmount < 1f, 20f), Host.ListUI());
-		Character boss = SceneManager3D.GetInstance().battleManager.GetCharacter(10);
+		Character boss = battle.GetCharacter(10);
 		Assert.Equal(boss.cAttribute.HP * 1f / boss.cAttribute.value[CharAttrType.MaxHP], fill.fillAmount);
 		Assert.True(Shows("currentHpTxt \"" + boss.cAttribute.HP + "\""), Host.ListUI());
+
+		Buff burn = BuffFactory.GetInstance().CreateBuff(BuffType.Burn);
+		burn.buffReceiver = boss;
+		boss.AddBuff(burn);
+		Turn turn = new Turn(99);
+		turn.buffChangeList.Add(Added(burn));
+		ActionResult ar = new ActionResult();
+		ar.buffChangeList.Add(Added(burn));
+		turn.actionResultList.Add(ar);
+		GameObject model = Host.FindByPath("SceneManager3D/EnemyBoss10");
+		model.GetComponent<CreatBuffEffectArray>().actor.ShowTurn(turn);
+		Assert.NotNull(Host.FindByPath("HUD/Center Top/bloodBg/buffBar/buff_35"));
+		Assert.True(Host.RunUntil(() => Effects(model) == 1, 5f));
+		Host.Run(0.6f);
+		Assert.Equal(2, Effects(model));
 	}
 }
