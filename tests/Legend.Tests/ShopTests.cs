@@ -189,12 +189,15 @@ public class ShopTests : TestGame
 	}
 
 	/// <summary>
-	/// The billing stand-in answers the purchase (cancelled) on a later frame and the spinner goes.
+	/// The billing stand-in answers the purchase (not paid) on a later frame: the spinner goes and the result dialog says so.
 	/// </summary>
 	private static void AnsweredUnpaid()
 	{
 		Assert.NotNull(UIRootScript.SearchUI("UILoading"));
 		Assert.True(Host.RunUntil(() => UIRootScript.SearchUI("UILoading") == null, 5f), Host.ListUI());
+		WaitFor("UIDialog/Message \"购买失败\"");
+		Host.Click("UIDialog/PositiveBtn");
+		Host.Step();
 	}
 
 	[Fact]
@@ -239,6 +242,13 @@ public class ShopTests : TestGame
 		Assert.Equal(100, GameData.GetInstance().gem);
 		Assert.Empty(GameData.GetInstance().Player.items);
 		Assert.False(Shows("UIDialog"));
+
+		LegendRoot.GetInstance().GotoCity();
+		Assert.True(RunUntil(() => Shows("HUDCityFunction/m_BtnCharacter")), Host.ListUI());
+		Host.Step();
+		Assert.True(RunUntil(() => Shows("HUDCityFunction/m_IAPGiftPackBtn [button]"), 5f), Host.ListUI());
+		Host.Click("UIRoot/HUDCityStateBar/m_ContentRoot/HUDCityFunction/m_IAPGiftPackBtn");
+		WaitFor("UIIAPGiftPack/iapBtnText \"￥18  剩余(3/3)\"");
 	}
 
 	[Fact]
