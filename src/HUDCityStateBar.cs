@@ -61,6 +61,7 @@ public class HUDCityStateBar : MonoBehaviour
     public void RefreshUI()
     {
         GameData gameData = GameData.GetInstance();
+        if (gameData.Player == null) return;
         m_TxtLv.text = string.Empty + gameData.playerLv;
         m_TxtNickName.text = string.Empty + gameData.playerName;
         m_TxtExp.text = string.Empty + gameData.playerExp;

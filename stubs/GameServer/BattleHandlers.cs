@@ -41,6 +41,7 @@ namespace GameServer
 			public long seed;
 			public List<int> waves;
 			public PCharacter[] attackers = new PCharacter[6];
+			public Action<BattleRunner, bool, PPlayer> settle;
 		}
 
 		private class PlayerState
@@ -50,14 +51,28 @@ namespace GameServer
 			public Battle battle;
 		}
 
+		private static readonly Dictionary<GameSocketServer, BattleHandlers> s_ByServer = new Dictionary<GameSocketServer, BattleHandlers>();
+
 		private readonly Dictionary<PPlayer, PlayerState> m_States = new Dictionary<PPlayer, PlayerState>();
 		private readonly Random m_Random = new Random();
 		private GameSocketServer m_Server;
+
+		public static BattleHandlers Of(GameSocketServer server)
+		{
+			lock (s_ByServer)
+			{
+				return s_ByServer[server];
+			}
+		}
 
 		public void Register(GameSocketServer server)
 		{
 			GameApp.GetInstance().InitConfig();
 			m_Server = server;
+			lock (s_ByServer)
+			{
+				s_ByServer[server] = this;
+			}
 			server.onNewPlayer += NewPlayer;
 			server.Register(GET_SIX_MAN, GetSixMan);
 			server.Register(SAVE_FORMATION, SaveFormation);
@@ -137,7 +152,7 @@ namespace GameServer
 			return new object[] { 0 };
 		}
 
-		private static PCharacter[] Attackers(PPlayer player, List<int> places)
+		internal static PCharacter[] Attackers(PPlayer player, List<int> places)
 		{
 			PCharacter[] attackers = new PCharacter[6];
 			int count = 0;
@@ -220,6 +235,25 @@ namespace GameServer
 			return new object[] { 0, battle.id, battle.seed, battle.waves, changes };
 		}
 
+		/// <summary>
+		/// A battle of another area (the fiend, a raid boss) on the player's formation, fought out on
+		/// its orders and then settled by that area.
+		/// </summary>
+		internal object[] Begin(PPlayer player, int type, PCharacter[] attackers, List<int> waves, PPlayerFight changed, Action<BattleRunner, bool, PPlayer> settle)
+		{
+			Battle battle = new Battle();
+			battle.id = Guid.NewGuid().ToString("N");
+			battle.type = type;
+			battle.seed = m_Random.Next();
+			battle.waves = waves;
+			battle.attackers = attackers;
+			battle.settle = settle;
+			State(player).battle = battle;
+			PPlayer changes = new PPlayer();
+			changes.playerFight = changed;
+			return new object[] { 0, battle.id, battle.seed, battle.waves, changes };
+		}
+
 		private static bool SameId(sbyte[] a, sbyte[] b)
 		{
 			return a != null && b != null && ((ReadOnlySpan<sbyte>)a).SequenceEqual(b);
@@ -263,7 +297,11 @@ namespace GameServer
 			runner.Run(values[1] as List<int> ?? new List<int>());
 			bool win = runner.battleManager.GPlayer.winTeam == 0;
 			PPlayer changes = new PPlayer();
-			if (win)
+			if (battle.settle != null)
+			{
+				battle.settle(runner, win, changes);
+			}
+			else if (win)
 			{
 				Settle(player, battle, changes);
 			}
@@ -326,7 +364,7 @@ namespace GameServer
 		/// The main level's record (no endTime): the highest difficulty cleared (point) and its
 		/// three missions done (bounus bits), all on a win.
 		/// </summary>
-		private static PLevel Clear(PPlayer player, int levelId, int difficulty)
+		internal static PLevel Clear(PPlayer player, int levelId, int difficulty)
 		{
 			PLevel level = player.levels.Find(l => l.endTime == 0 && l.groupId == levelId);
 			if (level == null)

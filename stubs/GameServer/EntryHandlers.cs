@@ -67,6 +67,10 @@ namespace GameServer
 			character.id = player.character.Count + 1;
 			character.characterId = player.initCharacterId;
 			character.lv = 1;
+			character.skill1Lv = 1;
+			character.skill2Lv = 1;
+			character.skill3Lv = 1;
+			character.skill4Lv = 1;
 			player.character.Add(character);
 			return new object[] { 0, character };
 		}

@@ -13,7 +13,8 @@ namespace GameServer
 		/// message), "raidboss ID" (a raid boss of that raidboss row appears to each player),
 		/// "raidhit DAMAGE" (another player hits the newest live raid boss), "close CODE" (the server
 		/// closes the players' sockets with that reason), "stop" (the server stops answering), "set FIELD
-		/// VALUE" (a number field of every player, e.g. "set lv 15") and "quit".
+		/// VALUE" (a number field of every player, e.g. "set lv 15"), "clear LEVEL" (every player has cleared
+		/// that main level with its missions) and "quit".
 		/// </summary>
 		public static int Main(string[] args)
 		{
@@ -69,6 +70,10 @@ namespace GameServer
 					string[] words = line.Split(' ');
 					PropertyInfo field = typeof(PPlayer).GetProperty(words[1]);
 					server.ForEachPlayer(player => field.SetValue(player, Convert.ChangeType(words[2], field.PropertyType)));
+				}
+				else if (line.StartsWith("clear "))
+				{
+					server.ForEachPlayer(player => BattleHandlers.Clear(player, int.Parse(line.Substring(6)), 1));
 				}
 				else if (line.Trim() == "quit")
 				{

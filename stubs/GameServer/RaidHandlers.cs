@@ -35,7 +35,6 @@ namespace GameServer
 		private static readonly sbyte[] s_OtherPid = { 1, 2, 3, 4 };
 
 		private readonly List<Boss> m_Bosses = new List<Boss>();
-		private readonly Random m_Random = new Random();
 		private GameSocketServer m_Server;
 
 		public static RaidHandlers Of(GameSocketServer server)
@@ -190,7 +189,8 @@ namespace GameServer
 		private object[] StartRaidBossBattle(PPlayer player, List<object> values)
 		{
 			Boss boss = m_Bosses.Find(b => b.record.id == (string)values[0]);
-			if (boss == null || IsDead(boss) || DateTime.UtcNow >= boss.record.createTime.AddHours(GFormula.runIntFormula("raidboss_time")))
+			PCharacter[] attackers = BattleHandlers.Attackers(player, values[2] as List<int>);
+			if (boss == null || attackers == null || IsDead(boss) || DateTime.UtcNow >= boss.record.createTime.AddHours(GFormula.runIntFormula("raidboss_time")))
 			{
 				return new object[] { ERROR_REFUSED };
 			}
@@ -209,7 +209,13 @@ namespace GameServer
 			PPlayerFight changed = new PPlayerFight();
 			changed.energy = fight.energy;
 			changed.raidBossBattleTimes = new Dictionary<string, int> { { boss.record.id, times + 1 } };
-			return Start(new List<int> { txt.enemywave_id }, changed);
+			return BattleHandlers.Of(m_Server).Begin(player, (int)LBattleType.EVIL_BOSS_RAID_BATTLE, attackers, new List<int> { txt.enemywave_id }, changed, (runner, win, changes) =>
+			{
+				if (!IsDead(boss))
+				{
+					AddDamage(boss.record.id, player.pid, player.name, player.lv, Math.Min(BossDamage(runner), boss.hp - boss.record.totalDamage));
+				}
+			});
 		}
 
 		/// <summary>
@@ -243,7 +249,8 @@ namespace GameServer
 		private object[] StartInFiendBattle(PPlayer player, List<object> values)
 		{
 			PFiend fiend = Fiend(player);
-			if (fiend.challengeNum <= 0)
+			PCharacter[] attackers = BattleHandlers.Attackers(player, values[1] as List<int>);
+			if (fiend.challengeNum <= 0 || attackers == null)
 			{
 				return new object[] { ERROR_REFUSED };
 			}
@@ -256,14 +263,24 @@ namespace GameServer
 			List<int> waves = new[] { level.enemy_wave_1, level.enemy_wave_2, level.enemy_wave_3, level.enemy_wave_4, level.enemy_wave_5, level.enemy_wave_6, level.enemy_wave_7, level.enemy_wave_8, level.enemy_wave_9, level.enemy_wave_10 }.Where(w => w != 0).ToList();
 			PPlayerFight changed = new PPlayerFight();
 			changed.fiend = fiend;
-			return Start(waves, changed);
+			return BattleHandlers.Of(m_Server).Begin(player, ConstantData.BT_FiendBattle, attackers, waves, changed, (runner, win, changes) =>
+			{
+				int hp = fiend.fiendHP < 0 ? EnemyReader.GetInstance().GetTable(EnemyWaveReader.GetInstance().GetTable(waves[0]).enemy_5).hp : fiend.fiendHP;
+				fiend.fiendHP = Math.Max(0, hp - BossDamage(runner));
+				string[] drop = level.drop.Split(':');
+				changes.items = new List<PItem> { AddItem(player, int.Parse(drop[0]), int.Parse(drop[1])) };
+				changes.playerFight = new PPlayerFight();
+				changes.playerFight.fiend = fiend;
+			});
 		}
 
-		private object[] Start(List<int> waves, PPlayerFight changed)
+		/// <summary>
+		/// The damage a battle did to the boss, the wave's fifth enemy.
+		/// </summary>
+		private static int BossDamage(BattleRunner runner)
 		{
-			PPlayer player = new PPlayer();
-			player.playerFight = changed;
-			return new object[] { 0, Guid.NewGuid().ToString("N"), (long)m_Random.Next(), waves, player };
+			Character boss = runner.battleManager.GetCharacterList().Find(c => c.PosID == 10);
+			return boss == null ? 0 : boss.cAttribute.value[CharAttrType.MaxHP] - Math.Max(boss.cAttribute.HP, 0);
 		}
 
 		/// <summary>

@@ -20,9 +20,22 @@ public class FiendTests : TestGame
 		get { return RaidHandlers.Of(m_Game); }
 	}
 
+	/// <summary>
+	/// The player's mage, placed first in the formation a battle starts on.
+	/// </summary>
+	private FormationList Squad()
+	{
+		m_Game.ForEachPlayer(p => p.character.Add(new PCharacter { id = 1, characterId = 2, lv = 1, skill1Lv = 1, skill2Lv = 1 }));
+		FormationList squad = new FormationList();
+		squad.positions[0] = 1;
+		return squad;
+	}
+
 	[Fact]
 	public void FiendDomainShowsTheFiendAndStartsItsBattleThroughTheFormation()
 	{
+		FormationList squad = Squad();
+		LoadPlayer();
 		LegendRoot.GetInstance().ActiveObj(new LogicFiend());
 		WaitFor("fiendName \"Lv.1 深渊领主\"");
 		WaitFor("fiendBlood \"20000/20000\"");
@@ -31,10 +44,15 @@ public class FiendTests : TestGame
 		Host.RunFrames(2);
 		Assert.Equal(ConstantData.BT_FiendBattle, BattleOriginalInfo.GetInstance().BattleType);
 		Assert.Equal(11001, BattleOriginalInfo.GetInstance().LevelID);
+		BattleOriginalInfo.GetInstance().AttackerFormationList = squad;
 		LogicFormationCompiled formation = (LogicFormationCompiled)Objs().Find(o => o is LogicFormationCompiled);
 		formation.sendBattleRequestHandle(0, null, -1);
 		Assert.True(Host.RunUntil(() => GameData.GetInstance().Player.playerFight.fiend.challengeNum == 2, 5f));
 		Assert.Equal(new List<int> { 301 }, BattleOriginalInfo.GetInstance().EnemyWaves);
+		WaitFor("UIRoot/UISettlement/backBtn");
+		Host.Click("UIRoot/UISettlement/backBtn");
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().GetItemTotalByTemplateId(23001) == 3, 5f));
+		Assert.InRange(GameData.GetInstance().Player.playerFight.fiend.fiendHP, 0, 19999);
 	}
 
 	[Fact]
@@ -62,7 +80,7 @@ public class FiendTests : TestGame
 		WaitFor("UIRoot/UIFiendList/m_Layout/Item0/currentHpTxt \"50000\"");
 		WaitFor("UIRoot/UIFiendList/m_Layout/Item0/currentStateTxt \"挑战\"");
 
-		NetworkManager.GetHandler().SendRequest(new StartRaidBossBattleRequest(id, new FormationList()));
+		NetworkManager.GetHandler().SendRequest(new StartRaidBossBattleRequest(id, Squad()));
 		Assert.True(Host.RunUntil(() => GameData.GetInstance().FindSelfRaidBossBattleTimes(id) == 1, 10f));
 		Raids.HitNewest(50000);
 		Host.Click("UIRoot/UIFiendList/m_Layout/Item0/currentStateBtn");

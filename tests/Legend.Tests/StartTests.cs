@@ -145,10 +145,10 @@ public class StartTests : TestGame
 
 		LIBObj entry = GetEntry();
 		m_Game.Push(GSocketConnection.CLOSE_CODE, 3);
-		Assert.True(Host.RunUntil(() => Shows("UIDialog/Message \"${3}\""), 5f));
+		Assert.True(Host.RunUntil(() => Shows("UIDialog/Message \"与服务器的连接已断开，请重新登录\""), 5f));
 		Host.Click("UIDialog/PositiveBtn");
 		Host.Step();
-		Assert.False(Shows("${3}"));
+		Assert.False(Shows("与服务器的连接已断开"));
 		Assert.NotSame(entry, GetEntry());
 	}
 
