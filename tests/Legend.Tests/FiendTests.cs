@@ -74,14 +74,26 @@ public class FiendTests : TestGame
 	[Fact]
 	public void RaidBossesListDetailsAndTheChestOfADeadBossAfterItsMinute()
 	{
+		FormationList squad = Squad();
+		LoadPlayer();
 		Raids.Appear(1);
 		string id = Raids.Bosses()[0].id;
 		LegendRoot.GetInstance().ActiveObj(new LogicFiendList());
 		WaitFor("UIRoot/UIFiendList/m_Layout/Item0/currentHpTxt \"50000\"");
 		WaitFor("UIRoot/UIFiendList/m_Layout/Item0/currentStateTxt \"挑战\"");
 
-		NetworkManager.GetHandler().SendRequest(new StartRaidBossBattleRequest(id, Squad()));
+		Host.Click("UIRoot/UIFiendList/m_Layout/Item0/currentStateBtn");
+		WaitFor("UIRoot/UIFiendPlayerList/battleBtn");
+		Host.Click("UIRoot/UIFiendPlayerList/battleBtn");
+		Host.RunFrames(2);
+		BattleOriginalInfo.GetInstance().AttackerFormationList = squad;
+		((LogicFormationCompiled)Objs().Find(o => o is LogicFormationCompiled)).sendBattleRequestHandle(0, null, -1);
 		Assert.True(Host.RunUntil(() => GameData.GetInstance().FindSelfRaidBossBattleTimes(id) == 1, 10f));
+		WaitFor("UIRoot/UISettlement/backBtn");
+		int damage = Raids.Bosses()[0].totalDamage;
+		Assert.InRange(damage, 1, 49999);
+		Host.Click("UIRoot/UISettlement/backBtn");
+		WaitFor("UIRoot/UIFiendList/m_Layout/Item0/currentStateTxt \"挑战\"");
 		Raids.HitNewest(50000);
 		Host.Click("UIRoot/UIFiendList/m_Layout/Item0/currentStateBtn");
 		WaitFor("UIRoot/UIFiendPlayerList/m_Layout/Item0/nameTxt \"Raider\"");
@@ -94,7 +106,7 @@ public class FiendTests : TestGame
 		Host.Click("UIRoot/UIFiendPlayerList/escBtn");
 		WaitFor("UIRoot/UIFiendList/m_Layout/Item0/surplusTimeTxt \"已击败\"");
 		Host.Click("UIRoot/UIFiendList/m_Layout/Item0/currentStateBtn");
-		WaitFor("UIRoot/UIFiendPlayerList/m_Layout/Item1/damageTxt \"0\"");
+		WaitFor("UIRoot/UIFiendPlayerList/m_Layout/Item1/damageTxt \"" + damage + "\"");
 		Host.Click("UIRoot/UIFiendPlayerList/receiveRewardBtn");
 		WaitFor("UIRoot/UIChest/itemNameTxt \"银宝箱\"");
 		Assert.Equal(1, GameData.GetInstance().GetItemTotalByTemplateId(3952));
