@@ -16,7 +16,8 @@ namespace GameServer
 		/// VALUE" (a number field of every player, e.g. "set lv 15", "set playerFight.energy 5"), "give item
 		/// TEMPLATE NUM" and "give hero CHARACTER LV" (items or a hero to every player), "market SECONDS"
 		/// (how long the item markets rolled from now on last), "companion NAME CHARACTER LV" (another
-		/// player of that name with that character, whom the companion list offers) and "quit".
+		/// player of that name with that character, whom the companion list offers), "clear LEVEL" (every
+		/// player has cleared that main level with its missions) and "quit".
 		/// </summary>
 		public static int Main(string[] args)
 		{
@@ -109,6 +110,10 @@ namespace GameServer
 				else if (line.StartsWith("market "))
 				{
 					ShopHandlers.MarketRefreshSeconds = int.Parse(line.Substring(7));
+				}
+				else if (line.StartsWith("clear "))
+				{
+					server.ForEachPlayer(player => BattleHandlers.Clear(player, int.Parse(line.Substring(6)), 1));
 				}
 				else if (line.Trim() == "quit")
 				{
