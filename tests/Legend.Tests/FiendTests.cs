@@ -49,10 +49,11 @@ public class FiendTests : TestGame
 		formation.sendBattleRequestHandle(0, null, -1);
 		Assert.True(Host.RunUntil(() => GameData.GetInstance().Player.playerFight.fiend.challengeNum == 2, 5f));
 		Assert.Equal(new List<int> { 301 }, BattleOriginalInfo.GetInstance().EnemyWaves);
-		WaitFor("UIRoot/UISettlement/backBtn");
+		WaitFor("UISettlement/m_Items \"邪神币 x3\"");
 		Host.Click("UIRoot/UISettlement/backBtn");
-		Assert.True(Host.RunUntil(() => GameData.GetInstance().GetItemTotalByTemplateId(23001) == 3, 5f));
-		Assert.InRange(GameData.GetInstance().Player.playerFight.fiend.fiendHP, 0, 19999);
+		PPlayer kept = m_Game.GetPlayers()[0];
+		Assert.Equal(3, GameData.GetInstance().GetItemNum(23001, kept.items));
+		Assert.InRange(kept.playerFight.fiend.fiendHP, 0, 19999);
 	}
 
 	[Fact]
