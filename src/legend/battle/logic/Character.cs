@@ -696,7 +696,7 @@ namespace legend.battle.logic
             if (item == buff2 && !item.inEffect)
             {
               item.inEffect = true;
-              BuffFactory.GetInstance().CreatedBuffAddAction(item, ar, cr, turn, (ar != null) ? BuffTimeType.AfterAction : BuffTimeType.WhenTurnStart, this, this);
+              BuffFactory.GetInstance().CreatedBuffAddAction(item, ar, cr, turn, (turn == null) ? BuffTimeType.AfterAction : BuffTimeType.BeforeAction, this, this);
             }
           }
         }
