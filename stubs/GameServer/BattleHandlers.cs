@@ -90,13 +90,14 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A new player starts with the energy of level 1 and no party in the dungeon.
+		/// A new player starts with the energy of level 1 and no party in the dungeon or its event.
 		/// </summary>
 		private static void NewPlayer(PPlayer player)
 		{
 			player.playerFight = new PPlayerFight();
 			player.playerFight.energy = GFormula.runIntFormula(ConstantData.Frm_Energy, player.lv);
 			player.playerFight.dungeon = new PDungeon();
+			player.playerFight.dungeonEvent = new PDungeon();
 			player.levels = new List<PLevel>();
 		}
 
