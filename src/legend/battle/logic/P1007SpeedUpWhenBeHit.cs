@@ -3,25 +3,16 @@ namespace legend.battle.logic
 	/// <summary>
 	/// Each hit taken raises speed once more.
 	/// </summary>
-	public class P1007SpeedUpWhenBeHit : Buff
+	public class P1007SpeedUpWhenBeHit : StackingPassive
 	{
-		private int m_Stacks;
-
-		public override void SetTriggerType()
+		public P1007SpeedUpWhenBeHit()
+			: base(CharAttrType.Speed)
 		{
-			triggerType = BuffTriggerType.NoTrigger;
-			isAttributeBuff = true;
-		}
-
-		public override void DoAttribute()
-		{
-			PassiveRules.Raise(this, buffReceiver.cAttribute, CharAttrType.Speed, m_Stacks);
 		}
 
 		public override void DoWhenBeHit(CharacterResult cr, ActionResult ar, Turn turn)
 		{
-			m_Stacks++;
-			PassiveRules.Grow(this, cr, ar, turn);
+			Stack(cr, ar, turn);
 		}
 	}
 }

@@ -3,26 +3,22 @@ namespace legend.battle.logic
 	/// <summary>
 	/// Each kill raises attack and defence once more.
 	/// </summary>
-	public class P1047AttackDefenceUpWhenKillsSomeone : Buff
+	public class P1047AttackDefenceUpWhenKillsSomeone : StackingPassive
 	{
-		private int m_Stacks;
+		public P1047AttackDefenceUpWhenKillsSomeone()
+			: base(CharAttrType.Strength, CharAttrType.Defence)
+		{
+		}
 
 		public override void SetTriggerType()
 		{
+			base.SetTriggerType();
 			triggerType = BuffTriggerType.WhenKillSomeOne;
-			isAttributeBuff = true;
-		}
-
-		public override void DoAttribute()
-		{
-			PassiveRules.Raise(this, buffReceiver.cAttribute, CharAttrType.Strength, m_Stacks);
-			PassiveRules.Raise(this, buffReceiver.cAttribute, CharAttrType.Defence, m_Stacks);
 		}
 
 		public override void DoWhenKillSomeone(CharacterResult cr, ActionResult ar, Turn turn)
 		{
-			m_Stacks++;
-			PassiveRules.Grow(this, cr, ar, turn);
+			Stack(cr, ar, turn);
 		}
 	}
 }

@@ -3,25 +3,16 @@ namespace legend.battle.logic
 	/// <summary>
 	/// Each hit taken raises attack once more.
 	/// </summary>
-	public class P1070AttackUpWhenBeAttacked : Buff
+	public class P1070AttackUpWhenBeAttacked : StackingPassive
 	{
-		private int m_Stacks;
-
-		public override void SetTriggerType()
+		public P1070AttackUpWhenBeAttacked()
+			: base(CharAttrType.Strength)
 		{
-			triggerType = BuffTriggerType.NoTrigger;
-			isAttributeBuff = true;
-		}
-
-		public override void DoAttribute()
-		{
-			PassiveRules.Raise(this, buffReceiver.cAttribute, CharAttrType.Strength, m_Stacks);
 		}
 
 		public override void DoWhenBeHit(CharacterResult cr, ActionResult ar, Turn turn)
 		{
-			m_Stacks++;
-			PassiveRules.Grow(this, cr, ar, turn);
+			Stack(cr, ar, turn);
 		}
 	}
 }

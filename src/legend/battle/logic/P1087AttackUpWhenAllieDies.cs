@@ -3,29 +3,19 @@ namespace legend.battle.logic
 	/// <summary>
 	/// Each ally killed raises attack once more.
 	/// </summary>
-	public class P1087AttackUpWhenAllieDies : Buff
+	public class P1087AttackUpWhenAllieDies : StackingPassive
 	{
-		private int m_Stacks;
-
-		public override void SetTriggerType()
+		public P1087AttackUpWhenAllieDies()
+			: base(CharAttrType.Strength)
 		{
-			triggerType = BuffTriggerType.NoTrigger;
-			isAttributeBuff = true;
-		}
-
-		public override void DoAttribute()
-		{
-			PassiveRules.Raise(this, buffReceiver.cAttribute, CharAttrType.Strength, m_Stacks);
 		}
 
 		public override void DoWhenAlliesBeKilled(CharacterResult cr, ActionResult ar, Turn turn)
 		{
-			if (buffReceiver.IsDead)
+			if (!buffReceiver.IsDead)
 			{
-				return;
+				Stack(cr, ar, turn);
 			}
-			m_Stacks++;
-			PassiveRules.Grow(this, cr, ar, turn);
 		}
 	}
 }
