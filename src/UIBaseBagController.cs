@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 /// <summary>
@@ -10,6 +11,21 @@ public class UIBaseBagController : MonoBehaviour
 	protected UIBaseBag baseBag
 	{
 		get { return GetComponent<UIBaseBag>(); }
+	}
+
+	public UnityAction onTapEsc
+	{
+		set { baseBag.btnEsc.onClick.AddListener(value); }
+	}
+
+	public UnityAction onTapSellInBulk
+	{
+		set { baseBag.btnSellInBulk.onClick.AddListener(value); }
+	}
+
+	public UnityAction onTapSwitch
+	{
+		set { baseBag.btnSwitch.onClick.AddListener(value); }
 	}
 
 	/// <summary>

@@ -1,6 +1,5 @@
 using System;
 using Libra.Unity.UI;
-using UnityEngine.Events;
 
 /// <summary>
 /// Browsing the equipment: filter by part, sort, tap a piece for its details, then wear or upgrade
@@ -12,21 +11,6 @@ public class UIBrowseEquipment : UIBaseBagController
 	public Action<EquipmentData> onWearEquipment;
 
 	private EquipmentData m_Selected;
-
-	public UnityAction onTapEsc
-	{
-		set { baseBag.btnEsc.onClick.AddListener(value); }
-	}
-
-	public UnityAction onTapSellInBulk
-	{
-		set { baseBag.btnSellInBulk.onClick.AddListener(value); }
-	}
-
-	public UnityAction onTapSwitch
-	{
-		set { baseBag.btnSwitch.onClick.AddListener(value); }
-	}
 
 	void Awake()
 	{

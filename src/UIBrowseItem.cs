@@ -1,6 +1,5 @@
 using System;
 using Libra.Unity.UI;
-using UnityEngine.Events;
 
 /// <summary>
 /// Browsing the normal items: filter, sort, tap one for its details, use it when it can be used, or
@@ -11,21 +10,6 @@ public class UIBrowseItem : UIBaseBagController
 	public Action<NormalItemData> onUseItem;
 
 	private NormalItemData m_Selected;
-
-	public UnityAction onTapEsc
-	{
-		set { baseBag.btnEsc.onClick.AddListener(value); }
-	}
-
-	public UnityAction onTapSellInBulk
-	{
-		set { baseBag.btnSellInBulk.onClick.AddListener(value); }
-	}
-
-	public UnityAction onTapSwitch
-	{
-		set { baseBag.btnSwitch.onClick.AddListener(value); }
-	}
 
 	void Awake()
 	{
