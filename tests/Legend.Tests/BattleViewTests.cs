@@ -27,13 +27,6 @@ public class BattleViewTests : TestGame
 		SignIn("view-" + Guid.NewGuid());
 	}
 
-	private static void Click(string path)
-	{
-		Host.Step();
-		Host.Click(path);
-		Host.RunUntil(() => false, 0.6f);
-	}
-
 	private static BuffChangeAfterAction Added(Buff buff)
 	{
 		BuffChangeAfterAction change = new BuffChangeAfterAction();
@@ -52,10 +45,10 @@ public class BattleViewTests : TestGame
 	{
 		LegendRoot.GetInstance().ActiveObj(new LogicFiend());
 		Assert.True(RunUntil(() => Shows("UIFiend/startBattle")), Host.ListUI());
-		Click("UIRoot/UIFiend/startBattle");
-		Click("UIFormationNew/m_Characters/Item0");
+		ClickAndSettle("UIRoot/UIFiend/startBattle");
+		ClickAndSettle("UIFormationNew/m_Characters/Item0");
 		System.Threading.Thread.Sleep(600);
-		Click("UIChooseArmy/battleBtn");
+		ClickAndSettle("UIChooseArmy/battleBtn");
 		Assert.True(RunUntil(() => Host.FindByPath("SceneManager3D/EnemyBoss10") != null), Host.ListUI());
 
 		Transform slot6 = Host.FindByPath("SceneManager3D/Slot6").transform;

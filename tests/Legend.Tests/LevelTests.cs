@@ -57,14 +57,7 @@ public class LevelTests : TestGame
 	private static void ClickBattle()
 	{
 		System.Threading.Thread.Sleep(600);
-		Click("UIChooseArmy/battleBtn");
-	}
-
-	private static new void Click(string path)
-	{
-		Host.Step();
-		Host.Click(path);
-		Host.RunUntil(() => false, 0.6f);
+		ClickAndSettle("UIChooseArmy/battleBtn");
 	}
 
 	/// <summary>
@@ -75,7 +68,7 @@ public class LevelTests : TestGame
 		BattleOriginalInfo.GetInstance().BattleType = ConstantData.BT_PlotlineBattle;
 		GoIntoBattle.GetInstace().GotoSixMan(1, 0);
 		Assert.True(Host.RunUntil(() => Shows("UISixMan/skipBtn"), 5f), Host.ListUI());
-		Click("UISixMan/skipBtn");
+		ClickAndSettle("UISixMan/skipBtn");
 		Assert.True(Shows("UIFormationNew/m_Characters/Item0 [tap]"), Host.ListUI());
 		Assert.True(Shows("UIFormationNew/m_Characters/Item1/Name \"Mage Lv10\""), Host.ListUI());
 	}
@@ -86,11 +79,11 @@ public class LevelTests : TestGame
 		OpenFormation();
 		ClickBattle();
 		Assert.Equal(51, EnergyManager.GetEnergy());
-		Click("UIFormationNew/m_Characters/Item0");
+		ClickAndSettle("UIFormationNew/m_Characters/Item0");
 		Assert.True(Shows("UIFormationNew/m_Places/Item0/Name \"Knight Lv10\""), Host.ListUI());
-		Click("UIFormationNew/m_Places/Item0");
-		Click("UIFormationNew/m_Characters/Item1");
-		Click("UIChooseArmy/escBtn");
+		ClickAndSettle("UIFormationNew/m_Places/Item0");
+		ClickAndSettle("UIFormationNew/m_Characters/Item1");
+		ClickAndSettle("UIChooseArmy/escBtn");
 		Assert.True(Host.RunUntil(() => !Shows("UIFormationNew"), 5f), Host.ListUI());
 		Assert.Equal(new[] { 2, 0, 0, 0, 0, 0 }, GameData.GetInstance().GetFormation(0).positions);
 	}
@@ -104,9 +97,9 @@ public class LevelTests : TestGame
 		BattleOriginalInfo.GetInstance().BattleType = ConstantData.BT_PlotlineBattle;
 		GoIntoBattle.GetInstace().GotoSixMan(1, 0);
 		Assert.True(Host.RunUntil(() => Shows("UISixMan/m_Layout/Item0/m_Name \"Knight Lv20\""), 5f), Host.ListUI());
-		Click("UISixMan/m_Layout/Item0");
+		ClickAndSettle("UISixMan/m_Layout/Item0");
 		Assert.True(Shows("UIFormationNew/m_Places/Item0/Name \"Knight Lv20 (Ally)\""), Host.ListUI());
-		Click("UIFormationNew/m_Characters/Item1");
+		ClickAndSettle("UIFormationNew/m_Characters/Item1");
 		ClickBattle();
 		Assert.True(Host.RunUntil(() => Shows("UISettlement/m_Result \"胜利\""), 20f), Host.ListUI());
 		Assert.False(Shows("Lv20 EXP"), Host.ListUI());
@@ -119,14 +112,14 @@ public class LevelTests : TestGame
 	public void BattleFromALevelIsFoughtSettledByTheServerAndReturns()
 	{
 		OpenFormation();
-		Click("UIFormationNew/m_Characters/Item0");
+		ClickAndSettle("UIFormationNew/m_Characters/Item0");
 		ClickBattle();
 		Assert.True(Host.RunUntil(() => Shows("HUDBattle/Pos6"), 5f), Host.ListUI());
 		Assert.Equal(51 - 6, EnergyManager.GetEnergy());
 		Assert.True(Shows("HUDBattle/Pos0 \"Knight HP"), Host.ListUI());
 		Assert.True(Host.RunUntil(() => Shows("UISettlement/m_Result \"胜利\""), 20f), Host.ListUI());
 		Assert.True(Shows("Gold +120"), Host.ListUI());
-		Click("UISettlement/backBtn");
+		ClickAndSettle("UISettlement/backBtn");
 		Assert.True(Host.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == ConstantData.LEVEL_MAP, 5f));
 		Assert.Equal(220, GameData.GetInstance().Player.goldCoin);
 		Assert.Equal(1, GameData.GetInstance().GetItemNum(15001, GameData.GetInstance().Player.items));
@@ -137,7 +130,7 @@ public class LevelTests : TestGame
 	public void BattleLeftBeforeItsEndIsFoughtAgainWhenTheServerStillHoldsIt()
 	{
 		OpenFormation();
-		Click("UIFormationNew/m_Characters/Item0");
+		ClickAndSettle("UIFormationNew/m_Characters/Item0");
 		ClickBattle();
 		Assert.True(Host.RunUntil(() => Shows("HUDBattle/Pos6"), 5f), Host.ListUI());
 		Assert.True(BattleReconnecter.IsBattleStart());
@@ -165,32 +158,32 @@ public class LevelTests : TestGame
 	public void DailyLevelsShowTodaysGroupFirstAndGateByLevelEnergyAndAttempts()
 	{
 		LegendRoot.GetInstance().ActiveObj(new LogicUIActivity());
-		Click("UIActivity/m_BtnDailyLevel");
-		Click("UIHelpWithImage/CloseBtn");
+		ClickAndSettle("UIActivity/m_BtnDailyLevel");
+		ClickAndSettle("UIHelpWithImage/CloseBtn");
 		int today = ((int)TimeUtil.GetNetworkTime().DayOfWeek + 6) % 7 + 101;
 		string group = "UIDailyLevel/scrollRect/Viewport/content/DailyGroupItem(Clone)";
 		Assert.True(Shows(group + "/groupNames \"" + LocalizationManager.GetInstance().GetString("${DAILY_GROUP_" + (today - 100) + "}") + "\""), Host.ListUI());
 		Assert.True(Shows(group + "/groupSurplus \"3\""), Host.ListUI());
 		Assert.True(Shows(group + "[1]/groupSurplus \"0\""), Host.ListUI());
 
-		Click(group);
+		ClickAndSettle(group);
 		Host.Run(1f);
 		Assert.Empty(Host.errors);
 		Assert.True(Shows("DailyLevelItem(Clone)[1]/Lock/Text \"等级30开放\""), Host.ListUI());
-		Click("DailyLevelItem(Clone)[1]");
+		ClickAndSettle("DailyLevelItem(Clone)[1]");
 		Assert.False(Shows("UISixMan"));
 		GameData.GetInstance().Player.playerFight.energy = 5;
-		Click("DailyLevelItem(Clone)");
+		ClickAndSettle("DailyLevelItem(Clone)");
 		Assert.True(Shows("UIDialog/Message \"体力不足\""), Host.ListUI());
-		Click("UIDialog/PositiveBtn");
+		ClickAndSettle("UIDialog/PositiveBtn");
 		GameData.GetInstance().Player.playerFight.energy = 51;
-		Click("DailyLevelItem(Clone)");
+		ClickAndSettle("DailyLevelItem(Clone)");
 		Assert.True(Host.RunUntil(() => Shows("UISixMan/skipBtn"), 5f), Host.ListUI());
-		Click("UISixMan/backBtn");
+		ClickAndSettle("UISixMan/backBtn");
 
-		Click(group + "/addTimesBtn");
+		ClickAndSettle(group + "/addTimesBtn");
 		Assert.True(Shows("UIRefreshArenaRivalDialog/m_TxtMsg \"是否花费40钻石购买一次次数？\""), Host.ListUI());
-		Click("UIRefreshArenaRivalDialog/m_BtnPositive");
+		ClickAndSettle("UIRefreshArenaRivalDialog/m_BtnPositive");
 		Assert.True(Host.RunUntil(() => GameData.GetInstance().gem == 60, 5f));
 		Assert.Equal(1, GameData.GetInstance().GetLevelByGroupID(today).buycount);
 	}
@@ -202,14 +195,14 @@ public class LevelTests : TestGame
 		LegendRoot.GetInstance().GotoMap(true);
 		Assert.True(Host.RunUntil(() => Shows("LevelPos/chapter_1_0 [button]"), 5f), Host.ListUI());
 		Assert.False(Shows("chapter_2_1 [button]"));
-		Click("chapter_1_0");
+		ClickAndSettle("chapter_1_0");
 		Assert.True(Shows("m_Levels/Item0/Name \"初入森林\""), Host.ListUI());
 		Assert.True(Shows("m_Levels/Item1/Name \"初入森林 (未开放)\""), Host.ListUI());
-		Click("m_Levels/Item1");
+		ClickAndSettle("m_Levels/Item1");
 		Assert.False(Shows("m_BtnBattle"));
-		Click("m_Levels/Item0");
+		ClickAndSettle("m_Levels/Item0");
 		Assert.True(Shows("UIMap/m_DetailInfo \"体力6 经验10 金币120 掉落：经验药水\""), Host.ListUI());
-		Click("UIMap/m_BtnBattle");
+		ClickAndSettle("UIMap/m_BtnBattle");
 		Assert.True(Host.RunUntil(() => Shows("UISixMan/skipBtn"), 5f), Host.ListUI());
 		Assert.Equal(1, BattleOriginalInfo.GetInstance().LevelID);
 
@@ -218,7 +211,7 @@ public class LevelTests : TestGame
 		GameData.GetInstance().Player.levels.Add(cleared);
 		LegendRoot.GetInstance().GotoMap(true);
 		Assert.True(Host.RunUntil(() => Shows("LevelPos/chapter_1_0 [button]"), 5f), Host.ListUI());
-		Click("chapter_1_0");
+		ClickAndSettle("chapter_1_0");
 		Assert.True(Shows("m_Levels/Item1/Name \"初入森林\""), Host.ListUI());
 	}
 
@@ -234,12 +227,12 @@ public class LevelTests : TestGame
 		g.save.SaveDataByKeyValue.SetStringWithPid("ChapterID_MaxPopedNewUnLock", "1");
 		LegendRoot.GetInstance().GotoMap(true);
 		Assert.True(Host.RunUntil(() => Shows("LevelPos/chapter_1_0 [button]"), 5f), Host.ListUI());
-		Click("chapter_1_0");
-		Click("m_Levels/Item0");
-		Click("UIMap/m_BtnSweep");
+		ClickAndSettle("chapter_1_0");
+		ClickAndSettle("m_Levels/Item0");
+		ClickAndSettle("UIMap/m_BtnSweep");
 		Assert.Empty(Host.errors);
 		Assert.True(Shows("MapSweep/multipleText \"扫荡3次\""), Host.ListUI());
-		Click("MapSweep/sweepBtn");
+		ClickAndSettle("MapSweep/sweepBtn");
 		Assert.True(Host.RunUntil(() => Shows("\"扫荡完成：经验+10 金币+120\""), 5f), Host.ListUI());
 		Assert.Equal(51 - 6, EnergyManager.GetEnergy());
 		Assert.Equal(220, GameData.GetInstance().Player.goldCoin);
@@ -255,14 +248,14 @@ public class LevelTests : TestGame
 		Assert.Empty(Host.errors);
 		Assert.True(Shows("UIChallengeArenaSetFormation/m_TxtCondition \"战斗力350以上的角色才能上阵\""), Host.ListUI());
 		Assert.True(Shows("m_CharacterLayout/Item1/Name \"Knight\""), Host.ListUI());
-		Click("UIChallengeArenaSetFormation/m_CharacterLayout/Item1");
+		ClickAndSettle("UIChallengeArenaSetFormation/m_CharacterLayout/Item1");
 		Assert.False(Shows("m_Formation/Slot0/"), Host.ListUI());
-		Click("UIChallengeArenaSetFormation/m_CharacterLayout/Item0");
+		ClickAndSettle("UIChallengeArenaSetFormation/m_CharacterLayout/Item0");
 		Assert.True(Shows("m_Formation/Slot0/Name \"Mage\""), Host.ListUI());
-		Click("UIChallengeArenaSetFormation/m_Formation/Slot0");
+		ClickAndSettle("UIChallengeArenaSetFormation/m_Formation/Slot0");
 		Assert.False(Shows("m_Formation/Slot0/"), Host.ListUI());
-		Click("UIChallengeArenaSetFormation/m_CharacterLayout/Item0");
-		Click("UIChallengeArenaSetFormation/m_BtnSetFormation");
+		ClickAndSettle("UIChallengeArenaSetFormation/m_CharacterLayout/Item0");
+		ClickAndSettle("UIChallengeArenaSetFormation/m_BtnSetFormation");
 		Assert.True(Host.RunUntil(() => !Shows("UIChallengeArenaSetFormation"), 5f), Host.ListUI());
 		Assert.Empty(Host.errors);
 	}

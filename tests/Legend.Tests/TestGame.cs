@@ -210,6 +210,16 @@ public abstract class TestGame : IDisposable
 	}
 
 	/// <summary>
+	/// A click on the next frame, then 0.6 s of frames for the screen it opens to settle.
+	/// </summary>
+	protected static void ClickAndSettle(string path)
+	{
+		Host.Step();
+		Host.Click(path);
+		Host.RunUntil(() => false, 0.6f);
+	}
+
+	/// <summary>
 	/// Closes those of the town's daily pop-ups that show (the sign-in and its reward, announcements,
 	/// banners), as a player does.
 	/// </summary>
