@@ -7,7 +7,6 @@ using System.Net.Sockets;
 using System.Threading;
 using com.tellaren.legend.net.protocol;
 using g.net;
-using g.utils;
 
 namespace GameServer
 {
@@ -198,7 +197,7 @@ namespace GameServer
 				while (true)
 				{
 					short code;
-					List<object> values = ReadFrame(stream, out code);
+					List<object> values = GSocketMessage.ReadFrame(stream, GProtocolFactory.newInstance, out code);
 					if (code == LOGIN)
 					{
 						player = Login(values.Count > 0 ? values[0] as PLogin : null);
@@ -294,30 +293,6 @@ namespace GameServer
 			{
 				// The reader of that client notices and drops it.
 			}
-		}
-
-		private static List<object> ReadFrame(Stream stream, out short code)
-		{
-			GByteBuf length = new GByteBuf(ReadFully(stream, 4));
-			GByteBuf body = new GByteBuf(ReadFully(stream, length.ReadInt()));
-			code = body.ReadShort();
-			return GSocketMessage.DecodeValues(body, GProtocolFactory.newInstance);
-		}
-
-		private static byte[] ReadFully(Stream stream, int count)
-		{
-			byte[] data = new byte[count];
-			int done = 0;
-			while (done < count)
-			{
-				int read = stream.Read(data, done, count - done);
-				if (read <= 0)
-				{
-					throw new EndOfStreamException();
-				}
-				done += read;
-			}
-			return data;
 		}
 	}
 }

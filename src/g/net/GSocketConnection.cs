@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net.Sockets;
 using System.Threading;
-using g.utils;
 
 namespace g.net
 {
@@ -213,26 +212,9 @@ namespace g.net
 
 		private GSocketResponse ReadFrame(Stream stream)
 		{
-			GByteBuf length = new GByteBuf(ReadFully(stream, 4));
-			GByteBuf body = new GByteBuf(ReadFully(stream, length.ReadInt()));
-			short code = body.ReadShort();
-			return new GSocketResponse(code, GSocketMessage.DecodeValues(body, m_Factory));
-		}
-
-		private static byte[] ReadFully(Stream stream, int count)
-		{
-			byte[] data = new byte[count];
-			int done = 0;
-			while (done < count)
-			{
-				int read = stream.Read(data, done, count - done);
-				if (read <= 0)
-				{
-					throw new EndOfStreamException("connection closed");
-				}
-				done += read;
-			}
-			return data;
+			short code;
+			List<object> values = GSocketMessage.ReadFrame(stream, m_Factory, out code);
+			return new GSocketResponse(code, values);
 		}
 	}
 }

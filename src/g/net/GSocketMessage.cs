@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using g.utils;
 
 namespace g.net
@@ -40,16 +41,35 @@ namespace g.net
 		}
 
 		/// <summary>
-		/// Reads the values of a frame body whose code has already been read.
+		/// Reads one frame from the stream: its code, and its values as the return.
 		/// </summary>
-		public static List<object> DecodeValues(GByteBuf body, GPFactory factory)
+		public static List<object> ReadFrame(Stream stream, GPFactory factory, out short code)
 		{
+			GByteBuf length = new GByteBuf(ReadFully(stream, 4));
+			GByteBuf body = new GByteBuf(ReadFully(stream, length.ReadInt()));
+			code = body.ReadShort();
 			List<object> values = new List<object>();
 			while (body.Available() > 0)
 			{
 				values.Add(ReadValue(body, factory));
 			}
 			return values;
+		}
+
+		private static byte[] ReadFully(Stream stream, int count)
+		{
+			byte[] data = new byte[count];
+			int done = 0;
+			while (done < count)
+			{
+				int read = stream.Read(data, done, count - done);
+				if (read <= 0)
+				{
+					throw new EndOfStreamException("connection closed");
+				}
+				done += read;
+			}
+			return data;
 		}
 
 		private static void WriteRecord(GByteBuf buf, GProtocolClass record)
