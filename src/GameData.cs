@@ -336,25 +336,22 @@ public class GameData
 
 	public List<EquipmentData> GetEquipmentDataList()
 	{
-		List<EquipmentData> list = new List<EquipmentData>();
-		foreach (BaseTxtItemData itemData in BaseTxtItemData.Create(Player.items))
-		{
-			if (itemData is EquipmentData)
-			{
-				list.Add((EquipmentData)itemData);
-			}
-		}
-		return list;
+		return GetItemDataList<EquipmentData>();
 	}
 
 	public List<NormalItemData> GetNormalItemDataList()
 	{
-		List<NormalItemData> list = new List<NormalItemData>();
+		return GetItemDataList<NormalItemData>();
+	}
+
+	private List<T> GetItemDataList<T>() where T : BaseTxtItemData
+	{
+		List<T> list = new List<T>();
 		foreach (BaseTxtItemData itemData in BaseTxtItemData.Create(Player.items))
 		{
-			if (itemData is NormalItemData)
+			if (itemData is T)
 			{
-				list.Add((NormalItemData)itemData);
+				list.Add((T)itemData);
 			}
 		}
 		return list;
