@@ -8,7 +8,7 @@ namespace legend.battle.logic
 	{
 		public override void DoWhenCreated(CharacterResult cr, ActionResult ar, Turn turn)
 		{
-			PassiveHelper.Mark(this, buffReceiver.PosID / 6, c => c.PosID / 3 == buffReceiver.PosID / 3 && c != buffReceiver);
+			PassiveHelper.Mark(this, true, c => c.PosID / 3 == buffReceiver.PosID / 3 && c != buffReceiver);
 		}
 
 		public override void DoBuffSignDataDamageAttributeBuffAsAttacker(CharacterAttribute attacker, CharacterAttribute defender, ActionResult ar, BuffSignData bsd, CharacterResult cr)

@@ -7,7 +7,7 @@ namespace legend.battle.logic
 	{
 		public override void DoWhenCreated(CharacterResult cr, ActionResult ar, Turn turn)
 		{
-			PassiveHelper.Mark(this, buffReceiver.PosID / 6, c => c != buffReceiver);
+			PassiveHelper.Mark(this, true, c => c != buffReceiver);
 		}
 
 		public override void DoBuffSignDataDamageAttributeBuffAsAttacker(CharacterAttribute attacker, CharacterAttribute defender, ActionResult ar, BuffSignData bsd, CharacterResult cr)

@@ -7,7 +7,7 @@ namespace legend.battle.logic
 	{
 		public override void DoWhenCreated(CharacterResult cr, ActionResult ar, Turn turn)
 		{
-			PassiveHelper.Mark(this, buffReceiver.PosID / 6, c => true);
+			PassiveHelper.Mark(this, true, c => true);
 		}
 
 		public override void DoBuffSignDataHealAsHealingReceiver(CharacterAttribute healer, CharacterAttribute receiver, TempAttributeStruct healStruct, CharacterResult cr, ActionResult ar, Turn turn)

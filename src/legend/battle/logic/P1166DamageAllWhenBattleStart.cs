@@ -12,7 +12,7 @@ namespace legend.battle.logic
 				return;
 			}
 			alreadyTriggered = true;
-			foreach (Character c in PassiveHelper.Living(battleManager, 1 - buffReceiver.PosID / 6))
+			foreach (Character c in PassiveRules.Living(battleManager, buffReceiver, false))
 			{
 				int damage = buffReceiver.BuffAttack(c, PassiveHelper.Amount(c.cAttribute.value[CharAttrType.MaxHP], this), ar, turn, AttributeType.Buff);
 				PassiveHelper.Show(this, c, damage, "-", cr, ar, turn);

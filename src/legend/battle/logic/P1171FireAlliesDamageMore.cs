@@ -4,7 +4,7 @@ namespace legend.battle.logic
 	{
 		public override void DoWhenCreated(CharacterResult cr, ActionResult ar, Turn turn)
 		{
-			PassiveHelper.Mark(this, buffReceiver.PosID / 6, c => c.cAttribute.Element == CharacterElement.FIRE);
+			PassiveHelper.Mark(this, true, c => c.cAttribute.Element == CharacterElement.FIRE);
 		}
 
 		public override void DoBuffSignDataDamageAttributeBuffAsAttacker(CharacterAttribute attacker, CharacterAttribute defender, ActionResult ar, BuffSignData bsd, CharacterResult cr)

@@ -4,7 +4,7 @@ namespace legend.battle.logic
 	{
 		public override void DoWhenBeKilled(CharacterResult cr, ActionResult ar, Turn turn)
 		{
-			foreach (Character c in PassiveHelper.Living(battleManager, 1 - buffReceiver.PosID / 6))
+			foreach (Character c in PassiveRules.Living(battleManager, buffReceiver, false))
 			{
 				PassiveHelper.Give(this, BuffType.ReduceResistence, c, buffRangeValue, cr, ar, turn);
 			}

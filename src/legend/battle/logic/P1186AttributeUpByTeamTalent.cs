@@ -18,7 +18,7 @@ namespace legend.battle.logic
 		public override void DoWhenCreated(CharacterResult cr, ActionResult ar, Turn turn)
 		{
 			int talent = CharacterReader.GetInstance().GetTable((int)buffReceiver.cType).type;
-			m_Allies = PassiveHelper.Living(battleManager, buffReceiver.PosID / 6).FindAll(c => c != buffReceiver && CharacterReader.GetInstance().GetTable((int)c.cType).type == talent).Count;
+			m_Allies = PassiveRules.Living(battleManager, buffReceiver, true).FindAll(c => c != buffReceiver && CharacterReader.GetInstance().GetTable((int)c.cType).type == talent).Count;
 			buffReceiver.DoAttributeChangeByBuff();
 		}
 

@@ -4,7 +4,7 @@ namespace legend.battle.logic
 	{
 		public override void DoWhenCreated(CharacterResult cr, ActionResult ar, Turn turn)
 		{
-			PassiveHelper.Mark(this, 1 - buffReceiver.PosID / 6, c => true);
+			PassiveHelper.Mark(this, false, c => true);
 		}
 
 		public override void DoBuffSignDataAttributeForAlly(Character c, BuffSignData bsd)

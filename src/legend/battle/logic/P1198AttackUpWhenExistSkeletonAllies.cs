@@ -6,7 +6,7 @@ namespace legend.battle.logic
 	{
 		public override void DoAttackAttributeBuffAsAttacker(CharacterAttribute attrWhoHasBuff, CharacterAttribute attrTheOther, ActionResult ar, CharacterResult cr)
 		{
-			if (PassiveHelper.Living(battleManager, buffReceiver.PosID / 6).Exists(c => c != buffReceiver && CharacterReader.GetInstance().GetTable((int)c.cType).group == (int)GroupType.Skeleton))
+			if (PassiveRules.Living(battleManager, buffReceiver, true).Exists(c => c != buffReceiver && CharacterReader.GetInstance().GetTable((int)c.cType).group == (int)GroupType.Skeleton))
 			{
 				PassiveHelper.AttackUp(attrWhoHasBuff, buffRangeValue);
 			}

@@ -13,7 +13,7 @@ namespace legend.battle.logic
 				return;
 			}
 			Character highest = null;
-			foreach (Character c in PassiveHelper.Living(battleManager, buffReceiver.PosID / 6))
+			foreach (Character c in PassiveRules.Living(battleManager, buffReceiver, true))
 			{
 				if (c != buffReceiver && (highest == null || (fix64)c.cAttribute.HP / (fix64)c.cAttribute.value[CharAttrType.MaxHP] > (fix64)highest.cAttribute.HP / (fix64)highest.cAttribute.value[CharAttrType.MaxHP]))
 				{

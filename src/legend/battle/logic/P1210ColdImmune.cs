@@ -8,7 +8,7 @@ namespace legend.battle.logic
 	{
 		public override void DoWhenCreated(CharacterResult cr, ActionResult ar, Turn turn)
 		{
-			PassiveHelper.Mark(this, buffReceiver.PosID / 6, c => true);
+			PassiveHelper.Mark(this, true, c => true);
 		}
 	}
 }

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 namespace legend.battle.logic
 {
 	/// <summary>
@@ -56,18 +54,13 @@ namespace legend.battle.logic
 			}
 		}
 
-		public static List<Character> Living(BattleManager bm, int side)
-		{
-			return bm.GetCharacterList().FindAll(c => !c.IsDead && c.PosID / 6 == side);
-		}
-
 		/// <summary>
-		/// Marks the passive on each living character of the given side that match, and recalculates
+		/// Marks the passive on each living ally (or enemy) of its owner that matches, and recalculates
 		/// their attributes.
 		/// </summary>
-		public static void Mark(Buff p, int side, System.Predicate<Character> match)
+		public static void Mark(Buff p, bool allies, System.Predicate<Character> match)
 		{
-			foreach (Character c in Living(p.battleManager, side))
+			foreach (Character c in PassiveRules.Living(p.battleManager, p.buffReceiver, allies))
 			{
 				if (match(c))
 				{
