@@ -1,13 +1,14 @@
 using Libra.Unity.UI;
 
 /// <summary>
-/// The activity levels (as far as the town opens them; issue 12 owns this screen).
+/// The activity levels, reopened in the town on return from one of their battles.
 /// </summary>
-public class LogicActivityLevel : LIBUnityUIObj<BaseUGUI>
+public class LogicActivityLevel : LIBUnityUIObj<UIEscOnly>
 {
 	protected override void OnCreate()
 	{
 		base.OnCreate();
 		SetPrefab("UI/ActivityLevel/UIActivityLevel", string.Empty);
+		UIScript.onTapEsc = Finish;
 	}
 }

@@ -1,13 +1,14 @@
 using Libra.Unity.UI;
 
 /// <summary>
-/// The dungeon activity's main panel (as far as the town opens it; issue 12 owns this screen).
+/// The dungeon activity's main panel, reopened in the town on return from one of its battles.
 /// </summary>
-public class LogicDungeonActivityMainPanel : LIBUnityUIObj<BaseUGUI>
+public class LogicDungeonActivityMainPanel : LIBUnityUIObj<UIEscOnly>
 {
 	protected override void OnCreate()
 	{
 		base.OnCreate();
 		SetPrefab("UI/DungeonActivity/UIDungeonActivityMainPanel", string.Empty);
+		UIScript.onTapEsc = Finish;
 	}
 }

@@ -3,7 +3,7 @@ using Libra.Unity.UI;
 /// <summary>
 /// The levels of a main character's group, reopened on the group after its battle.
 /// </summary>
-public class LogicMainCharacterLevel : LIBUnityUIObj<BaseUGUI>
+public class LogicMainCharacterLevel : LIBUnityUIObj<UIEscOnly>
 {
 	private int m_GroupId;
 	private bool m_IsBackFromBattle;
@@ -18,5 +18,6 @@ public class LogicMainCharacterLevel : LIBUnityUIObj<BaseUGUI>
 	{
 		base.OnCreate();
 		SetPrefab("UI/MainCharacterLevel/UIMainCharacterLevel", string.Empty);
+		UIScript.onTapEsc = Finish;
 	}
 }
