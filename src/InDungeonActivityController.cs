@@ -1,11 +1,6 @@
 /// <summary>
-/// The dungeon event scene (minimal: loads its level; later issues fill it out).
+/// The dungeon event scene, in the dungeon's level with the dungeon's HUD.
 /// </summary>
-public class InDungeonActivityController : ComLevelObj
+public class InDungeonActivityController : InDungeonController
 {
-	protected override void OnCreate()
-	{
-		base.OnCreate();
-		LoadLevelByAssetbundle("Level_dungeon");
-	}
 }

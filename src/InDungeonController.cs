@@ -1,5 +1,5 @@
 /// <summary>
-/// The dungeon scene (minimal: loads its level; later issues fill it out).
+/// The dungeon scene: its level and the HUD that leads back to the town.
 /// </summary>
 public class InDungeonController : ComLevelObj
 {
@@ -7,5 +7,10 @@ public class InDungeonController : ComLevelObj
 	{
 		base.OnCreate();
 		LoadLevelByAssetbundle("Level_dungeon");
+	}
+
+	protected override void OnLevelLoadFinish()
+	{
+		LegendRoot.GetInstance().ActiveObj(new LogicSceneHUD("UI/Dungeon/HUDDungeon"));
 	}
 }

@@ -1,5 +1,5 @@
 /// <summary>
-/// The infinity tower scene (minimal: loads its level; later issues fill it out).
+/// The infinity tower scene: its level and the HUD that leads back to the town.
 /// </summary>
 public class LogicInfinityScene : ComLevelObj
 {
@@ -7,5 +7,10 @@ public class LogicInfinityScene : ComLevelObj
 	{
 		base.OnCreate();
 		LoadLevelByAssetbundle(ConstantData.LEVEL_INFINITY);
+	}
+
+	protected override void OnLevelLoadFinish()
+	{
+		LegendRoot.GetInstance().ActiveObj(new LogicSceneHUD("UI/Infinity/HUDInfinity"));
 	}
 }

@@ -2,9 +2,9 @@ using UnityEngine.Events;
 using Libra.Unity.UI;
 
 /// <summary>
-/// The party choice before setting off into a dungeon (1) or the dungeon event (2); setOffHandle runs when it sets off (minimal: opens its prefab; later issues fill it out).
+/// The start of a dungeon (1) or the dungeon event (2); setOffHandle runs when it sets off.
 /// </summary>
-public class LogicUIDungeonStart : LIBUnityUIObj<BaseUGUI>
+public class LogicUIDungeonStart : LIBUnityUIObj<UIDungeonStart>
 {
 	public UnityAction setOffHandle;
 
@@ -19,6 +19,8 @@ public class LogicUIDungeonStart : LIBUnityUIObj<BaseUGUI>
 	{
 		base.OnCreate();
 		SetPrefab("UI/Dungeon/UIDungeonStart", string.Empty);
+		UIScript.onTapEsc = Finish;
+		UIScript.onTapSetOff = setOffHandle;
 	}
 
 	protected override bool GetPop()

@@ -224,4 +224,18 @@ public class TownTests : TestGame
 		Assert.True(Host.RunUntil(() => Shows("没有这档奖励"), 5f), Host.ListUI());
 		Assert.Equal(1000, GameData.GetInstance().Player.goldCoin);
 	}
+
+	[Fact]
+	public void TheDungeonSetsOffIntoItsSceneWhoseHUDLeadsBackToTheTown()
+	{
+		LegendRoot.GetInstance().GotoDungeon();
+		WaitFor("UIDungeonStart/m_BtnSetOff [button]");
+		Host.Click("UIRoot/UIDungeonStart/m_BtnSetOff");
+		WaitFor("HUDDungeon/m_BtnEsc [button]");
+		Assert.Equal("Level_dungeon", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+		Host.Click("UIRoot/HUDDungeon/m_BtnEsc");
+		WaitFor("HUDCityFunction/m_BtnQuest [button]");
+		Assert.Equal(ConstantData.LEVEL_CITY, UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+		Assert.False(Shows("HUDDungeon"));
+	}
 }
