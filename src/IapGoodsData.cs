@@ -76,7 +76,9 @@ public class IapGoodsData
 		gem = table.gem;
 		gemPay = table.gem_pay;
 		priceTxt = MoneyText(table.money);
-		offPriceTxt = priceTxt;
+		int off;
+		int.TryParse(table.iapdesc.TrimEnd('%'), out off);
+		offPriceTxt = MoneyText(table.money * (100 - off) / 100);
 		goodsExtraTxt = table.iapdesc;
 		int[,] items = { { table.item_id_1, table.item_num_1 }, { table.item_id_2, table.item_num_2 }, { table.item_id_3, table.item_num_3 },
 			{ table.item_id_4, table.item_num_4 }, { table.item_id_5, table.item_num_5 }, { table.item_id_6, table.item_num_6 } };

@@ -235,6 +235,7 @@ public class ShopTests : TestGame
 		Host.Step();
 		Assert.True(Shows("UISpecialShop/m_ItemDesc \"超值特惠\""), Host.ListUI());
 		Assert.True(Shows("UISpecialShop/m_Layout/Item0/Count \"x5\""), Host.ListUI());
+		Assert.True(Shows("UISpecialShop/m_TxtPrevPrice \"￥6.50\"") && Shows("UISpecialShop/m_TxtCurPrice \"￥3.25\""), Host.ListUI());
 		Host.Click("UISpecialShop/m_BtnPurhcase");
 		AnsweredUnpaid();
 
