@@ -190,6 +190,7 @@ public class FrLoginHelper
     /// </summary>
     public static void OnLoginFail(AlertDialog alertDialog, byte whichButton, int dialogId) 
     {
+        alertDialog.Cancel();
         QuickSdkLogin();
     }
 }

@@ -63,6 +63,7 @@ public class EntryTests : TestGame
 		Environment.SetEnvironmentVariable("LEGEND_TOKEN", null);
 		Click("UIDialog/PositiveBtn");
 		ToServerList();
+		Assert.False(Shows("UIDialog"), Host.ListUI());
 		Assert.Equal(logins + 1, QuickSDK.getInstance().calls.FindAll(c => c == "login").Count);
 		Assert.Equal("100001", ConstantData.UID);
 	}
