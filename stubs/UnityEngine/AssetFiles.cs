@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: the reading of asset files for Resources and AssetBundle: text and bytes as TextAsset, a .prefab.json description as a prefab (with its serialized references, a label's "text" and an object's "tag"), a missing prefab or picture as a blank placeholder.
+// Stand-in for the Unity engine: the reading of asset files for Resources and AssetBundle: text and bytes as TextAsset, a .prefab.json description as a prefab (with its serialized references and its children's, a label's "text" and an object's "tag"), a missing prefab or picture as a blank placeholder.
 using System;
 using System.IO;
 using System.Text.Json;
@@ -159,11 +159,15 @@ namespace UnityEngine
 
 		/// <summary>
 		/// "fields": {"name": "child/path"} or {"name": ["path", ...]}: a serialized reference (or
-		/// array of them) of the object's components, given by paths below the object.
+		/// array of them) of the object's components, given by paths below the object ("" is the
+		/// object itself); "child/path/name" is that field of the child's components (a toggle's group).
 		/// </summary>
 		private static void SetReference(GameObject go, string name, JsonElement paths)
 		{
-			foreach (Component c in go.m_Components)
+			int slash = name.LastIndexOf('/');
+			GameObject owner = slash < 0 ? go : go.transform.FindPath(name.Substring(0, slash), true).gameObject;
+			name = name.Substring(slash + 1);
+			foreach (Component c in owner.m_Components)
 			{
 				foreach (System.Reflection.FieldInfo f in Object.SerializedFields(c.GetType()))
 				{

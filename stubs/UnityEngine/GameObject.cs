@@ -269,7 +269,8 @@ namespace UnityEngine
 					GameObject child = BlankChild(f.Name);
 					f.SetValue(component, child);
 				}
-				else if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract)
+				// A toggle has no group unless given one: a blank group would hold its one toggle on.
+				else if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && t != typeof(UI.ToggleGroup))
 				{
 					GameObject child = BlankChild(f.Name);
 					f.SetValue(component, child.GetComponent(t));

@@ -127,6 +127,9 @@ public class EntryTests : TestGame
 		AcceptRules(false);
 		LegendRoot.GetInstance().GotoEnterGame();
 		WaitFor("UIRuleInLogin/m_Tick [toggle off]");
+		Click("UIRoot/UIRuleInLogin/m_BtnRule");
+		Click("UIRoot/UIRuleInLogin/m_PanelDetial/m_BtnClosePanelDetail");
+		Assert.False(Shows("用户协议"), Host.ListUI());
 		Click("UIRoot/UIRuleInLogin/m_BtnStart");
 		Assert.True(Shows("UIRuleInLogin/m_BtnStart"));
 		Click("UIRoot/UIRuleInLogin/m_Tick");

@@ -139,6 +139,7 @@ public class ShopTests : TestGame
 
 		Host.Click("UIIap/m_TglFunction");
 		Host.Step();
+		Assert.True(Shows("UIIap/m_TglGold [toggle off]"), Host.ListUI());
 		Assert.True(Shows("UIIap/m_Layout/Item3/Name \"竞技场次数\""), Host.ListUI());
 		BuyConfirmed("UIIap/m_Layout/Item0");
 		Assert.True(Host.RunUntil(() => GameData.GetInstance().playerEnergy == 115, 5f));

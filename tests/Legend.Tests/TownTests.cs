@@ -54,6 +54,7 @@ public class TownTests : TestGame
 		Assert.False(Shows("m_BannerLayout/Item2"));
 		Assert.True(Shows("m_PointLayout/Item0 [toggle on]"), Host.ListUI());
 		Host.Click("UIRoot/UIBanner/m_ComBanner/m_PointLayout/Item1");
+		Assert.True(Shows("m_PointLayout/Item0 [toggle off]"), Host.ListUI());
 		Assert.Equal(1, GameObject.Find("UIRoot/UIBanner/m_ComBanner/m_ScrollRectHorizontalSnap").GetComponent<Libra.Unity.UI.ScrollRectHorizontalSnap>().Index);
 
 		Host.Click("UIRoot/UIBanner/m_ComBanner/m_BannerLayout/Item1");
@@ -152,6 +153,7 @@ public class TownTests : TestGame
 		Assert.Equal(60, Application.targetFrameRate);
 		Assert.Equal("0", System.IO.File.ReadAllText(Application.persistentDataPath + "/savepower.txt"));
 		Host.Click("UIRoot/UIPlayerInfo/m_TglSoundSetting");
+		Assert.True(Shows("UIPlayerInfo/m_TglOpenSavePower [toggle off]"), Host.ListUI());
 		Host.Slide("UIRoot/UIPlayerInfo/m_PanelAudio/m_SliderMusic", 0.25f);
 		Assert.Equal(0.25f, AudioManager.GetInstance().musicVolume);
 
