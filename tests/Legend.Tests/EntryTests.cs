@@ -63,6 +63,7 @@ public class EntryTests : TestGame
 		Environment.SetEnvironmentVariable("LEGEND_TOKEN", null);
 		Click("UIDialog/PositiveBtn");
 		ToServerList();
+		Assert.False(Shows("UIDialog"), Host.ListUI());
 		Assert.Equal(logins + 1, QuickSDK.getInstance().calls.FindAll(c => c == "login").Count);
 		Assert.Equal("100001", ConstantData.UID);
 	}
@@ -126,6 +127,9 @@ public class EntryTests : TestGame
 		AcceptRules(false);
 		LegendRoot.GetInstance().GotoEnterGame();
 		WaitFor("UIRuleInLogin/m_Tick [toggle off]");
+		Click("UIRoot/UIRuleInLogin/m_BtnRule");
+		Click("UIRoot/UIRuleInLogin/m_PanelDetial/m_BtnClosePanelDetail");
+		Assert.False(Shows("用户协议"), Host.ListUI());
 		Click("UIRoot/UIRuleInLogin/m_BtnStart");
 		Assert.True(Shows("UIRuleInLogin/m_BtnStart"));
 		Click("UIRoot/UIRuleInLogin/m_Tick");
