@@ -26,8 +26,8 @@ public class BattleTests
 		return p;
 	}
 
-	// Knight 0, Mage 1, Priest 2, Archer 4 against wave 1: goblin 6, orc 7, goblin 8, shaman 10.
-	internal static BattleManager NewBattle(long seed)
+	// Knight 0, Mage 1, Priest 2, Archer 4 against wave 1: goblin 6, orc 7, goblin 8, shaman 10; with noDodge, nobody dodges.
+	internal static BattleManager NewBattle(long seed, bool noDodge = false)
 	{
 		BattleManager bm = new BattleManager(seed);
 		bm.AddCharacter(0, 1, Hero(10));
@@ -35,6 +35,10 @@ public class BattleTests
 		bm.AddCharacter(2, 3, Hero(10));
 		bm.AddCharacter(4, 4, Hero(10));
 		bm.AddEnemyWave(1);
+		foreach (Character c in bm.GetCharacterList().Where(c => noDodge && !c.IsDead))
+		{
+			c.cAttribute.value[CharAttrType.DodgeLevel] = -100;
+		}
 		return bm;
 	}
 
@@ -138,40 +142,9 @@ public class BattleTests
 		Assert.Equal(new[] { 10 }, sm.CreateSkill((SkillID)101, 1).GetAllTargetsThatCouldBeSelected(0));
 	}
 
-	private static Buff SkillBuff(BattleManager bm, int skillId)
+	internal static Buff SkillBuff(BattleManager bm, int skillId)
 	{
 		return bm.GetSkillManager().CreateSkill((SkillID)skillId, 1).buffList[0];
-	}
-
-	[Fact]
-	public void StatBuffsApplyRefreshAndWearOff()
-	{
-		BattleManager bm = NewBattle(5);
-		Character knight = bm.GetCharacter(0);
-		Character goblin = bm.GetCharacter(6);
-		int str = knight.cAttribute.value[CharAttrType.Strength];
-		ActionResult ar = new ActionResult();
-		Buff up = SkillBuff(bm, 105);
-		Assert.IsType<B01AttUpPercent>(BuffFactory.GetInstance().CreateBuff(up.buffType));
-		BuffFactory.GetInstance().AddBuffTo(knight, knight, up, null, ar, null, BuffTimeType.AfterAction);
-		Assert.Equal(str + str * 20 / 100, knight.cAttribute.value[CharAttrType.Strength]);
-		Assert.Single(ar.buffChangeList);
-		up.duration = 1;
-		BuffFactory.GetInstance().AddBuffTo(knight, knight, up, null, ar, null, BuffTimeType.AfterAction);
-		Assert.Single(knight.buffDicList[BuffType.AttUpPercent]);
-		Assert.Equal(2, knight.GetBuff(BuffType.AttUpPercent).duration);
-		Assert.Equal(str + str * 20 / 100, knight.cAttribute.value[CharAttrType.Strength]);
-
-		Buff down = SkillBuff(bm, 107);
-		BuffFactory.GetInstance().AddBuffTo(knight, goblin, down, null, ar, null, BuffTimeType.AfterAction);
-		int def = goblin.cAttribute.baseValue[CharAttrType.Defence];
-		Assert.Equal(def - def * 30 / 100, goblin.cAttribute.value[CharAttrType.Defence]);
-		Turn turn = new Turn(1);
-		bm.GPlayer.EndTurn(turn);
-		bm.GPlayer.EndTurn(turn);
-		Assert.Equal(def, goblin.cAttribute.value[CharAttrType.Defence]);
-		Assert.Equal(str, knight.cAttribute.value[CharAttrType.Strength]);
-		Assert.Equal(2, turn.buffChangeList.Count(c => c.changeType == BuffChangeType.Remove));
 	}
 
 	[Fact]
@@ -200,26 +173,6 @@ public class BattleTests
 		goblin.DamageHP(knight, 300, ar, cr, null, AttributeType.Physical);
 		Assert.Equal(hp - 50, knight.cAttribute.HP);
 		Assert.True(cr.breakHolyShield);
-	}
-
-	[Fact]
-	public void DamageOverTimeHurtsAtTurnStartAndPassivesHeal()
-	{
-		BattleManager bm = NewBattle(5);
-		Character mage = bm.GetCharacter(1);
-		Character goblin = bm.GetCharacter(6);
-		BuffFactory.GetInstance().AddBuffTo(mage, goblin, SkillBuff(bm, 102), null, new ActionResult(), null, BuffTimeType.AfterAction);
-		Buff burn = goblin.GetBuff(BuffType.Burn);
-		Assert.Equal(BuffTriggerType.EveryTurn, burn.triggerType);
-		Turn turn = new Turn(2);
-		int hp = goblin.cAttribute.HP;
-		burn.DoBeforeTurn(null, null, turn);
-		Assert.Equal(hp - (goblin.cAttribute.value[CharAttrType.MaxHP] * 5 / 100 + 20), goblin.cAttribute.HP);
-		Assert.True(turn.buffResultListAtStart[0].buff.presentHitWhenTurnStart);
-
-		mage.cAttribute.HP = 100;
-		mage.GetBuff(BuffType.RecoverHpEveryTurnByLv).DoBeforeTurn(null, null, turn);
-		Assert.Equal(100 + 30 + 2 * 10, mage.cAttribute.HP);
 	}
 
 	[Fact]

@@ -31,10 +31,26 @@ public class BuffRuleTests
 	{
 		BattleManager bm = BattleTests.NewBattle(5);
 		Character knight = bm.GetCharacter(0);
+		Character mage = bm.GetCharacter(1);
 		Character goblin = bm.GetCharacter(6);
 		CharacterAttribute ca = knight.cAttribute;
 		int str = ca.value[CharAttrType.Strength];
 		int speed = goblin.cAttribute.value[CharAttrType.Speed];
+		int mageStr = mage.cAttribute.value[CharAttrType.Strength];
+		ActionResult ar = new ActionResult();
+		Buff up = BattleTests.SkillBuff(bm, 105);
+		Assert.IsType<B01AttUpPercent>(BuffFactory.GetInstance().CreateBuff(up.buffType));
+		BuffFactory.GetInstance().AddBuffTo(mage, mage, up, null, ar, null, BuffTimeType.AfterAction);
+		Assert.Equal(mageStr + mageStr * 20 / 100, mage.cAttribute.value[CharAttrType.Strength]);
+		Assert.Single(ar.buffChangeList);
+		up.duration = 1;
+		BuffFactory.GetInstance().AddBuffTo(mage, mage, up, null, ar, null, BuffTimeType.AfterAction);
+		Assert.Single(mage.buffDicList[BuffType.AttUpPercent]);
+		Assert.Equal(2, mage.GetBuff(BuffType.AttUpPercent).duration);
+		Assert.Equal(mageStr + mageStr * 20 / 100, mage.cAttribute.value[CharAttrType.Strength]);
+		BuffFactory.GetInstance().AddBuffTo(knight, goblin, BattleTests.SkillBuff(bm, 107), null, ar, null, BuffTimeType.AfterAction);
+		int def = goblin.cAttribute.baseValue[CharAttrType.Defence];
+		Assert.Equal(def - def * 30 / 100, goblin.cAttribute.value[CharAttrType.Defence]);
 		Give(goblin, knight, BuffType.AttUpAbs, 30, 0);
 		Give(goblin, knight, BuffType.AttUpAbs, 10, 0, 1, 2);
 		Assert.Equal(str + 30, ca.value[CharAttrType.Strength]);
@@ -56,6 +72,11 @@ public class BuffRuleTests
 		Assert.Equal(speed, goblin.cAttribute.value[CharAttrType.Speed]);
 		Assert.False(ca.NoDodge);
 		Assert.Equal(500, knight.Heal(knight, 500, null, null, null));
+		Turn turn = new Turn(2);
+		bm.GPlayer.EndTurn(turn);
+		Assert.Equal(def, goblin.cAttribute.value[CharAttrType.Defence]);
+		Assert.Equal(mageStr, mage.cAttribute.value[CharAttrType.Strength]);
+		Assert.Equal(3, turn.buffChangeList.Count(c => c.changeType == BuffChangeType.Remove));
 	}
 
 	[Fact]
@@ -102,9 +123,20 @@ public class BuffRuleTests
 		Assert.Equal(maxHp - (maxHp * 5 / 100 + 10), goblin.cAttribute.HP);
 		Assert.Equal(25, orc.cAttribute.MP);
 		Assert.Equal(2, turn.buffResultListAtStart.Count);
+		Character other = bm.GetCharacter(8);
+		BuffFactory.GetInstance().AddBuffTo(mage, other, BattleTests.SkillBuff(bm, 102), null, new ActionResult(), null, BuffTimeType.AfterAction);
+		Buff burn = other.GetBuff(BuffType.Burn);
+		Assert.Equal(BuffTriggerType.EveryTurn, burn.triggerType);
+		int hp = other.cAttribute.HP;
+		burn.DoBeforeTurn(null, null, turn);
+		Assert.Equal(hp - (other.cAttribute.value[CharAttrType.MaxHP] * 5 / 100 + 20), other.cAttribute.HP);
+		Assert.True(turn.buffResultListAtStart[2].buff.presentHitWhenTurnStart);
+		mage.cAttribute.HP = 100;
+		mage.GetBuff(BuffType.RecoverHpEveryTurnByLv).DoBeforeTurn(null, null, turn);
+		Assert.Equal(100 + 30 + 2 * 10, mage.cAttribute.HP);
 
 		Buff nightmare = Give(mage, orc, BuffType.SleepNightmare, 20, 0);
-		int hp = orc.cAttribute.HP;
+		hp = orc.cAttribute.HP;
 		nightmare.DoBeforeTurn(null, null, turn);
 		Assert.Equal(hp - 20, orc.cAttribute.HP);
 		Assert.Equal(BuffType.SleepNightmare, orc.ReCalcuateIsOrderable());

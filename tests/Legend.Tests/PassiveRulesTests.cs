@@ -1,5 +1,3 @@
-using System.Linq;
-using com.tellaren.legend.net.protocol;
 using legend.battle.logic;
 using Xunit;
 
@@ -17,27 +15,11 @@ public class PassiveRulesTests
 		BattleOriginalInfo.GetInstance().BattleType = 0;
 	}
 
-	// Knight 0, Mage 1, Priest 2, Archer 4 against goblin 6, orc 7, goblin 8, shaman 10.
-	private static BattleManager NewBattle(long seed)
-	{
-		BattleManager bm = new BattleManager(seed);
-		for (int i = 0; i < 4; i++)
-		{
-			PCharacter p = new PCharacter();
-			p.lv = 10;
-			p.skill1Lv = p.skill2Lv = p.skill3Lv = p.skill4Lv = 1;
-			bm.AddCharacter(new[] { 0, 1, 2, 4 }[i], i + 1, p);
-		}
-		bm.AddEnemyWave(1);
-		return bm;
-	}
-
-	private static Buff Passive(Character c, BuffType type, int percent, int range = 0)
+	internal static Buff Passive(Character c, BuffType type, int percent = 0, int range = 0)
 	{
 		Buff b = BuffFactory.GetInstance().CreateBuff(type);
 		b.buffPercentValue = percent;
 		b.buffRangeValue = range;
-		b.turns = 1;
 		b.isPermernent = true;
 		b.buffGeneratorType = BuffGeneratorType.PassiveSkillGenerate;
 		b.buffCreator = c;
@@ -49,16 +31,13 @@ public class PassiveRulesTests
 
 	private static CharacterResult Hit(BattleManager bm, int pos, int target)
 	{
-		Order o = new Order();
-		o.characterID = pos;
-		o.targets = new[] { target }.ToList();
-		return bm.GPlayer.DoOrder(new Turn(1), o).oneTimeResultList[0].chResultList[0];
+		return BattleTests.Act(bm, pos, 0, target).oneTimeResultList[0].chResultList[0];
 	}
 
 	[Fact]
 	public void StatPassivesRaiseStatsByWhereTheyStand()
 	{
-		BattleManager bm = NewBattle(5);
+		BattleManager bm = BattleTests.NewBattle(5);
 		Character knight = bm.GetCharacter(0);
 		Character priest = bm.GetCharacter(2);
 		CharacterAttribute ka = knight.cAttribute;
@@ -81,7 +60,7 @@ public class PassiveRulesTests
 	[Fact]
 	public void ShieldPassivesHideTheOneBehindAndTurnHitsAway()
 	{
-		BattleManager bm = NewBattle(5);
+		BattleManager bm = BattleTests.NewBattle(5);
 		Skill arrow = new EnemySingleSelect();
 		arrow.skillTable = SkillReader.GetInstance().GetTable(104, 1);
 		arrow.Init(bm);
@@ -99,7 +78,7 @@ public class PassiveRulesTests
 	[Fact]
 	public void AttackerPoisonedByThePassiveTakesItEveryTurnUntilPurified()
 	{
-		BattleManager bm = NewBattle(5);
+		BattleManager bm = BattleTests.NewBattle(5);
 		Character knight = bm.GetCharacter(0);
 		bm.GetCharacter(6).cAttribute.value[CharAttrType.DodgeLevel] = -100;
 		Passive(bm.GetCharacter(6), BuffType.PosionTheAttacker, 5, 20).turns = 2;
@@ -131,7 +110,7 @@ public class PassiveRulesTests
 	[Fact]
 	public void ReactivePassivesAnswerTheHitAndTheKill()
 	{
-		BattleManager bm = NewBattle(11);
+		BattleManager bm = BattleTests.NewBattle(11);
 		Character knight = bm.GetCharacter(0);
 		Character goblin = bm.GetCharacter(6);
 		goblin.cAttribute.value[CharAttrType.DodgeLevel] = -100;
@@ -147,7 +126,7 @@ public class PassiveRulesTests
 
 		Character other = bm.GetCharacter(8);
 		other.cAttribute.value[CharAttrType.DodgeLevel] = -100;
-		Passive(other, BuffType.Horrible, 0);
+		Passive(other, BuffType.Horrible, 0).turns = 1;
 		Passive(other, BuffType.ReflectAbNormalStatus, 0);
 		Passive(knight, BuffType.ReflectAbNormalStatus, 0);
 		Hit(bm, 0, 8);
@@ -169,13 +148,13 @@ public class PassiveRulesTests
 	[Fact]
 	public void DamagePassivesChangeWhatAHitDeals()
 	{
-		int plain = Hit(NewBattle(3), 0, 6).damage;
+		int plain = Hit(BattleTests.NewBattle(3), 0, 6).damage;
 		Assert.True(plain > 0);
-		BattleManager bm = NewBattle(3);
+		BattleManager bm = BattleTests.NewBattle(3);
 		Passive(bm.GetCharacter(0), BuffType.DamageMoreWhenTargetHPIsFull, 50);
 		Assert.True(Hit(bm, 0, 6).damage > plain);
 
-		bm = NewBattle(3);
+		bm = BattleTests.NewBattle(3);
 		bm.GetCharacter(6).cAttribute.value[CharAttrType.DodgePlus] = 100;
 		Assert.True(Hit(bm, 0, 6).miss);
 		Passive(bm.GetCharacter(0), BuffType.WithoutAMiss, 0);
