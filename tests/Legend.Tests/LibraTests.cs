@@ -1,20 +1,28 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Text;
+using GameServer;
 using Libra.Unity;
 using UnityEngine;
 using Xunit;
 
 public class LibraTests : IDisposable
 {
+	private readonly HttpServer m_Http = new HttpServer(0, new GameSocketServer(0));
+	private readonly string m_Url;
+
 	public LibraTests()
 	{
 		TestGame.Reset();
+		m_Http.Start();
+		m_Url = "http://127.0.0.1:" + m_Http.Port + "/";
 	}
 
 	public void Dispose()
 	{
+		m_Http.Stop();
 		TestGame.Reset();
 	}
 
@@ -23,27 +31,29 @@ public class LibraTests : IDisposable
 	{
 		string name = "cfg" + Guid.NewGuid().ToString("N") + ".txt";
 		string md5 = name + ".md5";
-		using (LoopbackHttp http = new LoopbackHttp())
+		Dictionary<string, string> files = new Dictionary<string, string> { { name, "v1" }, { md5, "a" } };
+		// LIBWWW joins its cache-breaker to the url with '&', so the file is named in the query.
+		m_Http.Register("/get", (url, body) =>
 		{
-			http.files[name] = Encoding.UTF8.GetBytes("v1");
-			http.files[md5] = Encoding.UTF8.GetBytes("a");
-			Assert.Equal("v1", Load(http.url, name, md5));
-			Assert.True(LIBFile.IsPersistentFileExit(name));
+			string text;
+			return files.TryGetValue(url.Query.Substring(3).Split('&')[0], out text) ? Encoding.UTF8.GetBytes(text) : null;
+		});
+		Assert.Equal("v1", Load(name, md5));
+		Assert.True(LIBFile.IsPersistentFileExit(name));
 
-			http.files[name] = Encoding.UTF8.GetBytes("v2");
-			Assert.Equal("v1", Load(http.url, name, md5));
+		files[name] = "v2";
+		Assert.Equal("v1", Load(name, md5));
 
-			http.files[md5] = Encoding.UTF8.GetBytes("b");
-			Assert.Equal("v2", Load(http.url, name, md5));
-			Assert.Equal("b", Encoding.UTF8.GetString(LIBFile.LoadPersistentFile(md5)));
-		}
+		files[md5] = "b";
+		Assert.Equal("v2", Load(name, md5));
+		Assert.Equal("b", Encoding.UTF8.GetString(LIBFile.LoadPersistentFile(md5)));
 		LIBFile.DeletePersistentFile(name);
 		LIBFile.DeletePersistentFile(md5);
 	}
 
-	private static string Load(string url, string name, string md5)
+	private string Load(string name, string md5)
 	{
-		LIBUrl u = LIBUrl.Create(url, name, md5);
+		LIBUrl u = LIBUrl.Create(m_Url + "get?f=", name, md5);
 		u.StartLoad();
 		Assert.True(Host.RunUntil(() => u.isLoadOk, 20f));
 		return Encoding.UTF8.GetString(u.buffer);
@@ -52,16 +62,13 @@ public class LibraTests : IDisposable
 	[Fact]
 	public void LIBWWWCallsBackWithTheTextOrTheError()
 	{
-		using (LoopbackHttp http = new LoopbackHttp())
-		{
-			http.files["a.txt"] = Encoding.UTF8.GetBytes("hello");
-			string text = null;
-			bool failed = false;
-			LIBWWW.MakeWWW(http.url + "a.txt?x=1", www => text = www.text, () => failed = true);
-			LIBWWW.MakeWWW(http.url + "missing.txt?x=1", www => { }, () => failed = true);
-			Assert.True(Host.RunUntil(() => text != null && failed, 20f));
-			Assert.Equal("hello", text);
-		}
+		m_Http.Register("/a.txt", (url, body) => Encoding.UTF8.GetBytes("hello"));
+		string text = null;
+		bool failed = false;
+		LIBWWW.MakeWWW(m_Url + "a.txt?x=1", www => text = www.text, () => failed = true);
+		LIBWWW.MakeWWW(m_Url + "missing.txt?x=1", www => { }, () => failed = true);
+		Assert.True(Host.RunUntil(() => text != null && failed, 20f));
+		Assert.Equal("hello", text);
 	}
 
 	[Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
+using GameServer;
 using ICSharpCode.SharpZipLib.Zip;
 using Host = UnityEngine.Host;
 using Xunit;
@@ -8,15 +9,20 @@ using Xunit;
 public class UpdateTests : IDisposable
 {
 	private readonly string m_Dir = Path.Combine(Path.GetTempPath(), "legend-update-" + Guid.NewGuid().ToString("N"));
+	private readonly HttpServer m_Http = new HttpServer(0, new GameSocketServer(0));
+	private readonly string m_Url;
 
 	public UpdateTests()
 	{
 		TestGame.Reset();
 		Directory.CreateDirectory(m_Dir);
+		m_Http.Start();
+		m_Url = "http://127.0.0.1:" + m_Http.Port + "/";
 	}
 
 	public void Dispose()
 	{
+		m_Http.Stop();
 		TestGame.Reset();
 		Directory.Delete(m_Dir, true);
 	}
@@ -33,28 +39,30 @@ public class UpdateTests : IDisposable
 	{
 		byte[] payload = Payload(70000);
 		string target = Path.Combine(m_Dir, "1.zip");
-		using (LoopbackHttp http = new LoopbackHttp())
-		{
-			http.files["1.zip"] = payload;
-			DownTool whole = new DownTool(target, http.url + "1.zip");
-			whole.HttpDown();
-			Assert.True(whole.IsDone && whole.isCorrectlyOver);
-			Assert.Equal("ok", whole.RValue);
-			Assert.Equal(payload, File.ReadAllBytes(target));
+		int gets = 0;
+		m_Http.Register("/1.zip", (url, body) => { gets++; return payload; });
+		DownTool whole = new DownTool(target, m_Url + "1.zip");
+		whole.HttpDown();
+		Assert.True(whole.IsDone && whole.isCorrectlyOver);
+		Assert.Equal("ok", whole.RValue);
+		Assert.Equal(payload, File.ReadAllBytes(target));
 
-			File.WriteAllBytes(target, payload.AsSpan(0, 30000).ToArray());
-			DownTool resumed = new DownTool(target, http.url + "1.zip");
-			Assert.Equal(30000, resumed.UpdatedSize);
-			resumed.HttpDown();
-			Assert.Equal("ok", resumed.RValue);
-			Assert.Contains("bytes=30000-", http.ranges);
-			Assert.Equal(payload, File.ReadAllBytes(target));
+		// The part on disk is not the server's first bytes: a resumed download keeps it and fetches the rest.
+		byte[] resumedFile = (byte[])payload.Clone();
+		Array.Clear(resumedFile, 0, 30000);
+		File.WriteAllBytes(target, resumedFile.AsSpan(0, 30000).ToArray());
+		DownTool resumed = new DownTool(target, m_Url + "1.zip");
+		Assert.Equal(30000, resumed.UpdatedSize);
+		resumed.HttpDown();
+		Assert.Equal("ok", resumed.RValue);
+		Assert.Equal(resumedFile, File.ReadAllBytes(target));
 
-			DownTool done = new DownTool(target, http.url + "1.zip");
-			done.HttpDown();
-			Assert.True(done.isCorrectlyOver);
-			Assert.Equal(2, http.ranges.Count);
-		}
+		// A whole file asks its size only.
+		int asked = gets;
+		DownTool done = new DownTool(target, m_Url + "1.zip");
+		done.HttpDown();
+		Assert.True(done.isCorrectlyOver);
+		Assert.Equal(asked + 1, gets);
 		string lost = Path.Combine(m_Dir, "2.zip");
 		DownTool offline = new DownTool(lost, "http://127.0.0.1:9/2.zip");
 		offline.HttpDown();
@@ -114,28 +122,27 @@ public class UpdateTests : IDisposable
 				}
 				zip = ms.ToArray();
 			}
-			using (LoopbackHttp http = new LoopbackHttp())
-			{
-				http.files["1.001.zip"] = zip;
-				http.files["versions_new.txt"] = Encoding.UTF8.GetBytes("1.001=" + zip.Length + "\nfull1.001=" + zip.Length + "\n0.000=0\n");
-				FileUpdateManager manager = FileUpdateManager.GetInstance();
-				manager.Init(http.url, "dl", "res/");
-				Host.Step();
-				manager.StartUpdate();
-				Assert.True(Host.RunUntil(() => manager.GetunCompressIsDone(), 30f));
-				Assert.True(manager.IsNeedUpload());
-				Assert.True(manager.GetDownIsDone());
-				Assert.Equal(1, manager.GetNeedUploadNum());
-				Assert.Equal("new ui", File.ReadAllText(Path.Combine(m_Dir, "res", "ui.txt")));
-				Assert.Contains("1.001,ok", File.ReadAllText(Path.Combine(m_Dir, "dl", "versions.txt")));
+			int zips = 0, lists = 0;
+			m_Http.Register("/1.001.zip", (url, body) => { zips++; return zip; });
+			byte[] versions = Encoding.UTF8.GetBytes("1.001=" + zip.Length + "\nfull1.001=" + zip.Length + "\n0.000=0\n");
+			m_Http.Register("/versions_new.txt", (url, body) => { lists++; return versions; });
+			FileUpdateManager manager = FileUpdateManager.GetInstance();
+			manager.Init(m_Url, "dl", "res/");
+			Host.Step();
+			manager.StartUpdate();
+			Assert.True(Host.RunUntil(() => manager.GetunCompressIsDone(), 30f));
+			Assert.True(manager.IsNeedUpload());
+			Assert.True(manager.GetDownIsDone());
+			Assert.Equal(1, manager.GetNeedUploadNum());
+			Assert.Equal("new ui", File.ReadAllText(Path.Combine(m_Dir, "res", "ui.txt")));
+			Assert.Contains("1.001,ok", File.ReadAllText(Path.Combine(m_Dir, "dl", "versions.txt")));
 
-				int zipRequests = http.requests.FindAll(r => r == "1.001.zip").Count;
-				manager.GoOnUpdate();
-				Assert.True(Host.RunUntil(() => manager.GetDownIsDone(), 30f));
-				Assert.False(manager.IsNeedUpload());
-				Assert.Equal(2, http.requests.FindAll(r => r.StartsWith("versions_new.txt")).Count);
-				Assert.Equal(zipRequests, http.requests.FindAll(r => r == "1.001.zip").Count);
-			}
+			int zipRequests = zips;
+			manager.GoOnUpdate();
+			Assert.True(Host.RunUntil(() => manager.GetDownIsDone(), 30f));
+			Assert.False(manager.IsNeedUpload());
+			Assert.Equal(2, lists);
+			Assert.Equal(zipRequests, zips);
 		}
 		finally
 		{
