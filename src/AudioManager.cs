@@ -53,11 +53,6 @@ public class AudioManager : MonoBehaviour
 		}
 	}
 
-	public AudioClip currentMusic
-	{
-		get { return m_Music.isPlaying ? m_Music.clip : null; }
-	}
-
 	/// <summary>
 	/// From the resource loader (the downloaded bundles).
 	/// </summary>

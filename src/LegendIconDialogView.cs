@@ -13,21 +13,16 @@ public class LegendIconDialogView : LegendDialogView
 	/// </summary>
 	public class NewCharacterGetHandler
 	{
-		private bool m_Running;
-
 		public void Start()
 		{
-			m_Running = true;
 		}
 
 		public void Destroy()
 		{
-			m_Running = false;
 		}
 	}
 
 	private readonly List<IconView> m_IconList;
-	private readonly NewCharacterGetHandler m_Handler;
 	private readonly bool m_IsConfirm;
 
 	public int fontsize = 18;
@@ -36,7 +31,6 @@ public class LegendIconDialogView : LegendDialogView
 		: base(false)
 	{
 		m_IconList = iconList;
-		m_Handler = handler;
 		m_IsConfirm = isConfirm;
 	}
 

@@ -1,13 +1,10 @@
 /// <summary>
-/// The card drawing scene, with gems or friendship points (minimal: loads its level; later issues fill it out).
+/// The card drawing scene, with gems or friendship points: it loads its level.
 /// </summary>
 public class LogicDrawCardSence : ComLevelObj
 {
-	private DrawCardType m_DrawCardType;
-
 	public LogicDrawCardSence(DrawCardType drawCardType)
 	{
-		m_DrawCardType = drawCardType;
 	}
 
 	protected override void OnCreate()

@@ -1,17 +1,12 @@
 using Libra.Unity.UI;
 
 /// <summary>
-/// The levels of a main character's group, reopened on the group after its battle.
+/// The levels of a main character's group; the town reopens it after that group's battle.
 /// </summary>
 public class LogicMainCharacterLevel : LIBUnityUIObj<UIEscOnly>
 {
-	private int m_GroupId;
-	private bool m_IsBackFromBattle;
-
 	public LogicMainCharacterLevel(int groupId, bool isBackFromBattle)
 	{
-		m_GroupId = groupId;
-		m_IsBackFromBattle = isBackFromBattle;
 	}
 
 	protected override void OnCreate()

@@ -10,7 +10,6 @@ using UnityEngine;
 /// </summary>
 public class LogicMapScene : ComLevelObj
 {
-	private bool m_IsFromMainCity;
 	private int m_RegionIndex;
 	private UIMap m_UIMap;
 	private MapSweepScript m_Sweep;
@@ -18,7 +17,6 @@ public class LogicMapScene : ComLevelObj
 
 	public LogicMapScene(bool isFromMainCity, int regionIndex)
 	{
-		m_IsFromMainCity = isFromMainCity;
 		m_RegionIndex = regionIndex;
 	}
 

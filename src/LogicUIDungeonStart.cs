@@ -8,11 +8,8 @@ public class LogicUIDungeonStart : LIBUnityUIObj<UIDungeonStart>
 {
 	public UnityAction setOffHandle;
 
-	private int m_DungeonType;
-
 	public LogicUIDungeonStart(int dungeonType)
 	{
-		m_DungeonType = dungeonType;
 	}
 
 	protected override void OnCreate()

@@ -33,7 +33,6 @@ public class SceneManager3D : MonoBehaviour
 
 	private BattleRunner m_Runner;
 	private GameObject m_HUD;
-	private bool m_KeepBundle;
 	private GameObject m_ActorHUD;
 	private Actor3D[] m_Actors = new Actor3D[12];
 
@@ -184,11 +183,10 @@ public class SceneManager3D : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Keeps the scene's bundle loaded when the scene is left.
+	/// Keeps the scene's bundle loaded when the scene is left: no scene change unloads it.
 	/// </summary>
 	public void DontDestroyBundle()
 	{
-		m_KeepBundle = true;
 	}
 
 	public IEnumerator DoWaitForCondition(LegendRoot.CoroutineCondition condition, UnityAction dodo)

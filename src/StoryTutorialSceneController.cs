@@ -1,5 +1,5 @@
 /// <summary>
-/// A story tutorial scene, by its name (minimal: loads its level; later issues fill it out).
+/// A story tutorial scene, by its name: it loads its level.
 /// </summary>
 public class StoryTutorialSceneController : ComLevelObj
 {
