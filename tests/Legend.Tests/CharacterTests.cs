@@ -101,6 +101,8 @@ public class CharacterTests : TestGame
 		Click("UICharacterList/m_CharacterLayout/Item1");
 		Assert.True(Shows("UICharacterEDU/m_ComName/m_TxtName \"Knight\""), Host.ListUI());
 		Assert.True(Shows("UICharacterEDU/m_TxtLv \"Lv.10/60\""), Host.ListUI());
+		Click("UICharacterEDU/m_BtnPlusUp");
+		Assert.True(Shows("UICharacterPlusUp/m_MaterialLayoutGroup/Item0/Name \"骑士碎片\""), Host.ListUI());
 	}
 
 	[Fact]
