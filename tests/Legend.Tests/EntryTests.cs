@@ -105,6 +105,7 @@ public class EntryTests : TestGame
 		NewPlayerPicksFirstCharacter();
 		Assert.Equal("Hero", GameData.GetInstance().playerName);
 		Assert.Equal(10, GameData.GetInstance().Player.initCharacterId);
+		Assert.Equal("Cleric", legend.battle.logic.CharacterReader.GetInstance().GetTable(10).name);
 		Assert.Equal(1, GameData.GetInstance().Player.character[0].skill1Lv);
 		Assert.Contains(QuickSDK.getInstance().calls, c => c.StartsWith("createRole ") && c.EndsWith(" Hero"));
 	}
