@@ -764,7 +764,8 @@ public class GameData
 	}
 
 	/// <summary>
-	/// The chapter (from 0) of the first main level not cleared.
+	/// The chapter (from 0) of the first main level not cleared, of the four a chapter holds
+	/// (level_5 on are its hard levels).
 	/// </summary>
 	public int GetCurrentChapterIndex()
 	{
@@ -772,7 +773,7 @@ public class GameData
 		foreach (TXTchapter chapter in ChapterReader.GetInstance().GetTableDic().Values)
 		{
 			last = chapter.id - 1;
-			foreach (int id in new[] { chapter.level_1, chapter.level_2, chapter.level_3, chapter.level_4, chapter.level_5, chapter.level_6, chapter.level_7, chapter.level_8, chapter.level_9, chapter.level_10 })
+			foreach (int id in new[] { chapter.level_1, chapter.level_2, chapter.level_3, chapter.level_4 })
 			{
 				if (id != 0 && !isLevelPass(id)[0])
 				{

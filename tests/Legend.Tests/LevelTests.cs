@@ -213,6 +213,18 @@ public class LevelTests : TestGame
 		Assert.True(Host.RunUntil(() => Shows("LevelPos/chapter_1_0 [button]"), 5f), Host.ListUI());
 		ClickAndSettle("chapter_1_0");
 		Assert.True(Shows("m_Levels/Item1/Name \"初入森林\""), Host.ListUI());
+
+		PLevel last = new PLevel();
+		last.groupId = 4;
+		last.bounus = 7;
+		GameData.GetInstance().Player.levels.Add(last);
+		LegendRoot.GetInstance().GotoMap(true);
+		Assert.True(Host.RunUntil(() => Shows("UnlockNewLevelDialog/m_Message \"困难关卡开放：第一章 森林\""), 5f), Host.ListUI());
+		ClickAndSettle("UnlockNewLevelDialog/m_BtnClose");
+		Assert.True(Host.RunUntil(() => Shows("UnlockNewLevelDialog/m_Message \"新章节开放：第二章 山谷\""), 5f), Host.ListUI());
+		ClickAndSettle("UnlockNewLevelDialog/m_BtnClose");
+		Assert.True(Host.RunUntil(() => Shows("m_Levels/Item0/Name \"山谷入口\""), 5f), Host.ListUI());
+		Assert.True(Shows("LevelPos/chapter_2_1 [button]"), Host.ListUI());
 	}
 
 	[Fact]
