@@ -361,7 +361,7 @@ namespace GameServer
 			int max = 0;
 			if (player.levels != null)
 			{
-				player.levels.ForEach(l => max = Math.Max(max, l.groupId));
+				player.levels.ForEach(l => max = l.endTime == 0 ? Math.Max(max, l.groupId) : max);
 			}
 			return max;
 		}

@@ -190,6 +190,16 @@ public class ItemTests : TestGame
 		Assert.Equal(2, GameData.GetInstance().GetItemTotalByTemplateId(1002));
 		Assert.True(Shows("UISmithyNew/needEquipmentText \"0/3\""), Host.ListUI());
 		Assert.False(Shows("selfEquipmentLayout/Item1/Name"), Host.ListUI());
+
+		PLevel cleared = new PLevel();
+		cleared.groupId = 2;
+		GameData.GetInstance().Player.levels.Add(cleared);
+		Host.Click("UISmithyNew/escBtn");
+		LegendRoot.GetInstance().GotoSmithy();
+		Host.Step();
+		Host.Click("UISmithyNew/Quality1");
+		Assert.Empty(Host.errors);
+		Assert.True(Shows("UISmithyNew/targetEquipmentLayout/Item0/Name \"铁盔\""), Host.ListUI());
 	}
 
 	[Fact]

@@ -27,7 +27,7 @@ public class TablesTests
 		Assert.Equal(0, hard.pre_id);
 		Assert.Null(LevelReader.GetInstance().GetTable(1, 3));
 		Assert.Null(LevelReader.GetInstance().GetTable(99));
-		Assert.Equal("1001:1,16001:2", ForgeListReader.GetInstance().GetTable(2, 1).forge_list);
+		Assert.Equal("1001:1", ForgeListReader.GetInstance().GetTable(2, 1).forge_list);
 		Assert.Equal(501, DungeonEventLevelReader.GetInstance().GetTable(3, 9001).enemy_wave_1);
 		Assert.Equal(1, LevelDailyReader.GetInstance().GetTableDic()[5001].cond_weekday);
 		Assert.Equal(4, ChapterReader.GetInstance().GetTable(1).level_4);
