@@ -5,6 +5,7 @@ using System.Linq;
 using com.tellaren.legend.net.protocol;
 using g.formula;
 using legend.battle.logic;
+using static GameServer.GameSocketServer;
 
 namespace GameServer
 {
@@ -29,9 +30,6 @@ namespace GameServer
 		public const short BUY_DAILY_LEVEL_TIMES = 1149;
 		public const short BATTLE_RESULT = 8;
 		public const short UPDATE_PLAYER = 3;
-		public const int ERROR_REFUSED = 3;
-		public const int ERROR_NO_ENERGY = 4;
-		public const int ERROR_NO_TIMES = 5;
 
 		private class Battle
 		{
@@ -434,9 +432,13 @@ namespace GameServer
 			PLevel daily = DailyGroup(player, row.group);
 			int price = GFormula.runIntFormula(ConstantData.Frm_Daily_Price, daily.buycount + 1);
 			PPlayer changes = new PPlayer();
-			if (daily.buycount >= GFormula.runIntFormula(ConstantData.Frm_Daily_Max_Buy_Times) || !ShopHandlers.SpendGems(player, changes, price))
+			if (daily.buycount >= GFormula.runIntFormula(ConstantData.Frm_Daily_Max_Buy_Times))
 			{
-				return new object[] { ERROR_REFUSED };
+				return new object[] { ShopHandlers.ERROR_LIMIT };
+			}
+			if (!ShopHandlers.SpendGems(player, changes, price))
+			{
+				return new object[] { ShopHandlers.ERROR_NO_GEM };
 			}
 			daily.buycount++;
 			changes.levels = new List<PLevel> { daily };
@@ -461,9 +463,13 @@ namespace GameServer
 			}
 			int done;
 			state.sweeps.TryGetValue(levelId, out done);
-			if (row == null || times < 1 || done + times > row.quick_clear_times_per_day || player.levels.Find(l => l.endTime == 0 && l.groupId == levelId) == null)
+			if (row == null || times < 1 || player.levels.Find(l => l.endTime == 0 && l.groupId == levelId) == null)
 			{
 				return new object[] { ERROR_REFUSED };
+			}
+			if (done + times > row.quick_clear_times_per_day)
+			{
+				return new object[] { ERROR_NO_TIMES };
 			}
 			if (player.playerFight.energy < row.cost * times)
 			{
@@ -478,7 +484,7 @@ namespace GameServer
 				int need = int.Parse(consume[1]) * times;
 				if (ticket == null || ticket.num < need)
 				{
-					return new object[] { ERROR_REFUSED };
+					return new object[] { ERROR_NO_ITEM };
 				}
 				ticket.num -= need;
 				changes.items.Add(ticket);

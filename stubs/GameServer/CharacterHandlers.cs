@@ -6,6 +6,7 @@ using com.tellaren.legend.net.protocol;
 using g.formula;
 using g.net;
 using legend.battle.logic;
+using static GameServer.GameSocketServer;
 
 namespace GameServer
 {
@@ -19,7 +20,6 @@ namespace GameServer
 		public const short LEVEL_UP = 1010;
 		public const short PLUS_UP = 1026;
 		public const short SKILL_LEVEL_UP = 1028;
-		public const int ERROR_REFUSED = 3;
 		public const int SKILL_RANDOM_SEED = 8;
 
 		private readonly Random m_SkillRandom = new Random(SKILL_RANDOM_SEED);
@@ -53,7 +53,7 @@ namespace GameServer
 			}
 			if (exp == 0 || player.goldCoin < gold)
 			{
-				return new object[] { ERROR_REFUSED };
+				return new object[] { exp == 0 ? ERROR_REFUSED : ShopHandlers.ERROR_NO_GOLD };
 			}
 			player.goldCoin -= gold;
 			CharacterData.LevelUp(character, exp, CharacterData.MaxLv(character));
@@ -72,11 +72,15 @@ namespace GameServer
 			}
 			CharacterData charData = new CharacterData(character);
 			List<PItem> spent = new List<PItem>();
-			if (charData.isMaxPlus || player.goldCoin < charData.plusMoney
+			if (charData.isMaxPlus)
+			{
+				return new object[] { ERROR_REFUSED };
+			}
+			if (player.goldCoin < charData.plusMoney
 				|| !Gather(player, charData.piecesItemId, charData.GetPlusCardCount(), spent)
 				|| !Gather(player, GFormula.runIntFormula(ConstantData.Frm_Awaken_Stone), charData.GetPlusStoneCost(), spent))
 			{
-				return new object[] { ERROR_REFUSED };
+				return new object[] { player.goldCoin < charData.plusMoney ? ShopHandlers.ERROR_NO_GOLD : ERROR_NO_ITEM };
 			}
 			player.goldCoin -= charData.plusMoney;
 			character.plus = (sbyte)(character.plus + 1);
@@ -109,7 +113,7 @@ namespace GameServer
 			}
 			if (player.goldCoin < price)
 			{
-				return new object[] { ERROR_REFUSED };
+				return new object[] { ShopHandlers.ERROR_NO_GOLD };
 			}
 			player.goldCoin -= price;
 			bool success = m_SkillRandom.Next(100) < chance;

@@ -31,6 +31,10 @@ namespace GameServer
 		public const short ROLLING_MESSAGE = 2;
 		public const int ERROR_NOT_LOGGED_IN = 1;
 		public const int ERROR_UNKNOWN_REQUEST = 2;
+		public const int ERROR_REFUSED = 121;
+		public const int ERROR_NO_ITEM = 122;
+		public const int ERROR_NO_ENERGY = 123;
+		public const int ERROR_NO_TIMES = 124;
 
 		private TcpListener m_Listener;
 		private readonly object m_Lock = new object();

@@ -6,6 +6,7 @@ using g.formula;
 using g.net;
 using legend.battle.logic;
 using static g.txt.TXTFactory;
+using static GameServer.GameSocketServer;
 
 namespace GameServer
 {
@@ -26,7 +27,6 @@ namespace GameServer
 		public const short RAID_EQUIPMENT_RESET_VALUE = 1146;
 		public const short ITEM_TRANSLATE = 1147;
 		public const short FORGE_NEW = 1148;
-		public const int ERROR_REFUSED = 3;
 		public const int USE_EFFECT_GIFT = 1;
 		public const int RANDOM_SEED = 9;
 
@@ -213,9 +213,13 @@ namespace GameServer
 			TXTitem table = gear == null ? null : ItemReader.GetInstance().GetTable(gear.itemId);
 			TXTamulet_upgrade cost = table == null || table.type != (sbyte)ConstantItemType.The5Equip ? null : AmuletUpgradeReader.GetInstance().GetTable(table.rare);
 			List<PItem> changed = new List<PItem>();
-			if (cost == null || player.goldCoin < cost.need_gold || !Gather(player, cost.need_item, cost.need_num, changed))
+			if (cost == null)
 			{
 				return new object[] { ERROR_REFUSED };
+			}
+			if (player.goldCoin < cost.need_gold || !Gather(player, cost.need_item, cost.need_num, changed))
+			{
+				return new object[] { player.goldCoin < cost.need_gold ? ShopHandlers.ERROR_NO_GOLD : ERROR_NO_ITEM };
 			}
 			player.goldCoin -= cost.need_gold;
 			gear.lv++;
@@ -242,10 +246,13 @@ namespace GameServer
 			int slot = (int)values[1];
 			int gold = gear == null ? 0 : GFormula.runIntFormula("refine_need_item_gold", gear.resetSecondaryCount);
 			List<PItem> changed = new List<PItem>();
-			if (abilities == null || slot < 0 || slot >= abilities.Count || player.goldCoin < gold
-				|| !Gather(player, stone.need_item, GFormula.runIntFormula("refine_need_item_num"), changed))
+			if (abilities == null || slot < 0 || slot >= abilities.Count)
 			{
 				return new object[] { ERROR_REFUSED };
+			}
+			if (player.goldCoin < gold || !Gather(player, stone.need_item, GFormula.runIntFormula("refine_need_item_num"), changed))
+			{
+				return new object[] { player.goldCoin < gold ? ShopHandlers.ERROR_NO_GOLD : ERROR_NO_ITEM };
 			}
 			player.goldCoin -= gold;
 			abilities[slot] = NewAbility(table.rare);
@@ -264,10 +271,13 @@ namespace GameServer
 			TXTitem source = ItemReader.GetInstance().GetTable((int)values[0]);
 			TXTitem target = ItemReader.GetInstance().GetTable((int)values[1]);
 			List<PItem> changed = new List<PItem>();
-			if (source == null || target == null || source == target || source.transform_group == 0 || source.transform_group != target.transform_group
-				|| !Gather(player, source.item_id, GFormula.runIntFormula(ConstantData.Frm_TranslateItemRate), changed))
+			if (source == null || target == null || source == target || source.transform_group == 0 || source.transform_group != target.transform_group)
 			{
 				return new object[] { ERROR_REFUSED };
+			}
+			if (!Gather(player, source.item_id, GFormula.runIntFormula(ConstantData.Frm_TranslateItemRate), changed))
+			{
+				return new object[] { ERROR_NO_ITEM };
 			}
 			Give(player, target.item_id, 1, changed);
 			return new object[] { 0, Changes(player, changed) };
@@ -281,9 +291,13 @@ namespace GameServer
 		{
 			TXTforge_list row = ForgeListReader.GetInstance().GetRows().Find(r => ParseIdNums(r.forge_list).ContainsKey((int)values[0]));
 			PItem material = (int)values[1] == 0 ? null : Held(player, values[1]);
-			if (row == null || player.goldCoin < row.need_gold || ((int)values[1] != 0 && (material == null || !IsEquipment(material) || IsWorn(player, material.id))))
+			if (row == null || ((int)values[1] != 0 && (material == null || !IsEquipment(material) || IsWorn(player, material.id))))
 			{
 				return new object[] { ERROR_REFUSED };
+			}
+			if (player.goldCoin < row.need_gold)
+			{
+				return new object[] { ShopHandlers.ERROR_NO_GOLD };
 			}
 			player.goldCoin -= row.need_gold;
 			List<PItem> changed = new List<PItem>();
@@ -313,9 +327,13 @@ namespace GameServer
 				pieces.Add(held);
 			}
 			TXTforge_list row = ForgeListReader.GetInstance().GetRows().Find(r => r.id == (int)values[0]);
-			if (row == null || row.need_equipment_num != pieces.Count || player.goldCoin < row.need_gold || GetMaxClearLevel(player) < row.need_level)
+			if (row == null || row.need_equipment_num != pieces.Count || GetMaxClearLevel(player) < row.need_level)
 			{
 				return new object[] { ERROR_REFUSED };
+			}
+			if (player.goldCoin < row.need_gold)
+			{
+				return new object[] { ShopHandlers.ERROR_NO_GOLD };
 			}
 			player.goldCoin -= row.need_gold;
 			List<PItem> changed = new List<PItem>();

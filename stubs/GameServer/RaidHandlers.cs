@@ -8,6 +8,7 @@ using g.formula;
 using g.net;
 using legend.battle.logic;
 using static g.txt.TXTFactory;
+using static GameServer.GameSocketServer;
 
 namespace GameServer
 {
@@ -20,7 +21,6 @@ namespace GameServer
 		public const short GET_RAID_BOSS_INFO = 1142;
 		public const short START_RAID_BOSS_BATTLE = 1143;
 		public const short RECEIVE_RAID_BOSS_REWARD = 1144;
-		public const int ERROR_REFUSED = 3;
 
 		private static readonly Dictionary<GameSocketServer, RaidHandlers> s_ByServer = new Dictionary<GameSocketServer, RaidHandlers>();
 
@@ -201,7 +201,7 @@ namespace GameServer
 			int cost = times > 0 ? txt.cost : 0;
 			if (fight.energy < cost)
 			{
-				return new object[] { ERROR_REFUSED };
+				return new object[] { ERROR_NO_ENERGY };
 			}
 			fight.energy -= cost;
 			fight.raidBossBattleTimes[boss.record.id] = times + 1;
@@ -252,7 +252,7 @@ namespace GameServer
 			PCharacter[] attackers = BattleHandlers.Attackers(player, values[1] as List<int>);
 			if (fiend.challengeNum <= 0 || attackers == null)
 			{
-				return new object[] { ERROR_REFUSED };
+				return new object[] { attackers == null ? ERROR_REFUSED : ERROR_NO_TIMES };
 			}
 			if (fiend.challengeNum == GFormula.runIntFormula("fiend_challenge_max"))
 			{
@@ -291,7 +291,7 @@ namespace GameServer
 			TXTfiendmarket row = FiendMarketReader.GetInstance().GetTable((int)values[0]);
 			if (row == null || player.items.Where(i => i.itemId == row.cost_item_id).Sum(i => i.num) < row.cost_num)
 			{
-				return new object[] { ERROR_REFUSED };
+				return new object[] { row == null ? ERROR_REFUSED : ERROR_NO_ITEM };
 			}
 			PPlayer changed = new PPlayer();
 			changed.items = new List<PItem>();

@@ -8,7 +8,7 @@ namespace GameServer
 	public class TutorialHandlers : IRequestHandlers
 	{
 		public const short SET_TUTORIAL = 1088;
-		public const int ERROR_NO_SUCH_TUTORIAL = 3;
+		public const int ERROR_NO_SUCH_TUTORIAL = GameSocketServer.ERROR_REFUSED;
 
 		private static readonly Dictionary<PPlayer, List<byte>> s_Finished = new Dictionary<PPlayer, List<byte>>();
 
