@@ -136,7 +136,10 @@ namespace GameServer
 			return new object[] { 0, Changes(player, character, Take(player, spent)), success };
 		}
 
-		public static void GiveHero(PPlayer player, int characterId, int lv)
+		/// <summary>
+		/// A new hero of the player's, its four skills at level 1.
+		/// </summary>
+		public static PCharacter GiveHero(PPlayer player, int characterId, int lv)
 		{
 			PCharacter character = new PCharacter();
 			character.id = player.character.Count == 0 ? 1 : player.character.Max(c => c.id) + 1;
@@ -144,7 +147,10 @@ namespace GameServer
 			character.lv = lv;
 			character.skill1Lv = 1;
 			character.skill2Lv = 1;
+			character.skill3Lv = 1;
+			character.skill4Lv = 1;
 			player.character.Add(character);
+			return character;
 		}
 
 		private static PCharacter FindCharacter(PPlayer player, List<object> values)

@@ -63,16 +63,7 @@ namespace GameServer
 				return new object[] { ERROR_BAD_CHARACTER };
 			}
 			player.initCharacterId = (short)(index * 4 + 2);
-			PCharacter character = new PCharacter();
-			character.id = player.character.Count + 1;
-			character.characterId = player.initCharacterId;
-			character.lv = 1;
-			character.skill1Lv = 1;
-			character.skill2Lv = 1;
-			character.skill3Lv = 1;
-			character.skill4Lv = 1;
-			player.character.Add(character);
-			return new object[] { 0, character };
+			return new object[] { 0, CharacterHandlers.GiveHero(player, player.initCharacterId, 1) };
 		}
 	}
 }
