@@ -100,10 +100,10 @@ namespace GameServer
 			{
 				return new object[] { ERROR_REFUSED };
 			}
-			List<NormalItemData> materials = new List<NormalItemData>();
+			Dictionary<NormalItemData, int> materials = new Dictionary<NormalItemData, int>();
 			foreach (PItem item in spent)
 			{
-				materials.Add((NormalItemData)BaseTxtItemData.Create(item.itemId, item.num, false, item.id));
+				materials.Add((NormalItemData)BaseTxtItemData.Create(item.itemId, item.num, false, item.id), item.num);
 			}
 			int chance = ActiveSkillData.CalUpgradeChance(skill, materials);
 			int price = 0;

@@ -146,7 +146,7 @@ public class CharacterTests : TestGame
 	}
 
 	[Fact]
-	public void SkillLevelUpShowsChanceAndPriceThenSuccessOrFailure()
+	public void SkillLevelUpShowsChanceAndPriceAndTheServerUpgradesAtTheChanceShown()
 	{
 		OpenPage("Paladin");
 		Click("UICharacterEDU/SkillLvUp2");
@@ -156,12 +156,17 @@ public class CharacterTests : TestGame
 		}
 		Assert.True(Shows("m_UpgradeChanceLabel \"60%\""), Host.ListUI());
 		Assert.True(Shows("m_PriceLabel \"300\""), Host.ListUI());
+		for (int i = 0; i < 2; i++)
+		{
+			Click("UICharacterEDU/m_ComSkillLevelUp/m_ComMaterialLayout/Item0");
+		}
+		Assert.True(Shows("m_UpgradeChanceLabel \"100%\""), Host.ListUI());
 		Click("UICharacterEDU/m_ComSkillLevelUp/m_BtnUpgrade");
 		Assert.True(Host.RunUntil(() => Shows("UICharacterSkillLevelUpFinish") || Shows("UICharacterSkillLevelUpFailure"), 5f), string.Join("\n", Host.errors.ConvertAll(e => e.ToString())));
-		bool success = Shows("UICharacterSkillLevelUpFinish");
-		Assert.Equal(success ? 2 : 1, GameData.GetInstance().Player.character[2].skill2Lv);
-		Assert.Equal(3, GameData.GetInstance().GetItemTotalByTemplateId(17001));
-		Assert.Equal(19700, GameData.GetInstance().money);
+		Assert.True(Shows("UICharacterSkillLevelUpFinish"), Host.ListUI());
+		Assert.Equal(2, GameData.GetInstance().Player.character[2].skill2Lv);
+		Assert.Equal(1, GameData.GetInstance().GetItemTotalByTemplateId(17001));
+		Assert.Equal(19500, GameData.GetInstance().money);
 	}
 
 	[Fact]
