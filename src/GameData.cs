@@ -133,6 +133,8 @@ public class GameData
 		m_NewCharacterIds.Clear();
 		NewEquipmentIdList.Clear();
 		gempay = 0;
+		characterGrids = 0;
+		itemGrids = 0;
 		dianka = -1;
 		isHasSpecialShopRefresh = true;
 		m_ItemMarket = null;
@@ -520,6 +522,12 @@ public class GameData
 	/// Gems bought with money; the player's gameCoin are the free ones, spent first.
 	/// </summary>
 	public int gempay;
+
+	/// <summary>
+	/// The character and item slots bought with gems, beyond the bags' room of the formulas hero_max and item_max.
+	/// </summary>
+	public int characterGrids;
+	public int itemGrids;
 
 	/// <summary>
 	/// The point-card balance; -1 while unknown.
