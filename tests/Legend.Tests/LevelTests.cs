@@ -186,6 +186,19 @@ public class LevelTests : TestGame
 		ClickAndSettle("UIRefreshArenaRivalDialog/m_BtnPositive");
 		Assert.True(Host.RunUntil(() => GameData.GetInstance().gem == 60, 5f));
 		Assert.Equal(1, GameData.GetInstance().GetLevelByGroupID(today).buycount);
+
+		ClickAndSettle("DailyLevelItem(Clone)");
+		Assert.True(Host.RunUntil(() => Shows("UISixMan/skipBtn"), 5f), Host.ListUI());
+		ClickAndSettle("UISixMan/skipBtn");
+		ClickAndSettle("UIFormationNew/m_Characters/Item0");
+		m_Game.ForEachPlayer(p => p.playerFight.energy = 5);
+		ClickBattle();
+		Assert.True(Host.RunUntil(() => Shows("UIDialog/Message \"体力不足\""), 5f), Host.ListUI());
+		ClickAndSettle("UIDialog/PositiveBtn");
+		m_Game.ForEachPlayer(p => p.playerFight.energy = 40);
+		ClickBattle();
+		Assert.True(Host.RunUntil(() => Shows("HUDBattle/Pos6"), 5f), Host.ListUI());
+		Assert.Equal(30, EnergyManager.GetEnergy());
 	}
 
 	[Fact]
