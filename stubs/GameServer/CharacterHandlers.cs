@@ -6,6 +6,7 @@ using com.tellaren.legend.net.protocol;
 using g.formula;
 using g.net;
 using legend.battle.logic;
+using static GameServer.GameSocketServer;
 
 namespace GameServer
 {
@@ -19,7 +20,6 @@ namespace GameServer
 		public const short LEVEL_UP = 1010;
 		public const short PLUS_UP = 1026;
 		public const short SKILL_LEVEL_UP = 1028;
-		public const int ERROR_REFUSED = 3;
 		public const int SKILL_RANDOM_SEED = 8;
 
 		private readonly Random m_SkillRandom = new Random(SKILL_RANDOM_SEED);
@@ -53,7 +53,7 @@ namespace GameServer
 			}
 			if (exp == 0 || player.goldCoin < gold)
 			{
-				return new object[] { ERROR_REFUSED };
+				return new object[] { exp == 0 ? ERROR_REFUSED : ShopHandlers.ERROR_NO_GOLD };
 			}
 			player.goldCoin -= gold;
 			CharacterData.LevelUp(character, exp, CharacterData.MaxLv(character));
@@ -72,11 +72,15 @@ namespace GameServer
 			}
 			CharacterData charData = new CharacterData(character);
 			List<PItem> spent = new List<PItem>();
-			if (charData.isMaxPlus || player.goldCoin < charData.plusMoney
+			if (charData.isMaxPlus)
+			{
+				return new object[] { ERROR_REFUSED };
+			}
+			if (player.goldCoin < charData.plusMoney
 				|| !Gather(player, charData.piecesItemId, charData.GetPlusCardCount(), spent)
 				|| !Gather(player, GFormula.runIntFormula(ConstantData.Frm_Awaken_Stone), charData.GetPlusStoneCost(), spent))
 			{
-				return new object[] { ERROR_REFUSED };
+				return new object[] { player.goldCoin < charData.plusMoney ? ShopHandlers.ERROR_NO_GOLD : ERROR_NO_ITEM };
 			}
 			player.goldCoin -= charData.plusMoney;
 			character.plus = (sbyte)(character.plus + 1);
@@ -96,10 +100,10 @@ namespace GameServer
 			{
 				return new object[] { ERROR_REFUSED };
 			}
-			List<NormalItemData> materials = new List<NormalItemData>();
+			Dictionary<NormalItemData, int> materials = new Dictionary<NormalItemData, int>();
 			foreach (PItem item in spent)
 			{
-				materials.Add((NormalItemData)BaseTxtItemData.Create(item.itemId, item.num, false, item.id));
+				materials.Add((NormalItemData)BaseTxtItemData.Create(item.itemId, item.num, false, item.id), item.num);
 			}
 			int chance = ActiveSkillData.CalUpgradeChance(skill, materials);
 			int price = 0;
@@ -109,7 +113,7 @@ namespace GameServer
 			}
 			if (player.goldCoin < price)
 			{
-				return new object[] { ERROR_REFUSED };
+				return new object[] { ShopHandlers.ERROR_NO_GOLD };
 			}
 			player.goldCoin -= price;
 			bool success = m_SkillRandom.Next(100) < chance;
@@ -132,7 +136,10 @@ namespace GameServer
 			return new object[] { 0, Changes(player, character, Take(player, spent)), success };
 		}
 
-		public static void GiveHero(PPlayer player, int characterId, int lv)
+		/// <summary>
+		/// A new hero of the player's, its four skills at level 1.
+		/// </summary>
+		public static PCharacter GiveHero(PPlayer player, int characterId, int lv)
 		{
 			PCharacter character = new PCharacter();
 			character.id = player.character.Count == 0 ? 1 : player.character.Max(c => c.id) + 1;
@@ -140,7 +147,10 @@ namespace GameServer
 			character.lv = lv;
 			character.skill1Lv = 1;
 			character.skill2Lv = 1;
+			character.skill3Lv = 1;
+			character.skill4Lv = 1;
 			player.character.Add(character);
+			return character;
 		}
 
 		private static PCharacter FindCharacter(PPlayer player, List<object> values)
