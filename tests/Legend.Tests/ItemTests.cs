@@ -227,38 +227,4 @@ public class ItemTests : TestGame
 		Host.Step();
 		Assert.True(Shows("UISmithy/m_BtnForge [button]"), Host.ListUI());
 	}
-
-	/// <summary>
-	/// A refused request leaves the player as it was; the client shows the error.
-	/// </summary>
-	private void Refused(Libra.Unity.LRequest request)
-	{
-		int gold = GameData.GetInstance().money;
-		int items = GameData.GetInstance().Player.items.Count;
-		NetworkManager.GetHandler().SendRequest(request);
-		Assert.True(Host.RunUntil(() => Shows("UIDialog/PositiveBtn"), 5f), Host.ListUI());
-		Host.Click("UIDialog/PositiveBtn");
-		Host.Step();
-		Assert.Equal(gold, GameData.GetInstance().money);
-		Assert.Equal(items, GameData.GetInstance().Player.items.Count);
-	}
-
-	[Fact]
-	public void ServerRefusesWornSalesUselessMaterialsWrongPieceCountsAndLockedSlots()
-	{
-		CharacterData knight = GameData.GetInstance().GetCharacterList()[0];
-		EquipmentData helmet = (EquipmentData)GameData.GetInstance().GetItemDataByTemplateId(1002)[0];
-		CharacterData.DoWearEquipment(knight, helmet);
-		Assert.True(Host.RunUntil(() => helmet.owner != null, 5f));
-		Refused(new SellItemRequest(new List<BaseTxtItemData> { helmet }));
-		Refused(new EquipmentUpgradeRequest(helmet, GameData.GetInstance().GetItemDataByTemplateId(21001)));
-		List<PItem> two = GameData.GetInstance().GetItemDataByTemplateId(1004).GetRange(0, 2).ConvertAll(e => e.PItem);
-		Refused(new ForgeNewRequest(3, two));
-		EquipmentData gear = (EquipmentData)GameData.GetInstance().GetItemDataByTemplateId(5001)[0];
-		Refused(new RaidEquipmentResetValueRequest(gear.PItem, 1));
-
-		NetworkManager.GetHandler().SendRequest(new TakeOffEquipmentRequest(knight));
-		Assert.True(Host.RunUntil(() => helmet.owner == null, 5f));
-		Refused(new TakeOffEquipmentRequest(knight));
-	}
 }

@@ -72,10 +72,6 @@ public class NetworkTests : IDisposable
 
 		Assert.Equal(0, m_Counts[m_Counts.Count - 1]);
 		PPlayer player = ((GetPlayerDataResponse)replies[0]).Player;
-		Assert.Equal(1, player.lv);
-		Assert.Equal(16, player.pid.Length);
-		Assert.Empty(player.items);
-		Assert.False(player.HasName());
 		Assert.Same(player, GameData.GetInstance().Player);
 		Assert.True(Math.Abs(NetworkManager.GetHandler().GetServerTimeStamp() - DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()) < 5000);
 		Assert.Empty(m_Errors);

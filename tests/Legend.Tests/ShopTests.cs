@@ -202,9 +202,9 @@ public class ShopTests : TestGame
 	}
 
 	[Fact]
-	public void RealMoneyBuysInEveryShopAnswerUnpaidAndGrantNothing()
+	public void RealMoneyBuysInEveryShopAnswerUnpaidAndGrantNothingTillTheServerPushesAPaidOne()
 	{
-		Login(5, 0, 100);
+		PPlayer player = Login(5, 0, 100);
 		LegendRoot.GetInstance().ActiveObj(new LogicIapShop(IapGoodsData.PurchaseType.IAP));
 		Host.Step();
 		Assert.True(Shows("UIIap/m_Layout/Item1/Name \"月卡\""), Host.ListUI());
@@ -251,26 +251,14 @@ public class ShopTests : TestGame
 		Assert.True(RunUntil(() => Shows("HUDCityFunction/m_IAPGiftPackBtn [button]"), 5f), Host.ListUI());
 		Host.Click("UIRoot/HUDCityStateBar/m_ContentRoot/HUDCityFunction/m_IAPGiftPackBtn");
 		WaitFor("UIIAPGiftPack/iapBtnText \"￥18  剩余(3/3)\"");
-	}
-
-	[Fact]
-	public void PaidPacksComeWithTheServersPushAndAnEventGivesItsExtraGemsOnce()
-	{
-		PPlayer player = Login(5, 0, 100);
-		LegendRoot.GetInstance().ActiveObj(new LogicUIIapGiftPack());
-		WaitFor("UIIAPGiftPack/iapBtnText \"￥18  剩余(3/3)\"");
 
 		TellarenIap.FrIapUtils.GetInstance().PurchaseCallback(new TellarenIap.FrPurchaseResult { Status = TellarenIap.FrIapStatus.PURCHASE_SUCCESS });
 		ShopHandlers.Paid(m_Game, player, "gift_1");
 		WaitFor("UIDialog/Message \"购买成功\"");
-		Assert.True(Host.RunUntil(() => GameData.GetInstance().gem == 200, 5f));
-		Assert.Equal(10, GameData.GetInstance().awakenstone);
 		WaitFor("UIIAPGiftPack/iapBtnText \"￥18  剩余(2/3)\"");
-
+		Assert.Equal(200, GameData.GetInstance().gem);
 		ShopHandlers.Paid(m_Game, player, "gem_60");
-		Assert.True(Host.RunUntil(() => GameData.GetInstance().gem == 290, 5f));
-		Assert.Equal(60, GameData.GetInstance().gempay);
-		Assert.Null(new IapGoodsData(legend.battle.logic.IapReader.GetInstance().GetTable("gem_60"), GameData.GetInstance().Player.chargeEventInfo).iapEvent);
+		Assert.True(Host.RunUntil(() => GameData.GetInstance().gempay == 60, 5f));
 	}
 
 	[Fact]

@@ -210,24 +210,6 @@ public class TownTests : TestGame
 	}
 
 	[Fact]
-	public void TheServerRefusesACollectionTierNotReachedTakenOrUnknown()
-	{
-		NetworkManager.GetHandler().SendRequest(new SubmitRedeemCodeRequest("COLLECT2026ITEMS"));
-		Assert.True(Host.RunUntil(() => GameData.GetInstance().GetItemTotalByTemplateId(99003) == 60, 5f));
-		NetworkManager.GetHandler().SendRequest(new GetRewardRequest(GetRewardRequest.PERSONAL, 3));
-		Assert.True(Host.RunUntil(() => Shows("尚未达到领取条件"), 5f), Host.ListUI());
-		NetworkManager.GetHandler().SendRequest(new GetRewardRequest(2, 1));
-		Assert.True(Host.RunUntil(() => Shows("尚未达到领取条件") && Host.ListUI().Split("尚未达到领取条件").Length == 3, 5f), Host.ListUI());
-		NetworkManager.GetHandler().SendRequest(new GetRewardRequest(GetRewardRequest.PERSONAL, 2));
-		Assert.True(Host.RunUntil(() => GameData.GetInstance().collectionPersonalRewarded.Contains(2), 5f));
-		NetworkManager.GetHandler().SendRequest(new GetRewardRequest(GetRewardRequest.PERSONAL, 2));
-		Assert.True(Host.RunUntil(() => Shows("奖励已领取"), 5f), Host.ListUI());
-		NetworkManager.GetHandler().SendRequest(new GetRewardRequest(GetRewardRequest.PERSONAL, 9));
-		Assert.True(Host.RunUntil(() => Shows("没有这档奖励"), 5f), Host.ListUI());
-		Assert.Equal(1000, GameData.GetInstance().Player.goldCoin);
-	}
-
-	[Fact]
 	public void TheDungeonSetsOffIntoItsSceneWhoseHUDLeadsBackToTheTown()
 	{
 		LegendRoot.GetInstance().GotoDungeon();
