@@ -1,7 +1,6 @@
 // Stand-in for the game's servers: the companions, the formations, the level battles (started on the tables, settled by the battle engine) and the daily levels' attempts.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using com.tellaren.legend.net.protocol;
 using g.formula;
 using legend.battle.logic;
@@ -369,7 +368,7 @@ namespace GameServer
 				{
 					if (drop != 0)
 					{
-						changes.items.Add(AddItem(player, drop));
+						ItemHandlers.Give(player, drop, 1, changes.items);
 					}
 				}
 			}
@@ -401,21 +400,6 @@ namespace GameServer
 		private static bool Own(PPlayer player, PCharacter c)
 		{
 			return c != null && player.character.Exists(p => ReferenceEquals(p, c));
-		}
-
-		private static PItem AddItem(PPlayer player, int itemId)
-		{
-			PItem item = player.items.Find(i => i.itemId == itemId);
-			if (item == null)
-			{
-				item = new PItem();
-				item.id = player.items.Count == 0 ? 1 : player.items.ConvertAll(i => i.id).Max() + 1;
-				item.itemId = itemId;
-				item.num = 0;
-				player.items.Add(item);
-			}
-			item.num++;
-			return item;
 		}
 
 		/// <summary>
@@ -499,11 +483,7 @@ namespace GameServer
 				{
 					if (drop != 0)
 					{
-						PItem item = AddItem(player, drop);
-						if (!changes.items.Contains(item))
-						{
-							changes.items.Add(item);
-						}
+						ItemHandlers.Give(player, drop, 1, changes.items);
 					}
 				}
 			}

@@ -36,8 +36,6 @@ namespace GameServer
 		private static readonly int[,] s_StarterItems = { { 30001, 2 }, { 20001, 5 }, { 1004, 4 }, { 1002, 1 }, { 5001, 1 }, { 20002, 10 }, { 21001, 7 }, { 21002, 1 } };
 		public const int STARTER_GOLD = 5000;
 
-		private static readonly ItemHandlers s_Starter = new ItemHandlers();
-
 		private static readonly Random s_Random = new Random(RANDOM_SEED);
 
 		public void Register(GameSocketServer server)
@@ -63,13 +61,8 @@ namespace GameServer
 			player.goldCoin = STARTER_GOLD;
 			for (int i = 0; i < s_StarterItems.GetLength(0); i++)
 			{
-				s_Starter.Give(player, s_StarterItems[i, 0], s_StarterItems[i, 1], new List<PItem>());
+				Give(player, s_StarterItems[i, 0], s_StarterItems[i, 1], new List<PItem>());
 			}
-		}
-
-		public static void GiveItems(PPlayer player, int templateId, int num)
-		{
-			s_Starter.Give(player, templateId, num, new List<PItem>());
 		}
 
 		/// <summary>
@@ -364,7 +357,7 @@ namespace GameServer
 			return -1;
 		}
 
-		private string NewAbility(int rare)
+		private static string NewAbility(int rare)
 		{
 			return s_Random.Next((int)ConstantAbility.Spd + 1) + ":" + (1 + s_Random.Next(GFormula.runIntFormula("secondary_value_max", rare)));
 		}
@@ -480,11 +473,10 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Adds to the template's stack, or a new record (equipment: one each, at level 1, raid gear with
-		/// its first sub ability); gives the
-		/// last record it touched.
+		/// Adds to the template's stack, or a new record at level 1 (equipment: one each, raid gear with
+		/// its first sub ability); records each touched record in changed and gives the last.
 		/// </summary>
-		private PItem Give(PPlayer player, int templateId, int num, List<PItem> changed)
+		internal static PItem Give(PPlayer player, int templateId, int num, List<PItem> changed)
 		{
 			TXTitem table = ItemReader.GetInstance().GetTable(templateId);
 			PItem item = null;

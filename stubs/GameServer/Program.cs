@@ -1,5 +1,6 @@
 // Stand-in for the game's servers: the TCP game protocol on 127.0.0.1, with the players kept in memory.
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using com.tellaren.legend.net.protocol;
 using g.net;
@@ -103,7 +104,7 @@ namespace GameServer
 						}
 						else
 						{
-							ItemHandlers.GiveItems(player, id, num);
+							ItemHandlers.Give(player, id, num, new List<PItem>());
 						}
 					});
 				}

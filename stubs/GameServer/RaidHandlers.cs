@@ -239,7 +239,8 @@ namespace GameServer
 			chest.id = 3950 + Math.Min(own.rank, 4);
 			chest.num = 1;
 			PPlayer changed = new PPlayer();
-			changed.items = new List<PItem> { AddItem(player, chest.id, chest.num) };
+			changed.items = new List<PItem>();
+			ItemHandlers.Give(player, chest.id, chest.num, changed.items);
 			return new object[] { 0, changed, chest };
 		}
 
@@ -268,7 +269,8 @@ namespace GameServer
 				int hp = fiend.fiendHP < 0 ? EnemyReader.GetInstance().GetTable(EnemyWaveReader.GetInstance().GetTable(waves[0]).enemy_5).hp : fiend.fiendHP;
 				fiend.fiendHP = Math.Max(0, hp - BossDamage(runner));
 				string[] drop = level.drop.Split(':');
-				changes.items = new List<PItem> { AddItem(player, int.Parse(drop[0]), int.Parse(drop[1])) };
+				changes.items = new List<PItem>();
+				ItemHandlers.Give(player, int.Parse(drop[0]), int.Parse(drop[1]), changes.items);
 				changes.playerFight = new PPlayerFight();
 				changes.playerFight.fiend = fiend;
 			});
@@ -304,24 +306,8 @@ namespace GameServer
 				changed.items.Add(item);
 			}
 			player.items.RemoveAll(i => i.num <= 0);
-			changed.items.Add(AddItem(player, row.item_id, row.item_num));
+			ItemHandlers.Give(player, row.item_id, row.item_num, changed.items);
 			return new object[] { 0, changed };
-		}
-
-		private static PItem AddItem(PPlayer player, int itemId, int num)
-		{
-			PItem item = player.items.Find(i => i.itemId == itemId);
-			if (item == null)
-			{
-				item = new PItem();
-				item.id = player.items.Count == 0 ? 1 : player.items.Max(i => i.id) + 1;
-				item.itemId = itemId;
-				item.lv = 1;
-				item.num = 0;
-				player.items.Add(item);
-			}
-			item.num += num;
-			return item;
 		}
 
 		private static PPlayerFight Fight(PPlayer player)

@@ -164,25 +164,11 @@ namespace GameServer
 
 		private static void AddItem(PPlayer player, PPlayer changes, int itemId, int num)
 		{
-			PItem item = player.items.Find(i => i.itemId == itemId);
-			if (item == null || ItemReader.GetInstance().GetTable(itemId).max_stack <= 1)
-			{
-				item = new PItem();
-				item.id = 1;
-				foreach (PItem held in player.items)
-				{
-					item.id = Math.Max(item.id, held.id + 1);
-				}
-				item.itemId = itemId;
-				item.num = 0;
-				player.items.Add(item);
-			}
-			item.num += num;
 			if (changes.items == null)
 			{
 				changes.items = new List<PItem>();
 			}
-			changes.items.Add(item);
+			ItemHandlers.Give(player, itemId, num, changes.items);
 		}
 
 		private static void RollMarket(ShopState state)

@@ -123,32 +123,11 @@ namespace GameServer
 				string[] idNum = entry.Split(':');
 				if (idNum.Length == 2)
 				{
-					items.Add(AddItem(player, int.Parse(idNum[0]), int.Parse(idNum[1])));
+					ItemHandlers.Give(player, int.Parse(idNum[0]), int.Parse(idNum[1]), items);
 				}
 			}
 			changed.items = items;
 			return changed;
-		}
-
-		private static PItem AddItem(PPlayer player, int itemId, int num)
-		{
-			PItem item = player.items.Find(i => i.itemId == itemId);
-			if (item == null)
-			{
-				item = new PItem();
-				int id = 0;
-				player.items.ForEach(i => id = Math.Max(id, i.id));
-				item.id = id + 1;
-				item.itemId = itemId;
-				item.num = 0;
-				player.items.Add(item);
-			}
-			item.num += num;
-			PItem copy = new PItem();
-			copy.id = item.id;
-			copy.itemId = item.itemId;
-			copy.num = item.num;
-			return copy;
 		}
 	}
 }
