@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using com.tellaren.legend.net.protocol;
 using g.formula;
-using g.net;
 using legend.battle.logic;
 using static GameServer.GameSocketServer;
 
@@ -39,7 +38,7 @@ namespace GameServer
 		private object[] LevelUp(PPlayer player, List<object> values)
 		{
 			PCharacter character = FindCharacter(player, values);
-			List<PItem> spent = Spent(player, values[1]);
+			List<PItem> spent = ItemHandlers.Wanted(player, values[1]);
 			if (character == null || spent == null || spent.Count == 0 || CharacterData.MaxLv(character) <= character.lv)
 			{
 				return new object[] { ERROR_REFUSED };
@@ -77,8 +76,8 @@ namespace GameServer
 				return new object[] { ERROR_REFUSED };
 			}
 			if (player.goldCoin < charData.plusMoney
-				|| !Gather(player, charData.piecesItemId, charData.GetPlusCardCount(), spent)
-				|| !Gather(player, GFormula.runIntFormula(ConstantData.Frm_Awaken_Stone), charData.GetPlusStoneCost(), spent))
+				|| !ItemHandlers.Gather(player, charData.piecesItemId, charData.GetPlusCardCount(), spent)
+				|| !ItemHandlers.Gather(player, GFormula.runIntFormula(ConstantData.Frm_Awaken_Stone), charData.GetPlusStoneCost(), spent))
 			{
 				return new object[] { player.goldCoin < charData.plusMoney ? ShopHandlers.ERROR_NO_GOLD : ERROR_NO_ITEM };
 			}
@@ -94,7 +93,7 @@ namespace GameServer
 		private object[] SkillLevelUp(PPlayer player, List<object> values)
 		{
 			PCharacter character = FindCharacter(player, values);
-			List<PItem> spent = Spent(player, values[2]);
+			List<PItem> spent = ItemHandlers.Wanted(player, values[2]);
 			ActiveSkillData skill = character == null ? null : new CharacterData(character).GetActiveSkill((int)values[1]);
 			if (skill == null || skill.isMaxLv || spent == null || spent.Count == 0)
 			{
@@ -156,63 +155,6 @@ namespace GameServer
 		private static PCharacter FindCharacter(PPlayer player, List<object> values)
 		{
 			return values.Count > 0 && values[0] is int ? player.character.Find(c => c.id == (int)values[0]) : null;
-		}
-
-		/// <summary>
-		/// The items a request names ([record id, count] each) as the player's template and count; null
-		/// when one is not held in that number.
-		/// </summary>
-		private static List<PItem> Spent(PPlayer player, object list)
-		{
-			List<GProtocolClass> records = list as List<GProtocolClass>;
-			if (records == null)
-			{
-				return null;
-			}
-			List<PItem> spent = new List<PItem>();
-			foreach (GProtocolClass record in records)
-			{
-				PItem want = (PItem)record;
-				PItem held = player.items.Find(i => i.id == want.id);
-				int already = 0;
-				spent.FindAll(s => s.id == want.id).ForEach(s => already += s.num);
-				if (held == null || want.num <= 0 || held.num < already + want.num)
-				{
-					return null;
-				}
-				spent.Add(Spend(held, want.num));
-			}
-			return spent;
-		}
-
-		/// <summary>
-		/// count items of the template from the player's stacks in order; false when there are fewer.
-		/// </summary>
-		private static bool Gather(PPlayer player, int templateId, int count, List<PItem> spent)
-		{
-			foreach (PItem held in player.items)
-			{
-				if (count <= 0)
-				{
-					break;
-				}
-				if (held.itemId == templateId && held.num > 0)
-				{
-					int take = Math.Min(held.num, count);
-					spent.Add(Spend(held, take));
-					count -= take;
-				}
-			}
-			return count <= 0;
-		}
-
-		private static PItem Spend(PItem held, int num)
-		{
-			PItem p = new PItem();
-			p.id = held.id;
-			p.itemId = held.itemId;
-			p.num = num;
-			return p;
 		}
 
 		/// <summary>

@@ -205,16 +205,18 @@ namespace GameServer
 			PItem gear = Held(player, values[0]);
 			TXTitem table = gear == null ? null : ItemReader.GetInstance().GetTable(gear.itemId);
 			TXTamulet_upgrade cost = table == null || table.type != (sbyte)ConstantItemType.The5Equip ? null : AmuletUpgradeReader.GetInstance().GetTable(table.rare);
+			List<PItem> spent = new List<PItem>();
 			List<PItem> changed = new List<PItem>();
 			if (cost == null)
 			{
 				return new object[] { ERROR_REFUSED };
 			}
-			if (player.goldCoin < cost.need_gold || !Gather(player, cost.need_item, cost.need_num, changed))
+			if (player.goldCoin < cost.need_gold || !Gather(player, cost.need_item, cost.need_num, spent))
 			{
 				return new object[] { player.goldCoin < cost.need_gold ? ShopHandlers.ERROR_NO_GOLD : ERROR_NO_ITEM };
 			}
 			player.goldCoin -= cost.need_gold;
+			spent.ForEach(s => Take(player, Held(player, s.id), s.num, changed));
 			gear.lv++;
 			List<string> abilities = Abilities(gear);
 			if (abilities.Count < EquipmentData.SubAbilitySlots)
@@ -238,16 +240,18 @@ namespace GameServer
 			List<string> abilities = stone == null ? null : Abilities(gear);
 			int slot = (int)values[1];
 			int gold = gear == null ? 0 : GFormula.runIntFormula("refine_need_item_gold", gear.resetSecondaryCount);
+			List<PItem> spent = new List<PItem>();
 			List<PItem> changed = new List<PItem>();
 			if (abilities == null || slot < 0 || slot >= abilities.Count)
 			{
 				return new object[] { ERROR_REFUSED };
 			}
-			if (player.goldCoin < gold || !Gather(player, stone.need_item, GFormula.runIntFormula("refine_need_item_num"), changed))
+			if (player.goldCoin < gold || !Gather(player, stone.need_item, GFormula.runIntFormula("refine_need_item_num"), spent))
 			{
 				return new object[] { player.goldCoin < gold ? ShopHandlers.ERROR_NO_GOLD : ERROR_NO_ITEM };
 			}
 			player.goldCoin -= gold;
+			spent.ForEach(s => Take(player, Held(player, s.id), s.num, changed));
 			abilities[slot] = NewAbility(table.rare);
 			gear.secondary = string.Join(",", abilities);
 			gear.resetSecondaryCount++;
@@ -263,15 +267,17 @@ namespace GameServer
 		{
 			TXTitem source = ItemReader.GetInstance().GetTable((int)values[0]);
 			TXTitem target = ItemReader.GetInstance().GetTable((int)values[1]);
+			List<PItem> spent = new List<PItem>();
 			List<PItem> changed = new List<PItem>();
 			if (source == null || target == null || source == target || source.transform_group == 0 || source.transform_group != target.transform_group)
 			{
 				return new object[] { ERROR_REFUSED };
 			}
-			if (!Gather(player, source.item_id, GFormula.runIntFormula(ConstantData.Frm_TranslateItemRate), changed))
+			if (!Gather(player, source.item_id, GFormula.runIntFormula(ConstantData.Frm_TranslateItemRate), spent))
 			{
 				return new object[] { ERROR_NO_ITEM };
 			}
+			spent.ForEach(s => Take(player, Held(player, s.id), s.num, changed));
 			Give(player, target.item_id, 1, changed);
 			return new object[] { 0, Changes(player, changed) };
 		}
@@ -410,9 +416,10 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The request's {id, num} records, summed by id; null when one is not held in that number.
+		/// The request's {id, num} records as the player's items (id, template, count), summed by id; null
+		/// when one is not held in that number.
 		/// </summary>
-		private static List<PItem> Wanted(PPlayer player, object list)
+		internal static List<PItem> Wanted(PPlayer player, object list)
 		{
 			List<GProtocolClass> records = list as List<GProtocolClass>;
 			if (records == null)
@@ -423,17 +430,19 @@ namespace GameServer
 			foreach (GProtocolClass record in records)
 			{
 				PItem r = (PItem)record;
+				PItem held = player.items.Find(i => i.id == r.id);
+				if (r.num <= 0 || held == null)
+				{
+					return null;
+				}
 				PItem w = wanted.Find(x => x.id == r.id);
 				if (w == null)
 				{
-					w = new PItem();
-					w.id = r.id;
-					w.num = 0;
+					w = Spend(held, 0);
 					wanted.Add(w);
 				}
 				w.num += r.num;
-				PItem held = player.items.Find(i => i.id == r.id);
-				if (r.num <= 0 || held == null || held.num < w.num)
+				if (held.num < w.num)
 				{
 					return null;
 				}
@@ -442,24 +451,34 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Takes count of the template from the player's stacks in order; false (nothing taken) when
-		/// there are fewer.
+		/// count items of the template from the player's stacks in order, added to spent as the player's
+		/// items (id, template, count) and not yet taken; false when there are fewer.
 		/// </summary>
-		private static bool Gather(PPlayer player, int templateId, int count, List<PItem> changed)
+		internal static bool Gather(PPlayer player, int templateId, int count, List<PItem> spent)
 		{
-			int have = 0;
-			player.items.FindAll(i => i.itemId == templateId).ForEach(i => have += i.num);
-			if (have < count)
+			foreach (PItem held in player.items)
 			{
-				return false;
+				if (count <= 0)
+				{
+					break;
+				}
+				if (held.itemId == templateId && held.num > 0)
+				{
+					int take = Math.Min(held.num, count);
+					spent.Add(Spend(held, take));
+					count -= take;
+				}
 			}
-			foreach (PItem held in player.items.FindAll(i => i.itemId == templateId))
-			{
-				int take = Math.Min(held.num, count);
-				Take(player, held, take, changed);
-				count -= take;
-			}
-			return true;
+			return count <= 0;
+		}
+
+		private static PItem Spend(PItem held, int num)
+		{
+			PItem p = new PItem();
+			p.id = held.id;
+			p.itemId = held.itemId;
+			p.num = num;
+			return p;
 		}
 
 		private static void Take(PPlayer player, PItem held, int num, List<PItem> changed)
