@@ -27,11 +27,11 @@ namespace DG.Tweening
 			s_Tweens.Remove(t);
 		}
 
-		internal static void Update(float scaled, float unscaled)
+		internal static void Update(float delta)
 		{
 			foreach (Tween t in s_Tweens.ToArray())
 			{
-				t.Step(t.m_IgnoreTimeScale ? unscaled : scaled);
+				t.Step(delta);
 			}
 		}
 

@@ -7,7 +7,7 @@ namespace DG.Tweening
 	{
 		private void Update()
 		{
-			DOTween.Update(Time.deltaTime, Time.unscaledDeltaTime);
+			DOTween.Update(Time.deltaTime);
 		}
 	}
 }

@@ -3,19 +3,8 @@ namespace DG.Tweening
 {
 	public enum Ease
 	{
-		Unset,
 		Linear,
-		InSine,
-		OutSine,
-		InOutSine,
-		InQuad,
 		OutQuad,
-		InOutQuad,
-		InCubic,
-		OutCubic,
-		InOutCubic,
-		InCirc = 20,
-		OutCirc,
-		InOutCirc
+		OutCirc
 	}
 }

@@ -4,7 +4,6 @@ namespace DG.Tweening
 	public enum LoopType
 	{
 		Restart,
-		Yoyo,
-		Incremental
+		Yoyo
 	}
 }

@@ -24,19 +24,15 @@ namespace DG.Tweening
 
 		internal bool m_Started;
 
-		internal bool m_IgnoreTimeScale;
-
 		internal Action m_OnComplete;
 
 		public object target { get; internal set; }
 
 		public bool active { get; internal set; }
 
-		public bool isComplete { get; internal set; }
-
 		internal abstract void Begin();
 
-		internal abstract void Apply(float eased, int loop);
+		internal abstract void Apply(float eased);
 
 		internal void Step(float delta)
 		{
@@ -65,7 +61,7 @@ namespace DG.Tweening
 				m_CompletedLoops++;
 				bool last = m_Loops >= 0 && m_CompletedLoops >= m_Loops;
 				bool backwards = m_LoopType == LoopType.Yoyo && (m_CompletedLoops - 1) % 2 == 1;
-				Apply(backwards ? 0f : 1f, m_CompletedLoops - 1);
+				Apply(backwards ? 0f : 1f);
 				if (last)
 				{
 					Complete();
@@ -81,12 +77,11 @@ namespace DG.Tweening
 			{
 				t = 1f - t;
 			}
-			Apply(EaseCurve.Evaluate(m_Ease, t), m_CompletedLoops);
+			Apply(EaseCurve.Evaluate(m_Ease, t));
 		}
 
 		private void Complete()
 		{
-			isComplete = true;
 			active = false;
 			DOTween.Remove(this);
 			if (m_OnComplete != null)
@@ -107,17 +102,12 @@ namespace DG.Tweening
 				{
 					Begin();
 				}
-				Apply(1f, 0);
+				Apply(1f);
 				Complete();
 				return;
 			}
 			active = false;
 			DOTween.Remove(this);
-		}
-
-		public bool IsPlaying()
-		{
-			return active;
 		}
 	}
 }

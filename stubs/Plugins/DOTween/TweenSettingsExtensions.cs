@@ -40,12 +40,6 @@ namespace DG.Tweening
 			return t;
 		}
 
-		public static T SetUpdate<T>(this T t, bool isIndependentUpdate) where T : Tween
-		{
-			t.m_IgnoreTimeScale = isIndependentUpdate;
-			return t;
-		}
-
 		public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween
 		{
 			t.m_OnComplete = action == null ? null : new System.Action(action);

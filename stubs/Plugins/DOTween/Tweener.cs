@@ -39,7 +39,7 @@ namespace DG.Tweening
 			return new Vector4(a.x + b.x * k, a.y + b.y * k, a.z + b.z * k, a.w + b.w * k);
 		}
 
-		internal override void Apply(float eased, int loop)
+		internal override void Apply(float eased)
 		{
 			if (target is UnityEngine.Object && (UnityEngine.Object)target == null)
 			{
@@ -47,10 +47,6 @@ namespace DG.Tweening
 				return;
 			}
 			Vector4 from = m_From;
-			if (m_LoopType == LoopType.Incremental)
-			{
-				from = Add(m_From, Add(m_To, m_From, -1f), loop);
-			}
 			Vector4 to = Add(from, Add(m_To, m_From, -1f), 1f);
 			m_Setter(Add(from, Add(to, from, -1f), eased));
 		}

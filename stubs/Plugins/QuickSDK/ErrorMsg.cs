@@ -3,6 +3,5 @@ namespace quicksdk
 {
 	public class ErrorMsg
 	{
-		public string errMsg;
 	}
 }

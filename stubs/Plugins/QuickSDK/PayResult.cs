@@ -1,8 +1,7 @@
-// Stand-in for the QuickSDK channel SDK: the order a payment result is about.
+// Stand-in for the QuickSDK channel SDK: a payment result.
 namespace quicksdk
 {
 	public class PayResult
 	{
-		public string orderId;
 	}
 }

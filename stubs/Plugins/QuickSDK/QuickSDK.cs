@@ -92,17 +92,6 @@ namespace quicksdk
 			calls.Add("updateRole " + info.gameRoleID + " " + info.gameRoleLevel);
 		}
 
-		public bool isChannelHasExitDialog()
-		{
-			return false;
-		}
-
-		public void exit()
-		{
-			calls.Add("exit");
-			m_Listener.onExitSuccess();
-		}
-
 		public void exitGame()
 		{
 			calls.Add("exitGame");

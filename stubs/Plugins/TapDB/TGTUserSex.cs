@@ -1,7 +1,5 @@
 // Stand-in for the TapDB analytics SDK: the user's sex reported.
 public enum TGTUserSex
 {
-	TGTSexMale,
-	TGTSexFemale,
 	TGTSexUnknown
 }

@@ -1,6 +1,5 @@
 // Stand-in for the TapDB analytics SDK: the kind of user reported.
 public enum TGTUserType
 {
-	TGTTypeAnonymous,
 	TGTTypeRegistered
 }

@@ -1,6 +1,5 @@
 // Stand-in for the UC (9game) SDK: the screen orientation of its screens.
 public enum UCOrientation
 {
-	PORTRAIT,
 	LANDSCAPE
 }
