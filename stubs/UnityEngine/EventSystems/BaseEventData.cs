@@ -5,18 +5,6 @@ namespace UnityEngine.EventSystems
 	{
 		public BaseEventData(EventSystem eventSystem)
 		{
-			currentInputModule = eventSystem;
-		}
-
-		public EventSystem currentInputModule { get; private set; }
-
-		public GameObject selectedObject { get; set; }
-
-		public bool used { get; private set; }
-
-		public void Use()
-		{
-			used = true;
 		}
 	}
 }

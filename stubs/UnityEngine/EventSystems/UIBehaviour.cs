@@ -7,10 +7,5 @@ namespace UnityEngine.EventSystems
 		{
 			return isActiveAndEnabled;
 		}
-
-		public bool IsDestroyed()
-		{
-			return this == null;
-		}
 	}
 }

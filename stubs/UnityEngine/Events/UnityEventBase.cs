@@ -14,11 +14,6 @@ namespace UnityEngine.Events
 			m_Listeners.Clear();
 		}
 
-		public int GetPersistentEventCount()
-		{
-			return 0;
-		}
-
 		internal void Add(Delegate d)
 		{
 			m_Listeners.Add(d);

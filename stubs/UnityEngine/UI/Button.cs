@@ -13,7 +13,6 @@ namespace UnityEngine.UI
 		public ButtonClickedEvent onClick
 		{
 			get { return m_OnClick; }
-			set { m_OnClick = value; }
 		}
 
 		public virtual void OnPointerClick(PointerEventData eventData)

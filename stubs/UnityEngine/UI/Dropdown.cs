@@ -40,34 +40,10 @@ namespace UnityEngine.UI
 			}
 		}
 
-		public void AddOptions(List<string> names)
-		{
-			foreach (string n in names)
-			{
-				options.Add(new OptionData(n));
-			}
-			RefreshShownValue();
-		}
-
-		public void AddOptions(List<OptionData> list)
-		{
-			options.AddRange(list);
-			RefreshShownValue();
-		}
-
-		public void ClearOptions()
-		{
-			options.Clear();
-			m_Value = 0;
-			RefreshShownValue();
-		}
-
 		[Serializable]
 		public class OptionData
 		{
 			public string text;
-
-			public Sprite image;
 
 			public OptionData()
 			{
@@ -76,12 +52,6 @@ namespace UnityEngine.UI
 			public OptionData(string text)
 			{
 				this.text = text;
-			}
-
-			public OptionData(string text, Sprite image)
-			{
-				this.text = text;
-				this.image = image;
 			}
 		}
 

@@ -17,16 +17,9 @@ namespace UnityEngine.UI
 
 		public virtual Material material { get; set; }
 
-		public bool raycastTarget = true;
-
 		public RectTransform rectTransform
 		{
 			get { return transform as RectTransform; }
-		}
-
-		public Canvas canvas
-		{
-			get { return GetComponentInParent<Canvas>(); }
 		}
 
 		public CanvasRenderer canvasRenderer
@@ -39,20 +32,7 @@ namespace UnityEngine.UI
 			canvasRenderer.SetAlpha(alpha);
 		}
 
-		public void CrossFadeColor(Color targetColor, float duration, bool ignoreTimeScale, bool useAlpha)
-		{
-			color = targetColor;
-		}
-
-		public virtual void SetAllDirty()
-		{
-		}
-
 		public virtual void SetMaterialDirty()
-		{
-		}
-
-		public virtual void SetVerticesDirty()
 		{
 		}
 

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine: a row layout group.
 namespace UnityEngine.UI
 {
-	public class HorizontalLayoutGroup : HorizontalOrVerticalLayoutGroup
+	public class HorizontalLayoutGroup : LayoutGroup
 	{
 	}
 }

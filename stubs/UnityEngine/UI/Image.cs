@@ -5,35 +5,6 @@ namespace UnityEngine.UI
 	{
 		public Sprite sprite { get; set; }
 
-		public Sprite overrideSprite { get; set; }
-
-		public Type type;
-
 		public float fillAmount = 1f;
-
-		public FillMethod fillMethod;
-
-		public int fillOrigin;
-
-		public bool fillClockwise = true;
-
-		public bool preserveAspect;
-
-		public enum Type
-		{
-			Simple,
-			Sliced,
-			Tiled,
-			Filled
-		}
-
-		public enum FillMethod
-		{
-			Horizontal,
-			Vertical,
-			Radial90,
-			Radial180,
-			Radial360
-		}
 	}
 }

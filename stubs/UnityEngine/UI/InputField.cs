@@ -11,13 +11,7 @@ namespace UnityEngine.UI
 
 		public Text textComponent;
 
-		public Graphic placeholder;
-
 		public int characterLimit;
-
-		public bool readOnly;
-
-		public ContentType contentType;
 
 		public OnChangeEvent onValueChanged = new OnChangeEvent();
 
@@ -44,32 +38,6 @@ namespace UnityEngine.UI
 				}
 				onValueChanged.Invoke(v);
 			}
-		}
-
-		public bool isFocused { get; private set; }
-
-		public void ActivateInputField()
-		{
-			isFocused = true;
-		}
-
-		public void DeactivateInputField()
-		{
-			isFocused = false;
-		}
-
-		public enum ContentType
-		{
-			Standard,
-			Autocorrected,
-			IntegerNumber,
-			DecimalNumber,
-			Alphanumeric,
-			Name,
-			EmailAddress,
-			Password,
-			Pin,
-			Custom
 		}
 
 		[Serializable]

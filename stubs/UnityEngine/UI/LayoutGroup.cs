@@ -5,8 +5,6 @@ namespace UnityEngine.UI
 {
 	public abstract class LayoutGroup : UIBehaviour
 	{
-		public RectOffset padding = new RectOffset();
-
 		public TextAnchor childAlignment;
 	}
 }

@@ -1,8 +1,7 @@
-// Stand-in for the Unity engine: a Graphic that a Mask can clip.
+// Stand-in for the Unity engine: a Graphic that a mask can clip.
 namespace UnityEngine.UI
 {
 	public abstract class MaskableGraphic : Graphic
 	{
-		public bool maskable = true;
 	}
 }

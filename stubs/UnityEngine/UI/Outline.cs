@@ -1,7 +1,9 @@
-// Stand-in for the Unity engine: the UI outline effect.
+// Stand-in for the Unity engine: the UI outline effect (nothing is drawn).
+using UnityEngine.EventSystems;
+
 namespace UnityEngine.UI
 {
-	public class Outline : Shadow
+	public class Outline : UIBehaviour
 	{
 	}
 }

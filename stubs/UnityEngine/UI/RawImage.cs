@@ -4,7 +4,5 @@ namespace UnityEngine.UI
 	public class RawImage : MaskableGraphic
 	{
 		public Texture texture { get; set; }
-
-		public Rect uvRect = new Rect(0f, 0f, 1f, 1f);
 	}
 }

@@ -17,14 +17,6 @@ namespace UnityEngine.UI
 
 		public bool vertical = true;
 
-		public bool inertia = true;
-
-		public float decelerationRate = 0.135f;
-
-		public MovementType movementType = MovementType.Elastic;
-
-		public Vector2 velocity;
-
 		public ScrollRectEvent onValueChanged = new ScrollRectEvent();
 
 		public Vector2 normalizedPosition
@@ -41,12 +33,6 @@ namespace UnityEngine.UI
 		{
 			get { return m_Normalized.x; }
 			set { normalizedPosition = new Vector2(value, m_Normalized.y); }
-		}
-
-		public float verticalNormalizedPosition
-		{
-			get { return m_Normalized.y; }
-			set { normalizedPosition = new Vector2(m_Normalized.x, value); }
 		}
 
 		/// <summary>
@@ -66,18 +52,6 @@ namespace UnityEngine.UI
 				p.y = Mathf.Clamp01(p.y - eventData.delta.y / size.y);
 			}
 			normalizedPosition = p;
-		}
-
-		public void StopMovement()
-		{
-			velocity = Vector2.zero;
-		}
-
-		public enum MovementType
-		{
-			Unrestricted,
-			Elastic,
-			Clamped
 		}
 
 		[Serializable]

@@ -26,7 +26,6 @@ namespace UnityEngine.UI
 		public Image image
 		{
 			get { return (targetGraphic != null ? targetGraphic : GetComponent<Graphic>()) as Image; }
-			set { targetGraphic = value; }
 		}
 
 		public virtual bool IsInteractable()
@@ -52,20 +51,10 @@ namespace UnityEngine.UI
 			return true;
 		}
 
-		public virtual void Select()
-		{
-			if (EventSystem.current != null)
-			{
-				EventSystem.current.SetSelectedGameObject(gameObject);
-			}
-		}
-
 		public enum Transition
 		{
 			None,
-			ColorTint,
-			SpriteSwap,
-			Animation
+			ColorTint
 		}
 	}
 }

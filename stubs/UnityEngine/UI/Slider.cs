@@ -15,10 +15,6 @@ namespace UnityEngine.UI
 
 		public bool wholeNumbers;
 
-		public RectTransform fillRect;
-
-		public RectTransform handleRect;
-
 		public SliderEvent onValueChanged = new SliderEvent();
 
 		public float value
@@ -38,12 +34,6 @@ namespace UnityEngine.UI
 				m_Value = v;
 				onValueChanged.Invoke(v);
 			}
-		}
-
-		public float normalizedValue
-		{
-			get { return Mathf.Approximately(minValue, maxValue) ? 0f : Mathf.InverseLerp(minValue, maxValue, value); }
-			set { this.value = Mathf.Lerp(minValue, maxValue, value); }
 		}
 
 		[Serializable]

@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine: a group of toggles of which one at most is on.
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
@@ -38,22 +37,6 @@ namespace UnityEngine.UI
 		public bool AnyTogglesOn()
 		{
 			return m_Toggles.Exists(t => t.isOn);
-		}
-
-		public IEnumerable<Toggle> ActiveToggles()
-		{
-			return m_Toggles.Where(t => t.isOn);
-		}
-
-		public void SetAllTogglesOff()
-		{
-			bool old = allowSwitchOff;
-			allowSwitchOff = true;
-			foreach (Toggle t in m_Toggles.ToArray())
-			{
-				t.isOn = false;
-			}
-			allowSwitchOff = old;
 		}
 	}
 }
