@@ -20,29 +20,9 @@ namespace UnityEngine
 			}
 		}
 
-		public static string dataPath
-		{
-			get { return AppContext.BaseDirectory.TrimEnd('/'); }
-		}
-
-		public static string streamingAssetsPath
-		{
-			get { return Path.Combine(dataPath, "StreamingAssets"); }
-		}
-
-		public static string temporaryCachePath
-		{
-			get { return Path.Combine(persistentDataPath, "cache"); }
-		}
-
 		public static RuntimePlatform platform
 		{
 			get { return RuntimePlatform.LinuxPlayer; }
-		}
-
-		public static bool isEditor
-		{
-			get { return false; }
 		}
 
 		public static bool isMobilePlatform
@@ -50,16 +30,7 @@ namespace UnityEngine
 			get { return false; }
 		}
 
-		public static bool isPlaying
-		{
-			get { return true; }
-		}
-
-		public static string version = "1.0";
-
 		public static int targetFrameRate = -1;
-
-		public static bool runInBackground;
 
 		public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 
@@ -70,13 +41,6 @@ namespace UnityEngine
 		public static void OpenURL(string url)
 		{
 			lastOpenedURL = url;
-		}
-
-		public static bool quitRequested { get; private set; }
-
-		public static void Quit()
-		{
-			quitRequested = true;
 		}
 	}
 }

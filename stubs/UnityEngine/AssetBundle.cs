@@ -77,48 +77,6 @@ namespace UnityEngine
 			return bundle;
 		}
 
-		public static AssetBundleCreateRequest LoadFromFileAsync(string path)
-		{
-			AssetBundleCreateRequest r = new AssetBundleCreateRequest();
-			r.m_Bundle = LoadFromFile(path);
-			return r;
-		}
-
-		public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] binary)
-		{
-			AssetBundleCreateRequest r = new AssetBundleCreateRequest();
-			r.m_Bundle = LoadFromMemory(binary);
-			return r;
-		}
-
-		public Object mainAsset
-		{
-			get { return m_Entries.Count > 0 ? LoadAsset(new List<string>(m_Entries.Keys)[0]) : null; }
-		}
-
-		public bool Contains(string name)
-		{
-			return m_Entries.ContainsKey(name);
-		}
-
-		public string[] GetAllAssetNames()
-		{
-			List<string> names = new List<string>();
-			foreach (string k in m_Entries.Keys)
-			{
-				if (k.Contains("/") || !names.Exists(n => n.EndsWith("/" + k)))
-				{
-					names.Add(k);
-				}
-			}
-			return names.ToArray();
-		}
-
-		public string[] GetAllScenePaths()
-		{
-			return new string[0];
-		}
-
 		public Object LoadAsset(string name)
 		{
 			return LoadAsset(name, typeof(Object));
@@ -158,33 +116,6 @@ namespace UnityEngine
 			return asset;
 		}
 
-		public AssetBundleRequest LoadAssetAsync(string name)
-		{
-			return LoadAssetAsync(name, typeof(Object));
-		}
-
-		public AssetBundleRequest LoadAssetAsync<T>(string name) where T : Object
-		{
-			return LoadAssetAsync(name, typeof(T));
-		}
-
-		public AssetBundleRequest LoadAssetAsync(string name, Type type)
-		{
-			AssetBundleRequest r = new AssetBundleRequest();
-			r.m_Asset = LoadAsset(name, type);
-			return r;
-		}
-
-		public Object[] LoadAllAssets()
-		{
-			List<Object> list = new List<Object>();
-			foreach (string n in GetAllAssetNames())
-			{
-				list.Add(LoadAsset(n));
-			}
-			return list.ToArray();
-		}
-
 		public void Unload(bool unloadAllLoadedObjects)
 		{
 			s_Loaded.Remove(this);
@@ -201,14 +132,6 @@ namespace UnityEngine
 			m_Assets.Clear();
 			m_Entries.Clear();
 			m_Destroyed = true;
-		}
-
-		public static void UnloadAllAssetBundles(bool unloadAllObjects)
-		{
-			foreach (AssetBundle b in s_Loaded.ToArray())
-			{
-				b.Unload(unloadAllObjects);
-			}
 		}
 	}
 }

@@ -22,39 +22,10 @@ namespace UnityEngine
 			}
 		}
 
-		public string[] GetAllAssetBundles()
-		{
-			return new List<string>(m_Dependencies.Keys).ToArray();
-		}
-
 		public string[] GetDirectDependencies(string assetBundleName)
 		{
 			string[] deps;
 			return m_Dependencies.TryGetValue(assetBundleName, out deps) ? deps : new string[0];
-		}
-
-		public string[] GetAllDependencies(string assetBundleName)
-		{
-			List<string> all = new List<string>();
-			Stack<string> todo = new Stack<string>(GetDirectDependencies(assetBundleName));
-			while (todo.Count > 0)
-			{
-				string d = todo.Pop();
-				if (!all.Contains(d))
-				{
-					all.Add(d);
-					foreach (string dd in GetDirectDependencies(d))
-					{
-						todo.Push(dd);
-					}
-				}
-			}
-			return all.ToArray();
-		}
-
-		public Hash128 GetAssetBundleHash(string assetBundleName)
-		{
-			return new Hash128(assetBundleName);
 		}
 	}
 }

@@ -78,7 +78,7 @@ namespace UnityEngine
 			{
 				asset = new Texture2D(0, 0);
 			}
-			else if (type == typeof(Sprite) || type == typeof(AudioClip) || type == typeof(Font) || type == typeof(RuntimeAnimatorController))
+			else if (type == typeof(Sprite) || type == typeof(AudioClip))
 			{
 				asset = (Object)Activator.CreateInstance(type, true);
 			}

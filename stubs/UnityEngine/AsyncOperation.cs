@@ -7,11 +7,7 @@ namespace UnityEngine
 	{
 		internal Func<bool> m_IsDone;
 
-		internal float m_Progress;
-
 		public bool allowSceneActivation = true;
-
-		public int priority;
 
 		public AsyncOperation()
 		{
@@ -25,11 +21,6 @@ namespace UnityEngine
 		public bool isDone
 		{
 			get { return m_IsDone == null || m_IsDone(); }
-		}
-
-		public float progress
-		{
-			get { return isDone ? 1f : m_Progress; }
 		}
 	}
 }

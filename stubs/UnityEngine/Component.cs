@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine: Component, the base of everything attached to a GameObject.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -30,12 +29,6 @@ namespace UnityEngine
 			}
 		}
 
-		public string tag
-		{
-			get { return m_GameObject.tag; }
-			set { m_GameObject.tag = value; }
-		}
-
 		internal virtual void CopyEngineState(Component to, Dictionary<Object, Object> map)
 		{
 		}
@@ -43,11 +36,6 @@ namespace UnityEngine
 		public T GetComponent<T>()
 		{
 			return m_GameObject.GetComponent<T>();
-		}
-
-		public Component GetComponent(Type type)
-		{
-			return m_GameObject.GetComponent(type);
 		}
 
 		public Component GetComponent(string type)
@@ -83,21 +71,6 @@ namespace UnityEngine
 		public T GetComponentInParent<T>()
 		{
 			return m_GameObject.GetComponentInParent<T>();
-		}
-
-		public T[] GetComponentsInParent<T>()
-		{
-			return m_GameObject.GetComponentsInParent<T>();
-		}
-
-		public bool CompareTag(string tag)
-		{
-			return m_GameObject.CompareTag(tag);
-		}
-
-		public void SendMessage(string methodName, object value = null)
-		{
-			m_GameObject.SendMessage(methodName, value);
 		}
 
 		internal override void DestroyNow()

@@ -10,10 +10,6 @@ namespace UnityEngine
 	{
 		internal readonly MonoBehaviour m_Owner;
 
-		internal readonly IEnumerator m_Routine;
-
-		internal string m_MethodName;
-
 		private readonly Stack<IEnumerator> m_Stack = new Stack<IEnumerator>();
 
 		private object m_Wait;
@@ -25,7 +21,6 @@ namespace UnityEngine
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			m_Owner = owner;
-			m_Routine = routine;
 			m_Stack.Push(routine);
 		}
 
@@ -42,9 +37,9 @@ namespace UnityEngine
 			{
 				return false;
 			}
-			if (w is WaitForSeconds || w is WaitForSecondsRealtime)
+			if (w is WaitForSeconds)
 			{
-				return (w is WaitForSeconds ? Time.time : Time.realtimeSinceStartup) < m_WaitUntil;
+				return Time.time < m_WaitUntil;
 			}
 			if (w is Coroutine)
 			{
@@ -108,10 +103,6 @@ namespace UnityEngine
 				{
 					m_WaitUntil = Time.time + ((WaitForSeconds)y).m_Seconds;
 				}
-				else if (y is WaitForSecondsRealtime)
-				{
-					m_WaitUntil = Time.realtimeSinceStartup + ((WaitForSecondsRealtime)y).waitTime;
-				}
 				return;
 			}
 			Stop();
@@ -132,14 +123,6 @@ namespace UnityEngine
 		}
 	}
 
-	public sealed class WaitForEndOfFrame : YieldInstruction
-	{
-	}
-
-	public sealed class WaitForFixedUpdate : YieldInstruction
-	{
-	}
-
 	public abstract class CustomYieldInstruction : IEnumerator
 	{
 		public abstract bool keepWaiting { get; }
@@ -156,46 +139,6 @@ namespace UnityEngine
 
 		public void Reset()
 		{
-		}
-	}
-
-	public class WaitForSecondsRealtime : YieldInstruction
-	{
-		public float waitTime;
-
-		public WaitForSecondsRealtime(float time)
-		{
-			waitTime = time;
-		}
-	}
-
-	public sealed class WaitUntil : CustomYieldInstruction
-	{
-		private readonly Func<bool> m_Predicate;
-
-		public WaitUntil(Func<bool> predicate)
-		{
-			m_Predicate = predicate;
-		}
-
-		public override bool keepWaiting
-		{
-			get { return !m_Predicate(); }
-		}
-	}
-
-	public sealed class WaitWhile : CustomYieldInstruction
-	{
-		private readonly Func<bool> m_Predicate;
-
-		public WaitWhile(Func<bool> predicate)
-		{
-			m_Predicate = predicate;
-		}
-
-		public override bool keepWaiting
-		{
-			get { return m_Predicate(); }
 		}
 	}
 }

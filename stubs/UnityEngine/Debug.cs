@@ -28,10 +28,6 @@ namespace UnityEngine
 			Write("Error", message);
 		}
 
-		public static void DrawLine(Vector3 start, Vector3 end, Color color)
-		{
-		}
-
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color)
 		{
 		}
@@ -49,16 +45,6 @@ namespace UnityEngine
 		public static void LogException(Exception exception)
 		{
 			Write("Exception", exception);
-		}
-
-		public static void LogFormat(string format, params object[] args)
-		{
-			Write("Log", string.Format(format, args));
-		}
-
-		public static void LogErrorFormat(string format, params object[] args)
-		{
-			Write("Error", string.Format(format, args));
 		}
 
 		private static void Write(string kind, object message)

@@ -33,14 +33,6 @@ namespace UnityEngine
 			Host.AddRoot(this);
 		}
 
-		public GameObject(string name, params Type[] components) : this(name)
-		{
-			foreach (Type t in components)
-			{
-				AddComponent(t);
-			}
-		}
-
 		internal GameObject(string name, bool detached)
 		{
 			this.name = name;
@@ -90,8 +82,6 @@ namespace UnityEngine
 		}
 
 		internal bool m_InScene;
-
-		public bool isStatic { get; set; }
 
 		internal Transform ReplaceTransform(Transform t)
 		{
@@ -372,18 +362,6 @@ namespace UnityEngine
 			return m_Blank ? GetComponent<T>() : default(T);
 		}
 
-		public Component GetComponentInChildren(Type type)
-		{
-			foreach (Component c in GetComponentsInChildren<Component>(false))
-			{
-				if (type.IsInstanceOfType(c))
-				{
-					return c;
-				}
-			}
-			return m_Blank ? GetComponent(type) : null;
-		}
-
 		public T[] GetComponentsInChildren<T>()
 		{
 			return GetComponentsInChildren<T>(false);
@@ -428,50 +406,9 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public T[] GetComponentsInParent<T>()
-		{
-			List<T> list = new List<T>();
-			for (Transform t = m_Transform; t != null; t = t.parent)
-			{
-				list.AddRange(t.gameObject.GetComponents<T>());
-			}
-			return list.ToArray();
-		}
-
 		public bool CompareTag(string tag)
 		{
 			return this.tag == tag;
-		}
-
-		public void SendMessage(string methodName)
-		{
-			SendMessage(methodName, null, SendMessageOptions.DontRequireReceiver);
-		}
-
-		public void SendMessage(string methodName, object value)
-		{
-			SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-		}
-
-		public void SendMessage(string methodName, object value, SendMessageOptions options)
-		{
-			foreach (Component c in m_Components.ToArray())
-			{
-				MethodInfo m = c.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-				if (m != null)
-				{
-					m.Invoke(c, m.GetParameters().Length == 0 ? null : new object[] { value });
-				}
-			}
-		}
-
-		public void BroadcastMessage(string methodName, object value = null)
-		{
-			SendMessage(methodName, value);
-			foreach (Transform child in m_Transform.m_Children.ToArray())
-			{
-				child.gameObject.BroadcastMessage(methodName, value);
-			}
 		}
 
 		public static GameObject Find(string name)
@@ -529,11 +466,6 @@ namespace UnityEngine
 			return all.Length > 0 ? all[0] : null;
 		}
 
-		public static GameObject FindWithTag(string tag)
-		{
-			return FindGameObjectWithTag(tag);
-		}
-
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
 			List<GameObject> list = new List<GameObject>();
@@ -545,13 +477,6 @@ namespace UnityEngine
 				}
 			}
 			return list.ToArray();
-		}
-
-		public static GameObject CreatePrimitive(PrimitiveType type)
-		{
-			GameObject go = new GameObject(type.ToString());
-			go.AddComponent<MeshRenderer>();
-			return go;
 		}
 
 		internal override void DestroyNow()
@@ -585,21 +510,5 @@ namespace UnityEngine
 			Host.RemoveRoot(this);
 			base.DestroyNow();
 		}
-	}
-
-	public enum SendMessageOptions
-	{
-		RequireReceiver,
-		DontRequireReceiver
-	}
-
-	public enum PrimitiveType
-	{
-		Sphere,
-		Capsule,
-		Cylinder,
-		Cube,
-		Plane,
-		Quad
 	}
 }

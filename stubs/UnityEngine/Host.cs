@@ -16,15 +16,11 @@ namespace UnityEngine
 
 		private static readonly List<KeyValuePair<Object, float>> s_Destroys = new List<KeyValuePair<Object, float>>();
 
-		internal static float s_LevelLoadTime;
-
 		public static float frameStep = 1f / 30f;
 
 		public static readonly List<Exception> errors = new List<Exception>();
 
 		internal static bool BlankSceneLoaded;
-
-		internal static Action s_PendingScene;
 
 		internal static void AddRoot(GameObject go)
 		{
@@ -87,7 +83,6 @@ namespace UnityEngine
 					root.DestroyNow();
 				}
 			}
-			s_LevelLoadTime = Time.time;
 		}
 
 		private static List<MonoBehaviour> ActiveBehaviours()
@@ -157,12 +152,6 @@ namespace UnityEngine
 				{
 					mb.Call("LateUpdate");
 				}
-			}
-			if (s_PendingScene != null)
-			{
-				Action load = s_PendingScene;
-				s_PendingScene = null;
-				load();
 			}
 			DestroyDue();
 		}
@@ -239,7 +228,6 @@ namespace UnityEngine
 			s_Destroys.Clear();
 			errors.Clear();
 			BlankSceneLoaded = false;
-			s_PendingScene = null;
 			Time.timeScale = 1f;
 		}
 

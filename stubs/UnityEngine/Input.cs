@@ -19,38 +19,9 @@ namespace UnityEngine
 			return s_MouseDown && button == 0;
 		}
 
-		public static bool GetMouseButtonUp(int button)
-		{
-			return false;
-		}
-
 		public static Touch GetTouch(int index)
 		{
-			Touch t = new Touch();
-			t.position = mousePosition;
-			return t;
+			return new Touch();
 		}
-
-		public static bool GetKeyDown(KeyCode key)
-		{
-			return false;
-		}
-
-		public static bool GetKey(KeyCode key)
-		{
-			return false;
-		}
-
-		public static bool GetKeyUp(KeyCode key)
-		{
-			return false;
-		}
-
-		public static float GetAxis(string axisName)
-		{
-			return 0f;
-		}
-
-		public static bool multiTouchEnabled = true;
 	}
 }

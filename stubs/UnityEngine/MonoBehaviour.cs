@@ -19,8 +19,6 @@ namespace UnityEngine
 
 		internal readonly List<Invocation> m_Invokes = new List<Invocation>();
 
-		public bool useGUILayout { get; set; }
-
 		internal MethodInfo Message(string method)
 		{
 			Dictionary<string, MethodInfo> table;
@@ -103,53 +101,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		public Coroutine StartCoroutine(string methodName)
-		{
-			return StartCoroutine(methodName, null);
-		}
-
-		public Coroutine StartCoroutine(string methodName, object value)
-		{
-			MethodInfo m = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			IEnumerator routine = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new object[] { value });
-			Coroutine c = StartCoroutine(routine);
-			if (c != null)
-			{
-				c.m_MethodName = methodName;
-			}
-			return c;
-		}
-
-		public void StopCoroutine(IEnumerator routine)
-		{
-			foreach (Coroutine c in m_Coroutines.ToArray())
-			{
-				if (c.m_Routine == routine)
-				{
-					c.Stop();
-				}
-			}
-		}
-
-		public void StopCoroutine(Coroutine routine)
-		{
-			if (routine != null)
-			{
-				routine.Stop();
-			}
-		}
-
-		public void StopCoroutine(string methodName)
-		{
-			foreach (Coroutine c in m_Coroutines.ToArray())
-			{
-				if (c.m_MethodName == methodName)
-				{
-					c.Stop();
-				}
-			}
-		}
-
 		public void StopAllCoroutines()
 		{
 			foreach (Coroutine c in m_Coroutines.ToArray())
@@ -160,50 +111,18 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time)
 		{
-			m_Invokes.Add(new Invocation(methodName, Time.time + time, -1f));
-		}
-
-		public void InvokeRepeating(string methodName, float time, float repeatRate)
-		{
-			m_Invokes.Add(new Invocation(methodName, Time.time + time, repeatRate));
-		}
-
-		public void CancelInvoke()
-		{
-			m_Invokes.Clear();
-		}
-
-		public void CancelInvoke(string methodName)
-		{
-			m_Invokes.RemoveAll(i => i.m_Method == methodName);
-		}
-
-		public bool IsInvoking(string methodName)
-		{
-			return m_Invokes.Exists(i => i.m_Method == methodName);
-		}
-
-		public bool IsInvoking()
-		{
-			return m_Invokes.Count > 0;
+			m_Invokes.Add(new Invocation(methodName, Time.time + time));
 		}
 
 		internal void RunInvokes()
 		{
 			foreach (Invocation inv in m_Invokes.ToArray())
 			{
-				if (inv.m_Time > Time.time || !m_Invokes.Contains(inv))
+				if (inv.m_Time > Time.time)
 				{
 					continue;
 				}
-				if (inv.m_Repeat >= 0f)
-				{
-					inv.m_Time += Math.Max(inv.m_Repeat, 0.0001f);
-				}
-				else
-				{
-					m_Invokes.Remove(inv);
-				}
+				m_Invokes.Remove(inv);
 				Call(inv.m_Method);
 			}
 		}
@@ -219,24 +138,16 @@ namespace UnityEngine
 			}
 		}
 
-		public static void print(object message)
-		{
-			Debug.Log(message);
-		}
-
 		internal class Invocation
 		{
 			internal readonly string m_Method;
 
-			internal float m_Time;
+			internal readonly float m_Time;
 
-			internal readonly float m_Repeat;
-
-			internal Invocation(string method, float time, float repeat)
+			internal Invocation(string method, float time)
 			{
 				m_Method = method;
 				m_Time = time;
-				m_Repeat = repeat;
 			}
 		}
 	}

@@ -23,13 +23,6 @@ namespace UnityEngine
 			set { m_Name = value; }
 		}
 
-		public HideFlags hideFlags { get; set; }
-
-		public int GetInstanceID()
-		{
-			return m_InstanceId;
-		}
-
 		public override string ToString()
 		{
 			return name + " (" + GetType().Name + ")";
@@ -61,11 +54,6 @@ namespace UnityEngine
 			return !(x == y);
 		}
 
-		public static implicit operator bool(Object exists)
-		{
-			return exists != null;
-		}
-
 		public static void Destroy(Object obj)
 		{
 			Destroy(obj, 0f);
@@ -86,11 +74,6 @@ namespace UnityEngine
 			{
 				obj.DestroyNow();
 			}
-		}
-
-		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
-		{
-			DestroyImmediate(obj);
 		}
 
 		internal virtual void DestroyNow()
@@ -161,50 +144,6 @@ namespace UnityEngine
 			return (T)Instantiate((Object)original, parent, false);
 		}
 
-		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-		{
-			return (T)Instantiate((Object)original, parent, worldPositionStays);
-		}
-
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-		{
-			return (T)Instantiate((Object)original, position, rotation);
-		}
-
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-		{
-			return (T)Instantiate((Object)original, position, rotation, parent);
-		}
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			Object clone = Instantiate(original);
-			Transform t = TransformOf(clone);
-			if (t != null)
-			{
-				t.position = position;
-				t.rotation = rotation;
-			}
-			return clone;
-		}
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
-		{
-			Object clone = Instantiate(original, parent, false);
-			Transform t = TransformOf(clone);
-			if (t != null)
-			{
-				t.position = position;
-				t.rotation = rotation;
-			}
-			return clone;
-		}
-
-		public static Object Instantiate(Object original, Transform parent)
-		{
-			return Instantiate(original, parent, false);
-		}
-
 		public static Object Instantiate(Object original, Transform parent, bool worldPositionStays)
 		{
 			if (original == null)
@@ -241,15 +180,6 @@ namespace UnityEngine
 		public static Object Instantiate(Object original)
 		{
 			return Instantiate(original, null, false);
-		}
-
-		private static Transform TransformOf(Object o)
-		{
-			if (o is GameObject)
-			{
-				return ((GameObject)o).transform;
-			}
-			return (o as Component)?.transform;
 		}
 
 		private static Object CloneAsset(Object original)
@@ -372,14 +302,5 @@ namespace UnityEngine
 			}
 			return value;
 		}
-	}
-
-	[Flags]
-	public enum HideFlags
-	{
-		None = 0,
-		HideInHierarchy = 1,
-		DontSave = 52,
-		HideAndDontSave = 61
 	}
 }

@@ -72,21 +72,6 @@ namespace UnityEngine
 			return Values.TryGetValue(key, out v) ? v : null;
 		}
 
-		public static void SetString(string key, string value)
-		{
-			Set(key, value ?? "");
-		}
-
-		public static string GetString(string key)
-		{
-			return GetString(key, "");
-		}
-
-		public static string GetString(string key, string defaultValue)
-		{
-			return Get(key) ?? defaultValue;
-		}
-
 		public static void SetInt(string key, int value)
 		{
 			Set(key, value.ToString(CultureInfo.InvariantCulture));
@@ -108,34 +93,10 @@ namespace UnityEngine
 			Set(key, value.ToString("R", CultureInfo.InvariantCulture));
 		}
 
-		public static float GetFloat(string key)
-		{
-			return GetFloat(key, 0f);
-		}
-
 		public static float GetFloat(string key, float defaultValue)
 		{
 			float v;
 			return float.TryParse(Get(key), NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : defaultValue;
-		}
-
-		public static bool HasKey(string key)
-		{
-			return Values.ContainsKey(key);
-		}
-
-		public static void DeleteKey(string key)
-		{
-			if (Values.Remove(key))
-			{
-				Save();
-			}
-		}
-
-		public static void DeleteAll()
-		{
-			Values.Clear();
-			Save();
 		}
 
 		public static void Save()

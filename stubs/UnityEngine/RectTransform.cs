@@ -20,12 +20,6 @@ namespace UnityEngine
 			set { localPosition = new Vector3(value.x, value.y, localPosition.z); }
 		}
 
-		public Vector3 anchoredPosition3D
-		{
-			get { return localPosition; }
-			set { localPosition = value; }
-		}
-
 		public Rect rect
 		{
 			get { return new Rect(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y); }
@@ -53,39 +47,12 @@ namespace UnityEngine
 			}
 		}
 
-		public void SetSizeWithCurrentAnchors(Axis axis, float size)
-		{
-			if (axis == Axis.Horizontal)
-			{
-				sizeDelta = new Vector2(size, sizeDelta.y);
-			}
-			else
-			{
-				sizeDelta = new Vector2(sizeDelta.x, size);
-			}
-		}
-
-		public void GetWorldCorners(Vector3[] fourCornersArray)
-		{
-			Rect r = rect;
-			fourCornersArray[0] = TransformPoint(new Vector3(r.xMin, r.yMin, 0f));
-			fourCornersArray[1] = TransformPoint(new Vector3(r.xMin, r.yMax, 0f));
-			fourCornersArray[2] = TransformPoint(new Vector3(r.xMax, r.yMax, 0f));
-			fourCornersArray[3] = TransformPoint(new Vector3(r.xMax, r.yMin, 0f));
-		}
-
 		internal void CopyRectTo(RectTransform to)
 		{
 			to.anchorMin = anchorMin;
 			to.anchorMax = anchorMax;
 			to.pivot = pivot;
 			to.sizeDelta = sizeDelta;
-		}
-
-		public enum Axis
-		{
-			Horizontal,
-			Vertical
 		}
 	}
 }

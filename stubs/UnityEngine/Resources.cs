@@ -37,23 +37,6 @@ namespace UnityEngine
 			return asset;
 		}
 
-		public static ResourceRequest LoadAsync(string path)
-		{
-			return LoadAsync(path, typeof(Object));
-		}
-
-		public static ResourceRequest LoadAsync<T>(string path) where T : Object
-		{
-			return LoadAsync(path, typeof(T));
-		}
-
-		public static ResourceRequest LoadAsync(string path, Type type)
-		{
-			ResourceRequest r = new ResourceRequest();
-			r.m_Asset = Load(path, type);
-			return r;
-		}
-
 		public static Object[] LoadAll(string path, Type systemTypeInstance)
 		{
 			List<Object> list = new List<Object>();
@@ -72,15 +55,6 @@ namespace UnityEngine
 				}
 			}
 			return list.ToArray();
-		}
-
-		public static T[] LoadAll<T>(string path) where T : Object
-		{
-			return Array.ConvertAll(LoadAll(path, typeof(T)), a => (T)a);
-		}
-
-		public static void UnloadAsset(Object assetToUnload)
-		{
 		}
 
 		public static AsyncOperation UnloadUnusedAssets()

@@ -18,16 +18,5 @@ namespace UnityEngine
 		public static bool autorotateToLandscapeLeft = true;
 
 		public static bool autorotateToLandscapeRight = true;
-
-		public static float dpi = 160f;
-
-		public static bool fullScreen = true;
-
-		public static void SetResolution(int w, int h, bool full)
-		{
-			width = w;
-			height = h;
-			fullScreen = full;
-		}
 	}
 }

@@ -3,12 +3,7 @@ namespace UnityEngine
 {
 	public enum ScreenOrientation
 	{
-		Unknown,
-		Portrait,
-		PortraitUpsideDown,
 		LandscapeLeft,
-		LandscapeRight,
-		AutoRotation,
-		Landscape = 3
+		LandscapeRight
 	}
 }

@@ -13,22 +13,8 @@ namespace UnityEngine
 
 		public static float realtimeSinceStartup { get; internal set; }
 
-		public static float timeSinceLevelLoad
-		{
-			get { return time - Host.s_LevelLoadTime; }
-		}
-
 		public static int frameCount { get; internal set; }
 
 		public static float timeScale = 1f;
-
-		public static float fixedDeltaTime = 0.02f;
-
-		public static float smoothDeltaTime
-		{
-			get { return deltaTime; }
-		}
-
-		public static float maximumDeltaTime = 0.333f;
 	}
 }

@@ -22,21 +22,10 @@ namespace UnityEngine
 		{
 		}
 
-		public WWW(string url, byte[] postData) : this(url, postData, null)
-		{
-		}
-
-		public WWW(string url, WWWForm form) : this(url, form.data, null)
-		{
-		}
-
 		public WWW(string url, byte[] postData, Dictionary<string, string> headers)
 		{
-			this.url = url;
 			m_Task = Task.Run(() => Fetch(url, postData, headers));
 		}
-
-		public string url { get; private set; }
 
 		private async Task Fetch(string address, byte[] postData, Dictionary<string, string> headers)
 		{
@@ -99,11 +88,6 @@ namespace UnityEngine
 			get { return !isDone; }
 		}
 
-		public float progress
-		{
-			get { return isDone ? 1f : 0f; }
-		}
-
 		private void Wait()
 		{
 			m_Task.Wait();
@@ -147,26 +131,6 @@ namespace UnityEngine
 				}
 				return m_Bundle;
 			}
-		}
-
-		public Texture2D texture
-		{
-			get
-			{
-				Texture2D t = new Texture2D(0, 0);
-				t.LoadImage(bytes);
-				return t;
-			}
-		}
-
-		public static string EscapeURL(string s)
-		{
-			return Uri.EscapeDataString(s);
-		}
-
-		public static WWW LoadFromCacheOrDownload(string url, int version)
-		{
-			return new WWW(url);
 		}
 
 		public void Dispose()

@@ -9,15 +9,5 @@ namespace UnityEngine.SceneManagement
 		}
 
 		public string name { get; private set; }
-
-		public bool isLoaded
-		{
-			get { return name != null; }
-		}
-
-		public bool IsValid()
-		{
-			return name != null;
-		}
 	}
 }

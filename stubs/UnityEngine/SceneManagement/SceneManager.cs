@@ -4,7 +4,6 @@
 // Where a job needs what a scene holds, its plainest description ships as Resources/Scenes/NAME.prefab.json,
 // whose root's children become the scene's root objects.
 using System.IO;
-using UnityEngine.Events;
 
 namespace UnityEngine.SceneManagement
 {
@@ -12,30 +11,15 @@ namespace UnityEngine.SceneManagement
 	{
 		internal static Scene s_Active = new Scene("Main");
 
-		public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
-
 		public static Scene GetActiveScene()
 		{
 			return s_Active;
 		}
 
-		public static void LoadScene(string sceneName)
+		internal static void Load(string sceneName)
 		{
-			LoadScene(sceneName, LoadSceneMode.Single);
-		}
-
-		public static void LoadScene(string sceneName, LoadSceneMode mode)
-		{
-			Host.s_PendingScene = () => Load(sceneName, mode);
-		}
-
-		internal static void Load(string sceneName, LoadSceneMode mode)
-		{
-			if (mode == LoadSceneMode.Single)
-			{
-				Host.UnloadScene();
-				s_Active = new Scene(sceneName);
-			}
+			Host.UnloadScene();
+			s_Active = new Scene(sceneName);
 			if (File.Exists(Path.Combine(Resources.root, "Scenes", sceneName + ".prefab.json")))
 			{
 				GameObject scene = (GameObject)AssetFiles.Load(Resources.root, "Scenes/" + sceneName, typeof(GameObject));
@@ -45,18 +29,9 @@ namespace UnityEngine.SceneManagement
 				}
 			}
 			Host.BlankSceneLoaded = true;
-			if (sceneLoaded != null)
-			{
-				sceneLoaded(new Scene(sceneName), mode);
-			}
 		}
 
 		public static AsyncOperation LoadSceneAsync(string sceneName)
-		{
-			return LoadSceneAsync(sceneName, LoadSceneMode.Single);
-		}
-
-		public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
 		{
 			int frame = Time.frameCount;
 			bool loaded = false;
@@ -66,17 +41,11 @@ namespace UnityEngine.SceneManagement
 				if (!loaded && Time.frameCount > frame && op.allowSceneActivation)
 				{
 					loaded = true;
-					Load(sceneName, mode);
+					Load(sceneName);
 				}
 				return loaded;
 			});
-			op.m_Progress = 0.9f;
 			return op;
-		}
-
-		public static AsyncOperation UnloadSceneAsync(string sceneName)
-		{
-			return new AsyncOperation();
 		}
 	}
 }
