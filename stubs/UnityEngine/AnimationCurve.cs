@@ -9,44 +9,6 @@ namespace UnityEngine
 	{
 		private readonly List<Keyframe> m_Keys = new List<Keyframe>();
 
-		public AnimationCurve(params Keyframe[] keys)
-		{
-			this.keys = keys;
-		}
-
-		public Keyframe[] keys
-		{
-			get { return m_Keys.ToArray(); }
-			set
-			{
-				m_Keys.Clear();
-				m_Keys.AddRange(value);
-				m_Keys.Sort((a, b) => a.time.CompareTo(b.time));
-			}
-		}
-
-		public int length
-		{
-			get { return m_Keys.Count; }
-		}
-
-		public Keyframe this[int index]
-		{
-			get { return m_Keys[index]; }
-		}
-
-		public int AddKey(float time, float value)
-		{
-			return AddKey(new Keyframe(time, value));
-		}
-
-		public int AddKey(Keyframe key)
-		{
-			m_Keys.Add(key);
-			m_Keys.Sort((a, b) => a.time.CompareTo(b.time));
-			return m_Keys.IndexOf(key);
-		}
-
 		public float Evaluate(float time)
 		{
 			if (m_Keys.Count == 0)
@@ -75,17 +37,6 @@ namespace UnityEngine
 			float t3 = t2 * t;
 			return (2f * t3 - 3f * t2 + 1f) * k0.value + (t3 - 2f * t2 + t) * dt * k0.outTangent
 				+ (-2f * t3 + 3f * t2) * k1.value + (t3 - t2) * dt * k1.inTangent;
-		}
-
-		public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
-		{
-			float tangent = (valueEnd - valueStart) / (timeEnd - timeStart);
-			return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, tangent), new Keyframe(timeEnd, valueEnd, tangent, 0f));
-		}
-
-		public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd)
-		{
-			return new AnimationCurve(new Keyframe(timeStart, valueStart), new Keyframe(timeEnd, valueEnd));
 		}
 	}
 }

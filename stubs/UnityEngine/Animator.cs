@@ -13,10 +13,6 @@ namespace UnityEngine
 
 		public float speed = 1f;
 
-		public bool applyRootMotion;
-
-		public RuntimeAnimatorController runtimeAnimatorController;
-
 		public static int StringToHash(string name)
 		{
 			unchecked
@@ -33,11 +29,6 @@ namespace UnityEngine
 		public void Play(string stateName)
 		{
 			Play(stateName, -1, 0f);
-		}
-
-		public void Play(string stateName, int layer)
-		{
-			Play(stateName, layer, 0f);
 		}
 
 		public void Play(string stateName, int layer, float normalizedTime)
@@ -58,42 +49,9 @@ namespace UnityEngine
 			m_Parameters[name] = true;
 		}
 
-		public void ResetTrigger(string name)
-		{
-			m_Parameters.Remove(name);
-		}
-
 		public void SetBool(string name, bool value)
 		{
 			m_Parameters[name] = value;
-		}
-
-		public bool GetBool(string name)
-		{
-			object v;
-			return m_Parameters.TryGetValue(name, out v) && (bool)v;
-		}
-
-		public void SetInteger(string name, int value)
-		{
-			m_Parameters[name] = value;
-		}
-
-		public int GetInteger(string name)
-		{
-			object v;
-			return m_Parameters.TryGetValue(name, out v) ? (int)v : 0;
-		}
-
-		public void SetFloat(string name, float value)
-		{
-			m_Parameters[name] = value;
-		}
-
-		public float GetFloat(string name)
-		{
-			object v;
-			return m_Parameters.TryGetValue(name, out v) ? (float)v : 0f;
 		}
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)

@@ -9,18 +9,6 @@ namespace UnityEngine
 
 		public float length;
 
-		public bool loop;
-
-		public int shortNameHash
-		{
-			get { return Animator.StringToHash(m_Name ?? ""); }
-		}
-
-		public int fullPathHash
-		{
-			get { return shortNameHash; }
-		}
-
 		public bool IsName(string name)
 		{
 			return m_Name == name || (m_Name != null && name.EndsWith("." + m_Name));

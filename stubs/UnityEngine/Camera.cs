@@ -9,18 +9,6 @@ namespace UnityEngine
 
 		public float orthographicSize = 5f;
 
-		public float nearClipPlane = 0.3f;
-
-		public float farClipPlane = 1000f;
-
-		public int cullingMask = -1;
-
-		public float depth;
-
-		public Color backgroundColor = Color.black;
-
-		public CameraClearFlags clearFlags;
-
 		public RenderTexture targetTexture;
 
 		public static Camera main
@@ -49,23 +37,6 @@ namespace UnityEngine
 			float s = Scale(position.z);
 			Vector3 p = new Vector3((position.x - Screen.width * 0.5f) / s, (position.y - Screen.height * 0.5f) / s, position.z);
 			return transform.position + transform.rotation * p;
-		}
-
-		public Vector3 WorldToViewportPoint(Vector3 position)
-		{
-			Vector3 p = WorldToScreenPoint(position);
-			return new Vector3(p.x / Screen.width, p.y / Screen.height, p.z);
-		}
-
-		public Ray ScreenPointToRay(Vector3 position)
-		{
-			Vector3 origin = transform.position;
-			Vector3 target = ScreenToWorldPoint(new Vector3(position.x, position.y, 1f));
-			return new Ray(origin, target - origin);
-		}
-
-		public void Render()
-		{
 		}
 	}
 }

@@ -6,19 +6,5 @@ namespace UnityEngine
 		public RenderMode renderMode;
 
 		public Camera worldCamera;
-
-		public int sortingOrder;
-
-		public bool overrideSorting;
-
-		public float planeDistance = 100f;
-
-		public float scaleFactor = 1f;
-
-		public string sortingLayerName = "Default";
-
-		public static void ForceUpdateCanvases()
-		{
-		}
 	}
 }

@@ -7,8 +7,6 @@ namespace UnityEngine
 
 		public bool interactable = true;
 
-		public bool blocksRaycasts = true;
-
 		public bool ignoreParentGroups;
 	}
 }

@@ -7,8 +7,6 @@ namespace UnityEngine
 	{
 		private static readonly List<string> s_Layers = new List<string> { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
 
-		public int value;
-
 		public static int NameToLayer(string layerName)
 		{
 			int i = s_Layers.IndexOf(layerName);
@@ -18,11 +16,6 @@ namespace UnityEngine
 				i = s_Layers.Count - 1;
 			}
 			return i;
-		}
-
-		public static string LayerToName(int layer)
-		{
-			return layer >= 0 && layer < s_Layers.Count ? s_Layers[layer] : "";
 		}
 
 		public static int GetMask(params string[] layerNames)
@@ -37,18 +30,6 @@ namespace UnityEngine
 				}
 			}
 			return mask;
-		}
-
-		public static implicit operator int(LayerMask mask)
-		{
-			return mask.value;
-		}
-
-		public static implicit operator LayerMask(int value)
-		{
-			LayerMask m = new LayerMask();
-			m.value = value;
-			return m;
 		}
 	}
 }

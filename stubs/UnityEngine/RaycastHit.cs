@@ -3,17 +3,5 @@ namespace UnityEngine
 {
 	public struct RaycastHit
 	{
-		public Vector3 point;
-
-		public Vector3 normal;
-
-		public float distance;
-
-		public Collider collider;
-
-		public Transform transform
-		{
-			get { return collider != null ? collider.transform : null; }
-		}
 	}
 }

@@ -22,42 +22,9 @@ namespace UnityEngine
 			this.height = height;
 		}
 
-		public Rect(Vector2 position, Vector2 size) : this(position.x, position.y, size.x, size.y)
-		{
-		}
+		public Vector2 position { get { return new Vector2(x, y); } }
 
-		public float xMin { get { return x; } set { width += x - value; x = value; } }
-
-		public float yMin { get { return y; } set { height += y - value; y = value; } }
-
-		public float xMax { get { return x + width; } set { width = value - x; } }
-
-		public float yMax { get { return y + height; } set { height = value - y; } }
-
-		public Vector2 position { get { return new Vector2(x, y); } set { x = value.x; y = value.y; } }
-
-		public Vector2 size { get { return new Vector2(width, height); } set { width = value.x; height = value.y; } }
-
-		public Vector2 center { get { return new Vector2(x + width / 2f, y + height / 2f); } }
-
-		public Vector2 min { get { return new Vector2(xMin, yMin); } }
-
-		public Vector2 max { get { return new Vector2(xMax, yMax); } }
-
-		public bool Contains(Vector2 point)
-		{
-			return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
-		}
-
-		public bool Contains(Vector3 point)
-		{
-			return Contains(new Vector2(point.x, point.y));
-		}
-
-		public bool Overlaps(Rect other)
-		{
-			return other.xMax > xMin && other.xMin < xMax && other.yMax > yMin && other.yMin < yMax;
-		}
+		public Vector2 size { get { return new Vector2(width, height); } }
 
 		public static bool operator ==(Rect a, Rect b)
 		{

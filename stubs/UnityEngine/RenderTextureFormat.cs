@@ -3,9 +3,6 @@ namespace UnityEngine
 {
 	public enum RenderTextureFormat
 	{
-		ARGB32,
-		Depth,
-		ARGBHalf,
-		Default = 7
+		ARGB32
 	}
 }

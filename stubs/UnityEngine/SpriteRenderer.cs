@@ -1,10 +1,8 @@
-// Stand-in for the Unity engine: SpriteRenderer; keeps its sprite and colour.
+// Stand-in for the Unity engine: SpriteRenderer; keeps its sprite.
 namespace UnityEngine
 {
 	public sealed class SpriteRenderer : Renderer
 	{
 		public Sprite sprite;
-
-		public Color color = Color.white;
 	}
 }

@@ -3,12 +3,5 @@ namespace UnityEngine
 {
 	public class Texture : Object
 	{
-		public virtual int width { get; set; }
-
-		public virtual int height { get; set; }
-
-		public FilterMode filterMode;
-
-		public TextureWrapMode wrapMode;
 	}
 }

@@ -20,29 +20,7 @@ namespace UnityEngine
 
 		public static Vector2 one { get { return new Vector2(1f, 1f); } }
 
-		public static Vector2 up { get { return new Vector2(0f, 1f); } }
-
-		public static Vector2 down { get { return new Vector2(0f, -1f); } }
-
-		public static Vector2 left { get { return new Vector2(-1f, 0f); } }
-
 		public static Vector2 right { get { return new Vector2(1f, 0f); } }
-
-		public float this[int index]
-		{
-			get { return index == 0 ? x : y; }
-			set
-			{
-				if (index == 0)
-				{
-					x = value;
-				}
-				else
-				{
-					y = value;
-				}
-			}
-		}
 
 		public float magnitude
 		{
@@ -63,41 +41,14 @@ namespace UnityEngine
 			}
 		}
 
-		public void Set(float newX, float newY)
-		{
-			x = newX;
-			y = newY;
-		}
-
-		public static Vector2 Lerp(Vector2 a, Vector2 b, float t)
-		{
-			t = Mathf.Clamp01(t);
-			return new Vector2(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t);
-		}
-
 		public static Vector2 Scale(Vector2 a, Vector2 b)
 		{
 			return new Vector2(a.x * b.x, a.y * b.y);
 		}
 
-		public static float Distance(Vector2 a, Vector2 b)
-		{
-			return (a - b).magnitude;
-		}
-
-		public static float Dot(Vector2 a, Vector2 b)
-		{
-			return a.x * b.x + a.y * b.y;
-		}
-
 		public static float Angle(Vector2 from, Vector2 to)
 		{
 			return Vector3.Angle(from, to);
-		}
-
-		public static Vector2 MoveTowards(Vector2 current, Vector2 target, float maxDistanceDelta)
-		{
-			return Vector3.MoveTowards(current, target, maxDistanceDelta);
 		}
 
 		public static Vector2 operator +(Vector2 a, Vector2 b)
@@ -108,26 +59,6 @@ namespace UnityEngine
 		public static Vector2 operator -(Vector2 a, Vector2 b)
 		{
 			return new Vector2(a.x - b.x, a.y - b.y);
-		}
-
-		public static Vector2 operator -(Vector2 a)
-		{
-			return new Vector2(-a.x, -a.y);
-		}
-
-		public static Vector2 operator *(Vector2 a, float d)
-		{
-			return new Vector2(a.x * d, a.y * d);
-		}
-
-		public static Vector2 operator *(float d, Vector2 a)
-		{
-			return a * d;
-		}
-
-		public static Vector2 operator *(Vector2 a, Vector2 b)
-		{
-			return new Vector2(a.x * b.x, a.y * b.y);
 		}
 
 		public static Vector2 operator /(Vector2 a, float d)

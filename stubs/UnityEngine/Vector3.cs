@@ -19,47 +19,19 @@ namespace UnityEngine
 			this.z = z;
 		}
 
-		public Vector3(float x, float y)
-		{
-			this.x = x;
-			this.y = y;
-			z = 0f;
-		}
-
 		public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
 
 		public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
 
 		public static Vector3 up { get { return new Vector3(0f, 1f, 0f); } }
 
-		public static Vector3 down { get { return new Vector3(0f, -1f, 0f); } }
-
-		public static Vector3 left { get { return new Vector3(-1f, 0f, 0f); } }
-
 		public static Vector3 right { get { return new Vector3(1f, 0f, 0f); } }
 
 		public static Vector3 forward { get { return new Vector3(0f, 0f, 1f); } }
 
-		public static Vector3 back { get { return new Vector3(0f, 0f, -1f); } }
-
 		public float this[int index]
 		{
 			get { return index == 0 ? x : index == 1 ? y : z; }
-			set
-			{
-				if (index == 0)
-				{
-					x = value;
-				}
-				else if (index == 1)
-				{
-					y = value;
-				}
-				else
-				{
-					z = value;
-				}
-			}
 		}
 
 		public float magnitude
@@ -81,24 +53,6 @@ namespace UnityEngine
 			}
 		}
 
-		public void Normalize()
-		{
-			this = normalized;
-		}
-
-		public void Set(float newX, float newY, float newZ)
-		{
-			x = newX;
-			y = newY;
-			z = newZ;
-		}
-
-		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
-		{
-			t = Mathf.Clamp01(t);
-			return LerpUnclamped(a, b, t);
-		}
-
 		public static Vector3 LerpUnclamped(Vector3 a, Vector3 b, float t)
 		{
 			return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
@@ -116,17 +70,6 @@ namespace UnityEngine
 			}
 			Vector3 dir = Quaternion.AngleAxis(Angle(a, b) * t, axis) * a.normalized;
 			return dir * (ma + (mb - ma) * t);
-		}
-
-		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
-		{
-			Vector3 d = target - current;
-			float m = d.magnitude;
-			if (m <= maxDistanceDelta || m == 0f)
-			{
-				return target;
-			}
-			return current + d / m * maxDistanceDelta;
 		}
 
 		public static Vector3 Scale(Vector3 a, Vector3 b)
@@ -159,16 +102,6 @@ namespace UnityEngine
 			return (float)Math.Acos(Mathf.Clamp(Dot(from, to) / d, -1f, 1f)) * Mathf.Rad2Deg;
 		}
 
-		public static Vector3 Min(Vector3 a, Vector3 b)
-		{
-			return new Vector3(Math.Min(a.x, b.x), Math.Min(a.y, b.y), Math.Min(a.z, b.z));
-		}
-
-		public static Vector3 Max(Vector3 a, Vector3 b)
-		{
-			return new Vector3(Math.Max(a.x, b.x), Math.Max(a.y, b.y), Math.Max(a.z, b.z));
-		}
-
 		public static Vector3 operator +(Vector3 a, Vector3 b)
 		{
 			return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
@@ -177,11 +110,6 @@ namespace UnityEngine
 		public static Vector3 operator -(Vector3 a, Vector3 b)
 		{
 			return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
-		}
-
-		public static Vector3 operator -(Vector3 a)
-		{
-			return new Vector3(-a.x, -a.y, -a.z);
 		}
 
 		public static Vector3 operator *(Vector3 a, float d)

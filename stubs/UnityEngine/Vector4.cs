@@ -22,8 +22,6 @@ namespace UnityEngine
 			this.w = w;
 		}
 
-		public static Vector4 zero { get { return new Vector4(0f, 0f, 0f, 0f); } }
-
 		public static implicit operator Color(Vector4 v)
 		{
 			return new Color(v.x, v.y, v.z, v.w);

@@ -1,7 +1,0 @@
-// Stand-in for the Unity engine: BoxCollider.
-namespace UnityEngine
-{
-	public class BoxCollider : Collider
-	{
-	}
-}

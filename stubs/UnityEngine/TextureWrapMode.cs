@@ -1,9 +1,0 @@
-// Stand-in for the Unity engine: TextureWrapMode.
-namespace UnityEngine
-{
-	public enum TextureWrapMode
-	{
-		Repeat,
-		Clamp
-	}
-}
