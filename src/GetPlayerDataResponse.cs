@@ -1,8 +1,8 @@
 using com.tellaren.legend.net.protocol;
 
 /// <summary>
-/// The whole player, the tutorials it finished and its seven-day sign-in, sent after login; they go to
-/// GameData on arrival.
+/// The whole player, the tutorials it finished, its seven-day sign-in and the character and item slots
+/// it bought, sent after login; they go to GameData on arrival.
 /// </summary>
 public class GetPlayerDataResponse : GResponse
 {
@@ -19,5 +19,7 @@ public class GetPlayerDataResponse : GResponse
 		GameData.GetInstance().Player = Player;
 		GameData.GetInstance().finishedTutorials = Get(2) as byte[] ?? new byte[0];
 		GameData.GetInstance().sevenDaySign = Get(3) as PSign;
+		GameData.GetInstance().characterGrids = GetInt(4);
+		GameData.GetInstance().itemGrids = GetInt(5);
 	}
 }

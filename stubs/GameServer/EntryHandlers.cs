@@ -1,5 +1,5 @@
 // Stand-in for the game's servers: entering the game: the player's data with its finished
-// tutorials, naming the player, the first character, and the tournament's weekly reward.
+// tutorials and bought slots, naming the player, the first character, and the tournament's weekly reward.
 using System.Collections.Generic;
 using com.tellaren.legend.net.protocol;
 
@@ -24,7 +24,7 @@ namespace GameServer
 			server.Register(GET_PLAYER_DATA, (player, values) =>
 			{
 				RaidHandlers.Fiend(player);
-				return new object[] { 0, player, TutorialHandlers.Finished(player).ToArray(), TownHandlers.SignOf(player) };
+				return new object[] { 0, player, TutorialHandlers.Finished(player).ToArray(), TownHandlers.SignOf(player), ShopHandlers.Grids(player, true), ShopHandlers.Grids(player, false) };
 			});
 			server.Register(SET_PLAYER_NAME, SetName);
 			server.Register(FIRST_CHARACTER, FirstCharacter);

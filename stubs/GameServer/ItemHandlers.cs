@@ -37,6 +37,7 @@ namespace GameServer
 		public const int STARTER_GOLD = 5000;
 
 		private static readonly Random s_Random = new Random(RANDOM_SEED);
+		private static readonly Dictionary<PPlayer, int> s_LastItemIds = new Dictionary<PPlayer, int>(ReferenceEqualityComparer.Instance);
 
 		public void Register(GameSocketServer server)
 		{
@@ -522,10 +523,16 @@ namespace GameServer
 			return item;
 		}
 
+		/// <summary>
+		/// Above every id the player holds or was ever given, so that a consumed record's id is never
+		/// given again.
+		/// </summary>
 		private static int NextItemId(PPlayer player)
 		{
-			int max = 0;
+			int max;
+			s_LastItemIds.TryGetValue(player, out max);
 			player.items.ForEach(i => max = Math.Max(max, i.id));
+			s_LastItemIds[player] = max + 1;
 			return max + 1;
 		}
 

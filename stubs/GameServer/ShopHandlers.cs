@@ -301,7 +301,15 @@ namespace GameServer
 			{
 				state.itemGrids += grids;
 			}
-			return Reply(player, changes, character ? state.characterGrids : state.itemGrids);
+			return Reply(player, changes, Grids(player, character));
+		}
+
+		/// <summary>
+		/// The character (else item) slots the player has bought in all.
+		/// </summary>
+		public static int Grids(PPlayer player, bool character)
+		{
+			return character ? State(player).characterGrids : State(player).itemGrids;
 		}
 
 		private static object[] BuyArenaTimes(PPlayer player)

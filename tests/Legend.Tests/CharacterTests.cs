@@ -36,6 +36,7 @@ public class CharacterTests : TestGame
 		player.items.Add(Item(12, 17001, 6));
 		player.items.Add(Item(13, 18005, 15));
 		player.items.Add(Item(14, 16001, 3));
+		player.items.Add(Item(15, 17004, 5));
 	}
 
 	private static PCharacter Character(int id, int characterId, int lv, int plus)
@@ -169,6 +170,22 @@ public class CharacterTests : TestGame
 		Assert.Equal(2, GameData.GetInstance().Player.character[2].skill2Lv);
 		Assert.Equal(1, GameData.GetInstance().GetItemTotalByTemplateId(17001));
 		Assert.Equal(19500, GameData.GetInstance().money);
+	}
+
+	[Fact]
+	public void AMagicSkillTakesTheMagicBooks()
+	{
+		OpenPage("Mage");
+		Click("UICharacterEDU/SkillLvUp2");
+		Assert.True(Shows("m_ComMaterialLayout/Item0/Name \"法术书·初\""), Host.ListUI());
+		for (int i = 0; i < 5; i++)
+		{
+			Click("UICharacterEDU/m_ComSkillLevelUp/m_ComMaterialLayout/Item0");
+		}
+		Assert.True(Shows("m_UpgradeChanceLabel \"100%\""), Host.ListUI());
+		Click("UICharacterEDU/m_ComSkillLevelUp/m_BtnUpgrade");
+		Assert.True(Host.RunUntil(() => Shows("UICharacterSkillLevelUpFinish"), 5f), Host.ListUI());
+		Assert.Equal(2, GameData.GetInstance().Player.character[1].skill2Lv);
 	}
 
 	[Fact]

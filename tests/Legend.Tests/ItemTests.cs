@@ -203,6 +203,28 @@ public class ItemTests : TestGame
 	}
 
 	[Fact]
+	public void AForgedPieceNeverTakesTheIdOfAPieceItConsumed()
+	{
+		PPlayer held = m_Game.GetPlayers()[0];
+		lock (m_Game.SyncRoot)
+		{
+			held.items.RemoveAll(i => i.id > 5);
+		}
+		LoadPlayer();
+		LegendRoot.GetInstance().GotoSmithy();
+		Host.Step();
+		for (int i = 0; i < 3; i++)
+		{
+			Host.Click("UISmithyNew/selfEquipmentLayout/Item" + i);
+		}
+		Host.Click("UISmithyNew/sendSynthetizeRequestBtn");
+		Host.Click("UIDialog/PositiveBtn");
+		Assert.True(Host.RunUntil(() => Shows("UIIconConfirmDialog/Icons/Item0/Name \"铁盔\""), 5f), Host.ListUI());
+		Assert.Equal(0, GameData.GetInstance().GetItemTotalByTemplateId(1004));
+		Assert.Equal(1, GameData.GetInstance().GetItemTotalByTemplateId(1002));
+	}
+
+	[Fact]
 	public void OldSmithyForgesWithTheChosenMaterialAndShowsThePiece()
 	{
 		LegendRoot.GetInstance().ActiveObj(new LogicSmithyScene());

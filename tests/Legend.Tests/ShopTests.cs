@@ -155,6 +155,14 @@ public class ShopTests : TestGame
 		Host.Click("UIDialog/PositiveBtn");
 		Assert.True(Host.RunUntil(() => GameData.GetInstance().playerEnergy == 175, 5f));
 		Assert.Equal(550, GameData.GetInstance().gem);
+
+		int characterGrids = GameData.GetInstance().characterGrids;
+		int itemGrids = GameData.GetInstance().itemGrids;
+		Assert.True(characterGrids > 0 && itemGrids > 0);
+		GameData.GetInstance().Clear();
+		LoadPlayer();
+		Assert.Equal(characterGrids, GameData.GetInstance().characterGrids);
+		Assert.Equal(itemGrids, GameData.GetInstance().itemGrids);
 	}
 
 	[Fact]
