@@ -207,7 +207,7 @@ namespace GameServer
 				{
 					return new object[] { ERROR_REFUSED };
 				}
-				if (daily.point >= row.limit + daily.buycount)
+				if (daily.point >= row.limit)
 				{
 					return new object[] { ERROR_NO_TIMES };
 				}
@@ -262,8 +262,9 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// The player's record of a daily level group today: attempts used (point) and bought
-		/// (buycount), both back to 0 when the day (endTime, ms since 1970) is over.
+		/// The player's record of a daily level group today: attempts used less those bought (point, as
+		/// the screen counts limit - point) and bought (buycount), both back to 0 when the day (endTime,
+		/// ms since 1970) is over.
 		/// </summary>
 		private static PLevel DailyGroup(PPlayer player, int group)
 		{
@@ -425,6 +426,7 @@ namespace GameServer
 				return new object[] { ShopHandlers.ERROR_NO_GEM };
 			}
 			daily.buycount++;
+			daily.point--;
 			changes.levels = new List<PLevel> { daily };
 			return new object[] { 0, changes };
 		}

@@ -93,7 +93,8 @@ namespace UnityEngine
 					continue;
 				}
 				object y = top.Current;
-				if (y is IEnumerator)
+				// A CustomYieldInstruction is a wait, asked on the frames after, even when it is already over.
+				if (y is IEnumerator && !(y is CustomYieldInstruction))
 				{
 					m_Stack.Push((IEnumerator)y);
 					continue;

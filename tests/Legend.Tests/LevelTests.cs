@@ -186,6 +186,7 @@ public class LevelTests : TestGame
 		ClickAndSettle("UIRefreshArenaRivalDialog/m_BtnPositive");
 		Assert.True(Host.RunUntil(() => GameData.GetInstance().gem == 60, 5f));
 		Assert.Equal(1, GameData.GetInstance().GetLevelByGroupID(today).buycount);
+		Assert.True(Shows(group + "/groupSurplus \"4\""), Host.ListUI());
 
 		ClickAndSettle("DailyLevelItem(Clone)");
 		Assert.True(Host.RunUntil(() => Shows("UISixMan/skipBtn"), 5f), Host.ListUI());
@@ -210,7 +211,7 @@ public class LevelTests : TestGame
 		Assert.False(Shows("chapter_2_1 [button]"));
 		ClickAndSettle("chapter_1_0");
 		Assert.True(Shows("m_Levels/Item0/Name \"初入森林\""), Host.ListUI());
-		Assert.True(Shows("m_Levels/Item1/Name \"初入森林 (未开放)\""), Host.ListUI());
+		Assert.True(Shows("m_Levels/Item1/Name \"林间小路 (未开放)\""), Host.ListUI());
 		ClickAndSettle("m_Levels/Item1");
 		Assert.False(Shows("m_BtnBattle"));
 		ClickAndSettle("m_Levels/Item0");
@@ -225,7 +226,7 @@ public class LevelTests : TestGame
 		LegendRoot.GetInstance().GotoMap(true);
 		Assert.True(Host.RunUntil(() => Shows("LevelPos/chapter_1_0 [button]"), 5f), Host.ListUI());
 		ClickAndSettle("chapter_1_0");
-		Assert.True(Shows("m_Levels/Item1/Name \"初入森林\""), Host.ListUI());
+		Assert.True(Shows("m_Levels/Item1/Name \"林间小路\""), Host.ListUI());
 
 		PLevel last = new PLevel();
 		last.groupId = 4;

@@ -69,7 +69,7 @@ public class TutorialTests : TestGame
 		Assert.Equal(-100f, m_Camera.transform.position.x);
 		Tap("Dungeon");
 		Assert.True(TapObjectScript.TutorialBlock && MouseCameraScript.TutorialBlock);
-		Assert.True(Shows("UIRoot/TutorialClick/Tips \"LOC_TUTORIAL_TAP_054\""), Host.ListUI());
+		Assert.True(Shows("UIRoot/TutorialClick/Tips \"点击地下城\""), Host.ListUI());
 		Host.Click("Dungeon");
 		Assert.True(Host.RunUntil(() => !Running(TutorialType.Dungon), 5f));
 		Assert.True(TutorialManagerHelper.IsFinish(TutorialType.Dungon));
