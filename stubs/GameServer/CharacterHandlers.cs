@@ -158,24 +158,13 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Takes the spent counts off the player's stacks (an emptied stack leaves the player) and gives
-		/// the stacks as they are now, emptied ones with count 0.
+		/// Takes the spent counts off the player's stacks and gives the stacks as they are now, emptied
+		/// ones with count 0.
 		/// </summary>
 		private static List<PItem> Take(PPlayer player, List<PItem> spent)
 		{
 			List<PItem> changed = new List<PItem>();
-			foreach (PItem s in spent)
-			{
-				PItem held = player.items.Find(i => i.id == s.id);
-				held.num -= s.num;
-				PItem now = new PItem();
-				now.id = held.id;
-				now.itemId = held.itemId;
-				now.num = held.num;
-				changed.RemoveAll(c => c.id == now.id);
-				changed.Add(now);
-			}
-			player.items.RemoveAll(i => i.num <= 0);
+			ItemHandlers.Take(player, spent, changed);
 			return changed;
 		}
 

@@ -217,7 +217,7 @@ namespace GameServer
 				return new object[] { player.goldCoin < cost.need_gold ? ShopHandlers.ERROR_NO_GOLD : ERROR_NO_ITEM };
 			}
 			player.goldCoin -= cost.need_gold;
-			spent.ForEach(s => Take(player, Held(player, s.id), s.num, changed));
+			Take(player, spent, changed);
 			gear.lv++;
 			List<string> abilities = Abilities(gear);
 			if (abilities.Count < EquipmentData.SubAbilitySlots)
@@ -252,7 +252,7 @@ namespace GameServer
 				return new object[] { player.goldCoin < gold ? ShopHandlers.ERROR_NO_GOLD : ERROR_NO_ITEM };
 			}
 			player.goldCoin -= gold;
-			spent.ForEach(s => Take(player, Held(player, s.id), s.num, changed));
+			Take(player, spent, changed);
 			abilities[slot] = NewAbility(table.rare);
 			gear.secondary = string.Join(",", abilities);
 			gear.resetSecondaryCount++;
@@ -278,7 +278,7 @@ namespace GameServer
 			{
 				return new object[] { ERROR_NO_ITEM };
 			}
-			spent.ForEach(s => Take(player, Held(player, s.id), s.num, changed));
+			Take(player, spent, changed);
 			Give(player, target.item_id, 1, changed);
 			return new object[] { 0, Changes(player, changed) };
 		}
@@ -480,6 +480,15 @@ namespace GameServer
 			p.itemId = held.itemId;
 			p.num = num;
 			return p;
+		}
+
+		/// <summary>
+		/// Takes the spent counts (Wanted's or Gather's records) off the player's stacks; an emptied stack
+		/// leaves the player. Each touched record goes to changed as it is now.
+		/// </summary>
+		internal static void Take(PPlayer player, List<PItem> spent, List<PItem> changed)
+		{
+			spent.ForEach(s => Take(player, Held(player, s.id), s.num, changed));
 		}
 
 		private static void Take(PPlayer player, PItem held, int num, List<PItem> changed)
