@@ -44,6 +44,9 @@ public class ComDailyGroup : BaseUGUI {
 	
 	#region Instance Variables
 	
+	private bool surplusMasked;
+	private Color surplusColor;
+	
 	#endregion
 
 	#region MonoBehaviour CallBacks
@@ -142,8 +145,16 @@ public class ComDailyGroup : BaseUGUI {
 		}
 		
 		if (num == 0) {
+			if (!surplusMasked) {
+				surplusColor = groupSurplus.color;
+				surplusMasked = true;
+			}
 			maskObj.gameObject.SetActive(true);
 			groupSurplus.color = new Color(1f, 139f / 255f, 61f / 255f);
+		} else if (surplusMasked) {
+			surplusMasked = false;
+			maskObj.gameObject.SetActive(false);
+			groupSurplus.color = surplusColor;
 		}
 	}
 	
@@ -168,8 +179,7 @@ public class ComDailyGroup : BaseUGUI {
 		if (nums > 0) {
 			maskObj.gameObject.SetActive(false);
 			lockImg.gameObject.SetActive(false);
-			surplusObj.gameObject.SetActive(true);
-			groupSurplus.text = nums + string.Empty;
+			SetSurplusNum(nums);
 		}
 	}
 
