@@ -106,7 +106,7 @@ public class DownTool
 				lStartPos = lStream.Length;
 				// The local file is already at least the server size, so it is counted as complete
 				// without any request.
-				if (fileLength - lStartPos <= 0 && fileLength != 0) {
+				if (fileLength - lStartPos <= 0 && fileLength > 0) {
 					Debug.Log("已下载");
 					isDone = true;
 					rValue = "ok";
@@ -145,6 +145,9 @@ public class DownTool
 			Debug.Log(httpResponse.Headers);
 			if (httpResponse.Headers["Content-Range"] == null) {
 				Debug.LogError("Content-Range值为空，说明服务器不支持Range属性");
+				lStream.SetLength(0);
+				lStream.Seek(0, SeekOrigin.Begin);
+				updatedSize = 0;
 			} 
 			nReadSize = httpStream.Read(bytes, 0, bytes.Length);
 			Debug.Log("nReadSize：" + nReadSize);
