@@ -84,8 +84,7 @@ public class FrLoginHelper
             Debug.Log("paramsValue length: " + fauParam.Length);
             byte[] bytes = System.Text.Encoding.UTF8.GetBytes(fauParam);
             d.Add("params", Convert.ToBase64String(bytes));
-            // MakeWWW appends values without URL encoding, so Base64 '+', '/' and '=' go into the
-            // query as they are.
+            // MakeWWW URL-encodes values, so Base64 '+', '/' and '=' reach the server intact.
             MakeWWW(address,d,OnCallBackLogin);
             
         }
@@ -173,7 +172,7 @@ public class FrLoginHelper
                 }else{
                     psot += "&";
                 }
-                psot = psot + kvp.Key + "=" + kvp.Value;
+                psot = psot + kvp.Key + "=" + Uri.EscapeDataString(kvp.Value ?? string.Empty);
             }
         }
         Libra.Unity.LIBWWW.MakeWWW(psot,
