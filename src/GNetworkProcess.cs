@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 using com.tellaren.legend.net.protocol;
 using g.net;
 using Libra.Unity;
@@ -49,9 +50,9 @@ public class GNetworkProcess : INetworkProcess
 		login.serverid = (short)ConstantData.ServerId;		
 		login.deviceId = ConstantData.DeviceId;		
 		login.deviceType = ConstantData.OSP;
-		// float.Parse uses the current culture, so VERSION must be written in the decimal format
-		// of the device's locale or this throws.
-		login.version = float.Parse(ConstantData.VERSION);
+		// VERSION is parsed with the invariant culture, so it is written with a dot as decimal
+		// separator whatever the device's locale.
+		login.version = float.Parse(ConstantData.VERSION, CultureInfo.InvariantCulture);
 		login.os = SystemInfo.operatingSystem;
 		login.device = SystemInfo.deviceModel;
 		// Sent as width*height in pixels, e.g. "1280*720".
