@@ -87,7 +87,7 @@ public class LegendRoot : LIBRoot
             onClick = DefaultDialogClick;
         }
         AlertDialogBuilder dialogBuilder = BuildAlertDialog();
-        dialogBuilder.SetNagetiveBtn("ddd").SetPositiveBtn(positiveBtnName)
+        dialogBuilder.SetNagetiveBtn(LocalizationManager.GetInstance().GetString("${UI_MSG_2}")).SetPositiveBtn(positiveBtnName)
             .SetView(new LegendSellItemIconDialogView(iconList, handler , true))
             .SetTitle(title).SetMessage(msg).SetClickListener(onClick).SetParam(price).Launch();
     }

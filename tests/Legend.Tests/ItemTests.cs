@@ -55,6 +55,7 @@ public class ItemTests : TestGame
 		Host.Click("UIBag/btnConfirmToSell");
 		Host.Step();
 		Assert.True(Shows("UISellItemIconDialog/Price \"45\""), Host.ListUI());
+		Assert.True(Shows("UISellItemIconDialog/NegativeBtn [button] \"取消\""), Host.ListUI());
 		Host.Click("UISellItemIconDialog/PositiveBtn");
 		Assert.True(Host.RunUntil(() => GameData.GetInstance().money == gold + 45, 5f));
 		Host.Step();
