@@ -65,9 +65,9 @@ namespace Libra.Unity
 		private static string GetFilePath(string fullPath)
 		{
 			string fileName = new DirectoryInfo(fullPath).Name;
-			// Replace removes every occurrence of the name, not only the trailing one. "a/a" would
-			// become "/".
-			return fullPath.Replace(fileName, string.Empty);
+			// Only the last occurrence of the name is removed, so "a/a" becomes "a/".
+			int index = fullPath.LastIndexOf(fileName);
+			return index < 0 ? fullPath : fullPath.Remove(index, fileName.Length);
 		}
 
 		public static void UnloadAll()
@@ -138,6 +138,13 @@ namespace Libra.Unity
 					WWW www = new WWW(fullPath);
 					yield return www;
 
+					if (m_BundleDic.ContainsKey(fullPath))
+					{
+						m_BundleDic[fullPath].Times += 1;
+						www.Dispose();
+						continue;
+					}
+
 					// A dependency that fails to load is logged and left out of the dictionary,
 					// and the main bundle still loads.
 					if (string.IsNullOrEmpty(www.error))
@@ -172,7 +179,13 @@ namespace Libra.Unity
 				WWW request = new WWW(path);
 				yield return request;
 
-				if (string.IsNullOrEmpty(request.error))
+				if (m_BundleDic.ContainsKey(path))
+				{
+					m_BundleDic[path].Times += 1;
+					if (callback != null)
+						callback(m_BundleDic[path].Bundle);
+				}
+				else if (string.IsNullOrEmpty(request.error))
 				{
 					AssetBundleHelper sencondHelper = new AssetBundleHelper();
 					sencondHelper.Times = 1;
