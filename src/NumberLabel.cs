@@ -21,6 +21,9 @@ public class NumberLabel : MonoBehaviour {
 		m_TargetNum = num;
 		m_Delta = m_TargetNum - m_StartNum;
 		m_StartTime = Time.time;
+		if(m_CurrentNum >= m_TargetNum) {
+			m_TxtNum.text = m_PrevStr + m_TargetNum;
+		}
 	}
 
 	void OnEnable() {
