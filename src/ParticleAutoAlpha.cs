@@ -53,8 +53,9 @@ public class ParticleAutoAlpha : MonoBehaviour {
 			finalStartValue = start;
 		}
 		particleSystem.startColor = new Color(particleSystem.startColor.r, particleSystem.startColor.g, particleSystem.startColor.b, finalStartValue);
-		// One step per frame at the target frame rate: a time of 1 at 30 fps gives 30 steps.
-		allClips = (int)(time * Application.targetFrameRate);
+		// One step per frame at the target frame rate (or the measured rate when none is set): a time of 1 at 30 fps gives 30 steps.
+		int frameRate = Application.targetFrameRate > 0 ? Application.targetFrameRate : Mathf.Max(1, Mathf.RoundToInt(1f / Mathf.Max(Time.smoothDeltaTime, Time.deltaTime)));
+		allClips = (int)(time * frameRate);
 		// Per-step alpha change, so alpha lands on endValue/255 after allClips steps.
 		delta = ((endValue / 255f) - particleSystem.startColor.a) / allClips;
 		StartCoroutine(ModifyAlpha());

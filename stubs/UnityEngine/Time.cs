@@ -5,6 +5,8 @@ namespace UnityEngine
 	{
 		public static float deltaTime { get; internal set; }
 
+		public static float smoothDeltaTime { get; internal set; }
+
 		public static float unscaledDeltaTime { get; internal set; }
 
 		public static float time { get; internal set; }
