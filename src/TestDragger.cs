@@ -25,7 +25,7 @@ public class TestDragger : MonoBehaviour {
     public void SetData(GameObject[] obj)
     {
         objs = obj;
-        if(isFirst)
+        if(isFirst || nums == null || nums.Length != objs.Length)
         {
             Init();
         }else
