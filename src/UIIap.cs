@@ -101,8 +101,8 @@ public class UIIap : MonoBehaviour, ComIconLayoutGroup.ISupplementalIcon
 
     public void Refresh(IapGoodsData.PurchaseType iapType)
     {
-        // Only loads data; the layout is rebuilt by the tab toggle handler, which fires only when
-        // isOn actually changes, so selecting the already active tab does not rebuild.
+        // Loads data and rebuilds the layout; the tab toggle handler fires only when isOn actually
+        // changes, so the layout is also rebuilt here for the already active tab.
         m_Layout.SetIconData(LegendIapGoodsIcon.CreateViewList(GameData.GetInstance().GetIapGoodsList()));
 
         switch (iapType)
@@ -117,6 +117,7 @@ public class UIIap : MonoBehaviour, ComIconLayoutGroup.ISupplementalIcon
                 m_TglFunction.isOn = true;
                 break;
         }
+        m_Layout.Build(goCompare: false);
     }
 
     public void Refresh()
