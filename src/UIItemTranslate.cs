@@ -22,7 +22,14 @@ public class UIItemTranslate : MonoBehaviour
     public TwoIntParamFunc translateEvent;
 
     private com.tellaren.legend.net.protocol.PItem targetPItem;
-    private Material disableMaterial = Resources.Load(ConstantData.UsedShaderFolder + "DefaultGrey") as Material;
+    private Material disableMaterial;
+
+    private Material getDisableMaterial()
+    {
+        if (disableMaterial == null)
+            disableMaterial = Resources.Load(ConstantData.UsedShaderFolder + "DefaultGrey") as Material;
+        return disableMaterial;
+    }
 
 	public UnityEngine.Events.UnityAction onEscBtn
     {
@@ -51,8 +58,8 @@ public class UIItemTranslate : MonoBehaviour
         // less the target, must not have more members than the icon and button arrays.
         var sameTransformList = ItemReader.GetInstance().GetSameTransformGroupTableList(itemData.transform_group);
         
-        // Slots beyond the group size are never reset, so they keep whatever a previous SetData
-        // left in them.
+        // Slots beyond the group size are hidden and their buttons disabled, so nothing a previous
+        // SetData left in them stays usable.
         int i = 0;
         foreach (var temp in sameTransformList)
         {
@@ -62,10 +69,18 @@ public class UIItemTranslate : MonoBehaviour
                 i++;
             }
         }
+        for (int j = i; j < couldTranslateItem.Length; j++)
+            couldTranslateItem[j].gameObject.SetActive(false);
+        for (int j = i; j < translateButton.Length; j++)
+        {
+            translateButton[j].GetComponent<Image>().material = getDisableMaterial();
+            translateButton[j].onClick.RemoveAllListeners();
+        }
     }
 
     private void setCouldTranslateItemData(int i,TXTitem temp)
     {
+        couldTranslateItem[i].gameObject.SetActive(true);
         couldTranslateItem[i].SetupIcon(LegendItemIcon.Create(BaseTxtItemData.Create(temp.item_id,1,false,0)));
         var haveNum = GameData.GetInstance().GetItemTotalByTemplateId(temp.item_id);
         string haveColor = string.Empty;
@@ -92,7 +107,7 @@ public class UIItemTranslate : MonoBehaviour
         else
         {
             haveColor = "FF3B31FF";
-            translateButton[i].GetComponent<Image>().material = disableMaterial;
+            translateButton[i].GetComponent<Image>().material = getDisableMaterial();
             translateButton[i].onClick.RemoveAllListeners();
         }
         couldTranslateItem[i].AddSubView("Num", new LegendSubNumIcon(haveNum, haveColor));
