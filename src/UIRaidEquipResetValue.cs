@@ -99,24 +99,26 @@ public class UIRaidEquipResetValue : MonoBehaviour
     }
     public void UpdateIconView(Dictionary<IconView, ComIcon> dic)
     {
-        // Costs come from the upgrade table keyed by rarity, so icons here show upgrade costs
-        // rather than the re-roll costs set in Init.
+        // Gold and stone counts use the same re-roll formulas as Init; the stone template comes
+        // from the upgrade table keyed by rarity.
         int rare = (int)eData.rare;
         var table = legend.battle.logic.AmuletUpgradeReader.GetInstance ().GetTable (rare);
+        int needGold = GFormula.runIntFormula ("refine_need_item_gold", new int[] { eData.PItem.resetSecondaryCount });
+        int needNum = GFormula.runIntFormula ("refine_need_item_num");
         foreach (var item in dic)
         {
             ComIcon icon = item.Value;
             if (item.Key.obj is MoneyData)
             {
                 // Red when gold is short, white otherwise.
-                string color = table.need_gold > GameData.GetInstance().money ? "FF3B31FF" : "FFFFFFFF";
-                icon.AddSubView ("num", new LegendSubNumIcon (table.need_gold, color));
+                string color = needGold > GameData.GetInstance().money ? "FF3B31FF" : "FFFFFFFF";
+                icon.AddSubView ("num", new LegendSubNumIcon (needGold, color));
             }
             else if (item.Key.obj is IItemData)
             {
                 //need_item
                 int currNum = GameData.GetInstance().GetItemTotalByTemplateId(table.need_item);
-                int currNeedNum = table.need_num;
+                int currNeedNum = needNum;
                 string color = currNeedNum > currNum ? "FF3B31FF" : "ACF68FFF";
                 icon.AddSubView ("num", new LegendSubNumIncludeIcon (currNum, currNeedNum, color, "FFFFFFFF"));
                 // The mask is added only when owned count is below need; an exact match counts as
