@@ -301,7 +301,7 @@ public class UISmithyNew : BaseUGUI, ComIconLayoutGroup.ISupplementalIcon {
     }
 
     /// <summary>
-    /// Sorts by rarity and then by itemid. It never returns 0, so two items with equal keys come
+    /// Sorts by rarity and then by itemid. It returns 0 for equal keys, so two such items come
     /// out in whatever order the sort leaves them.
     /// </summary>
     public int Compare(EquipmentData a,EquipmentData b)
@@ -322,9 +322,13 @@ public class UISmithyNew : BaseUGUI, ComIconLayoutGroup.ISupplementalIcon {
             {
                 return -1;
             }
-            else
+            else if (a.itemid > b.itemid)
             {
                 return 1;
+            }
+            else
+            {
+                return 0;
             }
         }
     }
