@@ -38,6 +38,7 @@ public class UISmithySelectMaterial : MonoBehaviour
 
     public void Refresh(EquipmentData srcData)
     {
+        m_SelectedEquipment = null;
         m_LayoutGroup.SetIconData(LegendItemIcon.Create(GameData.GetInstance().GetItemDataByTemplateId(srcData.itemid), false));
         // A new single-select handler is built on every Refresh.
         ComSingleSelect select = ComSelect.Build<ComSingleSelect>(gameObject, true);
