@@ -104,8 +104,8 @@ public class Uncompress
     }
 
     /// <summary>
-    /// An exception while reading the next entry is logged and yields null, which ends the entry
-    /// loop just as the end of the archive does.
+    /// An exception while reading the next entry is logged, sets isMistake and yields null, which
+    /// ends the entry loop.
     /// </summary>
     private ZipEntry GetZipEntry(ZipInputStream zis)
     {
@@ -117,6 +117,7 @@ public class Uncompress
         catch (System.Exception ex)
         {
             Debug.LogError("!!!ex:" + ex);
+            isMistake = true;
         }
         return zeItem;
     }
@@ -187,6 +188,7 @@ public class Uncompress
                 }
                 else
                 {
+                    Directory.CreateDirectory(Path.GetDirectoryName(directoryName));
                     fileSW = File.Create(directoryName);
 
                     int bufferSize = 1024 * 800;
@@ -214,6 +216,7 @@ public class Uncompress
         catch (System.Exception ex)
         {
             Debug.LogError("ex:" + ex);
+            isMistake = true;
         }
         finally
         {
@@ -222,9 +225,14 @@ public class Uncompress
                 fileSW.Close();
                 fileSW = null;
             }
-            // ze is null only when GetZipEntry returned null. An exception inside the loop leaves
-            // it set, so the archive is kept and isMistake is set.
-            if (ze != null)
+            if (zlis != null)
+            {
+                zlis.Close();
+                zlis = null;
+            }
+            // ze is null only when GetZipEntry returned null. Any exception sets isMistake or
+            // leaves ze set, so the archive is kept and isMistake is set.
+            if (ze != null || isMistake)
             {
                 Debug.LogError("ze!=null");
                 isMistake = true;
@@ -237,11 +245,6 @@ public class Uncompress
                 // whole path is used.
                 string zipName = sourceFile.Substring(sourceFile.LastIndexOf("/") + 1);
                 modifyUncompressTxt(zipName);
-            }
-            if (zlis != null)
-            {
-                zlis.Close();
-                zlis = null;
             }
             System.GC.Collect();
             System.GC.Collect(1);
