@@ -27,9 +27,9 @@ namespace legend.battle.logic {
                 using (var iterator = ChList.GetEnumerator()) {
                     while (iterator.MoveNext()) {
                         Character ch = iterator.Current;
-                        // Targets only living characters in positions above 5, which is the second
-                        // side, whichever side the receiver is on.
-                        if (!ch.IsDead && ch.PosID > 5) {
+                        // Targets only living characters on the side opposite the receiver
+                        // (positions above 5 are the second side).
+                        if (!ch.IsDead && (ch.PosID > 5) != (buffReceiver.PosID > 5)) {
                             tempEnemyList.Add(ch.PosID);
                         }
                     }
