@@ -15,7 +15,7 @@ namespace legend.battle.logic {
             buffAttackAttributeType = (AttributeType)ar.skill.skillTable.attrribute;
 
             //进行攻击
-            int damage = buffCreator.cAttribute.value[CharAttrType.Defence] * 2 - buffCreator.cAttribute.value[CharAttrType.Defence];
+            int damage = buffCreator.cAttribute.value[CharAttrType.Defence] * 2 - buffReceiver.cAttribute.value[CharAttrType.Defence];
             // The damage is always counted in cr; the shield check below only decides whether HP
             // is reduced.
             cr.damage += damage;
