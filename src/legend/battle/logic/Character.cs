@@ -1832,9 +1832,12 @@ namespace legend.battle.logic
           if (bs.Hp == 0)
           {
             cr.breakBigShield = true;
-            batt.DestroyBigShield(c.PosID / 6);
           }
           cr.damage = 0;
+        }
+        if (bs.Hp == 0)
+        {
+          batt.DestroyBigShield(c.PosID / 6);
         }
         damage = 0;
       }
