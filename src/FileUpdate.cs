@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Threading;
 using ICSharpCode.SharpZipLib.Zip;
@@ -277,7 +278,7 @@ public class FileUpdate : MonoBehaviour
 					maybeNeedFiles.Add(fileName + ".zip");
 					halfNum++;
 				}
-				localVersionNumber = float.Parse(array[0].Substring(array[0].IndexOf(':') + 1));
+				localVersionNumber = float.Parse(array[0].Substring(array[0].IndexOf(':') + 1), CultureInfo.InvariantCulture);
 			}
 		}));
 		Debug.Log("......................................." + localVersionNumber);
@@ -307,7 +308,7 @@ public class FileUpdate : MonoBehaviour
 							continue;
 						}
 						Debug.Log(text2.Substring(0, text2.IndexOf('=')));
-						float num3 = float.Parse(text2.Substring(0, text2.IndexOf('=')));
+						float num3 = float.Parse(text2.Substring(0, text2.IndexOf('=')), CultureInfo.InvariantCulture);
 						serverCurrentVersion = ((!(serverCurrentVersion < num3)) ? serverCurrentVersion : num3);
 						if (num3 > localVersionNumber)
 						{
