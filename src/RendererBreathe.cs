@@ -13,6 +13,7 @@ public class RendererBreathe : MonoBehaviour {
 	private bool isUpsideDown;
 
 	private int nowHoverFrame;
+	private int frameRate;
 
 	string propertyName = "_TintColor";
 
@@ -20,12 +21,14 @@ public class RendererBreathe : MonoBehaviour {
 
 	void OnEnable () {
 		renderer = GetComponent<Renderer>();
+		// The target frame rate, or the measured rate when none is set.
+		frameRate = Application.targetFrameRate > 0 ? Application.targetFrameRate : Mathf.Max(1, Mathf.RoundToInt(1f / Mathf.Max(Time.smoothDeltaTime, Time.deltaTime)));
 		// Per-frame step per channel. Alpha 0→0.5 at 30 fps over 5 s gives about 0.0033, so one
 		// leg takes duration seconds.
-		deltaA = (endColor.a - startColor.a) / Application.targetFrameRate / duration;
-		deltaR = (endColor.r - startColor.r) / Application.targetFrameRate / duration;
-		deltaG = (endColor.g - startColor.g) / Application.targetFrameRate / duration;
-		deltaB = (endColor.b - startColor.b) / Application.targetFrameRate / duration;
+		deltaA = (endColor.a - startColor.a) / frameRate / duration;
+		deltaR = (endColor.r - startColor.r) / frameRate / duration;
+		deltaG = (endColor.g - startColor.g) / frameRate / duration;
+		deltaB = (endColor.b - startColor.b) / frameRate / duration;
 		// Starts at endColor and fades down toward startColor first.
 		isUpsideDown = true;
 
@@ -58,7 +61,7 @@ public class RendererBreathe : MonoBehaviour {
 	void Update () {
 		// After reaching startColor, holds for startHoverTime worth of frames: 1.3 s at 30 fps is
 		// 39 frames.
-		if(nowHoverFrame < startHoverTime * Application.targetFrameRate) {
+		if(nowHoverFrame < startHoverTime * frameRate) {
 			nowHoverFrame++;
 			return;
 		}
