@@ -136,16 +136,14 @@ public class FileUpdate : MonoBehaviour
 		StreamReader streamReader = new StreamReader(LOCAL_UNCOMPRESS_PATH + LOCAL_UNCOMPRESS_LOG);
 		string text = streamReader.ReadToEnd();
 		streamReader.Close();
-		string[] separator = new string[1] { Environment.NewLine };
-		string[] array = text.Split(separator, StringSplitOptions.RemoveEmptyEntries);
+		string[] array = text.Split(new string[1] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
 		List<string> list = new List<string>();
 		for (int i = 0; i < array.Length; i++)
 		{
 			if (array[i].Contains("start"))
 			{
 				isNeedUncompress = true;
-				string item = array[i].Remove(array[i].IndexOf(","));
-				list.Add(item);
+				list.Add(array[i].Remove(array[i].IndexOf(",")));
 			}
 		}
 
@@ -238,10 +236,8 @@ public class FileUpdate : MonoBehaviour
 			}
 			else
 			{
-				string[] separator = new string[1] { Environment.NewLine };
-				string[] array = localVersionFile.text.Split(separator, StringSplitOptions.RemoveEmptyEntries);
-				string[] array2 = array;
-				foreach (string text in array2)
+				string[] array = localVersionFile.text.Split(new string[1] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+				foreach (string text in array)
 				{
 					if (text.Contains("current") || text.Length < 3)
 					{
@@ -295,10 +291,8 @@ public class FileUpdate : MonoBehaviour
 			else
 			{
 				Debug.LogError("server Version txt:" + serverVersionFile.text);
-				string[] separator2 = new string[1] { "\n" };
-				string[] array3 = serverVersionFile.text.Split(separator2, StringSplitOptions.RemoveEmptyEntries);
-				string[] array4 = array3;
-				foreach (string text2 in array4)
+				string[] array3 = serverVersionFile.text.Split(new string[1] { "\n" }, StringSplitOptions.RemoveEmptyEntries);
+				foreach (string text2 in array3)
 				{
 					Debug.Log("......:" + text2);
 					if (text2.Length > 0)
@@ -472,9 +466,8 @@ public class FileUpdate : MonoBehaviour
 				{
 					flag2 = (dt.RValue.Contains("ok") ? true : false);
 				}
-				bool flag3 = flag2;
-				Debug.Log(flag3.ToString());
-				if (!flag3)
+				Debug.Log(flag2.ToString());
+				if (!flag2)
 				{
 					Debug.LogError("lastFileName:" + lastFileName + " " + oneFileTryNums);
 					if (lastFileName != fileName)
@@ -519,8 +512,7 @@ public class FileUpdate : MonoBehaviour
 			string text = streamReader.ReadToEnd();
 			streamReader.Close();
 			streamReader.Dispose();
-			string[] separator = new string[1] { Environment.NewLine };
-			string[] array = text.Split(separator, StringSplitOptions.RemoveEmptyEntries);
+			string[] array = text.Split(new string[1] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
 			if (!array[0].Equals("current version:" + versionNum))
 			{
 				array[0] = "current version:" + versionNum;
@@ -583,8 +575,7 @@ public class FileUpdate : MonoBehaviour
 			StreamReader streamReader = new StreamReader(LOCAL_PATH + PART_VERSION_FILE);
 			string text = streamReader.ReadToEnd();
 			streamReader.Close();
-			string[] separator = new string[1] { Environment.NewLine };
-			string[] array = text.Split(separator, StringSplitOptions.RemoveEmptyEntries);
+			string[] array = text.Split(new string[1] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
 			for (int i = 0; i < array.Length; i++)
 			{
 				if (array[i].Length <= 1)
