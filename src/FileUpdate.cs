@@ -108,10 +108,10 @@ public class FileUpdate : MonoBehaviour
 	{
 		noNet = (downIsDone = false);
 		maybeNeedFiles.Clear();
-		string text = LOCAL_PATH.Remove(LOCAL_PATH.Length - 1);
-		if (!File.Exists(text))
+		string downloadDir = LOCAL_PATH.Remove(LOCAL_PATH.Length - 1);
+		if (!File.Exists(downloadDir))
 		{
-			Directory.CreateDirectory(text);
+			Directory.CreateDirectory(downloadDir);
 		}
 	}
 
@@ -134,20 +134,20 @@ public class FileUpdate : MonoBehaviour
 		}
 		uncompressIsStart = true;
 		StreamReader streamReader = new StreamReader(LOCAL_UNCOMPRESS_PATH + LOCAL_UNCOMPRESS_LOG);
-		string text = streamReader.ReadToEnd();
+		string logText = streamReader.ReadToEnd();
 		streamReader.Close();
-		string[] array = text.Split(new string[1] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-		List<string> list = new List<string>();
-		for (int i = 0; i < array.Length; i++)
+		string[] lines = logText.Split(new string[1] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+		List<string> startedFiles = new List<string>();
+		for (int i = 0; i < lines.Length; i++)
 		{
-			if (array[i].Contains("start"))
+			if (lines[i].Contains("start"))
 			{
 				isNeedUncompress = true;
-				list.Add(array[i].Remove(array[i].IndexOf(",")));
+				startedFiles.Add(lines[i].Remove(lines[i].IndexOf(",")));
 			}
 		}
 
-		DecompressList(list);
+		DecompressList(startedFiles);
 	}
 
 	private void DecompressList(List<string> needDecompressList)
@@ -236,45 +236,45 @@ public class FileUpdate : MonoBehaviour
 			}
 			else
 			{
-				string[] array = localVersionFile.text.Split(new string[1] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-				foreach (string text in array)
+				string[] lines = localVersionFile.text.Split(new string[1] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+				foreach (string line in lines)
 				{
-					if (text.Contains("current") || text.Length < 3)
+					if (line.Contains("current") || line.Length < 3)
 					{
 						continue;
 					}
-					if (text.Contains("ok"))
+					if (line.Contains("ok"))
 					{
 						continue;
 					}
-					if (text.Contains("full"))
+					if (line.Contains("full"))
 					{
 						fullHalf = 1;
 					}
-					string fileName = text.Substring(0, text.IndexOf(','));
-					if (text.Contains("start"))
+					string fileName = line.Substring(0, line.IndexOf(','));
+					if (line.Contains("start"))
 					{
 						FileStream fileStream = File.OpenWrite(LOCAL_PATH + fileName + ".zip");
-						Debug.Log(int.Parse(text.Substring(text.LastIndexOf(",") + 1)) - (int)fileStream.Length + string.Empty);
-						needUpdateSizes += int.Parse(text.Substring(text.LastIndexOf(",") + 1)) - (int)fileStream.Length;
+						Debug.Log(int.Parse(line.Substring(line.LastIndexOf(",") + 1)) - (int)fileStream.Length + string.Empty);
+						needUpdateSizes += int.Parse(line.Substring(line.LastIndexOf(",") + 1)) - (int)fileStream.Length;
 						fileStream.Close();
 					}
 					else
 					{
 						Debug.Log("add maybelist " + fileName + ".zip");
-						int num = int.Parse(text.Substring(text.LastIndexOf(',') + 1));
-						int num2 = int.Parse(text.Substring(text.IndexOf(',') + 1, text.LastIndexOf(',') - text.IndexOf(',') - 1));
-						needUpdateSizes += num - num2;
+						int fileSize = int.Parse(line.Substring(line.LastIndexOf(',') + 1));
+						int downloadedSize = int.Parse(line.Substring(line.IndexOf(',') + 1, line.LastIndexOf(',') - line.IndexOf(',') - 1));
+						needUpdateSizes += fileSize - downloadedSize;
 					}
 					if (!packSize.ContainsKey(fileName))
 					{
 						Debug.Log("packSize Add:" + fileName);
-						packSize.Add(fileName, int.Parse(text.Substring(text.LastIndexOf(",") + 1)));
+						packSize.Add(fileName, int.Parse(line.Substring(line.LastIndexOf(",") + 1)));
 					}
 					maybeNeedFiles.Add(fileName + ".zip");
 					halfNum++;
 				}
-				localVersionNumber = float.Parse(array[0].Substring(array[0].IndexOf(':') + 1), CultureInfo.InvariantCulture);
+				localVersionNumber = float.Parse(lines[0].Substring(lines[0].IndexOf(':') + 1), CultureInfo.InvariantCulture);
 			}
 		}));
 		Debug.Log("......................................." + localVersionNumber);
@@ -291,28 +291,28 @@ public class FileUpdate : MonoBehaviour
 			else
 			{
 				Debug.LogError("server Version txt:" + serverVersionFile.text);
-				string[] array3 = serverVersionFile.text.Split(new string[1] { "\n" }, StringSplitOptions.RemoveEmptyEntries);
-				foreach (string text2 in array3)
+				string[] lines = serverVersionFile.text.Split(new string[1] { "\n" }, StringSplitOptions.RemoveEmptyEntries);
+				foreach (string line in lines)
 				{
-					Debug.Log("......:" + text2);
-					if (text2.Length > 0)
+					Debug.Log("......:" + line);
+					if (line.Length > 0)
 					{
-						if (text2.Contains("full"))
+						if (line.Contains("full"))
 						{
 							continue;
 						}
-						Debug.Log(text2.Substring(0, text2.IndexOf('=')));
-						float num3 = float.Parse(text2.Substring(0, text2.IndexOf('=')), CultureInfo.InvariantCulture);
-						serverCurrentVersion = ((!(serverCurrentVersion < num3)) ? serverCurrentVersion : num3);
-						if (num3 > localVersionNumber)
+						Debug.Log(line.Substring(0, line.IndexOf('=')));
+						float version = float.Parse(line.Substring(0, line.IndexOf('=')), CultureInfo.InvariantCulture);
+						serverCurrentVersion = ((!(serverCurrentVersion < version)) ? serverCurrentVersion : version);
+						if (version > localVersionNumber)
 						{
-							if (!packSize.ContainsKey(num3.ToString("0.000")))
+							if (!packSize.ContainsKey(version.ToString("0.000")))
 							{
-								Debug.Log("packSize Add:" + num3.ToString("0.000"));
-								packSize.Add(num3.ToString("0.000"), int.Parse(text2.Substring(text2.IndexOf('=') + 1)));
+								Debug.Log("packSize Add:" + version.ToString("0.000"));
+								packSize.Add(version.ToString("0.000"), int.Parse(line.Substring(line.IndexOf('=') + 1)));
 							}
-							needUpdateSizes += int.Parse(text2.Substring(text2.IndexOf('=') + 1));
-							maybeNeedFiles.Insert(halfNum, text2.Substring(0, text2.IndexOf('=')) + ".zip");
+							needUpdateSizes += int.Parse(line.Substring(line.IndexOf('=') + 1));
+							maybeNeedFiles.Insert(halfNum, line.Substring(0, line.IndexOf('=')) + ".zip");
 						}
 						else
 						{
@@ -320,12 +320,12 @@ public class FileUpdate : MonoBehaviour
 						}
 					}
 				}
-				int num4 = array3.Length - 2;
-				int num5 = int.Parse(array3[num4].Substring(array3[num4].IndexOf('=') + 1));
+				int fullLineIndex = lines.Length - 2;
+				int fullSize = int.Parse(lines[fullLineIndex].Substring(lines[fullLineIndex].IndexOf('=') + 1));
 				if (serverCurrentVersion < localVersionNumber && !packSize.ContainsKey("full" + serverCurrentVersion.ToString("0.000")))
 				{
-					packSize.Add("full" + serverCurrentVersion.ToString("0.000"), num5);
-					needUpdateSizes = num5;
+					packSize.Add("full" + serverCurrentVersion.ToString("0.000"), fullSize);
+					needUpdateSizes = fullSize;
 					maybeNeedFiles.Clear();
 					maybeNeedFiles.Insert(0, "full" + serverCurrentVersion.ToString("0.000") + ".zip");
 				}
@@ -335,13 +335,13 @@ public class FileUpdate : MonoBehaviour
 					Debug.LogError("需要更新");
 					if (!packSize.ContainsKey("full" + serverCurrentVersion.ToString("0.000")))
 					{
-						packSize.Add("full" + serverCurrentVersion.ToString("0.000"), num5);
+						packSize.Add("full" + serverCurrentVersion.ToString("0.000"), fullSize);
 					}
 					else
 					{
-						packSize["full" + serverCurrentVersion.ToString("0.000")] = num5;
+						packSize["full" + serverCurrentVersion.ToString("0.000")] = fullSize;
 					}
-					if (num5 < needUpdateSizes || (localVersionNumber < serverCurrentVersion && fullHalf == 1))
+					if (fullSize < needUpdateSizes || (localVersionNumber < serverCurrentVersion && fullHalf == 1))
 					{
 						if (File.Exists(LOCAL_PATH + "full" + localVersionNumber.ToString("0.000") + ".zip"))
 						{
@@ -409,21 +409,21 @@ public class FileUpdate : MonoBehaviour
 			{
 				if (fileName.Contains("part"))
 				{
-					string text = fileName.Remove(fileName.LastIndexOf('.'));
-					string text2 = (text.Contains("full") ? serverCurrentVersion.ToString("0.000") : text.Remove(text.LastIndexOf("_")));
-					updateLocalPartVersionTxt(text2, text + ",start," + packSize[text]);
+					string packName = fileName.Remove(fileName.LastIndexOf('.'));
+					string versionNumber = (packName.Contains("full") ? serverCurrentVersion.ToString("0.000") : packName.Remove(packName.LastIndexOf("_")));
+					updateLocalPartVersionTxt(versionNumber, packName + ",start," + packSize[packName]);
 				}
 				else
 				{
-					string text3 = fileName.Remove(fileName.LastIndexOf('.'));
-					string versionNumber = (text3.Contains("full") ? serverCurrentVersion.ToString("0.000") : text3);
-					updateLocalVersionTxt(versionNumber, text3 + ",start," + packSize[text3]);
+					string packName = fileName.Remove(fileName.LastIndexOf('.'));
+					string versionNumber = (packName.Contains("full") ? serverCurrentVersion.ToString("0.000") : packName);
+					updateLocalVersionTxt(versionNumber, packName + ",start," + packSize[packName]);
 				}
 			}
 			StartCoroutine(DownByTools(LOCAL_PATH + fileName, SERVER_URL + fileName, delegate(DownTool dt)
 			{
 				Debug.Log("新增或修改文件：" + fileName);
-				bool flag2;
+				bool isDownloaded;
 				if (!isRepair)
 				{
 					string versionNumber;
@@ -443,31 +443,31 @@ public class FileUpdate : MonoBehaviour
 					{
 						if (dt.RValue != null && !dt.RValue.Equals(string.Empty))
 						{
-							flag2 = updateLocalPartVersionTxt(versionNumber, fileName.Remove(fileName.LastIndexOf('.')) + "," + dt.RValue);
+							isDownloaded = updateLocalPartVersionTxt(versionNumber, fileName.Remove(fileName.LastIndexOf('.')) + "," + dt.RValue);
 						}
 						else
 						{
-							flag2 = false;
+							isDownloaded = false;
 						}
 					}
 					else
 					{
 						if (dt.RValue != null && !dt.RValue.Equals(string.Empty))
 						{
-							flag2 = updateLocalVersionTxt(versionNumber, fileName.Remove(fileName.LastIndexOf('.')) + "," + dt.RValue);
+							isDownloaded = updateLocalVersionTxt(versionNumber, fileName.Remove(fileName.LastIndexOf('.')) + "," + dt.RValue);
 						}
 						else
 						{
-							flag2 = false;
+							isDownloaded = false;
 						}
 					}
 				}
 				else
 				{
-					flag2 = (dt.RValue.Contains("ok") ? true : false);
+					isDownloaded = (dt.RValue.Contains("ok") ? true : false);
 				}
-				Debug.Log(flag2.ToString());
-				if (!flag2)
+				Debug.Log(isDownloaded.ToString());
+				if (!isDownloaded)
 				{
 					Debug.LogError("lastFileName:" + lastFileName + " " + oneFileTryNums);
 					if (lastFileName != fileName)
@@ -509,44 +509,44 @@ public class FileUpdate : MonoBehaviour
 		else
 		{
 			StreamReader streamReader = new StreamReader(LOCAL_PATH + VERSION_FILE);
-			string text = streamReader.ReadToEnd();
+			string versionText = streamReader.ReadToEnd();
 			streamReader.Close();
 			streamReader.Dispose();
-			string[] array = text.Split(new string[1] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-			if (!array[0].Equals("current version:" + versionNum))
+			string[] lines = versionText.Split(new string[1] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+			if (!lines[0].Equals("current version:" + versionNum))
 			{
-				array[0] = "current version:" + versionNum;
+				lines[0] = "current version:" + versionNum;
 			}
-			int num = 0;
-			array[0] += Environment.NewLine;
-			for (int i = 1; i < array.Length; i++)
+			int replaced = 0;
+			lines[0] += Environment.NewLine;
+			for (int i = 1; i < lines.Length; i++)
 			{
-				Debug.Log("versiom " + i + ":" + array[i]);
-				if (array[i].Length <= 1)
+				Debug.Log("versiom " + i + ":" + lines[i]);
+				if (lines[i].Length <= 1)
 				{
 					continue;
 				}
-				if (array[i].Contains("full"))
+				if (lines[i].Contains("full"))
 				{
-					array[i] = modifyString;
-					num = 1;
+					lines[i] = modifyString;
+					replaced = 1;
 				}
-				if (array[i].Contains(modifyString.Substring(0, modifyString.IndexOf(','))))
+				if (lines[i].Contains(modifyString.Substring(0, modifyString.IndexOf(','))))
 				{
-					array[i] = modifyString;
-					num = 1;
+					lines[i] = modifyString;
+					replaced = 1;
 				}
-				array[i] += Environment.NewLine;
+				lines[i] += Environment.NewLine;
 			}
-			text = string.Concat(array);
-			if (num == 0)
+			versionText = string.Concat(lines);
+			if (replaced == 0)
 			{
-				text = text + modifyString + Environment.NewLine;
+				versionText = versionText + modifyString + Environment.NewLine;
 			}
-			StreamWriter streamWriter2 = new StreamWriter(LOCAL_PATH + VERSION_FILE);
-			streamWriter2.Write(text);
-			streamWriter2.Close();
-			Debug.Log("localVersionFlag:" + num);
+			StreamWriter streamWriter = new StreamWriter(LOCAL_PATH + VERSION_FILE);
+			streamWriter.Write(versionText);
+			streamWriter.Close();
+			Debug.Log("localVersionFlag:" + replaced);
 		}
 		if (modifyString.Contains("ok"))
 		{
@@ -571,33 +571,33 @@ public class FileUpdate : MonoBehaviour
 		}
 		else
 		{
-			int num = 0;
+			int replaced = 0;
 			StreamReader streamReader = new StreamReader(LOCAL_PATH + PART_VERSION_FILE);
-			string text = streamReader.ReadToEnd();
+			string partVersionText = streamReader.ReadToEnd();
 			streamReader.Close();
-			string[] array = text.Split(new string[1] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-			for (int i = 0; i < array.Length; i++)
+			string[] lines = partVersionText.Split(new string[1] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+			for (int i = 0; i < lines.Length; i++)
 			{
-				if (array[i].Length <= 1)
+				if (lines[i].Length <= 1)
 				{
 					continue;
 				}
-				if (array[i].Contains(partName))
+				if (lines[i].Contains(partName))
 				{
-					num = 1;
-					array[i] = partName + ":" + versionNumber + ";" + modifyString;
+					replaced = 1;
+					lines[i] = partName + ":" + versionNumber + ";" + modifyString;
 				}
-				array[i] += Environment.NewLine;
+				lines[i] += Environment.NewLine;
 			}
-			text = string.Concat(array);
-			if (num == 0)
+			partVersionText = string.Concat(lines);
+			if (replaced == 0)
 			{
-				text = text + partName + ":" + versionNumber + ";" + modifyString + Environment.NewLine;
+				partVersionText = partVersionText + partName + ":" + versionNumber + ";" + modifyString + Environment.NewLine;
 			}
-			StreamWriter streamWriter2 = new StreamWriter(LOCAL_PATH + PART_VERSION_FILE);
-			streamWriter2.Write(text);
-			streamWriter2.Close();
-			Debug.Log("localPartVersionFlag:" + num);
+			StreamWriter streamWriter = new StreamWriter(LOCAL_PATH + PART_VERSION_FILE);
+			streamWriter.Write(partVersionText);
+			streamWriter.Close();
+			Debug.Log("localPartVersionFlag:" + replaced);
 		}
 		if (modifyString.Contains("ok"))
 		{
@@ -626,12 +626,12 @@ public class FileUpdate : MonoBehaviour
 		else
 		{
 			StreamReader streamReader = new StreamReader(LOCAL_UNCOMPRESS_PATH + LOCAL_UNCOMPRESS_LOG);
-			string str = streamReader.ReadToEnd();
+			string logText = streamReader.ReadToEnd();
 			streamReader.Close();
-			str = str + fileName + ",start" + Environment.NewLine;
-			StreamWriter streamWriter2 = new StreamWriter(LOCAL_UNCOMPRESS_PATH + LOCAL_UNCOMPRESS_LOG);
-			streamWriter2.Write(str);
-			streamWriter2.Close();
+			logText = logText + fileName + ",start" + Environment.NewLine;
+			StreamWriter streamWriter = new StreamWriter(LOCAL_UNCOMPRESS_PATH + LOCAL_UNCOMPRESS_LOG);
+			streamWriter.Write(logText);
+			streamWriter.Close();
 		}
 	}
 
