@@ -192,27 +192,27 @@ public class FileUpdateManager
 
 	private bool IsSameAssetsUrl(string assetsUrl)
 	{
-		string text = Application.persistentDataPath + "/AssetsUrl.txt";
-		if (File.Exists(text))
+		string path = Application.persistentDataPath + "/AssetsUrl.txt";
+		if (File.Exists(path))
 		{
-			FileStream fileStream = File.Open(text, FileMode.OpenOrCreate);
-			int num = (int)fileStream.Length;
-			byte[] array = new byte[num];
-			int num2 = fileStream.Read(array, 0, num);
-			string @string = Encoding.UTF8.GetString(array);
+			FileStream fileStream = File.Open(path, FileMode.OpenOrCreate);
+			int length = (int)fileStream.Length;
+			byte[] buffer = new byte[length];
+			int bytesRead = fileStream.Read(buffer, 0, length);
+			string savedUrl = Encoding.UTF8.GetString(buffer);
 			fileStream.Close();
-			if (@string == assetsUrl)
+			if (savedUrl == assetsUrl)
 			{
 				return true;
 			}
 			byte[] bytes = Encoding.UTF8.GetBytes(assetsUrl);
-			fileStream = File.Open(text, FileMode.Create);
+			fileStream = File.Open(path, FileMode.Create);
 			fileStream.Write(bytes, 0, bytes.Length);
 			fileStream.Flush();
 			fileStream.Close();
 			return false;
 		}
-		FileStream fileStream2 = File.Open(text, FileMode.Create);
+		FileStream fileStream2 = File.Open(path, FileMode.Create);
 		byte[] bytes2 = Encoding.UTF8.GetBytes(assetsUrl);
 		fileStream2.Write(bytes2, 0, bytes2.Length);
 		fileStream2.Flush();
