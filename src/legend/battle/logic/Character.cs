@@ -503,10 +503,10 @@ namespace legend.battle.logic
       foreach (BuffType bType in list)
       {
         List<Buff> buffList = buffDicList[bType];
-        List<Buff> list2 = GetBuffListInEffect(buffList);
-        if (list2.Count > 0)
+        List<Buff> buffsInEffect = GetBuffListInEffect(buffList);
+        if (buffsInEffect.Count > 0)
         {
-          Buff buff = list2[0];
+          Buff buff = buffsInEffect[0];
           if (Buff.IsNoActionBuffButIsNotChaosNotTaunt(buff.buffType))
           {
             result = buff.buffType;
@@ -587,14 +587,14 @@ namespace legend.battle.logic
       foreach (BuffType bType in list)
       {
         List<Buff> buffList = buffDicList[bType];
-        List<Buff> list2 = GetBuffListInEffect(buffList);
-        if (list2.Count > 0)
+        List<Buff> buffsInEffect = GetBuffListInEffect(buffList);
+        if (buffsInEffect.Count > 0)
         {
           // Entries are walked in reverse, so for stacking types the most recently added buff is
           // applied first.
-          for (int i = list2.Count - 1; i >= 0; i--)
+          for (int i = buffsInEffect.Count - 1; i >= 0; i--)
           {
-            Buff buff = list2[i];
+            Buff buff = buffsInEffect[i];
             if (buff.isAttributeBuff)
             {
               buff.DoAttribute();
@@ -769,11 +769,11 @@ namespace legend.battle.logic
       foreach (BuffType bType in list)
       {
         List<Buff> buffList = buffDicList[bType];
-        List<Buff> list2 = GetBuffListInEffect(buffList);
+        List<Buff> buffsInEffect = GetBuffListInEffect(buffList);
         Buff buff = null;
-        if (list2.Count > 0)
+        if (buffsInEffect.Count > 0)
         {
-          buff = list2[0];
+          buff = buffsInEffect[0];
         }
         if (buff != null)
         {
@@ -792,11 +792,11 @@ namespace legend.battle.logic
       foreach (BuffType bType in list)
       {
         List<Buff> buffList = buffDicList[bType];
-        List<Buff> list2 = GetBuffListInEffect(buffList);
+        List<Buff> buffsInEffect = GetBuffListInEffect(buffList);
         Buff buff = null;
-        if (list2.Count > 0)
+        if (buffsInEffect.Count > 0)
         {
-          buff = list2[0];
+          buff = buffsInEffect[0];
         }
         if (buff != null)
         {
@@ -816,11 +816,11 @@ namespace legend.battle.logic
       foreach (BuffType bType in list)
       {
         List<Buff> buffList = buffDicList[bType];
-        List<Buff> list2 = GetBuffListInEffect(buffList);
+        List<Buff> buffsInEffect = GetBuffListInEffect(buffList);
         Buff buff = null;
-        if (list2.Count > 0)
+        if (buffsInEffect.Count > 0)
         {
-          buff = list2[0];
+          buff = buffsInEffect[0];
         }
         if (buff != null)
         {
@@ -893,7 +893,7 @@ namespace legend.battle.logic
       { // 当前位置的被动不会出发
         return null;
       }
-      int num = PosID / 6;
+      int squad = PosID / 6;
 
       // 优先启动 概率守护 
       for (int i = 0; i < 6; i++)
@@ -901,14 +901,14 @@ namespace legend.battle.logic
         // First pass: GuardAlly buffs bound to this target. beatenTimes increases on every check;
         // the buff fires at most buffRangeValue times, and on the last allowed use both it and the
         // matching BeGuarded buff end.
-        int num2 = num * 6 + i;
-        if (ar.guardOrGuardedThisAction.Contains(num2))
+        int pos = squad * 6 + i;
+        if (ar.guardOrGuardedThisAction.Contains(pos))
         { // 队列中存在当前攻击 不再参加主动防御
           continue;
         }
-        if (num2 != PosID)
+        if (pos != PosID)
         {
-          Character c = skillManager.GetBattleManager().GetCharacter(num2);
+          Character c = skillManager.GetBattleManager().GetCharacter(pos);
           if (!c.IsDead && !c.HasCanNotMoveBuff() )
           {
             P1020Guard b = c.GetBuff(BuffType.GuardAlly) as P1020Guard;
@@ -933,12 +933,12 @@ namespace legend.battle.logic
                   RemoveBuff(beGuarded, ar, null, null);
                 }
               }
-              int num3 = skillManager.GetBattleManager().GetRandomG().nextInt(0, 100);
+              int roll = skillManager.GetBattleManager().GetRandomG().nextInt(0, 100);
               // Within one action, a guard that already triggered keeps guarding the same position
               // without rolling again. Any other check rolls 0-99 against rate.
               if (b.triggerAR != ar)
               {
-                if (num3 < b.rate)
+                if (roll < b.rate)
                 {
                   return b;
                 }
@@ -956,23 +956,23 @@ namespace legend.battle.logic
       // usage limit.
       for (int i = 0; i < 6; i++)
       {
-        int num2 = num * 6 + i;
-        if (ar.guardOrGuardedThisAction.Contains(num2))
+        int pos = squad * 6 + i;
+        if (ar.guardOrGuardedThisAction.Contains(pos))
         {
           continue;
         }
-        if (num2 != PosID)
+        if (pos != PosID)
         {
-          Character c = skillManager.GetBattleManager().GetCharacter(num2);
+          Character c = skillManager.GetBattleManager().GetCharacter(pos);
           if (!c.IsDead && !c.HasCanNotMoveBuff() )
           {
             P1020Guard a = c.GetBuff(BuffType.Guard) as P1020Guard;
             if (a != null)
             {
-              int num3 = skillManager.GetBattleManager().GetRandomG().nextInt(0, 100);
+              int roll = skillManager.GetBattleManager().GetRandomG().nextInt(0, 100);
               if (a.triggerAR != ar)
               {
-                if (num3 < a.rate)
+                if (roll < a.rate)
                 {
                   return a;
                 }
@@ -1476,12 +1476,12 @@ namespace legend.battle.logic
       foreach (BuffType bType in list)
       {
         List<Buff> buffList = buffDicList[bType];
-        List<Buff> list2 = GetBuffListInEffect(buffList);
-        if (list2.Count > 0)
+        List<Buff> buffsInEffect = GetBuffListInEffect(buffList);
+        if (buffsInEffect.Count > 0)
         {
-          for (int i = list2.Count - 1; i >= 0; i--)
+          for (int i = buffsInEffect.Count - 1; i >= 0; i--)
           {
-            Buff buff = list2[i];
+            Buff buff = buffsInEffect[i];
             buff.DoAttackAttributeBuffAsAttacker(cAttribute, ca, ar, cr);
           }
         }
@@ -1503,12 +1503,12 @@ namespace legend.battle.logic
         list = c.buffDicList.Keys.ToList();
         foreach (BuffType bType in list) {
           List<Buff> buffList = c.buffDicList[bType];
-          List<Buff> list2 = GetBuffListInEffect(buffList);
-          if (list2.Count <= 0)
+          List<Buff> buffsInEffect = GetBuffListInEffect(buffList);
+          if (buffsInEffect.Count <= 0)
             continue;
 
-          for (int i = list2.Count - 1; i >= 0; i--) {
-            Buff buff = list2[i];
+          for (int i = buffsInEffect.Count - 1; i >= 0; i--) {
+            Buff buff = buffsInEffect[i];
             buff.DoAttackAttributeBuffAsDefender(ca, cAttribute);
           }
         }
@@ -1649,12 +1649,12 @@ namespace legend.battle.logic
         foreach (BuffType bType in list)
         {
           List<Buff> buffList = buffDicList[bType];
-          List<Buff> list3 = GetBuffListInEffect(buffList);
-          if (list3.Count > 0)
+          List<Buff> buffsInEffect = GetBuffListInEffect(buffList);
+          if (buffsInEffect.Count > 0)
           {
-            for (int i = list3.Count - 1; i >= 0; i--)
+            for (int i = buffsInEffect.Count - 1; i >= 0; i--)
             {
-              Buff buff = list3[i];
+              Buff buff = buffsInEffect[i];
               buff.DoDamageAttributeBuffAsAttacker(cAttribute, ca, ar, cr);
 			// 战斗逻辑
               if (buff.IsPassiveSkill())
@@ -1682,12 +1682,12 @@ namespace legend.battle.logic
           list = c.buffDicList.Keys.ToList();
           foreach (BuffType bType in list) {
             List<Buff> buffList = c.buffDicList[bType];
-            List<Buff> list3 = GetBuffListInEffect(buffList);
-            if (list3.Count <= 0)
+            List<Buff> buffsInEffect = GetBuffListInEffect(buffList);
+            if (buffsInEffect.Count <= 0)
               continue;
 
-            for (int i = list3.Count - 1; i >= 0; i--) {
-              Buff buff = list3[i];
+            for (int i = buffsInEffect.Count - 1; i >= 0; i--) {
+              Buff buff = buffsInEffect[i];
               buff.DoDamageAttributeBuffAsDefender(ca, cAttribute, ar, cr, skillManager.GetBattleManager().GPlayer.GetCurrentTurn());
 				// 战斗逻辑
               if (buff.IsPassiveSkill()) {
