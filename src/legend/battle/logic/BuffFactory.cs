@@ -1225,8 +1225,8 @@ namespace legend.battle.logic
 					    // formula result of 300 blocks on rolls 0 through 299, which is 30
 					    // percent.
 					    int rate = GFormula.runIntFormula(ConstantData.Frm_Debuff_Resistance, c.cAttribute.value[CharAttrType.AbnormalResistence]);
-					    int num = battleManager.GetRandomG().nextInt(0, 1000);
-					    if (rate > num)
+					    int roll = battleManager.GetRandomG().nextInt(0, 1000);
+					    if (rate > roll)
 					    {
 						    breakResistence = true;
 					    }
