@@ -17,16 +17,14 @@ namespace legend.battle.logic
 		{
 			Character character = this.battleManager.GetCharacter(attrTheOther.posID);
 			TXTcharacter table = CharacterReader.GetInstance().GetTable((int)character.cType);
-			bool flag = (ConstantCharacterAbilityType)table.type != ConstantCharacterAbilityType.Def;
-			if (!flag)
+			if ((ConstantCharacterAbilityType)table.type == ConstantCharacterAbilityType.Def)
 			{
 				// Adds buffRangeValue percent of damageBase, so base 200 with value 30 adds 60;
 				// the bonus applies only when the target's table type is Def.
 				attrWhoHasBuff.aaData.damage += attrWhoHasBuff.aaData.damageBase * (fix64)((long)this.buffRangeValue) / (fix64)100L;
 				// doAR is compared so the result is sent once per action result, even when several
 				// hits run through here.
-				bool flag2 = this.doAR != ar;
-				if (flag2)
+				if (this.doAR != ar)
 				{
 					this.doAR = ar;
 					this.CreateAndSendSimpleDoBuffResult(ar, null, cr);

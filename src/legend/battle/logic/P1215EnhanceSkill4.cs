@@ -18,8 +18,7 @@ namespace legend.battle.logic
 		{
 			// Slot 3 holds the skill being extended; if it is absent nothing changes.
 			Skill skillBySlot = this.buffCreator.GetSkillBySlot(3, false);
-			bool flag = skillBySlot != null;
-			if (flag)
+			if (skillBySlot != null)
 			{
 				List<Buff>.Enumerator enumerator = skillBySlot.buffList.GetEnumerator();
 				try

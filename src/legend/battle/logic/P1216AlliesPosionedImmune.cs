@@ -20,8 +20,7 @@ namespace legend.battle.logic
 			{
 				// Only living teammates of the creator get the sign, including the creator;
 				// characters dead at creation or joining later get none.
-				bool flag = character.IsDead || !character.IsSameTeam(this.buffCreator);
-				if (!flag)
+				if (!character.IsDead && character.IsSameTeam(this.buffCreator))
 				{
 					this.CreateBuffSignDataOn(character);
 				}

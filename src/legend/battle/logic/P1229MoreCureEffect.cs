@@ -26,8 +26,7 @@ namespace legend.battle.logic
 			// adds 25.
 			healStruct.data += MathHelper.Percentage(healStruct.dataBase, this.buffRangeValue);
 			// Sends the result only once per action result.
-			bool flag = this.doAR != ar;
-			if (flag)
+			if (this.doAR != ar)
 			{
 				this.doAR = ar;
 				this.CreateAndSendSimpleDoBuffResult(ar, turn, cr);
