@@ -116,7 +116,7 @@ namespace legend.battle.logic
 
             if (slotID != 0)
             {
-                int rate = (int)GFormula.runIntFormula(ConstantData.Frm_Skill_Cost_Reduce, new int[]{c.cAttribute.value[CharAttrType.MPCostReduce]});
+                int rate = GFormula.runIntFormula(ConstantData.Frm_Skill_Cost_Reduce, new int[]{c.cAttribute.value[CharAttrType.MPCostReduce]});
                 // The rate is in thousandths: a rate of 200 on a cost of 50 takes off 10.
                 usingMP -= MathHelper.ThousandPercentage(skillTable.mp, rate);
                 //百分比MP消费减少Buff
@@ -472,17 +472,17 @@ namespace legend.battle.logic
 
                         int factor = skill.health_factor;
 
-                        int recHP = (int)GFormula.runIntFormula(ConstantData.Frm_Skill_Healing, new int[] { factor, c1.cAttribute.value[CharAttrType.Intelligent] });
+                        int recHP = GFormula.runIntFormula(ConstantData.Frm_Skill_Healing, new int[] { factor, c1.cAttribute.value[CharAttrType.Intelligent] });
 
                         TempAttributeStruct tas = new TempAttributeStruct();
                         tas.dataBase = recHP;
                         tas.data = tas.dataBase;
-                        int ext = (int)GFormula.runIntFormula(ConstantData.Frm_Skill_Healing_Effect, new int[] { c1.cAttribute.value[CharAttrType.HealingBoost] });
+                        int ext = GFormula.runIntFormula(ConstantData.Frm_Skill_Healing_Effect, new int[] { c1.cAttribute.value[CharAttrType.HealingBoost] });
                         // Both healing boosts are scaled on the base heal, in thousandths, and
                         // added, so they do not compound.
                         tas.data += (int)((fix64)tas.dataBase * (fix64)ext / (fix64)1000);
 
-                        int ext2 = (int)GFormula.runIntFormula(ConstantData.Frm_Healing_Effect, new int[] { c2.cAttribute.value[CharAttrType.BeHealedBoost] });
+                        int ext2 = GFormula.runIntFormula(ConstantData.Frm_Healing_Effect, new int[] { c2.cAttribute.value[CharAttrType.BeHealedBoost] });
                         tas.data += (int)((fix64)tas.dataBase * (fix64)ext2 / (fix64)1000);
 
                         foreach( Buff bt in buffList){
@@ -620,7 +620,7 @@ namespace legend.battle.logic
 
             if (o.orderType == OrderType.ComplexAttack && skill.damage > 0)
             {
-                int manaRev = (int)GFormula.runIntFormula(ConstantData.Frm_Mana_Rev_On_Attack, new int[0]);
+                int manaRev = GFormula.runIntFormula(ConstantData.Frm_Mana_Rev_On_Attack, new int[0]);
                 c1.RecoverMP(manaRev);
             }
 
@@ -1129,20 +1129,20 @@ namespace legend.battle.logic
                     {
                         // Integer percent: 2500 damage on a MaxHP of 10000 gives 25.
                         int hpPercent = attackPreDmgCount * 100 / c2.cAttribute.value[CharAttrType.MaxHP];
-                        int manaRev = (int)GFormula.runIntFormula(ConstantData.Frm_Mana_Rev_On_Hit, new int[] { hpPercent });
+                        int manaRev = GFormula.runIntFormula(ConstantData.Frm_Mana_Rev_On_Hit, new int[] { hpPercent });
                         c2.RecoverMP(manaRev);
                     }
                     ar.recoveredMpThisAction[c2.PosID] = true;
                 }
                 if (turn.GetCurrentOrder().orderType == OrderType.ComplexAttack && cr.isCriticalHit && ar.recoveredMpThisAction[c1.PosID] == false)
                 {
-                    c1.RecoverMP((int)GFormula.runIntFormula(ConstantData.Frm_Crit_Mana_Rev, new int[0]));
+                    c1.RecoverMP(GFormula.runIntFormula(ConstantData.Frm_Crit_Mana_Rev, new int[0]));
                     ar.recoveredMpThisAction[c1.PosID] = true;
                 }
 
                 if (lastHit && c2.cAttribute.HP <= 0)
                 {
-                    c1.RecoverMP((int)GFormula.runIntFormula(ConstantData.Frm_Mana_Rev_On_Defeat, new int[0]));
+                    c1.RecoverMP(GFormula.runIntFormula(ConstantData.Frm_Mana_Rev_On_Defeat, new int[0]));
                 }
 
                 //=============神之问答==================
