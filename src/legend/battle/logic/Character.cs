@@ -123,7 +123,7 @@ namespace legend.battle.logic
           if (LocalTestApp.GetInstance().localTest && !LocalTestApp.GetInstance().isLoadLevelTxt)
           {
             pCharacter = LocalTestApp.GetInstance().testChars[PosID].pChar;
-            cAttribute = new CharacterAttribute(charTableType, (int)cType, enemyID, (int)LocalTestApp.GetInstance().testChars[PosID].pChar.lv, PosID, pCharacter, CharacterOwnership.Self);
+            cAttribute = new CharacterAttribute(charTableType, (int)cType, enemyID, LocalTestApp.GetInstance().testChars[PosID].pChar.lv, PosID, pCharacter, CharacterOwnership.Self);
           }
           else
           {
