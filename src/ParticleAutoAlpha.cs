@@ -22,7 +22,7 @@ public class ParticleAutoAlpha : MonoBehaviour {
 		particleSystem = GetComponent<ParticleSystem>();
 		// Alpha captured once, so replays restore it unless needModifyStartValue is set.
 		start = particleSystem.startColor.a;
-		f();
+		StartFade();
 	}
 
 	IEnumerator ModifyAlpha() {
@@ -39,11 +39,11 @@ public class ParticleAutoAlpha : MonoBehaviour {
 	void Update() {
 		if(isReplay) {
 			isReplay = false;
-			f();
+			StartFade();
 		}
 	}
 
-	public void f() {
+	public void StartFade() {
 		float finalStartValue;
 		if(needModifyStartValue) {
 			// startValue and endValue are 0–255 and are mapped to 0–1.
