@@ -288,21 +288,21 @@ public class LogicHUDCity : LIBUnityUIObj<HUDCityStateBar>
 
 	private void PopBattleReconnectDialog()
 	{
-		LegendRoot.GetInstance().PopQueryDialog(LocalizationManager.GetInstance().GetString("${UI_WARNING_42}"), delegate(AlertDialog alertDialog2, byte whichButton2, int dialogId2)
+		LegendRoot.GetInstance().PopQueryDialog(LocalizationManager.GetInstance().GetString("${UI_WARNING_42}"), delegate(AlertDialog alertDialog, byte whichButton, int dialogId)
 			{
 				// Button 1 resumes the battle from the saved replay index. Any other button marks
 				// the saved battle as over so it is not offered again.
-				if (whichButton2 == 1)
+				if (whichButton == 1)
 				{
 					BattleOriginalInfo.GetInstance().isNeedBattleReconnect = BattleReconnecter.IsBattleStart();
 					BattleReconnecter.SetDataToBattleOriginalInfo(BattleReconnecter.GetRepIndex());
-					alertDialog2.Cancel();
+					alertDialog.Cancel();
 					LegendRoot.GetInstance().GotoBattle();
 				}
 				else
 				{
 					BattleReconnecter.BattleOverRecord(BattleReconnecter.GetRepIndex());
-					alertDialog2.Cancel();
+					alertDialog.Cancel();
 				}
 			});
 	}
