@@ -33,11 +33,11 @@ public class DungeonTutorial : LegendTutorial
 
 	protected override bool IsTriggerMatch()
 	{
-		int num = GFormula.runIntFormula(ConstantData.Frm_Dungeon_Unlock_Level, new int[0]);
+		int unlockLevel = GFormula.runIntFormula(ConstantData.Frm_Dungeon_Unlock_Level, new int[0]);
 		// Fires only when the loading-tips object exists and is hidden, and when at most two UI
 		// prefabs are open. This keeps the tutorial from starting over a loading screen or an open
 		// window.
-		return GameData.GetInstance().playerLv >= num && SceneManager.GetActiveScene().name.Equals("main_1_xiaoguai") && UIRootPlayerScript.GetCurrentPrefabListCount() <= 2 && UIRootScript.GetCurrentLoadingTips() != null && !UIRootScript.GetCurrentLoadingTips().GetRectTransform().gameObject.activeSelf;
+		return GameData.GetInstance().playerLv >= unlockLevel && SceneManager.GetActiveScene().name.Equals("main_1_xiaoguai") && UIRootPlayerScript.GetCurrentPrefabListCount() <= 2 && UIRootScript.GetCurrentLoadingTips() != null && !UIRootScript.GetCurrentLoadingTips().GetRectTransform().gameObject.activeSelf;
 	}
 
 	protected override void OnGotoCommand(TutorialData.Command command)
