@@ -45,7 +45,7 @@ public class ComCharacterGrade : MonoBehaviour
         }
         TXTcharacter charTable = CharacterReader.GetInstance().GetTable(characterID);
 
-        starArray.Set((int)charTable.rare);
+        starArray.Set(charTable.rare);
         // Max level grows with the awakening count cData.plus through a formula.
         int maxLv = charTable.maxlv + GFormula.runIntFormula(ConstantData.Frm_Plus_Character_Max_Lv_Up, new int[]{cData.plus});
         maxLvTxt.text = "Max Lv." + maxLv;

@@ -56,7 +56,7 @@ public class ComFormationCharacter : MonoBehaviour
 				// on the first three and hides the last two; values above the array length just
 				// show all.
 				for (int i = 0; i < starObjs.Length; i++) {
-						if (i < (int)charData.rare) {
+						if (i < charData.rare) {
 								starObjs [i].SetActive (true);
 						} else {
 								starObjs [i].SetActive (false);

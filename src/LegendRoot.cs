@@ -415,11 +415,11 @@ public class LegendRoot : LIBRoot
         // the wait below passes once isStoryState is false.
         if (SceneManager3D.GetInstance().battleManager.GPlayer.winTeam == 0)
         {
-             SceneManager3D.GetInstance().OpenStoryMode((int)SceneManager3D.GetInstance().battleManager.battleManagerData.LevelID,0, (int)OB_StoryState.OB_WIN);
+             SceneManager3D.GetInstance().OpenStoryMode(SceneManager3D.GetInstance().battleManager.battleManagerData.LevelID,0, (int)OB_StoryState.OB_WIN);
         }
         else if (SceneManager3D.GetInstance().battleManager.GPlayer.winTeam == 1)
         {
-             SceneManager3D.GetInstance().OpenStoryMode((int)SceneManager3D.GetInstance().battleManager.battleManagerData.LevelID,0, (int)OB_StoryState.OB_LOSE);
+             SceneManager3D.GetInstance().OpenStoryMode(SceneManager3D.GetInstance().battleManager.battleManagerData.LevelID,0, (int)OB_StoryState.OB_LOSE);
         }
 
         SceneManager3D.GetInstance().StartCoroutine(SceneManager3D.GetInstance().DoWaitForCondition(delegate() { return !SceneManager3D.GetInstance().isStoryState ;},
@@ -587,7 +587,7 @@ public class LegendRoot : LIBRoot
                 {
                     // A "showlog" value that is not an integer throws here; the catch below logs
                     // it and the log views stay hidden.
-                    int showlog = (int)(int)config["showlog"];
+                    int showlog = (int)config["showlog"];
                     Debug.Log("showlog:" + showlog);
                     if (showlog > 0)
                     {
@@ -614,7 +614,7 @@ public class LegendRoot : LIBRoot
         // there.
         if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name.Equals("TutorialStoryTest"))
         {
-            instance = (LegendRoot)Camera.main.GetComponent<LegendRoot>();
+            instance = Camera.main.GetComponent<LegendRoot>();
 
         }
         else

@@ -179,7 +179,7 @@ public class LogicDailyLevel : LIBUnityUIObj<UIDailyLevel>,
         // The level gate reads GameData.playerLv here, while the view reads Player.lv.
         if ( tempList[index].player_level_limit > GameData.GetInstance().playerLv )
         {
-            LegendRoot.GetInstance().PopConfirmDialog (LocalizationManager.GetInstance().GetString("${UI_WARNING_25}",(int)tempList[index].player_level_limit), null, -1, string.Empty);
+            LegendRoot.GetInstance().PopConfirmDialog (LocalizationManager.GetInstance().GetString("${UI_WARNING_25}",tempList[index].player_level_limit), null, -1, string.Empty);
             return;
         }
 
@@ -227,7 +227,7 @@ public class LogicDailyLevel : LIBUnityUIObj<UIDailyLevel>,
 
     private void NotTodayLockedGroupClickEvent(TXTleveldaily dailyTable)
     {
-        LegendRoot.GetInstance().PopQueryDialog(LocalizationManager.GetInstance().GetString("${UI_MENU_22}", (int)dailyTable.enter_need_item_num, LocalizationManager.GetInstance().GetString(dailyTable.description)),
+        LegendRoot.GetInstance().PopQueryDialog(LocalizationManager.GetInstance().GetString("${UI_MENU_22}", dailyTable.enter_need_item_num, LocalizationManager.GetInstance().GetString(dailyTable.description)),
                                                 (lAlertDialog, whichBtn, dialogID) =>
                                                 {
                                                     lAlertDialog.Cancel ();

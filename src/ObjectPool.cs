@@ -140,7 +140,7 @@ public class ObjectPool
             Debug.LogWarning("Could not find " + prefab);
 			return null;
 		}
-		GameObject gameobject =Util3D.CreatePrefabGameObject(prefab) as GameObject;
+		GameObject gameobject =Util3D.CreatePrefabGameObject(prefab);
 		InitObject(prefab, gameobject);
 		return gameobject ;
 	}
@@ -173,7 +173,7 @@ public class ObjectPool
 			return null;
 		}
 		
-		GameObject gameobject = Util3D.CreatePrefabGameObject(prefab,position,rotation)as GameObject;
+		GameObject gameobject = Util3D.CreatePrefabGameObject(prefab,position,rotation);
 		
 		InitObject(prefab, gameobject);
 		
@@ -295,7 +295,7 @@ public class ObjectPool
 		int total = 0;
 		foreach (DualList item in mPool.Values)
 		{
-			total = total + (int)item.AcitveList.Count + (int)item.InactiveList.Count;
+			total = total + item.AcitveList.Count + item.InactiveList.Count;
 		}
 		return total;
 	}

@@ -84,7 +84,7 @@ public class TestDragger : MonoBehaviour {
         {
             Vector2 objAnchoredPosition = (obj.transform as RectTransform).anchoredPosition;
             nums[i] += delta;
-            float index = postionCurve.Evaluate((float)(nums[i]));
+            float index = postionCurve.Evaluate(nums[i]);
             float pos = index * maxWidth;
             (obj.transform as RectTransform).anchoredPosition = new Vector2(pos, (objs[i].transform as RectTransform).anchoredPosition.y);
             i++;

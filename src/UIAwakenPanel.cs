@@ -46,7 +46,7 @@ public class UIAwakenPanel : BaseUGUI
         // 1..Count.
         for (int i = 1; i <= CharacterAwakenReader.GetInstance().TableDic.Count; i++)
         {
-            GameObject go = GameObject.Instantiate(tempItem) as GameObject;
+            GameObject go = GameObject.Instantiate(tempItem);
             go.GetComponent<ComAwakenItem>().SetData(i, cData);
             go.transform.parent = awakenItemParent;
             go.transform.localScale = Vector3.one;

@@ -56,7 +56,7 @@ public class UICharacterEDUBG : MonoBehaviour {
 		}
 
 		// Rarity 5 or higher uses the max glow; the two glows are never active together.
-		if((int)(m_CharData.rare) >= 5)
+		if(m_CharData.rare >= 5)
 		{
 			m_glow.SetActive(false);
 			m_glow_max.SetActive(true);

@@ -311,7 +311,7 @@ public class UIDailyLevel : BaseUGUI
             if (needShowDailyTable[i].player_level_limit > GameData.GetInstance().Player.lv)
             {
                 instance.transform.GetChild(3).GetComponent<Image>().gameObject.SetActive(true);
-                instance.transform.GetChild(3).GetComponentInChildren<Text>().text = LocalizationManager.GetInstance().GetString("${UI_CHA_56}", (int)needShowDailyTable[i].player_level_limit);
+                instance.transform.GetChild(3).GetComponentInChildren<Text>().text = LocalizationManager.GetInstance().GetString("${UI_CHA_56}", needShowDailyTable[i].player_level_limit);
 
             }
             else

@@ -50,7 +50,7 @@ public class UIItemTranslate : MonoBehaviour
         string haveColor = haveNum >= costNum ? "ACF68FFF" : "FF3B31FF";
 
         targetItem.AddSubView("num", new LegendSubNumIncludeIcon(haveNum, costNum, haveColor, "FFFFFFFF"));
-        var itemData = ItemReader.GetInstance().GetTable(targetItemData.itemId) as TXTitem;
+        var itemData = ItemReader.GetInstance().GetTable(targetItemData.itemId);
         var itemName = "<color=#EF794D>" + LocalizationManager.GetInstance().GetString(itemData.name) + "</color>";
 		tipsTxt.text = LocalizationManager.GetInstance().GetString("${UI_CHA_72}", GFormula.runIntFormula(ConstantData.Frm_TranslateItemRate, new int[0]), itemName);
         

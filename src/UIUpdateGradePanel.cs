@@ -31,7 +31,7 @@ public class UIUpdateGradePanel : BaseUGUI
 
     public void AddComCharacterGrade(CharacterData cData, int characterID)
     {
-        GameObject obj = Instantiate(tempItem) as GameObject;
+        GameObject obj = Instantiate(tempItem);
         obj.SetActive(true);
         obj.GetComponent<ComCharacterGrade>().SetData(cData, characterID);
         // Setting parent directly keeps world position, so the scale is reset to one afterwards.
