@@ -49,7 +49,7 @@ public class InBattleController : ComLevelObj, UISixManListController.ISixManLis
         // Every receiver registered here is cancelled in OnDestroy with the same id and delegate;
         // keep the two lists matched or a destroyed controller keeps getting callbacks.
         Libra.Unity.NetworkManager.GetHandler().RegisterResponseReceiver(8, BattleResultListener);
-        Libra.Unity.NetworkManager.GetHandler().RegisterResponseReceiver(3, OnUpdatePlayerData);
+        Libra.Unity.NetworkManager.GetHandler().RegisterResponseReceiver((int)LMessageDefine.S_MSG_UPDATE_PLAYER_INFO, OnUpdatePlayerData);
         Libra.Unity.NetworkManager.GetHandler().RegisterResponseReceiver(2000, OnRecommendFirendResponse);
         Libra.Unity.NetworkManager.GetHandler().RegisterResponseReceiver(1106, GetTournamentDataListner);
         // Runs last, after the snapshot and the receivers, so a result arriving during loading
@@ -60,7 +60,7 @@ public class InBattleController : ComLevelObj, UISixManListController.ISixManLis
     protected override void OnDestroy() {
         base.OnDestroy();
         Libra.Unity.NetworkManager.GetHandler().CancelResponseReceiver(8, BattleResultListener);
-        Libra.Unity.NetworkManager.GetHandler().CancelResponseReceiver(3, OnUpdatePlayerData);
+        Libra.Unity.NetworkManager.GetHandler().CancelResponseReceiver((int)LMessageDefine.S_MSG_UPDATE_PLAYER_INFO, OnUpdatePlayerData);
         Libra.Unity.NetworkManager.GetHandler().CancelResponseReceiver(2000, OnRecommendFirendResponse);
         Libra.Unity.NetworkManager.GetHandler().CancelResponseReceiver(1106, GetTournamentDataListner);
         GameData.GetInstance().ignoreLevelUpUI = false;

@@ -171,14 +171,14 @@ public class LogicHUDCity : LIBUnityUIObj<HUDCityStateBar>
         // 1084 answers CheckNeedReconnectBattle and 1092 refreshes the special shop timer. Both
         // are cancelled in OnDestroy.
         NetworkManager.GetHandler().RegisterResponseReceiver(1084, OnCheckBattleValid);
-		NetworkManager.GetHandler ().RegisterResponseReceiver (1092, this.OnMsg_GetIapGifsInfo);
+		NetworkManager.GetHandler ().RegisterResponseReceiver ((int)LMessageDefine.S_MSG_GET_IAP_LISTS_SUCCESS, this.OnMsg_GetIapGifsInfo);
 	}
 
 	protected override void OnDestroy()
 	{
 		base.OnDestroy();
 		NetworkManager.GetHandler().CancelResponseReceiver(1084, OnCheckBattleValid);
-		NetworkManager.GetHandler ().CancelResponseReceiver (1092, this.OnMsg_GetIapGifsInfo);
+		NetworkManager.GetHandler ().CancelResponseReceiver ((int)LMessageDefine.S_MSG_GET_IAP_LISTS_SUCCESS, this.OnMsg_GetIapGifsInfo);
 		// 1109 is registered only inside ShowBanner, so the cancel here covers the case where the
 		// banner step was reached.
 		NetworkManager.GetHandler().CancelResponseReceiver(1109, OnGetBannerMsgResponse);
