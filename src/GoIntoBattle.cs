@@ -57,17 +57,17 @@ public class GoIntoBattle : UISixManListController.ISixManListHandler
 		// check.
 		switch (BattleOriginalInfo.GetInstance().BattleType)
 		{
-			case 1:
-			case 41:
+			case ConstantData.BT_PlotlineBattle:
+			case ConstantData.BT_PlotlineBattleFromSmithy:
 				cost = LevelReader.GetInstance().GetTable(nowLevelID, (nowDifficulty + 1)).cost;
 			break;
-			case 2:
+			case ConstantData.BT_DailyBattle:
 				cost = LevelDailyReader.GetInstance().GetTable(nowLevelID).cost;
 			break;
-			case 3:
+			case ConstantData.BT_PropBattle:
 				cost = LevelPropReader.GetInstance().GetTable(nowLevelID).cost;
 			break;
-			case 4:
+			case ConstantData.BT_ActivityBattle:
 				cost = LevelActivityReader.GetInstance().GetTable(nowLevelID).cost;
 			break;
 		}
@@ -149,20 +149,20 @@ public class GoIntoBattle : UISixManListController.ISixManListHandler
 		// sharing one request.
 		switch (BattleOriginalInfo.GetInstance().BattleType)
 		{
-			case 1:
-			case 41:
+			case ConstantData.BT_PlotlineBattle:
+			case ConstantData.BT_PlotlineBattleFromSmithy:
 				NetworkManager.GetHandler().SendRequest(
 					new StartBattleRequest(levelID, friendID, friendPostion, BattleOriginalInfo.GetInstance().AttackerFormationList));
 				break;
-			case 2:
+			case ConstantData.BT_DailyBattle:
 				NetworkManager.GetHandler().SendRequest(
 					new StartDailyLevelRequest(levelID, friendID, friendPostion, BattleOriginalInfo.GetInstance().AttackerFormationList));
 				break;
-			case 3:
+			case ConstantData.BT_PropBattle:
 				NetworkManager.GetHandler().SendRequest(
 					new StartPropLevelRequest(levelID, friendID, friendPostion, BattleOriginalInfo.GetInstance().AttackerFormationList));
 				break;
-			case 4:
+			case ConstantData.BT_ActivityBattle:
 				NetworkManager.GetHandler().SendRequest(
 					new StartActivityLevelRequest(levelID, friendID, friendPostion, BattleOriginalInfo.GetInstance().AttackerFormationList));
 				break;

@@ -87,7 +87,7 @@ public class InBattleController : ComLevelObj, UISixManListController.ISixManLis
             switch (BattleOriginalInfo.GetInstance().BattleType) {
                 // Scripted teaching battle: old and new player values are fixed here and not taken
                 // from the server. Assumes at least three characters in the snapshot.
-                case 52:
+                case ConstantData.BT_PlotlineTeachOne:
                 {
                     Debug.LogError("BT_PlotlineTeachOne over");
                     isCheckedOver = true;
@@ -127,7 +127,7 @@ public class InBattleController : ComLevelObj, UISixManListController.ISixManLis
                     break;
                 }
                 // Second teaching battle; assumes at least two characters in the snapshot.
-                case 53:
+                case ConstantData.BT_PlotlineTeachTwo:
                 {
                     Debug.LogError("BT_PlotlineTeachTwo over");
                     isCheckedOver = true;
@@ -169,7 +169,7 @@ public class InBattleController : ComLevelObj, UISixManListController.ISixManLis
 
                     break;
                 }
-                case 54:
+                case ConstantData.BT_PlotlineTeachThree:
                 {
                     Debug.LogError("BT_PlotlineTeachThree over");
                     isCheckedOver = true;
@@ -198,8 +198,8 @@ public class InBattleController : ComLevelObj, UISixManListController.ISixManLis
                 }
                 // Arena types: settlement compares the pre-battle player kept by
                 // BattleOriginalInfo with the live player, not with this controller's snapshot.
-                case 11:
-                case 12:
+                case ConstantData.BT_ArenaNPCBattle:
+                case ConstantData.BT_ArenaPlayerBattle:
                 {
                     isCheckedOver = true;
                     POrderListManager.getInstance().orderPacker.ordersPack.Clear();
@@ -218,8 +218,8 @@ public class InBattleController : ComLevelObj, UISixManListController.ISixManLis
                 }
                 // Tournament types: settlement waits for the tournament data reply, handled in
                 // GetTournamentDataListner.
-                case 71:
-                case 72:
+                case ConstantData.BT_TournamentNpcBattle:
+                case ConstantData.BT_TournamentPlayerBattle:
                 {
                     isCheckedOver = true;
                     Libra.Unity.NetworkManager.GetHandler().SendRequest(new GetTournamentDataRequest());
@@ -252,8 +252,8 @@ public class InBattleController : ComLevelObj, UISixManListController.ISixManLis
     /// the regular controller is not created for them.
     /// </summary>
     protected override void OnPreloadResource() {
-        if (BattleOriginalInfo.GetInstance().BattleType != 31
-            && BattleOriginalInfo.GetInstance().BattleType != 30)
+        if (BattleOriginalInfo.GetInstance().BattleType != ConstantData.BT_DungeonBattle
+            && BattleOriginalInfo.GetInstance().BattleType != ConstantData.BT_DungeonActivityBattle)
         {
             uiSettlementController = new UISettlementController();
             uiSettlementController.transportToGotoGemDrawCard = new UISettlementController.NoParamFunc(TransportToGotoGemDrawCard);
@@ -269,8 +269,8 @@ public class InBattleController : ComLevelObj, UISixManListController.ISixManLis
 
     public void ShowSettlement()
     {
-        if (BattleOriginalInfo.GetInstance().BattleType != 31
-            && BattleOriginalInfo.GetInstance().BattleType != 30)
+        if (BattleOriginalInfo.GetInstance().BattleType != ConstantData.BT_DungeonBattle
+            && BattleOriginalInfo.GetInstance().BattleType != ConstantData.BT_DungeonActivityBattle)
         {
             LegendRoot.GetInstance().ActiveObj(uiSettlementController);
         }else
@@ -322,44 +322,44 @@ public class InBattleController : ComLevelObj, UISixManListController.ISixManLis
         Debug.Log("inBAttleController bType:" + BattleOriginalInfo.GetInstance().BattleType);
         switch (BattleOriginalInfo.GetInstance().BattleType)
         {
-            case 1:
-            case 41:
-            case 52:
-            case 53:
-            case 54:
+            case ConstantData.BT_PlotlineBattle:
+            case ConstantData.BT_PlotlineBattleFromSmithy:
+            case ConstantData.BT_PlotlineTeachOne:
+            case ConstantData.BT_PlotlineTeachTwo:
+            case ConstantData.BT_PlotlineTeachThree:
                 //主线
                 {
                     levelName = GetMainLevelNameID(BattleOriginalInfo.GetInstance().LevelID);
                     break;
                 }
-            case 2:
+            case ConstantData.BT_DailyBattle:
                 //日常
                 {
                     levelName = GetDailyLevelNameID(BattleOriginalInfo.GetInstance().LevelID);
                     break;
                 }
-            case 21:
+            case ConstantData.BT_InfinityBattle:
                 {
                     // Fixed scene indexes per battle type; unknown types fall back to index 17.
                     levelName = 16;
                     break;
                 }
-            case 51:
+            case ConstantData.BT_TeachDemo:
                 {
                     levelName = 14;
                     break;
                 }
-            case 11:
-            case 12:
-            case 60:
-            case 71:
-            case 72:
+            case ConstantData.BT_ArenaNPCBattle:
+            case ConstantData.BT_ArenaPlayerBattle:
+            case ConstantData.BT_ChallengeArena:
+            case ConstantData.BT_TournamentNpcBattle:
+            case ConstantData.BT_TournamentPlayerBattle:
                 {
                     levelName = 15;
                     break;
                 }
-            case 30:
-            case 31:
+            case ConstantData.BT_DungeonActivityBattle:
+            case ConstantData.BT_DungeonBattle:
                 {
                     // Dungeon scene type 0 uses index 21, every other value uses 22.
                     if (BattleOriginalInfo.GetInstance().dungeonBattleSceneType == 0)
@@ -372,17 +372,17 @@ public class InBattleController : ComLevelObj, UISixManListController.ISixManLis
                     }
                     break;
                 }
-            case 32:
+            case ConstantData.BT_MainCharacterBattle:
                 {
                     levelName = GetMainCharacterLevelNameID(BattleOriginalInfo.GetInstance().LevelID);
                     break;
                 }
-            case 70:
+            case ConstantData.BT_FiendBattle:
                 {
                     levelName = GetFiendLevelNameID(BattleOriginalInfo.GetInstance().LevelID);
                     break;
                 }
-            case 73:
+            case ConstantData.BT_RaidBossBattle:
                 {
                     levelName = GetRaidBossLevelNameID(BattleOriginalInfo.GetInstance().LevelID);
                     break;
@@ -540,8 +540,8 @@ public class InBattleController : ComLevelObj, UISixManListController.ISixManLis
         // The player sent by the server for this result is read from slot 1 of the socket
         // response.
         PPlayer player = resp.SocketResponse.Get(1) as PPlayer;
-        if (BattleOriginalInfo.GetInstance().BattleType != 31&&
-            BattleOriginalInfo.GetInstance().BattleType != 30)
+        if (BattleOriginalInfo.GetInstance().BattleType != ConstantData.BT_DungeonBattle&&
+            BattleOriginalInfo.GetInstance().BattleType != ConstantData.BT_DungeonActivityBattle)
         {
             POrderListManager.getInstance().orderPacker.ordersPack.Clear();
 
@@ -576,7 +576,7 @@ public class InBattleController : ComLevelObj, UISixManListController.ISixManLis
             // Type 31 reports the change since the snapshot in dungeon score, dungeon coins and
             // item 16001. Type 30 reports the change in its event's two base drop items, with the
             // third count always 0.
-            if (BattleOriginalInfo.GetInstance().BattleType == 31)
+            if (BattleOriginalInfo.GetInstance().BattleType == ConstantData.BT_DungeonBattle)
             {
                 int oldVoidNum = GameData.GetInstance().GetItemNum(16001, oldPlayer.items);
                 int newVoidNum = GameData.GetInstance().GetItemNum(16001, GameData.GetInstance().Player.items);
@@ -714,8 +714,8 @@ public class InBattleController : ComLevelObj, UISixManListController.ISixManLis
     }
 
     public void CreateUISettleMent() {
-        if (BattleOriginalInfo.GetInstance().BattleType != 31
-            && BattleOriginalInfo.GetInstance().BattleType != 30)
+        if (BattleOriginalInfo.GetInstance().BattleType != ConstantData.BT_DungeonBattle
+            && BattleOriginalInfo.GetInstance().BattleType != ConstantData.BT_DungeonActivityBattle)
         {
             uiSettlementController.SetData();
         }else
@@ -787,25 +787,25 @@ public class InBattleController : ComLevelObj, UISixManListController.ISixManLis
         Debug.LogError(BattleOriginalInfo.GetInstance().AttackerFormationList.id);
             // Only types 1 to 4 send a start request; any other type sends nothing.
             switch (BattleOriginalInfo.GetInstance().BattleType) {
-            case 1:
+            case ConstantData.BT_PlotlineBattle:
             //主线
             {
                 Libra.Unity.NetworkManager.GetHandler().SendRequest(new StartBattleRequest(levelID, friendID, friendPostion, BattleOriginalInfo.GetInstance().AttackerFormationList));
                 break;
             }
-            case 2:
+            case ConstantData.BT_DailyBattle:
             //日常
             {
                 Libra.Unity.NetworkManager.GetHandler().SendRequest(new StartDailyLevelRequest(levelID, friendID, friendPostion, BattleOriginalInfo.GetInstance().AttackerFormationList));
                 break;
             }
-            case 3:
+            case ConstantData.BT_PropBattle:
             //道具界面的战斗
             {
                 Libra.Unity.NetworkManager.GetHandler().SendRequest(new StartPropLevelRequest(levelID, friendID, friendPostion, BattleOriginalInfo.GetInstance().AttackerFormationList));
                 break;
             }
-            case 4:
+            case ConstantData.BT_ActivityBattle:
             //活动的战斗
             {
                 Libra.Unity.NetworkManager.GetHandler().SendRequest(new StartActivityLevelRequest(levelID, friendID, friendPostion, BattleOriginalInfo.GetInstance().AttackerFormationList));

@@ -316,7 +316,7 @@ public class LegendRoot : LIBRoot
 
     public void GotoCityFormation()
     {
-        BattleOriginalInfo.GetInstance().BattleType = 0;
+        BattleOriginalInfo.GetInstance().BattleType = ConstantData.BT_NoBattle;
         LogicFormationCompiled logic = new LogicFormationCompiled(true);
         ActiveObj(logic);
     }
@@ -378,23 +378,23 @@ public class LegendRoot : LIBRoot
             {
                 // These battle types return to the map and keep the loaded scene bundle instead of
                 // letting it be released.
-                case 1:
-                case 51:
-                case 53:
-                case 54:
+                case ConstantData.BT_PlotlineBattle:
+                case ConstantData.BT_TeachDemo:
+                case ConstantData.BT_PlotlineTeachTwo:
+                case ConstantData.BT_PlotlineTeachThree:
                     SceneManager3D.GetInstance().DontDestroyBundle();
                     GetInstance().GotoMap(false);
                     break;
-                case 31:
+                case ConstantData.BT_DungeonBattle:
                     GetInstance().GotoDungeon();
                     break;
-                case 41:
+                case ConstantData.BT_PlotlineBattleFromSmithy:
                     GetInstance().GotoSmithy();
                     break;
-                case 21:
+                case ConstantData.BT_InfinityBattle:
 					GetInstance().GotoInfinity();
                     break;
-                case 30:
+                case ConstantData.BT_DungeonActivityBattle:
                     GetInstance().GotoDungeonActivity();
                     break;
                 default:

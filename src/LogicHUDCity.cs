@@ -93,27 +93,27 @@ public class LogicHUDCity : LIBUnityUIObj<HUDCityStateBar>
             // nothing.
             switch (battleType)
             {
-                case 0:
+                case ConstantData.BT_NoBattle:
                     break;
-                case 2:
+                case ConstantData.BT_DailyBattle:
                     ShowDailyLevel();
                     break;
-                case 71:
-                case 72:
-                case 11:
-                case 12:
+                case ConstantData.BT_TournamentNpcBattle:
+                case ConstantData.BT_TournamentPlayerBattle:
+                case ConstantData.BT_ArenaNPCBattle:
+                case ConstantData.BT_ArenaPlayerBattle:
                     ShowArena();
                     break;
-                case 32:
+                case ConstantData.BT_MainCharacterBattle:
                     LegendRoot.GetInstance ().ActiveObj(new LogicMainCharacterLevel( BattleOriginalInfo.GetInstance().MainCharacterLevelGroupId, true ));
                     break;
-                case 30:
+                case ConstantData.BT_DungeonActivityBattle:
                     LegendRoot.GetInstance().ActiveObj(new LogicDungeonActivityMainPanel());
                     break;
-                case 4:
+                case ConstantData.BT_ActivityBattle:
                     LegendRoot.GetInstance().ActiveObj(new LogicActivityLevel());
                     break;
-                case 73:
+                case ConstantData.BT_RaidBossBattle:
                     LegendRoot.GetInstance().ActiveObj(new LogicFiendList());
                     break;
             }
@@ -136,7 +136,7 @@ public class LogicHUDCity : LIBUnityUIObj<HUDCityStateBar>
 		m_EffectNewMail = GameObject.FindGameObjectWithTag( "Effect_MailBox" );
 
 		// 每次进入HUDCity的地方自动将场景类型设置为city
-		BattleOriginalInfo.GetInstance().BattleType = 0;
+		BattleOriginalInfo.GetInstance().BattleType = ConstantData.BT_NoBattle;
 
 		CheckNeedReconnectBattle();
 
