@@ -6,12 +6,12 @@ namespace DG.Tweening
 {
 	public static class ShortcutExtensions
 	{
-		private static Vector4 V(Vector3 v)
+		private static Vector4 ToVector4(Vector3 v)
 		{
 			return new Vector4(v.x, v.y, v.z, 0f);
 		}
 
-		private static Vector3 V3(Vector4 v)
+		private static Vector3 ToVector3(Vector4 v)
 		{
 			return new Vector3(v.x, v.y, v.z);
 		}
@@ -23,7 +23,7 @@ namespace DG.Tweening
 
 		public static Tweener DOScale(this Transform target, Vector3 endValue, float duration)
 		{
-			return new Tweener(target, () => V(target.localScale), v => target.localScale = V3(v), V(endValue), duration);
+			return new Tweener(target, () => ToVector4(target.localScale), v => target.localScale = ToVector3(v), ToVector4(endValue), duration);
 		}
 
 		public static Tweener DOScaleY(this Transform target, float endValue, float duration)
@@ -33,7 +33,7 @@ namespace DG.Tweening
 
 		public static Tweener DOMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)
 		{
-			return new Tweener(target, () => V(target.position), v => target.position = V3(v), V(endValue), duration);
+			return new Tweener(target, () => ToVector4(target.position), v => target.position = ToVector3(v), ToVector4(endValue), duration);
 		}
 
 		public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration, bool snapping = false)
@@ -43,12 +43,12 @@ namespace DG.Tweening
 
 		public static Tweener DORotate(this Transform target, Vector3 endValue, float duration)
 		{
-			return new Tweener(target, () => V(target.eulerAngles), v => target.eulerAngles = V3(v), V(endValue), duration);
+			return new Tweener(target, () => ToVector4(target.eulerAngles), v => target.eulerAngles = ToVector3(v), ToVector4(endValue), duration);
 		}
 
 		public static Tweener DOAnchorPos(this RectTransform target, Vector2 endValue, float duration, bool snapping = false)
 		{
-			return new Tweener(target, () => V(target.anchoredPosition), v => target.anchoredPosition = V3(v), V(endValue), duration);
+			return new Tweener(target, () => ToVector4(target.anchoredPosition), v => target.anchoredPosition = ToVector3(v), ToVector4(endValue), duration);
 		}
 
 		public static Tweener DOFade(this Graphic target, float endValue, float duration)
