@@ -93,7 +93,7 @@ namespace Libra.Unity.UI
 		public GameObject CreateItem()
 		{
 			int index = m_ItemTemplate.transform.parent == transform ? transform.childCount - 1 : transform.childCount;
-			GameObject go = (GameObject)Instantiate(m_ItemTemplate, transform);
+			GameObject go = Instantiate(m_ItemTemplate, transform);
 			go.name = "Item" + index;
 			go.SetActive(true);
 			return go;

@@ -17,7 +17,7 @@ namespace Libra.Unity.UI
 
 		public GameObject CreateItem()
 		{
-			GameObject go = (GameObject)Instantiate(m_ItemTemplate, transform);
+			GameObject go = Instantiate(m_ItemTemplate, transform);
 			go.name = "Item" + (transform.childCount - 2);
 			go.SetActive(true);
 			return go;
