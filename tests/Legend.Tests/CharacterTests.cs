@@ -10,7 +10,7 @@ public class CharacterTests : TestGame
 {
 	public CharacterTests()
 	{
-		m_Game.Register(1012, (player, values) =>
+		m_Game.Register(GameServer.EntryHandlers.GET_PLAYER_DATA, (player, values) =>
 		{
 			if (player.character.Count == 0)
 			{

@@ -11,7 +11,7 @@ public class ItemTests : TestGame
 {
 	public ItemTests()
 	{
-		m_Game.Register(1012, (player, values) =>
+		m_Game.Register(EntryHandlers.GET_PLAYER_DATA, (player, values) =>
 		{
 			if (player.items.Count == 0)
 			{

@@ -24,7 +24,7 @@ public class NetworkTests : IDisposable
 		m_Process.onProtocolCountChange = count => m_Counts.Add(count);
 		m_Process.onProtocolError = code => m_Errors.Add(code);
 		NetworkManager.GetHandler().SetNetworkProcess(m_Process);
-		Receive(-99, r => m_Events.Add(((SocketEventResponse)r).SocketEvent));
+		Receive(SocketEventResponse.CODE, r => m_Events.Add(((SocketEventResponse)r).SocketEvent));
 		ConstantData.ServerId = 1;
 		ConstantData.GameServerAddress = "127.0.0.1:" + m_Server.Port;
 	}
