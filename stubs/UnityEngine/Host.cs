@@ -116,7 +116,6 @@ namespace UnityEngine
 			Time.frameCount++;
 			Time.unscaledDeltaTime = frameStep;
 			Time.deltaTime = frameStep * Time.timeScale;
-			Time.smoothDeltaTime = Time.deltaTime;
 			Time.unscaledTime += frameStep;
 			Time.realtimeSinceStartup += frameStep;
 			Time.time += Time.deltaTime;

@@ -5,7 +5,10 @@ namespace UnityEngine
 	{
 		public static float deltaTime { get; internal set; }
 
-		public static float smoothDeltaTime { get; internal set; }
+		public static float smoothDeltaTime
+		{
+			get { return deltaTime; }
+		}
 
 		public static float unscaledDeltaTime { get; internal set; }
 
