@@ -56,8 +56,7 @@ public class UIKeyLevel : MonoBehaviour
     }
 
     /// <summary>
-    /// The list always holds exactly one id: the id of the last row enumerated, or 0 when the table
-    /// is empty.
+    /// The ids of every row of the level prop table, in the table's order.
     /// </summary>
     private List<int> GetKeyLevelList()
     {
@@ -66,8 +65,8 @@ public class UIKeyLevel : MonoBehaviour
         foreach(TXTlevelprop keyLevelProp in LevelPropReader.GetInstance().GetTableDic().Values)
         {
             levelKeyID = keyLevelProp.id;
+            levelKeyIDList.Add(levelKeyID);
         }
-        levelKeyIDList.Add(levelKeyID);
         return levelKeyIDList;       
     }
 
