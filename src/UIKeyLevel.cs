@@ -56,7 +56,7 @@ public class UIKeyLevel : MonoBehaviour
     }
 
     /// <summary>
-    /// The ids of every row of the level prop table, in the table's order.
+    /// The id of every row of the level prop table.
     /// </summary>
     private List<int> GetKeyLevelList()
     {
