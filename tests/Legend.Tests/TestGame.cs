@@ -220,12 +220,12 @@ public abstract class TestGame : IDisposable
 	}
 
 	/// <summary>
-	/// Closes those of the town's daily pop-ups that show (the sign-in and its reward, announcements,
-	/// banners), as a player does.
+	/// Closes those of the town's daily pop-ups that show (the sign-in and its reward, the quests when
+	/// the sign-in is closed before its reward comes, announcements, banners), as a player does.
 	/// </summary>
 	protected static void CloseDailyPopUps()
 	{
-		foreach (string close in new[] { "UIIconConfirmDialog/PositiveBtn", "UI7Days/m_BtnEsc", "UIAnnouncementList/m_BtnEsc", "UIBanner/m_BtnEsc" })
+		foreach (string close in new[] { "UIIconConfirmDialog/PositiveBtn", "UI7Days/m_BtnEsc", "UIQuest/m_BtnEsc", "UIAnnouncementList/m_BtnEsc", "UIBanner/m_BtnEsc" })
 		{
 			if (Shows("UIRoot/" + close))
 			{
