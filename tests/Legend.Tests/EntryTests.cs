@@ -143,10 +143,9 @@ public class EntryTests : TestGame
 		Assert.True(Shows("HUDCityStateBar/m_TxtNickName \"Hero\"") && Shows("HUDCityStateBar/m_TxtExp \"120\"") && Shows("HUDCityStateBar/m_TxtMaxExp \"/300\""), Host.ListUI());
 		Assert.Equal(20f / 53f, GameObject.Find("UIRoot/HUDCityStateBar/m_ImgEnergy").GetComponent<UnityEngine.UI.Image>().fillAmount, 3);
 
-		string[] popUps = { "UIRoot/UI7Days/m_BtnEsc", "UIRoot/UIQuest/m_BtnEsc", "UIRoot/UIAnnouncementList/m_BtnEsc", "UIRoot/UIBanner/m_BtnEsc" };
 		Assert.True(RunUntil(() =>
 		{
-			Array.ForEach(popUps, p => { if (Shows(p)) Click(p); });
+			CloseDailyPopUps();
 			return Shows("HUDCityFunction/m_BtnCharacter [button]");
 		}), Host.ListUI());
 		Click("UIRoot/HUDCityStateBar/m_ContentRoot/HUDCityFunction/m_BtnCharacter");
